@@ -1,0 +1,87 @@
+using Garvanex.Shell.Properties;
+
+namespace Garvanex.Shell.Views.DetailViews.Action
+{
+    partial class ActionDetailView
+    {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ActionDetailView));
+            this._innerTableLayoutPanel = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
+            this._actionType = new Garvanex.Controls.UserControls.GarvanexIconEditBox();
+            ((System.ComponentModel.ISupportInitialize)(this.Panel)).BeginInit();
+            this.Panel.SuspendLayout();
+            this.ScrollableControl.SuspendLayout();
+            this._innerTableLayoutPanel.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // Panel
+            // 
+            resources.ApplyResources(this.Panel, "Panel");
+            this.Panel.Controls.Add(this._innerTableLayoutPanel);
+            // 
+            // ScrollableControl
+            // 
+            resources.ApplyResources(this.ScrollableControl, "ScrollableControl");
+            // 
+            // _innerTableLayoutPanel
+            // 
+            resources.ApplyResources(this._innerTableLayoutPanel, "_innerTableLayoutPanel");
+            this._innerTableLayoutPanel.Controls.Add(this._actionType, 0, 0);
+            this._innerTableLayoutPanel.Name = "_innerTableLayoutPanel";
+            // 
+            // _actionType
+            // 
+            resources.ApplyResources(this._actionType, "_actionType");
+            this._actionType.EditMaximumSize = new System.Drawing.Size(380, 0);
+            this._actionType.Name = "_actionType";
+            // 
+            // ActionDetailView
+            // 
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
+            resources.ApplyResources(this, "$this");
+            this.Name = "ActionDetailView";
+            ((System.ComponentModel.ISupportInitialize)(this.Panel)).EndInit();
+            this.Panel.ResumeLayout(false);
+            this.Panel.PerformLayout();
+            this.ScrollableControl.ResumeLayout(false);
+            this.ScrollableControl.PerformLayout();
+            this._innerTableLayoutPanel.ResumeLayout(false);
+            this._innerTableLayoutPanel.PerformLayout();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _innerTableLayoutPanel;
+        /// <summary>
+        /// The view representing the Action Type field.
+        /// </summary>
+        protected Garvanex.Controls.UserControls.GarvanexIconEditBox _actionType;
+    }
+}

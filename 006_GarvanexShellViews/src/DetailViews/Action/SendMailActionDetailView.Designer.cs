@@ -1,0 +1,16 @@
+namespace Garvanex.Shell.Views.DetailViews.Action
+{
+    public partial class SendMailActionDetailView
+    {
+        private System.ComponentModel.IContainer components;
+        private Garvanex.Controls.Controls.GarvanexScrollableControl Scrollable;
+        private Garvanex.Controls.Controls.GarvanexPanel Panel;
+        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel Table;
+        private Garvanex.Controls.UserControls.GarvanexTextBox _title;
+        protected Garvanex.Controls.UserControls.GarvanexIconEditBox _actionType;
+        private Garvanex.Controls.UserControls.GarvanexIconEditBox _target;
+        private Garvanex.Controls.UserControls.GarvanexMemoBox _body;
+        private Garvanex.Controls.UserControls.GarvanexTextBox _subject;
+        private Garvanex.Controls.UserControls.GarvanexTextBox _to;
+    }
+}

@@ -1,0 +1,171 @@
+using CentralServer;
+using Garvanex.Infrastructure.Bindings;
+using Garvanex.Infrastructure.Bindings.Helpers;
+using Garvanex.Infrastructure.Utililities;
+using Garvanex.Infrastructure.Validation;
+using Garvanex.Shell.Data;
+using Garvanex.Shell.Helpers;
+using Garvanex.Shell.Resources;
+using Garvanex.Views.Grids;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace Garvanex.Shell.Views.DetailViews.Channel
+{
+    public class OutputsConfigurationViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
+    {
+        private readonly OutputsGridViewModel _gridViewModel;
+        private List<ChannelDigitalOutput> _items;
+        private List<ChannelDigitalOutput> _originalItems;
+        private DeviceChannel _resource;
+
+        [TrackChanges]
+        private string _title;
+
+        public OutputsConfigurationViewModel()
+        {
+            _gridViewModel = new OutputsGridViewModel();
+            EditorViewModel = new OutputEditorViewModel(this);
+
+            RegisterGetIsChangedDelegate(() => !CompareItems());
+
+            _gridViewModel.CurrentChanged += _gridViewModel_CurrentChanged;
+            _gridViewModel.Items.ListChanged += Items_ListChanged;
+            EditorViewModel.Saved += EditorViewModel_Saved;
+            EditorViewModel.Cancelled += EditorViewModel_Cancelled;
+
+            AddValidationRule(() => this, x => x.IsDataReceived, x => "", ValidationSeverity.Information);
+        }
+
+        public OutputEditorViewModel EditorViewModel { get; private set; }
+        public IBaseGridViewModel GridViewModel { get { return _gridViewModel; } }
+
+        [NotifyPropertyChanged(false)]
+        public bool IsDataReceived { get; private set; }
+        public string Title { get { return _title; } set { SetProperty(ref _title, value); } }
+
+        public void Load(ICSObject resource, ObjectResult response)
+        {
+            _resource = (DeviceChannel)resource;
+            _originalItems = _resource.GetDigitalOutputs();
+            _items = _originalItems;
+
+            ResetChanges();
+            UpdateState();
+        }
+        public void Save(ICSObject resource, UpdateRequest request)
+        {
+            ((DeviceChannel)resource).SetDigitalOutputs(_items);
+        }
+        protected override void OnParent(IGarvanexObjectViewModel viewModel)
+        {
+            base.OnParent(viewModel);
+
+            ChannelViewModel channelViewModel = viewModel as ChannelViewModel;
+            if (channelViewModel == null)
+                return;
+
+            channelViewModel.ConfigurationReadTaskStarted += (o, e) => ReadConfiguration(e.Task, e.CancellationToken);
+        }
+        private async void ReadConfiguration(Task<ChannelConfigurationDefinitions> task, CancellationToken cancellationToken)
+        {
+            IsDataReceived = false;
+            Update();
+            try
+            {
+                ChannelConfigurationDefinitions configurationDefinitions = await task;
+                cancellationToken.ThrowIfCancellationRequested();
+
+                if (configurationDefinitions == null)
+                {
+                    return;
+                }
+                if (configurationDefinitions.DigitalOutputs == null)
+                {
+                    return;
+                }
+                if (configurationDefinitions.DigitalOutputs.Count == 0)
+                {
+                    return;
+                }
+
+                List<ChannelDigitalOutput> items = new List<ChannelDigitalOutput>();
+
+                foreach (ChannelDigitalOutput output in configurationDefinitions.DigitalOutputs)
+                {
+                    ChannelDigitalOutput copy = output.Copy();
+                    ChannelDigitalOutput old = _items?.FirstOrDefault(x => x.Id == output.Id);
+                    if (old != null)
+                    {
+                        copy.Merge(old);
+                    }
+                    items.Add(copy);
+                }
+
+                _items = items;
+
+                UpdateList(configurationDefinitions);
+
+                IsDataReceived = true;
+            }
+            catch (OperationCanceledException)
+            {
+            }
+            finally
+            {
+                Update();
+            }
+        }
+        private void _gridViewModel_CurrentChanged(object sender, EventArgs e)
+        {
+            EditorViewModel.TableItem = _gridViewModel.Current;
+        }
+        private bool CompareItems()
+        {
+            return ServerModelHelpers.Comparer.Equals(_items, _originalItems);
+        }
+        private void EditorViewModel_Cancelled(object sender, OutputEditorViewModel.EditItemEventArgs e)
+        {
+            EditorViewModel.TableItem = _gridViewModel.Current;
+            _gridViewModel.RefreshProperties();
+        }
+        private void EditorViewModel_Saved(object sender, OutputEditorViewModel.EditItemEventArgs e)
+        {
+            _gridViewModel.Items.ResetBindings();
+        }
+        private void Items_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            Update();
+            EditorViewModel.TableItem = _gridViewModel.Current;
+        }
+        private void UpdateList(ChannelConfigurationDefinitions config)
+        {
+            var localState = config?.DigitalOutputStates?.ToDictionary(x => x.Id, x => x.State);
+            using (_gridViewModel.Items.SuspendListChangedEvents(true))
+            {
+
+                _gridViewModel.Items.Clear();
+                foreach (ChannelDigitalOutput output in _items)
+                {
+                    OutputsTableItem tableItem = new OutputsTableItem(output)
+                    {
+                        State = localState?.GetValueOrDefault(output.Id) ?? DeviceDigitalState.States.Released
+                    };
+
+                    _gridViewModel.Items.Add(tableItem);
+                }
+            }
+        }
+
+        private class OutputsGridViewModel : BaseGridViewModel<OutputsTableItem>
+        {
+            public OutputsGridViewModel() : base(null)
+            {
+            }
+        }
+    }
+}

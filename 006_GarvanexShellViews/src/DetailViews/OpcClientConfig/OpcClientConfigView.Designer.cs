@@ -1,0 +1,52 @@
+using System.Windows.Forms;
+using Garvanex.Controls.Controls;
+using Garvanex.Controls.LayoutControlUtilities.Extensions;
+using Garvanex.Infrastructure;
+using Garvanex.Infrastructure.Annotations;
+using Garvanex.Shell.Helpers;
+using Garvanex.Shell.Properties;
+
+namespace Garvanex.Shell.Views.DetailViews.OpcClientConfig
+{
+  partial class OpcClientConfigView
+  {
+    /// <summary> 
+    /// Required designer variable.
+    /// </summary>
+    private System.ComponentModel.IContainer components = null;
+
+    /// <summary> 
+    /// Clean up any resources being used.
+    /// </summary>
+    /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing && (components != null))
+      {
+        components.Dispose();
+      }
+
+      base.Dispose(disposing);
+    }
+
+    #region Component Designer generated code
+
+    /// <summary> 
+    /// Required method for Designer support - do not modify 
+    /// the contents of this method with the code editor.
+    /// </summary>
+    private void InitializeComponent()
+    {
+      this.SuspendLayout();
+      // 
+      // GlobalEventView
+      // 
+      this.Name = "GlobalEventView";
+      this.ResumeLayout(false);
+      this.PerformLayout();
+
+    }
+
+    #endregion
+  }
+}

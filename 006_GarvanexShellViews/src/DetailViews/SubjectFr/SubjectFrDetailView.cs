@@ -1,0 +1,195 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Garvanex.Controls;
+using Garvanex.Controls.Controls;
+using Garvanex.Controls.Helpers;
+using Garvanex.Controls.UserControls;
+
+namespace Garvanex.Shell.Views.DetailViews.SubjectFr
+{
+    public class SubjectFrDetailView : DetailPageView
+    {
+        private SubjectFrDetailViewModel _viewModel;
+
+        public SubjectFrDetailView()
+        {
+            InitializeComponent();
+        }
+
+        public override object ViewModel
+        {
+            get { return _viewModel; }
+            // Throws InvalidCastException for any other type; null is accepted.
+            set { _viewModel = (SubjectFrDetailViewModel)value; }
+        }
+
+        protected override void OnLoad( EventArgs e )
+        {
+            // The designer hosts the view without a view model, so loading skips base setup and
+            // binding there; BindViewModel would fail on the cast otherwise.
+            if(DesignMode)
+                return;
+            base.OnLoad( e );
+            BindViewModel();
+        }
+
+        private void BindViewModel()
+        {
+            var viewModel = (SubjectFrDetailViewModel)ViewModel;
+
+            ControlBindings.AddBinding(_title.TextEdit, x => x.EditValue, viewModel, x => x.Title);
+            ControlBindings.AddBinding(_color,          x => x.EditValue, viewModel, x => x.Color);
+            ControlBindings.AddBinding(_pattern.TextEdit, x => x.EditValue, viewModel, x => x.Pattern);
+            // Binds EditValue rather than Checked so the view model receives changes through the
+            // same path as the other editors.
+            ControlBindings.AddBinding(_mask.CheckEdit, x => x.EditValue, viewModel, x => x.Mask);
+
+            // Keys must match the bound property names so validation messages show each field's
+            // on-screen caption instead of the property name.
+            viewModel.FieldNames["Title"] = _title.Caption;
+            viewModel.FieldNames["Pattern"] = _pattern.Caption;
+
+            // Registered after the bindings so the error manager attaches to the already bound
+            // editors; it reads errors from the same view model.
+            ControlBindings.Register(new DxPropertyErrorManager(this) { DataSource = ViewModel });
+        }
+
+        protected override void Dispose(Boolean disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        private System.ComponentModel.IContainer components;
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SubjectFrDetailView));
+            this._colorWrapper = new Garvanex.Controls.UserControls.GarvanexWrapper();
+            this._color = new Garvanex.Controls.Controls.GarvanexSolidColorEdit();
+            this._innerTableLayoutPanel = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
+            this._mask = new Garvanex.Controls.UserControls.GarvanexCheckBox();
+            this._pattern = new Garvanex.Controls.UserControls.GarvanexTextBox();
+            this._title = new Garvanex.Controls.UserControls.GarvanexTextBox();
+            ((System.ComponentModel.ISupportInitialize)(this.Panel)).BeginInit();
+            this.Panel.SuspendLayout();
+            this.ScrollableControl.Panel.SuspendLayout();
+            this.ScrollableControl.SuspendLayout();
+            this._colorWrapper.Panel.SuspendLayout();
+            this._colorWrapper.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this._color.Properties)).BeginInit();
+            this._innerTableLayoutPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this._mask.CheckEditProperties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this._pattern.TextEditProperties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this._title.TextEditProperties)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // Panel
+            // 
+            this.Panel.Controls.Add(this._innerTableLayoutPanel);
+            resources.ApplyResources(this.Panel, "Panel");
+            // 
+            // ScrollableControl
+            // 
+            resources.ApplyResources(this.ScrollableControl, "ScrollableControl");
+            // 
+            // _colorWrapper
+            // 
+            resources.ApplyResources(this._colorWrapper, "_colorWrapper");
+            this._colorWrapper.Name = "_colorWrapper";
+            // 
+            // _colorWrapper.Panel
+            // 
+            resources.ApplyResources(this._colorWrapper.Panel, "_colorWrapper.Panel");
+            this._colorWrapper.Panel.Controls.Add(this._color);
+            this._colorWrapper.Panel.Name = "Panel";
+            this._colorWrapper.PanelDockStyle = null;
+            // 
+            // _color
+            // 
+            this._color.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Flat;
+            this._color.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.Control;
+            resources.ApplyResources(this._color, "_color");
+            this._color.Name = "_color";
+            this._color.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(((DevExpress.XtraEditors.Controls.ButtonPredefines)(resources.GetObject("_color.Properties.Buttons"))))});
+            this._color.Properties.IsInstantUpdate = false;
+            this._color.Properties.UseChangedBackColor = true;
+            // 
+            // _innerTableLayoutPanel
+            // 
+            resources.ApplyResources(this._innerTableLayoutPanel, "_innerTableLayoutPanel");
+            this._innerTableLayoutPanel.Controls.Add(this._colorWrapper, 0, 1);
+            this._innerTableLayoutPanel.Controls.Add(this._mask, 0, 3);
+            this._innerTableLayoutPanel.Controls.Add(this._pattern, 0, 2);
+            this._innerTableLayoutPanel.Controls.Add(this._title, 0, 0);
+            this._innerTableLayoutPanel.Name = "_innerTableLayoutPanel";
+            // 
+            // _mask
+            // 
+            this._mask.Appearance.BackColor = ((System.Drawing.Color)(resources.GetObject("_mask.Appearance.BackColor")));
+            this._mask.Appearance.Options.UseBackColor = true;
+            resources.ApplyResources(this._mask, "_mask");
+            this._mask.Checked = false;
+            this._mask.CheckEditProperties.AutoHeight = ((bool)(resources.GetObject("_mask.CheckEditProperties.AutoHeight")));
+            this._mask.CheckEditProperties.AutoWidth = true;
+            this._mask.CheckEditProperties.Caption = resources.GetString("_mask.CheckEditProperties.Caption");
+            this._mask.CheckEditProperties.FullFocusRect = true;
+            this._mask.CheckStyle = unchecked((DevExpress.XtraEditors.Controls.CheckStyles)(-2));
+            this._mask.IsDescriptionVisible = true;
+            this._mask.Name = "_mask";
+            // 
+            // _pattern
+            // 
+            resources.ApplyResources(this._pattern, "_pattern");
+            this._pattern.EditMaximumSize = new System.Drawing.Size(380, 0);
+            this._pattern.Name = "_pattern";
+            // 
+            // _title
+            // 
+            resources.ApplyResources(this._title, "_title");
+            this._title.EditMaximumSize = new System.Drawing.Size(380, 0);
+            this._title.Name = "_title";
+            // 
+            // SubjectFrDetailView
+            // 
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Name = "SubjectFrDetailView";
+            ((System.ComponentModel.ISupportInitialize)(this.Panel)).EndInit();
+            this.Panel.ResumeLayout(false);
+            this.Panel.PerformLayout();
+            this.ScrollableControl.Panel.ResumeLayout(false);
+            this.ScrollableControl.Panel.PerformLayout();
+            this.ScrollableControl.ResumeLayout(false);
+            this.ScrollableControl.PerformLayout();
+            this._colorWrapper.Panel.ResumeLayout(false);
+            this._colorWrapper.ResumeLayout(false);
+            this._colorWrapper.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this._color.Properties)).EndInit();
+            this._innerTableLayoutPanel.ResumeLayout(false);
+            this._innerTableLayoutPanel.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this._mask.CheckEditProperties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this._pattern.TextEditProperties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this._title.TextEditProperties)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        private GarvanexWrapper _colorWrapper;
+        private GarvanexSolidColorEdit _color;
+        private Garvanex.Controls.Layouts.GarvanexTableLayoutPanel _innerTableLayoutPanel;
+        private GarvanexCheckBox _mask;
+        private GarvanexTextBox _pattern;
+        private GarvanexTextBox _title;
+        #endregion
+    }
+}
