@@ -1,0 +1,15 @@
+using System;
+
+namespace Garvanex.Infrastructure.Bindings.Commands
+{
+    /// <summary>
+    /// Which state of a control a binding drives.
+    /// </summary>
+    [Flags]
+    public enum BindingOptions
+    {
+        None = 0,
+        Enabled = 1,
+        Visible = 2,
+    }
+}

@@ -1,0 +1,12 @@
+namespace Garvanex.Infrastructure.Utililities
+{
+    /// <summary>
+    /// Reads a field or property of an object found by reflection.
+    /// </summary>
+    public interface IAccessor
+    {
+        string Name { get; }
+
+        object Get(object target);
+    }
+}
