@@ -5,6 +5,11 @@ namespace Garvanex.Controls
     /// </summary>
     public static class UiGlobals
     {
+        /// <summary>
+        /// The icon of dialog windows; with none they show the system's.
+        /// </summary>
+        public static System.Drawing.Icon DefaultDialogIcon { get; set; }
+
         public static ImageStore ImageStore16 { get; set; }
 
         public static ImageStore ImageStore32 { get; set; }

@@ -25,6 +25,15 @@ namespace Garvanex.Infrastructure.Utililities
         }
 
         /// <summary>
+        /// The name of the last member of the selector (B in () => A.B).
+        /// </summary>
+        public static string GetPropertyName(LambdaExpression selector)
+        {
+            var members = GetMembers(selector);
+            return members[members.Count - 1].Name;
+        }
+
+        /// <summary>
         /// The dotted path of the selector's members ("A.B" for x => x.A.B).
         /// </summary>
         public static string GetPropertyPath(LambdaExpression selector)
