@@ -7,7 +7,21 @@ namespace Garvanex.Infrastructure.Utililities
     /// </summary>
     public static class DictionaryExtensions
     {
+        /// <summary>
+        /// The value under the key, or the default when the key is missing. One overload a kind of
+        /// dictionary, so that a Dictionary, which is both, finds one.
+        /// </summary>
         public static TValue GetValueOrDefault<TKey, TValue>(this IReadOnlyDictionary<TKey, TValue> dictionary, TKey key, TValue defaultValue = default(TValue))
+        {
+            return dictionary.TryGetValue(key, out var value) ? value : defaultValue;
+        }
+
+        public static TValue GetValueOrDefault<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, TValue defaultValue = default(TValue))
+        {
+            return dictionary.TryGetValue(key, out var value) ? value : defaultValue;
+        }
+
+        public static TValue GetValueOrDefault<TKey, TValue>(this Dictionary<TKey, TValue> dictionary, TKey key, TValue defaultValue = default(TValue))
         {
             return dictionary.TryGetValue(key, out var value) ? value : defaultValue;
         }

@@ -1,3 +1,5 @@
+using DevExpress.XtraEditors.DXErrorProvider;
+
 namespace Garvanex.Infrastructure.Validation
 {
     /// <summary>
@@ -14,6 +16,24 @@ namespace Garvanex.Infrastructure.Validation
 
     public static class ValidationSeverityExtensions
     {
+        /// <summary>
+        /// The kind of mark an editor shows for an error of this severity.
+        /// </summary>
+        public static ErrorType ToErrorType(this ValidationSeverity severity)
+        {
+            switch (severity)
+            {
+                case ValidationSeverity.Warning:
+                    return ErrorType.Warning;
+                case ValidationSeverity.Information:
+                    return ErrorType.Information;
+                case ValidationSeverity.Critical:
+                    return ErrorType.Critical;
+                default:
+                    return ErrorType.Default;
+            }
+        }
+
         /// <summary>
         /// Whether a broken rule of this severity makes the state invalid.
         /// </summary>
