@@ -99,7 +99,7 @@ namespace Garvanex.Shell.Views.DetailViews
 
                     // With no loaded icon this is always Create; otherwise it is Create only while
                     // the clone is still new.
-                    var updateRequestObject = new UpdateRequestObject(_resourceIcon == null ? RequestOperationType.Create : resourceIcon.IsNew() ? RequestOperationType.Create : RequestOperationType.Update, resourceIcon);
+                    var updateRequestObject = new UpdateRequestObject(_resourceIcon == null ? RequestOperationType.Add : resourceIcon.IsNew() ? RequestOperationType.Add : RequestOperationType.Update, resourceIcon);
                     request.UpdateRequestObjects.Add(updateRequestObject);
                 }
             }

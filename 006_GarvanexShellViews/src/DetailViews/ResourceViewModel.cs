@@ -14,7 +14,7 @@ namespace Garvanex.Shell.Views.DetailViews
     /// </summary>
     public abstract class ResourceViewModel<T> : CSObjectViewModel<T> where T : class, IResource, new()
     {
-        protected ResourceViewModel(DatabaseType databaseType = DatabaseType.Primary)
+        protected ResourceViewModel(DatabaseType databaseType = DatabaseType.Configuration)
             : base(databaseType)
         {
             var info = typeof(T).GetCsObjectInfo();
@@ -22,7 +22,7 @@ namespace Garvanex.Shell.Views.DetailViews
             if (info.CsObjectType.GetMembershipFunction() != null)
             {
                 // System objects hide the membership page, except the anonymous user.
-                PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.Membership) { IsVisibleDelegate = () => !CsObject.IsSystemObject || CsObject.Id == BuiltInResources.AnonymousUserId });
+                PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.Membership) { IsVisibleDelegate = () => !CsObject.IsSystemObject || CsObject.Id == SystemId.AnonymousUserId });
             }
 
             if (info.CsObjectType.GetMemberFunction() != null)
@@ -32,7 +32,7 @@ namespace Garvanex.Shell.Views.DetailViews
 
             if (info.CsObjectType.GetVerbs(ResourceType.All).Any())
             {
-                PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.UserResources) { IsVisibleDelegate = () => !CsObject.IsSystemObject || CsObject.Id == BuiltInResources.AnonymousUserId });
+                PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.UserResources) { IsVisibleDelegate = () => !CsObject.IsSystemObject || CsObject.Id == SystemId.AnonymousUserId });
             }
 
             if (ResourceType.All.GetVerbs(info.CsObjectType).Any())
@@ -40,7 +40,7 @@ namespace Garvanex.Shell.Views.DetailViews
                 PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.ResourceUsers));
             }
 
-            if (info.CsObjectType != CSObjectTypes.UserFolder && databaseType == DatabaseType.Primary)
+            if (info.CsObjectType != CSObjectTypes.UserFolder && databaseType == DatabaseType.Configuration)
             {
                 // Folder pages are shown and loaded only while the session allows folders.
                 PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.ResourceFolders) { IsVisibleDelegate = () => Globals.CurrentSession.IsFoldersAllowed, IsLoadableDelegate = () => Globals.CurrentSession.IsFoldersAllowed });

@@ -17,7 +17,7 @@ namespace Garvanex.Shell.Views.DetailViews.BolidOrionConfig
     private CentralServer.BolidOrionConfig _resource;
     private string _title;
 
-    public BolidOrionConfigViewModel() : base(DatabaseType.Config)
+    public BolidOrionConfigViewModel() : base(DatabaseType.Configuration)
     {
       PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.Details));
       // Title must contain a non-whitespace character. Null, empty or all-space values are errors.

@@ -397,9 +397,9 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
                 // A loaded icon that is still new is sent as a create, because it does not yet
                 // exist on the server. Only an icon that already exists on the server is updated.
                 var operationType = _resourceIcon == null
-                    ? RequestOperationType.Create
+                    ? RequestOperationType.Add
                     : newIcon.IsNew()
-                        ? RequestOperationType.Create
+                        ? RequestOperationType.Add
                         : RequestOperationType.Update;
 
                 var requestObject = new UpdateRequestObject(operationType, newIcon);
@@ -589,7 +589,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 
                 // Works on a copy of the cache so that removing this channel does not disturb the
                 // shared session cache.
-                var entitySet = Globals.CurrentSession.DataReader.CopyCache(new[] { CSObjectTypes.Channel });
+                var entitySet = Globals.CurrentSession.DataReader.CopyCache(new[] { CSObjectTypes.DeviceChannel });
                 // The channel being edited is removed so its own current title does not count as a
                 // clash, otherwise the suggestion would always get a suffix.
                 entitySet.RemoveItem(channel);

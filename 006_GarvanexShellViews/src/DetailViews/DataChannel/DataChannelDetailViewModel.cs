@@ -156,8 +156,8 @@ namespace Garvanex.Shell.Views.DetailViews.DataChannel
 
                 // Refreshes before reading the cache, so the chosen data source's ServerId is
                 // current.
-                Globals.CurrentSession.DataReader.Refresh(new[] { CSObjectTypes.DataSource }, DatabaseType.Config);
-                var dataSource = Globals.CurrentSession.DataReader.GetCachedItem<CentralServer.DataSource>(resource.Id, DatabaseType.Config);
+                Globals.CurrentSession.DataReader.Refresh(new[] { CSObjectTypes.DataSource }, DatabaseType.Configuration);
+                var dataSource = Globals.CurrentSession.DataReader.GetCachedItem<CentralServer.DataSource>(resource.Id, DatabaseType.Configuration);
                 // The chosen storage belongs to the previous server, so it is cleared to 0 when
                 // the server changes. If the data source is not in the cache, the server Id
                 // becomes 0.

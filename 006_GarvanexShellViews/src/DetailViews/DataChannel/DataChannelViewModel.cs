@@ -11,7 +11,7 @@ namespace Garvanex.Shell.Views.DetailViews.DataChannel
         /* Behaviors */
 
         public DataChannelViewModel()
-            : base(DatabaseType.Config)
+            : base(DatabaseType.Configuration)
         {
             PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.Details));
         }
@@ -22,7 +22,7 @@ namespace Garvanex.Shell.Views.DetailViews.DataChannel
         {
             // Loads data sources and recording configurations into the cache so the detail page
             // finds them.
-            Globals.CurrentSession.DataReader.Refresh(new[] { CSObjectTypes.DataSource, CSObjectTypes.ReadableRecordingConfiguration }, DatabaseType.Config);
+            Globals.CurrentSession.DataReader.Refresh(new[] { CSObjectTypes.DataSource, CSObjectTypes.ReadableRecordingConfiguration }, DatabaseType.Configuration);
         }
 
         protected override global::CentralServer.DataChannel GetNewItem()

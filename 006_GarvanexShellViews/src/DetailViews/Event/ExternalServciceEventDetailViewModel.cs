@@ -93,7 +93,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
             // The caches are refreshed before reading so newly added services and groups are
             // offered.
-            Globals.CurrentSession.DataReader.Refresh(new[] { CSObjectTypes.ExternalService, CSObjectTypes.ExternalServiceGroup });
+            Globals.CurrentSession.DataReader.Refresh(new[] { CSObjectTypes.ExternalService, CSObjectTypes.ExternalServicesGroup });
 
             var externalServices = Globals.CurrentSession.DataReader.GetCache<ExternalService>();
             var externalServiceGroups = Globals.CurrentSession.DataReader.GetCache<ExternalServiceGroup>();

@@ -87,7 +87,7 @@ namespace Garvanex.Shell.Views.DetailViews.Folder
         /// </summary>
         private bool CanExecuteSelectParentFolderIdCommand()
         {
-            return _resource.Id != BuiltInResources.SystemFolderId;
+            return _resource.Id != SystemId.SystemFolderId;
         }
 
         #endregion

@@ -33,7 +33,7 @@ namespace Garvanex.Shell.Views.DetailViews.GenericGroup
             {
                 // Refreshes administration profiles before a user group loads, so the profile page
                 // works from current data.
-                Globals.CurrentSession.DataReader.Refresh(new[] { CSObjectTypes.AdministrationProfile }, DatabaseType.Primary);
+                Globals.CurrentSession.DataReader.Refresh(new[] { CSObjectTypes.AdministrationProfile }, DatabaseType.Configuration);
             }
         }
 

@@ -75,7 +75,7 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap
                 mapItemObject.UpdateCSObject(GeoMapScene);
                 request.UpdateRequestObjects.Add(mapItemObject.CSObject.IsNew()
                     ? new UpdateRequestObject(RequestOperationType.Add, mapItemObject.CSObject)
-                    : new UpdateRequestObject(RequestOperationType.Modify, mapItemObject.CSObject));
+                    : new UpdateRequestObject(RequestOperationType.Update, mapItemObject.CSObject));
             }
 
             // Any loaded item with no Equals match among the current scene objects is sent as

@@ -6,7 +6,7 @@ namespace Garvanex.Shell.Views.DetailViews.GsmModem;
 public class GsmModemViewModel : ResourceViewModel<CentralServer.GsmModem>
 {
     public GsmModemViewModel()
-        : base(DatabaseType.Users)
+        : base(DatabaseType.Configuration)
     {
         // Details is the only page, matching the single ViewInfo in GsmModemView.
         PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.Details));

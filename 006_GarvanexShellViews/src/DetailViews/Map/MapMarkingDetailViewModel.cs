@@ -100,7 +100,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map
 
                 // Every item currently in the scene is sent, whether or not it changed: unsaved
                 // objects as inserts, all others as updates.
-                request.UpdateRequestObjects.Add(item.CSObject.IsNew() ? new UpdateRequestObject(RequestOperationType.Insert, item.CSObject) : new UpdateRequestObject(RequestOperationType.Update, item.CSObject));
+                request.UpdateRequestObjects.Add(item.CSObject.IsNew() ? new UpdateRequestObject(RequestOperationType.Add, item.CSObject) : new UpdateRequestObject(RequestOperationType.Update, item.CSObject));
             }
 
             // delete removed objects

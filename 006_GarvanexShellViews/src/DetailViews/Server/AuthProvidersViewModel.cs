@@ -48,7 +48,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 
             // The count comes from the session cache of OAuth2AuthProvider entries, not from
             // _resource.
-            this.Providers = Globals.CurrentSession.DataReader.GetCache<CentralServer.OAuth2AuthProvider>(DataContracts.DatabaseType.Database).Count;
+            this.Providers = Globals.CurrentSession.DataReader.GetCache<CentralServer.OAuth2AuthProvider>(DataContracts.DatabaseType.Configuration).Count;
 
             this.ResetChanges();
             this.UpdateState();
@@ -75,7 +75,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 
             // Re-read from the cache after the dialog returns rather than adjusted locally, so it
             // matches whatever the dialog changed.
-            this.Providers = Globals.CurrentSession.DataReader.GetCache<CentralServer.OAuth2AuthProvider>(DataContracts.DatabaseType.Database).Count;
+            this.Providers = Globals.CurrentSession.DataReader.GetCache<CentralServer.OAuth2AuthProvider>(DataContracts.DatabaseType.Configuration).Count;
 
             this.Update();
         }

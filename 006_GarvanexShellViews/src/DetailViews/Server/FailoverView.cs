@@ -386,7 +386,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             {
                 _faioverCluster =
                     Globals.CurrentSession.DataReader.GetCachedItem<CentralServer.Resource>(
-                        _resource.FailoverClusterId, CentralServer.DatabaseType.Readonly);
+                        _resource.FailoverClusterId, CentralServer.DatabaseType.Configuration);
             }
             // When no partner server is assigned, _failoverServer keeps its previous value, and
             // the title falls back to the empty text.
@@ -394,7 +394,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             {
                 _failoverServer =
                     Globals.CurrentSession.DataReader.GetCachedItem<CentralServer.Resource>(
-                        _resource.FailoverServerId, CentralServer.DatabaseType.Readonly);
+                        _resource.FailoverServerId, CentralServer.DatabaseType.Configuration);
             }
             // The server stores these timeouts in milliseconds and the page edits whole seconds;
             // integer division drops any remainder, so a stored 90500 shows as 90 and is saved

@@ -80,9 +80,9 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 
 		private bool HasPolicies => _policies != null;
 
-		private bool IsMirror => Shell.Helpers.ServerHelpers.HasRole(CsObject, ServerRoles.Mirror);
+		private bool IsMirror => Shell.Helpers.ServerHelpers.HasRole(CsObject, ServerRoles.Mirroring);
 
-		private bool IsCentralServer => Shell.Helpers.ServerHelpers.HasRole(CsObject, ServerRoles.Central);
+		private bool IsCentralServer => Shell.Helpers.ServerHelpers.HasRole(CsObject, ServerRoles.CentralServer);
 
 		#endregion
 

@@ -108,7 +108,7 @@ namespace Garvanex.Shell.Views.DetailViews.ServerStorage
 
 	public class ServerStorageViewModel : CSObjectViewModel<CentralServer.ServerStorage>
 	{
-		public ServerStorageViewModel() : base(DatabaseType.Core)
+		public ServerStorageViewModel() : base(DatabaseType.Configuration)
 		{
 			PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.Details));
 		}

@@ -15,7 +15,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared
 		public static UserProfile GetOrCreateUserProfile(ICSObject resource, ObjectResult response, IGarvanexObjectViewModel objectViewModel)
 		{
 			// The resource has only one UserProfile: the current one in the object collection, or a new one is created
-			var userProfile = objectViewModel.Objects.SingleOrDefault(x => x.ObjectType == CSObjectType.UserProfile);
+			var userProfile = objectViewModel.Objects.SingleOrDefault(x => x.ObjectType == CSObjectTypes.UserProfile);
 
 			if (userProfile != null) return (UserProfile)userProfile;
 

@@ -84,7 +84,7 @@ namespace Garvanex.Shell.Views.DetailViews.UserButton
 				iconObj.IconData = IconId;
 				// The operation is Add when no icon existed or the copy is still new. Otherwise it
 				// is Update.
-				var updateObject = new UpdateRequestObject(this._resourceIcon == null || iconObj.IsNew() ? RequestOperationType.AddObject : RequestOperationType.UpdateObject, iconObj);
+				var updateObject = new UpdateRequestObject(this._resourceIcon == null || iconObj.IsNew() ? RequestOperationType.Add : RequestOperationType.Update, iconObj);
 				request.UpdateRequestObjects.Add(updateObject);
 			}
 		}
@@ -164,7 +164,7 @@ namespace Garvanex.Shell.Views.DetailViews.UserButton
 
 	public class UserButtonViewModel : ResourceViewModel<CentralServer.UserButton>
 	{
-		public UserButtonViewModel() : base(DatabaseType.Core)
+		public UserButtonViewModel() : base(DatabaseType.Configuration)
 		{
 			PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.Details));
 		}

@@ -191,7 +191,7 @@ namespace Garvanex.Shell.Views.DetailViews.WebPage
                 }
                 resourceIcon.IconData = IconId;
                 // Use Add when no icon was loaded or the clone is still new, and Modify otherwise.
-                var objectRequest = new UpdateRequestObject(_resourceIcon == null || resourceIcon.IsNew() ? RequestOperationType.Add : RequestOperationType.Modify, resourceIcon);
+                var objectRequest = new UpdateRequestObject(_resourceIcon == null || resourceIcon.IsNew() ? RequestOperationType.Add : RequestOperationType.Update, resourceIcon);
                 request.UpdateRequestObjects.Add(objectRequest);
             }
         }

@@ -434,7 +434,7 @@ namespace Garvanex.Shell
             // The storage is read from the ActiveGuardDatabase cache. The default label and the
             // unknown-storage label are passed for the two fallback cases.
             return CsObjectHelpers.GetDisplayTitle(
-                Globals.CurrentSession.DataReader.GetCachedItem<ServerStorage>(id, DatabaseType.ActiveGuardDatabase),
+                Globals.CurrentSession.DataReader.GetCachedItem<ServerStorage>(id, DatabaseType.Configuration),
                 id,
                 ServerStorage_Default, DisplayName_Unknown_ServerStorage);
         }

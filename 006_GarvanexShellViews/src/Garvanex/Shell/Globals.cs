@@ -1,5 +1,9 @@
+using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
+using CentralServer;
+using Garvanex.Data;
 
 namespace Garvanex.Shell
 {
@@ -8,6 +12,43 @@ namespace Garvanex.Shell
     /// </summary>
     public static class Globals
     {
+        private static readonly ISet<CSObjectTypes> NoObjectTypes = new HashSet<CSObjectTypes>();
+
+        /// <summary>
+        /// The logged-in session, or null before login.
+        /// </summary>
+        public static GarvanexSession CurrentSession { get; set; }
+
+        /// <summary>
+        /// True before login and after the session was closed.
+        /// </summary>
+        public static bool IsSessionClosed
+        {
+            get { return CurrentSession == null || CurrentSession.IsClosed; }
+        }
+
+        /// <summary>
+        /// The object types the server stores; none before login.
+        /// </summary>
+        public static ISet<CSObjectTypes> AllowedObjectTypes
+        {
+            get { return CurrentSession?.AllowedObjectTypes ?? NoObjectTypes; }
+        }
+
+        /// <summary>
+        /// The connection that reaches a server of the installation.
+        /// </summary>
+        public static GarvanexConnection GetConnection(int serverId)
+        {
+            return CurrentSession.GetConnection(serverId);
+        }
+
+        public static Task<GarvanexConnection> GetConnectionAsync(int serverId)
+        {
+            GarvanexSession session = CurrentSession;
+            return Task.Run(() => session.GetConnection(serverId));
+        }
+
         /// <summary>
         /// The open main window, or null before it opens and after it closes.
         /// </summary>

@@ -55,7 +55,7 @@ public static class ImportHelpers
         // preparing the import don't touch the live cache.
         MigrationContext context = new MigrationContext(Globals.CurrentSession.DataReader.DeepCopyCache(DatabaseType.Configuration));
 
-        context.TargetFolderId = BuiltInResources.SystemFolderId;
+        context.TargetFolderId = SystemId.SystemFolderId;
 
         StandaloneConfigurationDataProvider standaloneConfigurationDbDataProvider = new StandaloneConfigurationDataProvider(context);
 
@@ -237,7 +237,7 @@ public static class ImportHelpers
         Context.IdGenerator = Globals.CurrentSession.IdGenerator;
         Context.UpdateObjectsAsync = Utils.UpdateObjectsAsync;
 
-        Context.TargetFolderId = BuiltInResources.SystemFolderId;
+        Context.TargetFolderId = SystemId.SystemFolderId;
 
         try
         {

@@ -1,0 +1,55 @@
+namespace CentralServer
+{
+    /// <summary>
+    /// The kinds of object the central server stores. The numbers are the ones the server and the
+    /// client agree on.
+    /// </summary>
+    public enum CSObjectTypes
+    {
+        /// <summary>
+        /// Any object type.
+        /// </summary>
+        Iid_Any = 0,
+        Root = 1,
+        System = 2,
+        Server = 3,
+        ServerVersion = 4,
+        ServerStorage = 5,
+        Cluster = 6,
+        /// <summary>
+        /// A folder of resources.
+        /// </summary>
+        UserFolder = 7,
+        User = 8,
+        UserGroup = 9,
+        UserProfile = 10,
+        AdministrationProfile = 11,
+        Policies = 12,
+        /// <summary>
+        /// A resource known only by its id and title.
+        /// </summary>
+        NIObjTyp_Resource = 13,
+        NIObjTyp_ResourceGroup = 14,
+        Relation = 15,
+        ResourceIcon = 16,
+        Event = 17,
+        Action = 18,
+        Device = 19,
+        DeviceChannel = 20,
+        ChannelDetail = 21,
+        DataSource = 22,
+        ReadableRecordingConfiguration = 23,
+        ExternalService = 24,
+        ExternalServicesGroup = 25,
+        ExternalDatabase = 26,
+        VAHistoryDatabase = 27,
+        AccessControlConfig = 28,
+        Maps = 29,
+        ConfigurationMapObject = 30,
+        ConfigurationMapImageItem = 31,
+        IMLocalStorageParameters = 32,
+        UserButton = 33,
+        WebPage = 34,
+        ClientUnit = 35,
+    }
+}

@@ -1,0 +1,76 @@
+using System;
+using System.IO;
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace CentralServer
+{
+    /// <summary>
+    /// An object that keeps type-specific settings in a text blob (events, actions, …).
+    /// </summary>
+    public interface IParameterized
+    {
+        string Parameters { get; set; }
+    }
+
+    /// <summary>
+    /// Writes a data object into an object's <see cref="IParameterized.Parameters"/> blob and
+    /// reads it back. The blob is the data object as XML.
+    /// </summary>
+    public static class ParameterHelper
+    {
+        /// <summary>
+        /// Stores the data in the target's blob, replacing what it held.
+        /// </summary>
+        public static void Encode<T>(this T data, ICSObject target) where T : class
+        {
+            GetParameterized(target).Parameters = Serialize(data);
+        }
+
+        public static ScheduledEventData DecodeAsScheduledEventData(this Event ev)
+        {
+            return Decode<ScheduledEventData>(ev);
+        }
+
+        /// <summary>
+        /// The data stored in the object's blob; a new, empty data object when the blob is empty.
+        /// </summary>
+        public static T Decode<T>(ICSObject source) where T : class, new()
+        {
+            string parameters = GetParameterized(source).Parameters;
+            if (string.IsNullOrEmpty(parameters))
+            {
+                return new T();
+            }
+
+            using (var reader = new StringReader(parameters))
+            {
+                return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
+            }
+        }
+
+        private static string Serialize<T>(T data)
+        {
+            using (var writer = new StringWriter())
+            {
+                using (var xml = XmlWriter.Create(writer, new XmlWriterSettings { OmitXmlDeclaration = true }))
+                {
+                    new XmlSerializer(typeof(T)).Serialize(xml, data);
+                }
+
+                return writer.ToString();
+            }
+        }
+
+        private static IParameterized GetParameterized(ICSObject csObject)
+        {
+            var parameterized = csObject as IParameterized;
+            if (parameterized == null)
+            {
+                throw new ArgumentException(csObject.ObjectType + " objects hold no parameters.", nameof(csObject));
+            }
+
+            return parameterized;
+        }
+    }
+}

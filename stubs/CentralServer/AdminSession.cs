@@ -1,0 +1,164 @@
+// Stands in for the central server (it commands cameras and can't be had here): the session a client holds on it.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using CentralServer;
+
+namespace Garvanex.Data
+{
+    /// <summary>
+    /// A logged-in user's session on the server at a host: queries, updates and the server's
+    /// information. Calls after <see cref="Logout"/> throw NotConnected.
+    /// </summary>
+    public class AdminSession
+    {
+        private readonly InMemoryServer _server;
+        private bool _isClosed;
+
+        private AdminSession(string host, InMemoryServer server, User user)
+        {
+            Host = host;
+            _server = server;
+            UserId = user.Id;
+        }
+
+        public string Host { get; }
+
+        /// <summary>
+        /// The logged-in user.
+        /// </summary>
+        public int UserId { get; }
+
+        /// <summary>
+        /// The server the session is on.
+        /// </summary>
+        public int ServerId
+        {
+            get { return SystemId.BuiltInCentralServerId; }
+        }
+
+        /// <summary>
+        /// Logs in to the server at the host; a wrong user name or password throws a
+        /// <see cref="CSException"/> with <see cref="Error.LoginFailed"/>.
+        /// </summary>
+        public static AdminSession Login(string host, string userName, string password)
+        {
+            InMemoryServer server = InMemoryServer.Get(host);
+            return new AdminSession(host, server, server.Login(userName, password));
+        }
+
+        public void Logout()
+        {
+            _isClosed = true;
+        }
+
+        public ObjectResult GetObjects(ObjectRequestEx request)
+        {
+            return Server.GetObjects(request);
+        }
+
+        /// <summary>
+        /// Every object of the given types in a database.
+        /// </summary>
+        public ObjectResult GetObjects(IEnumerable<CSObjectTypes> objectTypes, DatabaseType databaseType)
+        {
+            return Server.GetObjects(objectTypes, databaseType);
+        }
+
+        public UpdateResult Update(UpdateRequest request)
+        {
+            return Server.Update(request);
+        }
+
+        public ServerVersionInfo GetServerVersionInfo()
+        {
+            CheckOpen();
+            return new ServerVersionInfo(typeof(AdminSession).Assembly.GetName().Version);
+        }
+
+        /// <summary>
+        /// The licence: the stand-in has none, so no features and no model licences.
+        /// </summary>
+        public License GetLicense()
+        {
+            CheckOpen();
+            return new License(LicenseTypes.None, Enumerable.Empty<string>(), new Dictionary<ModelLicenses, int>());
+        }
+
+        /// <summary>
+        /// Whether the licence leaves room for count more objects of a model: never, since the
+        /// stand-in has no licence.
+        /// </summary>
+        public bool CanAddLicense(ModelLicenses modelLicense, int count)
+        {
+            CheckOpen();
+            return false;
+        }
+
+        /// <summary>
+        /// The object types the server stores.
+        /// </summary>
+        public IList<CSObjectTypes> GetAllowedObjectTypes()
+        {
+            CheckOpen();
+            return Enum.GetValues(typeof(CSObjectTypes)).Cast<CSObjectTypes>().Where(x => CSObject.GetClass(x) != null).ToList();
+        }
+
+        /// <summary>
+        /// Whether the server runs on this machine, judged by the host it was reached under.
+        /// </summary>
+        public bool IsConnectedToLocalServer()
+        {
+            CheckOpen();
+            IPAddress address;
+            return string.Equals(Host, "localhost", StringComparison.OrdinalIgnoreCase)
+                   || string.Equals(Host, Dns.GetHostName(), StringComparison.OrdinalIgnoreCase)
+                   || IPAddress.TryParse(Host, out address) && IPAddress.IsLoopback(address);
+        }
+
+        /// <summary>
+        /// Opens the device's own settings window of a channel: needs the camera.
+        /// </summary>
+        public void ShowChannelProperties(int windowHandle, string title, int channelId)
+        {
+            CheckOpen();
+            throw new CSException(Error.NotAvailable);
+        }
+
+        /// <summary>
+        /// Opens the analytics settings window of a channel: needs the camera.
+        /// </summary>
+        public void ShowChannelAnalyticsProperties(int windowHandle, string title, int channelId)
+        {
+            CheckOpen();
+            throw new CSException(Error.NotAvailable);
+        }
+
+        /// <summary>
+        /// Opens the analytics licence window of the server's native plug-in.
+        /// </summary>
+        public void ShowServerVcaLicenseProperties(int windowHandle, string title)
+        {
+            CheckOpen();
+            throw new CSException(Error.NotAvailable);
+        }
+
+        private InMemoryServer Server
+        {
+            get
+            {
+                CheckOpen();
+                return _server;
+            }
+        }
+
+        private void CheckOpen()
+        {
+            if (_isClosed)
+            {
+                throw new CSException(Error.NotConnected);
+            }
+        }
+    }
+}

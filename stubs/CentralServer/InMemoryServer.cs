@@ -1,0 +1,273 @@
+// Stands in for the central server (it commands cameras and can't be had here): the objects, users and update logic it keeps.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Text;
+using CentralServer;
+
+namespace Garvanex.Data
+{
+    /// <summary>
+    /// One server held in memory: its objects per database and type, its users' password hashes,
+    /// and the next id it hands out. All calls are serialized.
+    /// </summary>
+    internal sealed class InMemoryServer
+    {
+        private static readonly Dictionary<string, InMemoryServer> Servers = new Dictionary<string, InMemoryServer>(StringComparer.OrdinalIgnoreCase);
+
+        private readonly object _lock = new object();
+        private Dictionary<DatabaseType, EntitySet> _databases = new Dictionary<DatabaseType, EntitySet>();
+        private Dictionary<int, string> _passwordHashes = new Dictionary<int, string>();
+        private int _nextId = SystemId.FirstUserObjectId;
+
+        private InMemoryServer()
+        {
+            SeedData.Seed(this);
+        }
+
+        /// <summary>
+        /// The server reached under a host name; each host name reaches its own server, created
+        /// with the seed data at the first connection.
+        /// </summary>
+        public static InMemoryServer Get(string host)
+        {
+            lock (Servers)
+            {
+                InMemoryServer server;
+                if (!Servers.TryGetValue(host, out server))
+                {
+                    server = new InMemoryServer();
+                    Servers.Add(host, server);
+                }
+
+                return server;
+            }
+        }
+
+        /// <summary>
+        /// The enabled user with this login name and password; a wrong pair throws LoginFailed.
+        /// </summary>
+        public User Login(string userName, string password)
+        {
+            lock (_lock)
+            {
+                User user = GetDatabase(DatabaseType.Configuration).GetEntityMap<User>().Values
+                    .FirstOrDefault(x => string.Equals(x.Title, userName, StringComparison.OrdinalIgnoreCase));
+                string hash;
+                if (user == null || !user.Enabled || !_passwordHashes.TryGetValue(user.Id, out hash) || hash != Hash(user.Id, password))
+                {
+                    throw new CSException(Error.LoginFailed);
+                }
+
+                return (User)user.Clone();
+            }
+        }
+
+        /// <summary>
+        /// Copies of every stored object of the given types.
+        /// </summary>
+        public ObjectResult GetObjects(IEnumerable<CSObjectTypes> objectTypes, DatabaseType databaseType)
+        {
+            lock (_lock)
+            {
+                var types = new HashSet<CSObjectTypes>(objectTypes);
+                return new ObjectResult(GetDatabase(databaseType).Items
+                    .Where(x => types.Contains(x.ObjectType))
+                    .Select(Copy));
+            }
+        }
+
+        /// <summary>
+        /// Copies of the requested resources, and of the objects of the requested types: those
+        /// that belong to one of the resources, and all objects of types that belong to none.
+        /// </summary>
+        public ObjectResult GetObjects(ObjectRequestEx request)
+        {
+            lock (_lock)
+            {
+                EntitySet database = GetDatabase(request.DatabaseType);
+                var ids = new HashSet<int>(request.Resources.Select(x => x.Id));
+                var types = new HashSet<CSObjectTypes>(request.ObjectTypes);
+                var objects = new List<ICSObject>();
+                foreach (ICSObject item in database.Items)
+                {
+                    var owned = item as IResourceOwned;
+                    if (ids.Contains(item.Id) && request.Resources.Any(x => x.Id == item.Id && x.ObjectType == item.ObjectType)
+                        || types.Contains(item.ObjectType) && (owned == null || ids.Contains(owned.ResourceId)))
+                    {
+                        objects.Add(Copy(item));
+                    }
+                }
+
+                return new ObjectResult(objects);
+            }
+        }
+
+        /// <summary>
+        /// Applies the request as one step on a copy of the database, which replaces the database
+        /// only when every change applied. Added objects get stored ids, and every id field of the
+        /// request's objects that holds one of their temporary ids gets the stored id.
+        /// </summary>
+        public UpdateResult Update(UpdateRequest request)
+        {
+            lock (_lock)
+            {
+                EntitySet database = GetDatabase(request.DatabaseType).Copy(null, true);
+                var passwordHashes = new Dictionary<int, string>(_passwordHashes);
+                int nextId = _nextId;
+
+                var newIds = new Dictionary<int, int>();
+                foreach (UpdateRequestObject item in request.UpdateRequestObjects.Where(x => x.Operation == RequestOperationType.Add))
+                {
+                    if (item.CSObject.Id < 0)
+                    {
+                        if (newIds.ContainsKey(item.CSObject.Id))
+                        {
+                            throw new CSException(Error.InvalidRequest, "The temporary id " + item.CSObject.Id + " is used twice.");
+                        }
+
+                        newIds.Add(item.CSObject.Id, nextId++);
+                    }
+                }
+
+                foreach (UpdateRequestObject item in request.UpdateRequestObjects)
+                {
+                    ICSObject csObject = Copy(item.CSObject);
+                    ReplaceIds(csObject, newIds);
+                    ICSObject stored;
+                    database.TryGetItem(csObject.Id, out stored);
+                    switch (item.Operation)
+                    {
+                        case RequestOperationType.Add:
+                            if (csObject.Id == 0)
+                            {
+                                csObject.Id = nextId++;
+                            }
+                            else if (item.CSObject.Id > 0)
+                            {
+                                throw new CSException(Error.InvalidRequest, "An added object must be new.");
+                            }
+
+                            ((CSObject)csObject).IsSystemObject = false;
+                            break;
+                        case RequestOperationType.Update:
+                            if (stored == null || stored.GetType() != csObject.GetType())
+                            {
+                                throw new CSException(Error.ObjectNotFound);
+                            }
+
+                            ((CSObject)csObject).IsSystemObject = stored.IsSystemObject;
+                            break;
+                        case RequestOperationType.Delete:
+                            if (stored == null)
+                            {
+                                throw new CSException(Error.ObjectNotFound);
+                            }
+
+                            if (stored.IsSystemObject)
+                            {
+                                throw new CSException(Error.SystemObject);
+                            }
+
+                            database.RemoveItem(stored);
+                            passwordHashes.Remove(stored.Id);
+                            continue;
+                        default:
+                            throw new CSException(Error.InvalidRequest);
+                    }
+
+                    var user = csObject as User;
+                    if (user?.Password != null)
+                    {
+                        passwordHashes[user.Id] = Hash(user.Id, user.Password);
+                        user.Password = null;
+                    }
+
+                    database.SetItem(csObject);
+                }
+
+                _databases[request.DatabaseType] = database;
+                _passwordHashes = passwordHashes;
+                _nextId = nextId;
+                return new UpdateResult(newIds);
+            }
+        }
+
+        /// <summary>
+        /// Stores a built-in object as the seed data gives it.
+        /// </summary>
+        internal void AddSystemObject(CSObject csObject, DatabaseType databaseType)
+        {
+            csObject.IsSystemObject = true;
+            GetDatabase(databaseType).SetItem(csObject);
+        }
+
+        internal void SetPassword(int userId, string password)
+        {
+            _passwordHashes[userId] = Hash(userId, password);
+        }
+
+        private EntitySet GetDatabase(DatabaseType databaseType)
+        {
+            EntitySet database;
+            if (!_databases.TryGetValue(databaseType, out database))
+            {
+                database = new EntitySet(databaseType);
+                _databases.Add(databaseType, database);
+            }
+
+            return database;
+        }
+
+        /// <summary>
+        /// The server hands out and takes in copies, so that a client's object and the stored one
+        /// never share state.
+        /// </summary>
+        private static ICSObject Copy(ICSObject csObject)
+        {
+            return (ICSObject)csObject.Clone();
+        }
+
+        /// <summary>
+        /// Replaces temporary ids in the object's int fields and int lists.
+        /// </summary>
+        private static void ReplaceIds(ICSObject csObject, IReadOnlyDictionary<int, int> newIds)
+        {
+            if (newIds.Count == 0)
+            {
+                return;
+            }
+
+            foreach (PropertyInfo property in csObject.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+            {
+                int newId;
+                if (property.PropertyType == typeof(int) && property.CanWrite && property.GetIndexParameters().Length == 0
+                    && newIds.TryGetValue((int)property.GetValue(csObject), out newId))
+                {
+                    property.SetValue(csObject, newId);
+                }
+                else if (typeof(IList<int>).IsAssignableFrom(property.PropertyType))
+                {
+                    var ids = (IList<int>)property.GetValue(csObject);
+                    for (int i = 0; ids != null && i < ids.Count; i++)
+                    {
+                        if (newIds.TryGetValue(ids[i], out newId))
+                        {
+                            ids[i] = newId;
+                        }
+                    }
+                }
+            }
+        }
+
+        private static string Hash(int userId, string password)
+        {
+            using (var sha = SHA256.Create())
+            {
+                return Convert.ToBase64String(sha.ComputeHash(Encoding.UTF8.GetBytes(userId + ":" + password)));
+            }
+        }
+    }
+}

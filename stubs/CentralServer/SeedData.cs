@@ -1,0 +1,62 @@
+// Stands in for the central server (it commands cameras and can't be had here): the objects a new server starts with.
+using System;
+using CentralServer;
+
+namespace Garvanex.Data
+{
+    /// <summary>
+    /// What every stand-in server holds when it starts: the built-in central server, the system
+    /// and default folders, the anonymous user, the policies and one administrator.
+    /// </summary>
+    internal static class SeedData
+    {
+        /// <summary>
+        /// The administrator's login name.
+        /// </summary>
+        public const string AdminUserName = "admin";
+
+        /// <summary>
+        /// The administrator's password.
+        /// </summary>
+        public const string AdminPassword = "garvanex";
+
+        public static void Seed(InMemoryServer server)
+        {
+            server.AddSystemObject(new Server
+            {
+                Id = SystemId.BuiltInCentralServerId,
+                Title = "Central server",
+                FolderId = SystemId.SystemFolderId,
+                Key = Guid.NewGuid().ToString(),
+                Roles = ServerRoles.CentralServer | ServerRoles.Local,
+                NtpServerMode = Server.NtpMode.Disabled,
+            }, DatabaseType.Configuration);
+            server.AddSystemObject(new Folder { Id = SystemId.SystemFolderId, Title = "System" }, DatabaseType.Configuration);
+            server.AddSystemObject(new Folder { Id = SystemId.DefaultFolderId, Title = "Default", FolderId = SystemId.SystemFolderId }, DatabaseType.Configuration);
+            server.AddSystemObject(new User { Id = SystemId.AnonymousUserId, Title = "anonymous", FolderId = SystemId.SystemFolderId }, DatabaseType.Configuration);
+            server.AddSystemObject(new Policies
+            {
+                Id = SystemId.PoliciesId,
+                IsFoldersAllowed = true,
+                DefaultFolderId = SystemId.DefaultFolderId,
+            }, DatabaseType.Configuration);
+
+            server.Update(new UpdateRequest
+            {
+                UpdateRequestObjects =
+                {
+                    new UpdateRequestObject(RequestOperationType.Add, new User
+                    {
+                        Id = -1,
+                        Title = AdminUserName,
+                        FullName = "Administrator",
+                        UserType = UserTypeManaged.Administrator,
+                        Enabled = true,
+                        FolderId = SystemId.DefaultFolderId,
+                        Password = AdminPassword,
+                    }),
+                },
+            });
+        }
+    }
+}
