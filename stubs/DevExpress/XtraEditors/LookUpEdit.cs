@@ -20,6 +20,7 @@ namespace DevExpress.XtraEditors
     {
         private readonly ComboBox _comboBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, FlatStyle = FlatStyle.Flat };
         private IList _records;
+        private bool _hasValueItem;
 
         public LookUpEdit()
         {
@@ -59,12 +60,30 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        /// <summary>
+        /// Selects the record of EditValue. A value with no record is shown by its display text
+        /// (NullText for null) as an extra last item, when that text is not empty.
+        /// </summary>
         protected override void UpdateDisplayCore()
         {
             int index = Properties.FindIndexByValue(EditValue);
+            if (_hasValueItem)
+            {
+                _comboBox.Items.RemoveAt(_comboBox.Items.Count - 1);
+                _hasValueItem = false;
+            }
             if (index >= _comboBox.Items.Count)
             {
                 FillItems();
+            }
+            if (index < 0)
+            {
+                var text = Properties.GetDisplayText(EditValue);
+                if (!string.IsNullOrEmpty(text))
+                {
+                    index = _comboBox.Items.Add(text);
+                    _hasValueItem = true;
+                }
             }
             _comboBox.SelectedIndex = index;
         }
@@ -74,6 +93,7 @@ namespace DevExpress.XtraEditors
         /// </summary>
         private void FillItems()
         {
+            _hasValueItem = false;
             _records = Properties.GetRecords();
             _comboBox.BeginUpdate();
             try

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
+using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors
@@ -110,5 +111,14 @@ namespace DevExpress.XtraEditors
 
     public class XtraUserControl : UserControl
     {
+        public XtraUserControl()
+        {
+            Appearance.Changed += (sender, e) => Appearance.ApplyTo(this);
+        }
+
+        /// <summary>
+        /// Colours and font of the control, applied as they are set.
+        /// </summary>
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 }

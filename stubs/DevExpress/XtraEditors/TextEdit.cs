@@ -77,7 +77,11 @@ namespace DevExpress.XtraEditors
             _maskBox.ReadOnly = properties.ReadOnly;
             _maskBox.MaxLength = properties.MaxLength > 0 ? properties.MaxLength : 32767;
             _maskBox.BorderStyle = ToBorderStyle(properties.BorderStyle);
-            if (properties.UseReadOnlyAppearance && properties.ReadOnly && !properties.Appearance.Options.UseBackColor)
+            if (properties.Appearance.Options.UseBackColor)
+            {
+                _maskBox.BackColor = properties.Appearance.BackColor;
+            }
+            else if (properties.UseReadOnlyAppearance && properties.ReadOnly)
             {
                 _maskBox.BackColor = SystemColors.Control;
             }

@@ -106,7 +106,7 @@ namespace Garvanex.Controls.BaseUserControls
         public override Size GetPreferredSize(Size proposedSize)
         {
             _captionLabel.GetPreferredSize(proposedSize);
-            _content.GetPreferredSize(proposedSize);
+            _content?.GetPreferredSize(proposedSize);
             _descriptionLabel.GetPreferredSize(proposedSize);
             base.GetPreferredSize(proposedSize);
             return base.GetPreferredSize(proposedSize);

@@ -26,6 +26,8 @@ namespace Garvanex.Infrastructure.Bindings
         {
             _observer.Dispose();
             Binding.Control?.DataBindings.Remove(Binding);
+            // Mono's Binding keeps writing the control's value to its source after removal.
+            Binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
             _disposed?.Invoke();
         }
 

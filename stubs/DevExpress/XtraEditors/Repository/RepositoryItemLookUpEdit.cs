@@ -83,7 +83,10 @@ namespace DevExpress.XtraEditors.Repository
             return formatted ? DisplayFormat.GetDisplayText(value) : Convert.ToString(value);
         }
 
-        internal int FindIndexByValue(object value)
+        /// <summary>
+        /// The index of the record whose value is the given one, or -1.
+        /// </summary>
+        public int FindIndexByValue(object value)
         {
             if (value == null)
             {

@@ -1216,7 +1216,7 @@ namespace Garvanex.Controls.Grids.CustomTreeList {
 
             BackColor = Color.Transparent;
 
-            this.ApplyUiStyle(Helpers.Ui.ControlStyles.TreeStyle);
+            this.ApplyUiStyle(Garvanex.Controls.Helpers.Ui.ControlStyles.TreeStyle);
 
             return this;
         }

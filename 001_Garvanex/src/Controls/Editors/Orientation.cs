@@ -1,0 +1,11 @@
+namespace Garvanex.Controls.Editors
+{
+    /// <summary>
+    /// How a line or an editor's parts are laid out.
+    /// </summary>
+    public enum Orientation
+    {
+        Horizontal,
+        Vertical,
+    }
+}

@@ -1,0 +1,181 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+
+namespace Garvanex.Infrastructure.Bindings
+{
+    /// <summary>
+    /// What a dialog looks like when it opens, and a hook that runs just before it is shown.
+    /// </summary>
+    public class DialogOptions
+    {
+        public DialogOptions(bool showInTaskbar, FormStartPosition startPosition, FormWindowState windowState, Action<DialogShowingEventArgs> onDialogShowing)
+        {
+            ShowInTaskbar = showInTaskbar;
+            StartPosition = startPosition;
+            WindowState = windowState;
+            OnDialogShowing = onDialogShowing;
+        }
+
+        /// <summary>
+        /// A dialog centred on its parent, not in the taskbar.
+        /// </summary>
+        public static DialogOptions Default { get; } = new DialogOptions(false, FormStartPosition.CenterParent, FormWindowState.Normal, null);
+
+        public bool ShowInTaskbar { get; set; }
+
+        public FormStartPosition StartPosition { get; set; }
+
+        public FormWindowState WindowState { get; set; }
+
+        public Action<DialogShowingEventArgs> OnDialogShowing { get; set; }
+
+        public DialogOptions Clone()
+        {
+            return (DialogOptions)MemberwiseClone();
+        }
+    }
+
+    /// <summary>
+    /// The dialog form about to be shown.
+    /// </summary>
+    public class DialogShowingEventArgs : EventArgs
+    {
+        public DialogShowingEventArgs(ViewDialog form)
+        {
+            Form = form;
+        }
+
+        public ViewDialog Form { get; }
+    }
+
+    /// <summary>
+    /// Shows views as dialogs, and messages, over the active window.
+    /// </summary>
+    public static class DialogUtils
+    {
+        /// <summary>
+        /// Shows the view in a ViewDialog until it closes, and returns how it ended: the view model's
+        /// result for a dialog view, otherwise whether the dialog closed with OK.
+        /// </summary>
+        public static ViewDialogResult ShowDialogView(Control view, DialogOptions options = null)
+        {
+            using (var dialog = new ViewDialog())
+            {
+                options = options ?? DialogOptions.Default;
+                dialog.ShowInTaskbar = options.ShowInTaskbar;
+                dialog.StartPosition = options.StartPosition;
+                dialog.WindowState = options.WindowState;
+                dialog.Control = view;
+                options.OnDialogShowing?.Invoke(new DialogShowingEventArgs(dialog));
+                var dialogResult = dialog.ShowDialog(GetActiveForm());
+                return dialog.Result ?? new ViewDialogResult(dialogResult == DialogResult.OK);
+            }
+        }
+
+        /// <summary>
+        /// A warning: the header states it, the optional text explains it.
+        /// </summary>
+        public static void ShowWarning(string header, string text = null, string caption = null)
+        {
+            Show(header, text, caption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
+        public static void ShowError(string header, string text = null, string caption = null)
+        {
+            Show(header, text, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        /// <summary>
+        /// Asks to confirm with Yes or No.
+        /// </summary>
+        public static DialogResult ShowConfirmation(string header, string text, string caption, MessageBoxIcon icon = MessageBoxIcon.Question)
+        {
+            return Show(header, text, caption, MessageBoxButtons.YesNo, icon);
+        }
+
+        /// <summary>
+        /// Asks a Yes or No question, with Cancel as a third answer when asked for.
+        /// </summary>
+        public static DialogResult ShowQuestion(string text, bool withCancel = false)
+        {
+            return Show(text, null, null, withCancel ? MessageBoxButtons.YesNoCancel : MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+        }
+
+        /// <summary>
+        /// An error with the exception's message and the messages of its inner exceptions.
+        /// </summary>
+        public static void ShowExceptionDialog(Exception exception, string header)
+        {
+            var messages = string.Join(Environment.NewLine, Enumerable.Repeat(exception, 1)
+                .Concat(exception is AggregateException aggregate ? aggregate.InnerExceptions : Enumerable.Empty<Exception>())
+                .Select(e => e.InnerException == null || e is AggregateException ? e.Message : e.Message + Environment.NewLine + e.InnerException.Message)
+                .Distinct());
+            ShowError(header, messages);
+        }
+
+        /// <summary>
+        /// The handle of the active window, or zero when the program has none.
+        /// </summary>
+        public static IntPtr GetActiveFormHandle()
+        {
+            return GetActiveForm()?.Handle ?? IntPtr.Zero;
+        }
+
+        /// <summary>
+        /// Shows a progress window over the active window until the task ends, whether it succeeds
+        /// or fails (the caller awaits the task for its result). With a cancellation source the window
+        /// has a Cancel button that cancels it.
+        /// </summary>
+        public static async Task DoWithUiProgressAsync(Task task, string caption, string text, CancellationTokenSource cancellation = null)
+        {
+            using (var form = new ProgressForm(caption, text, cancellation))
+            {
+                form.Show(GetActiveForm());
+                await Task.WhenAny(task);
+                form.Close();
+            }
+        }
+
+        private static Form GetActiveForm()
+        {
+            return Form.ActiveForm ?? Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+        }
+
+        private static DialogResult Show(string header, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            var message = string.IsNullOrEmpty(text) ? header : header + Environment.NewLine + Environment.NewLine + text;
+            return MessageBox.Show(GetActiveForm(), message, caption ?? Application.ProductName, buttons, icon);
+        }
+
+        private sealed class ProgressForm : Form
+        {
+            public ProgressForm(string caption, string text, CancellationTokenSource cancellation)
+            {
+                Text = caption;
+                FormBorderStyle = FormBorderStyle.FixedDialog;
+                ControlBox = false;
+                ShowInTaskbar = false;
+                StartPosition = FormStartPosition.CenterParent;
+                AutoSize = true;
+                AutoSizeMode = AutoSizeMode.GrowAndShrink;
+                var panel = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, Padding = new Padding(12) };
+                panel.Controls.Add(new Label { Text = text, AutoSize = true });
+                panel.Controls.Add(new ProgressBar { Style = ProgressBarStyle.Marquee, Width = 300 });
+                if (cancellation != null)
+                {
+                    var cancel = new Button { Text = "Cancel", Anchor = AnchorStyles.Right };
+                    cancel.Click += (sender, e) =>
+                    {
+                        cancel.Enabled = false;
+                        cancellation.Cancel();
+                    };
+                    panel.Controls.Add(cancel);
+                }
+                Controls.Add(panel);
+            }
+        }
+    }
+}
