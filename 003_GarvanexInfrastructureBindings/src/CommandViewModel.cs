@@ -268,7 +268,7 @@ namespace Garvanex.Infrastructure.Bindings
         /// <summary>
         /// Установить команду в реквизит
         /// </summary>
-        protected static void SetCommand<TObject, TProperty>(TObject model, Expression<Func<TObject, TProperty>> selectorExpression, TProperty command)
+        protected internal static void SetCommand<TObject, TProperty>(TObject model, Expression<Func<TObject, TProperty>> selectorExpression, TProperty command)
            where TObject : CommandViewModel
            where TProperty : ICommand
         {

@@ -1,7 +1,6 @@
 using System.Drawing;
 using DevExpress.Utils;
 using DevExpress.XtraNavBar;
-using Garvanex.Resources.Shared;
 
 namespace Garvanex.Controls.NavBar
 {

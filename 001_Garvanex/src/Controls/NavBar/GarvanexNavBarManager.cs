@@ -7,7 +7,6 @@ using System.Linq;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Utililities.Controls;
-using Garvanex.Resources.Shared;
 using DevExpress.XtraNavBar;
 
 namespace Garvanex.Controls.NavBar

@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Linq;
-using Garvanex.Resources.Shared;
 using DevExpress.Skins;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraNavBar;

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Drawing;
-using Garvanex.Resources.Shared;
 
 namespace Garvanex.Controls.NavBar
 {

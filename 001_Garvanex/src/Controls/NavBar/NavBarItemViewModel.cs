@@ -1,4 +1,3 @@
-using Garvanex.Resources.Shared;
 
 namespace Garvanex.Controls.NavBar
 {

@@ -9,13 +9,14 @@ using Garvanex.Infrastructure.Annotations;
 namespace Garvanex.Infrastructure.Bindings
 {
     /// <summary>
-    /// The base of the view models. Besides the setters that raise PropertyChanged, it can publish
-    /// the changes of plain properties: NotifyProperties compares each public property with the value
-    /// it saw last and raises PropertyChanged for those that differ.
+    /// The base of the view models. Besides the setters that raise PropertyChanged, it publishes the
+    /// changes of auto-implemented properties: NotifyProperties compares each one's value with the
+    /// value it saw last and raises PropertyChanged for those that differ, leaving out the ones marked
+    /// [NotifyPropertyChanged(false)]; forced, it raises PropertyChanged for every public property.
     /// </summary>
     public abstract class ViewModel : PropertyChangedNotifier
     {
-        private static readonly ConcurrentDictionary<Type, PropertyInfo[]> NotifiedProperties = new ConcurrentDictionary<Type, PropertyInfo[]>();
+        private static readonly ConcurrentDictionary<Type, NotifiedProperties> PropertiesByType = new ConcurrentDictionary<Type, NotifiedProperties>();
 
         private readonly Dictionary<string, object> _notifiedValues = new Dictionary<string, object>();
 
@@ -50,30 +51,56 @@ namespace Garvanex.Infrastructure.Bindings
         }
 
         /// <summary>
-        /// Raises PropertyChanged for every public property whose value differs from the one seen at
-        /// the last call, or for all of them when forced. Properties marked
-        /// [NotifyPropertyChanged(false)] are left out.
+        /// Raises PropertyChanged for every auto-implemented property whose value differs from the one
+        /// seen at the last call (values are read from the backing fields, so no getter runs), or,
+        /// forced, for every public property.
         /// </summary>
         protected virtual void NotifyProperties(bool force = false)
         {
-            foreach (var property in NotifiedProperties.GetOrAdd(GetType(), GetNotifiedProperties))
+            var properties = PropertiesByType.GetOrAdd(GetType(), type => new NotifiedProperties(type));
+            if (force)
             {
-                var value = property.GetValue(this);
-                var seen = _notifiedValues.TryGetValue(property.Name, out var oldValue);
-                _notifiedValues[property.Name] = value;
-                if (force || !seen || !Equals(oldValue, value))
+                foreach (var name in properties.All)
                 {
-                    OnPropertyChanged(property.Name);
+                    OnPropertyChanged(name);
+                }
+                return;
+            }
+            foreach (var field in properties.AutoImplemented)
+            {
+                var value = field.Value.GetValue(this);
+                var seen = _notifiedValues.TryGetValue(field.Key, out var oldValue);
+                _notifiedValues[field.Key] = value;
+                if (seen && !Equals(oldValue, value))
+                {
+                    OnPropertyChanged(field.Key);
                 }
             }
         }
 
-        private static PropertyInfo[] GetNotifiedProperties(Type type)
+        private sealed class NotifiedProperties
         {
-            return type.GetProperties(BindingFlags.Public | BindingFlags.Instance)
-                .Where(p => p.CanRead && p.GetIndexParameters().Length == 0 && p.GetGetMethod() != null)
-                .Where(p => p.GetCustomAttribute<NotifyPropertyChangedAttribute>()?.RaiseEvent != false)
-                .ToArray();
+            public NotifiedProperties(Type type)
+            {
+                var properties = type.GetProperties(BindingFlags.Public | BindingFlags.Instance)
+                    .Where(p => p.CanRead && p.GetIndexParameters().Length == 0)
+                    .ToArray();
+                All = properties.Select(p => p.Name).Distinct().ToArray();
+                AutoImplemented = properties
+                    .Where(p => p.GetCustomAttribute<NotifyPropertyChangedAttribute>()?.RaiseEvent != false)
+                    .Select(p => new KeyValuePair<string, FieldInfo>(p.Name, GetBackingField(p)))
+                    .Where(p => p.Value != null)
+                    .ToArray();
+            }
+
+            public string[] All { get; }
+
+            public KeyValuePair<string, FieldInfo>[] AutoImplemented { get; }
+
+            private static FieldInfo GetBackingField(PropertyInfo property)
+            {
+                return property.DeclaringType.GetField("<" + property.Name + ">k__BackingField", BindingFlags.NonPublic | BindingFlags.Instance);
+            }
         }
     }
 }

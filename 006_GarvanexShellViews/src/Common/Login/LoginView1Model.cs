@@ -1,14 +1,12 @@
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Resources;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common.AdministratorConnection;
 using System.ComponentModel;
 using Garvanex.Serialization.Serializable;
-using Garvanex.Views.Experimental;
 using System;
 using System.Linq.Expressions;
-using Garvanex.Controls.UserControls.GarvanexViewHeaderControl;
+using static Garvanex.Controls.UserControls.GarvanexViewHeaderControl;
 using Garvanex.Views;
 using static Garvanex.Infrastructure.Bindings.DialogUtils;
 using static Garvanex.Infrastructure.Validation.ValidationHelpers;
@@ -50,7 +48,7 @@ namespace Garvanex.Shell.Views.Common.Login
                 () => Host,
                 () => this,
                 x => string.IsNullOrEmpty(x.Host) ||
-                     IsValidHostName(x.Host) ||
+                     x.Host.IsValidHostName() ||
                      IsValidHostPort(x.Host),
                 x => string.Format(Garvanex.Properties.Resources.GenericValidation_NotValidHost_ErrorFormat));
 

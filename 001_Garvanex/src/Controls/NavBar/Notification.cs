@@ -1,4 +1,4 @@
-namespace Garvanex.Resources.Shared
+namespace Garvanex.Controls.NavBar
 {
     /// <summary>
     /// The badges a navigation item shows: a warning text and a critical text, each shown while

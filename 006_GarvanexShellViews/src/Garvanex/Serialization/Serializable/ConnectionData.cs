@@ -1,0 +1,31 @@
+using System;
+using Garvanex.Views;
+
+namespace Garvanex.Serialization.Serializable
+{
+    /// <summary>
+    /// A connection to a server as the login dialogs keep it: where, as whom, and how.
+    /// </summary>
+    [Serializable]
+    public class ConnectionData
+    {
+        public Guid Id { get; set; } = Guid.NewGuid();
+
+        public ConnectionType ConnectionType { get; set; }
+
+        public string Host { get; set; }
+
+        public string User { get; set; }
+
+        public string Password { get; set; }
+
+        public string CloudAccessToken { get; set; }
+
+        public string ServerUid { get; set; }
+
+        public ConnectionData Clone()
+        {
+            return (ConnectionData)MemberwiseClone();
+        }
+    }
+}
