@@ -21,6 +21,7 @@ namespace Garvanex.Data
         private readonly DataManager _dataManager;
         private readonly Dictionary<DatabaseType, EntitySet> _caches = new Dictionary<DatabaseType, EntitySet>();
         private readonly Dictionary<DatabaseType, HashSet<CSObjectTypes>> _loadedTypes = new Dictionary<DatabaseType, HashSet<CSObjectTypes>>();
+        private LookupData _lookupData;
 
         public DataReader(DataManager dataManager)
         {
@@ -34,6 +35,18 @@ namespace Garvanex.Data
         public EntitySet Cache
         {
             get { return GetLoadedCache(AllTypes, DatabaseType.Configuration); }
+        }
+
+        /// <summary>
+        /// Lookups over the configuration's objects, built again after the cache changed.
+        /// </summary>
+        public LookupData GetLookupData()
+        {
+            EntitySet cache = Cache;
+            lock (_lock)
+            {
+                return _lookupData ?? (_lookupData = new LookupData(cache));
+            }
         }
 
         /// <summary>
@@ -72,6 +85,7 @@ namespace Garvanex.Data
             {
                 EntitySet cache = GetEntitySet(databaseType);
                 HashSet<CSObjectTypes> loaded = GetLoadedTypes(databaseType);
+                _lookupData = null;
                 foreach (CSObjectTypes type in types)
                 {
                     cache[CSObject.GetClass(type)].Update(type, result);

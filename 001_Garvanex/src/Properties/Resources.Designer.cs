@@ -17,5 +17,6 @@ namespace Garvanex.Properties
         public static string GenericValidation_NotValidHost_ErrorFormat => ResourceManager.GetString(nameof(GenericValidation_NotValidHost_ErrorFormat), Culture);
         public static string LoginViewModel_Caption => ResourceManager.GetString(nameof(LoginViewModel_Caption), Culture);
         public static string Strings_ChangedCaptionFormat => ResourceManager.GetString(nameof(Strings_ChangedCaptionFormat), Culture);
+        public static string DataSourceProfileConfigurationViewModel_ExecuteLoadFromFileCommand_Filter_All_Files => ResourceManager.GetString(nameof(DataSourceProfileConfigurationViewModel_ExecuteLoadFromFileCommand_Filter_All_Files), Culture);
     }
 }

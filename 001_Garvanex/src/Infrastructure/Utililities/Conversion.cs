@@ -9,7 +9,16 @@ namespace Garvanex.Infrastructure.Utililities
         /// </summary>
         public static string FormatWith(this object value, IFormatter formatter)
         {
-            return formatter.Format(null, value, CultureInfo.CurrentCulture);
+            return value.FormatWith(formatter, null);
+        }
+
+        /// <summary>
+        /// The value as the formatter shows it with the given format (formatters that show
+        /// objects by id take the object type's name here), in the current culture.
+        /// </summary>
+        public static string FormatWith(this object value, IFormatter formatter, string format)
+        {
+            return formatter.Format(format, value, CultureInfo.CurrentCulture);
         }
     }
 }

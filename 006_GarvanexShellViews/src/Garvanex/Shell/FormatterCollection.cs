@@ -5,7 +5,6 @@ using System.Web;
 using System.Windows;
 using CentralServer;
 using Garvanex.Controls;
-using Garvanex.Controls.Maps;
 using Garvanex.Data;
 using Garvanex.Data.AuditRecords;
 using Garvanex.Data.Formatters;

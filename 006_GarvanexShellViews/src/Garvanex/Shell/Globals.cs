@@ -13,11 +13,25 @@ namespace Garvanex.Shell
     public static class Globals
     {
         private static readonly ISet<CSObjectTypes> NoObjectTypes = new HashSet<CSObjectTypes>();
+        private static readonly ISet<Feature> NoFeatures = new HashSet<Feature>();
 
         /// <summary>
         /// The logged-in session, or null before login.
         /// </summary>
         public static GarvanexSession CurrentSession { get; set; }
+
+        /// <summary>
+        /// The shell's formatters, set when the program starts.
+        /// </summary>
+        public static FormatterCollection Formatters { get; set; }
+
+        /// <summary>
+        /// The features the licence enables; none before login.
+        /// </summary>
+        public static ISet<Feature> Features
+        {
+            get { return CurrentSession?.Features ?? NoFeatures; }
+        }
 
         /// <summary>
         /// True before login and after the session was closed.

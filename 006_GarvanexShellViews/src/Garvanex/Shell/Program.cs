@@ -22,6 +22,8 @@ namespace Garvanex.Shell
             Application.SetCompatibleTextRenderingDefault(false);
 
             LoadImageStores();
+            Globals.Formatters = new FormatterCollection();
+            UiGlobals.FormaterCollection = Globals.Formatters;
 
             Globals.CurrentSession = Login(new LoginView1Model());
             if (Globals.CurrentSession == null)

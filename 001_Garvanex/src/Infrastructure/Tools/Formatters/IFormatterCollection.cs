@@ -7,5 +7,7 @@ namespace Garvanex.Infrastructure.Tools.Formatters
     public interface IFormatterCollection
     {
         IFormatter HtmlToPlainTextFormatter { get; }
+
+        IFormatter EnumDisplayNameFormatter { get; }
     }
 }

@@ -1,0 +1,167 @@
+namespace Garvanex.Shell.Helpers
+{
+    using System.Globalization;
+    using System.Net;
+    using CentralServer;
+    using Garvanex.Infrastructure.Tools.Formatters;
+    using Garvanex.Shell.Properties;
+
+    /// <summary>
+    /// Titles, icons and display texts of the server's objects, as tables, editors and formatters
+    /// show them.
+    /// </summary>
+    public static class CsObjectHelpers
+    {
+        /// <summary>
+        /// A title followed by the id in brackets, such as "Missing (42)".
+        /// </summary>
+        public static string ComposeTitleWithId(int id, string title)
+        {
+            return string.Format(CultureInfo.CurrentCulture, "{0} ({1})", title, id);
+        }
+
+        /// <summary>
+        /// The icon of a resource's kind; a kind without its own icon gets the generic resource icon.
+        /// </summary>
+        public static ImageType GetImageType(this IResource resource)
+        {
+            switch (resource.Type)
+            {
+                case ResourceType.Server:
+                    return ImageType.Server;
+                case ResourceType.ClusterStation:
+                    return ImageType.FailoverServer;
+                case ResourceType.Folder:
+                    return ImageType.Folder;
+                case ResourceType.User:
+                    return ImageType.User;
+                case ResourceType.UserGroup:
+                    return ImageType.UserGroup;
+                case ResourceType.Event:
+                    return ImageType.Event;
+                case ResourceType.Action:
+                    return ImageType.Action;
+                case ResourceType.Device:
+                    return ImageType.Device;
+                case ResourceType.DataChannel:
+                    return ImageType.DataChannel;
+                case ResourceType.ExternalService:
+                    return ImageType.ExternalService;
+                case ResourceType.ExternalServicesGroup:
+                    return ImageType.ExternalServiceGroup;
+                case ResourceType.Maps:
+                case ResourceType.ImageMap:
+                    return ImageType.Map;
+                case ResourceType.GeoMap:
+                    return ImageType.GeoMap;
+                case ResourceType.AccessControl:
+                    return ImageType.AccessControl;
+                case ResourceType.AccessControlSystem:
+                    return ImageType.AccessControlConfig;
+                case ResourceType.AccessControlDoor:
+                case ResourceType.Door:
+                    return ImageType.Door;
+                case ResourceType.AccessControlOutput:
+                case ResourceType.Output:
+                    return ImageType.SecurityOutput;
+                case ResourceType.AccessControlPartition:
+                case ResourceType.Partition:
+                    return ImageType.SecurityPartition;
+                case ResourceType.AccessControlZone:
+                case ResourceType.Zone:
+                    return ImageType.SecurityZone;
+                default:
+                    return ImageType.Resource;
+            }
+        }
+
+        /// <summary>
+        /// The icon of the cached resource with the id, or none when it is not cached.
+        /// </summary>
+        public static ImageType GetResourceImageType(int resourceId, EntitySet cache)
+        {
+            IResource resource;
+            return cache.TryGetItem(resourceId, out resource) ? resource.GetImageType() : ImageType.None;
+        }
+
+        /// <summary>
+        /// The default title for id 0 (nothing chosen), the missing title with the id when the
+        /// object is not there, else the object's title.
+        /// </summary>
+        public static string GetDisplayTitle(IResource resource, int id, string defaultTitle, string missingTitle)
+        {
+            if (id == 0)
+            {
+                return defaultTitle;
+            }
+
+            return resource != null ? resource.Title : ComposeTitleWithId(id, missingTitle);
+        }
+
+        /// <summary>
+        /// A resource's title; as HTML it is escaped, and led by its icon when withImage is set.
+        /// </summary>
+        public static string GetDisplayString(IResource resource, bool isHtml, bool withImage)
+        {
+            string title = resource.Title ?? string.Empty;
+            if (!isHtml)
+            {
+                return title;
+            }
+
+            return withImage
+                ? ImageTypeToHtmlStringFormatter.ToHtml(resource.GetImageType()) + " " + WebUtility.HtmlEncode(title)
+                : WebUtility.HtmlEncode(title);
+        }
+
+        /// <summary>
+        /// The display text of the cached object with the id and type (any type for
+        /// <see cref="CSObjectTypes.Iid_Any"/>), or null when there is no such titled object.
+        /// </summary>
+        public static string GetDisplayString(int id, CSObjectTypes objectType, EntitySet cache, bool isHtml, bool withImage)
+        {
+            IResource resource;
+            if (!cache.TryGetItem(id, out resource) || (objectType != CSObjectTypes.Iid_Any && resource.ObjectType != objectType))
+            {
+                return null;
+            }
+
+            return GetDisplayString(resource, isHtml, withImage);
+        }
+
+        /// <summary>
+        /// The title of the cached resource with the id (escaped as HTML when asked), the missing
+        /// title with the id when it is not cached, or null for id 0 (no resource).
+        /// </summary>
+        public static string GetResourceDisplayString(int resourceId, EntitySet cache, bool isHtml)
+        {
+            return GetResourceDisplayString(resourceId, cache, isHtml, false);
+        }
+
+        /// <summary>
+        /// As <see cref="GetResourceDisplayString(int, EntitySet, bool)"/> in HTML, led by the
+        /// resource's icon.
+        /// </summary>
+        public static string GetResourceImageDisplayString(int resourceId, EntitySet cache)
+        {
+            return GetResourceDisplayString(resourceId, cache, true, true);
+        }
+
+        private static string GetResourceDisplayString(int resourceId, EntitySet cache, bool isHtml, bool withImage)
+        {
+            if (resourceId == 0)
+            {
+                return null;
+            }
+
+            IResource resource;
+            if (cache.TryGetItem(resourceId, out resource))
+            {
+                return GetDisplayString(resource, isHtml, withImage);
+            }
+
+            string missing = ComposeTitleWithId(resourceId, Resources.ResourceDisplayNameFormatter_Missing);
+            return isHtml ? WebUtility.HtmlEncode(missing) : missing;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace CentralServer
+{
+    /// <summary>
+    /// A storage of a server, where it keeps its recordings.
+    /// </summary>
+    [Serializable]
+    [CSObjectType(CSObjectTypes.ServerStorage)]
+    public class ServerStorage : Resource
+    {
+    }
+}
