@@ -160,7 +160,7 @@ namespace DevExpress.Utils
             }
         }
 
-        internal void OnChanged()
+        protected internal void OnChanged()
         {
             Changed?.Invoke(this, EventArgs.Empty);
         }

@@ -52,6 +52,7 @@ namespace DevExpress.XtraEditors
         protected override void OnPropertiesChanged()
         {
             _comboBox.Enabled = !Properties.ReadOnly;
+            _comboBox.MaxDropDownItems = Math.Min(100, Properties.DropDownRows);
             FillItems();
             base.OnPropertiesChanged();
             if (Properties.AutoHeight)

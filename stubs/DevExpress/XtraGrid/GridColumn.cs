@@ -148,6 +148,21 @@ namespace DevExpress.XtraGrid.Columns
             }
         }
 
+        /// <summary>
+        /// The first column bound to the field, or null.
+        /// </summary>
+        public GridColumn ColumnByFieldName(string fieldName)
+        {
+            foreach (var column in this)
+            {
+                if (column.FieldName == fieldName)
+                {
+                    return column;
+                }
+            }
+            return null;
+        }
+
         protected override void InsertItem(int index, GridColumn item)
         {
             item.View = _view;

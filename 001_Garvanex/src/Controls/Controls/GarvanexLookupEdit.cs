@@ -7,22 +7,6 @@ using Garvanex.Controls.Helpers;
 namespace Garvanex.Controls.Controls
 {
     /// <summary>
-    /// The value a lookup holds that is not in its list, and the text to show for it.
-    /// </summary>
-    public class NotInListEventArgs : EventArgs
-    {
-        public NotInListEventArgs(object value)
-        {
-            Value = value;
-            DisplayText = value?.ToString();
-        }
-
-        public object Value { get; }
-
-        public string DisplayText { get; set; }
-    }
-
-    /// <summary>
     /// Lookup settings with the program's handling of empty values and of values missing from
     /// the list.
     /// </summary>
@@ -33,12 +17,13 @@ namespace Garvanex.Controls.Controls
         private bool _handleNotInList;
         private string _emptyText = string.Empty;
         private object _emptyValue;
+        private LookupHelpers.RepositoryItemLookUpEditManager _manager;
 
         /// <summary>
         /// Asks for the text of a value that is not in the list, while HandleNotInList is set;
         /// without a handler the value's own text is shown.
         /// </summary>
-        public event EventHandler<NotInListEventArgs> NotInList;
+        public event EventHandler<LookupHelpers.RepositoryItemLookUpEditManager.NotInListEventArgs> NotInList;
 
         [DefaultValue(false)]
         public bool UseChangedBackColor
@@ -84,6 +69,15 @@ namespace Garvanex.Controls.Controls
             set { Set(ref _emptyValue, value); }
         }
 
+        /// <summary>
+        /// The manager that binds this lookup's list and answers for values missing from it.
+        /// </summary>
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public LookupHelpers.RepositoryItemLookUpEditManager RepositoryItemLookUpEditManager
+        {
+            get { return _manager ?? (_manager = new LookupHelpers.RepositoryItemLookUpEditManager(this)); }
+        }
+
         public bool IsEmptyValue(object value)
         {
             return value == null || value == DBNull.Value || Equals(value, _emptyValue);
@@ -97,7 +91,7 @@ namespace Garvanex.Controls.Controls
             }
             if (_handleNotInList && editValue != null && FindIndexByValue(editValue) < 0)
             {
-                var e = new NotInListEventArgs(editValue);
+                var e = new LookupHelpers.RepositoryItemLookUpEditManager.NotInListEventArgs(editValue);
                 NotInList?.Invoke(this, e);
                 return e.DisplayText ?? string.Empty;
             }

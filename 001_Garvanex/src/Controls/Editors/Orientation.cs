@@ -7,5 +7,10 @@ namespace Garvanex.Controls.Editors
     {
         Horizontal,
         Vertical,
+
+        /// <summary>
+        /// Horizontal, under the name older designer files use.
+        /// </summary>
+        HorizontalOrientation = Horizontal,
     }
 }

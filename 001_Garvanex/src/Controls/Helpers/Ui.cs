@@ -1,3 +1,5 @@
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTreeList;
 
 namespace Garvanex.Controls.Helpers
@@ -30,6 +32,32 @@ namespace Garvanex.Controls.Helpers
                     treeList.OptionsView.ShowHorzLines = true;
                     break;
             }
+        }
+
+        /// <summary>
+        /// The look of a grid lookup's popup: a plain read-only list of rows to click, without
+        /// column headers, row indicator or grid lines; nothing is shown for no value.
+        /// </summary>
+        public static void DefaultUi(RepositoryItemGridLookUpEdit properties)
+        {
+            properties.NullText = string.Empty;
+            var view = properties.View;
+            view.OptionsView.ShowColumnHeaders = false;
+            view.OptionsView.ShowIndicator = false;
+            view.OptionsView.ShowHorizontalLines = DefaultBoolean.False;
+            view.OptionsView.ShowVerticalLines = DefaultBoolean.False;
+            view.OptionsView.ColumnAutoWidth = true;
+            view.OptionsBehavior.Editable = false;
+            view.OptionsSelection.MultiSelect = false;
+        }
+
+        /// <summary>
+        /// The edit draws its texts as HTML, whose image tags name the images of the collection.
+        /// </summary>
+        public static void AllowHtmlDraw(RepositoryItem properties, ImageCollection images)
+        {
+            properties.AllowHtmlDraw = DefaultBoolean.True;
+            properties.HtmlImages = images;
         }
     }
 }

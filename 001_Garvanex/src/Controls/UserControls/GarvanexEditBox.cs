@@ -8,7 +8,7 @@ namespace Garvanex.Controls.UserControls
     /// An editor under a caption and over a description: the wrapper's content is the edit,
     /// stretched to the wrapper's width up to EditMaximumSize.
     /// </summary>
-    public abstract class GarvanexEditBox<TEdit> : EditorWrapper
+    public abstract class GarvanexEditBox<TEdit> : DetailedLabel
         where TEdit : Control
     {
         protected GarvanexEditBox(TEdit edit)

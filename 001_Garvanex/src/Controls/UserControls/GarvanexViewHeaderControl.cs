@@ -145,16 +145,16 @@ namespace Garvanex.Controls.UserControls
         }
 
         /// <summary>
-        /// Whether a line is drawn under the header.
+        /// Whether a line is drawn under the header; null (the designer's "not set") draws none.
         /// </summary>
         [DefaultValue(false)]
-        public bool DrawLine
+        public bool? DrawLine
         {
             get { return _drawLine; }
             set
             {
-                _drawLine = value;
-                Padding = new Padding(0, 0, 0, value ? 1 : 0);
+                _drawLine = value ?? false;
+                Padding = new Padding(0, 0, 0, _drawLine ? 1 : 0);
                 Invalidate();
             }
         }

@@ -28,7 +28,9 @@ namespace DevExpress.XtraEditors.Popup
         {
             _grid.DataSource = _owner.Properties.DataSource;
             var location = editor.PointToScreen(new Point(0, editor.Height));
-            Bounds = new Rectangle(location, new Size(Math.Max(editor.Width, 200), Height > 0 ? Height : 200));
+            // Tall enough for DropDownRows rows under the column headers.
+            int height = (_owner.Properties.DropDownRows + 1) * _grid.Grid.RowTemplate.Height + 4;
+            Bounds = new Rectangle(location, new Size(Math.Max(editor.Width, 200), height));
             Show(editor.FindForm());
         }
     }

@@ -77,6 +77,11 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool AllowFocused { get; set; } = true;
 
+        /// <summary>
+        /// The images that the image tags of HTML text name (the stand-in draws such text plain).
+        /// </summary>
+        public object HtmlImages { get; set; }
+
         public void BeginInit()
         {
             _initCount++;

@@ -15,6 +15,7 @@ namespace DevExpress.XtraEditors.Repository
         private object _dataSource;
         private string _displayMember = string.Empty;
         private string _valueMember = string.Empty;
+        private int _dropDownRows = 7;
 
         /// <summary>
         /// The list of records: an IList, an IListSource or any IEnumerable.
@@ -47,6 +48,15 @@ namespace DevExpress.XtraEditors.Repository
         /// Whether Ctrl+Delete (and Delete) clears the value to null; Default allows it.
         /// </summary>
         public DefaultBoolean AllowNullInput { get; set; } = DefaultBoolean.Default;
+
+        /// <summary>
+        /// How many rows the drop-down shows before it scrolls.
+        /// </summary>
+        public int DropDownRows
+        {
+            get { return _dropDownRows; }
+            set { Set(ref _dropDownRows, Math.Max(1, value)); }
+        }
 
         public override string GetDisplayText(object editValue)
         {

@@ -54,6 +54,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event EventHandler<RowObjectCustomDrawEventArgs> CustomDrawGroupRow;
         public event EventHandler<FocusedRowChangedEventArgs> FocusedRowChanged;
         public event EventHandler SelectionChanged;
+        /// <summary>
+        /// Asks whether a record is shown; a handler that sets Handled decides by Visible.
+        /// </summary>
+        public event EventHandler<RowFilterEventArgs> CustomRowFilter;
+        /// <summary>
+        /// Raised on a double click on a data row, after the row took the focus.
+        /// </summary>
+        public event EventHandler DoubleClick;
         public event EventHandler EndGrouping;
         /// <summary>
         /// Raised when a column filter changes; the stand-in's grid has no column filters, so it
@@ -180,6 +188,37 @@ namespace DevExpress.XtraGrid.Views.Grid
             BuildRows();
         }
 
+        public void CollapseAllGroups()
+        {
+            _groups.ForEach(group => group.Expanded = false);
+            BuildRows();
+        }
+
+        /// <summary>
+        /// Reads the data source's records again: filters, sorts and groups them anew.
+        /// </summary>
+        public void RefreshData()
+        {
+            Rebuild();
+        }
+
+        /// <summary>
+        /// The row's position among the rows shown; -1 for a row inside a collapsed group or
+        /// filtered out.
+        /// </summary>
+        public int GetVisibleIndex(int rowHandle)
+        {
+            return _rows.IndexOf(rowHandle);
+        }
+
+        /// <summary>
+        /// The handle of the row shown at the position; InvalidRowHandle outside the rows.
+        /// </summary>
+        public int GetVisibleRowHandle(int visibleIndex)
+        {
+            return visibleIndex >= 0 && visibleIndex < _rows.Count ? _rows[visibleIndex] : GridControl.InvalidRowHandle;
+        }
+
         /// <summary>
         /// Removes the sorting of every column that does not group.
         /// </summary>
@@ -223,6 +262,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 _grid.RowPrePaint -= Grid_RowPrePaint;
                 _grid.ColumnHeaderMouseClick -= Grid_ColumnHeaderMouseClick;
                 _grid.CellMouseClick -= Grid_CellMouseClick;
+                _grid.CellMouseDoubleClick -= Grid_CellMouseDoubleClick;
+                _grid.SizeChanged -= Grid_SizeChanged;
                 _grid.CurrentCellChanged -= Grid_CurrentCellChanged;
                 _grid.SelectionChanged -= Grid_SelectionChanged;
             }
@@ -239,6 +280,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 _grid.RowPrePaint += Grid_RowPrePaint;
                 _grid.ColumnHeaderMouseClick += Grid_ColumnHeaderMouseClick;
                 _grid.CellMouseClick += Grid_CellMouseClick;
+                _grid.CellMouseDoubleClick += Grid_CellMouseDoubleClick;
+                _grid.SizeChanged += Grid_SizeChanged;
                 _grid.CurrentCellChanged += Grid_CurrentCellChanged;
                 _grid.SelectionChanged += Grid_SelectionChanged;
             }
@@ -281,7 +324,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             int focusedRecord = GetDataSourceRowIndex(_focusedHandle);
             var expanded = new HashSet<string>(_groups.Where(g => g.Expanded).Select(g => g.Key));
             _dataRows.Clear();
-            _dataRows.AddRange(Enumerable.Range(0, _records.Count));
+            _dataRows.AddRange(Enumerable.Range(0, _records.Count).Where(IsRecordShown));
             var groupColumns = Columns.Where(c => c.GroupIndex >= 0).OrderBy(c => c.GroupIndex).ToList();
             var sortColumns = Columns.Where(c => c.GroupIndex < 0 && c.SortOrder != ColumnSortOrder.None).OrderBy(c => c.SortIndex).ToList();
             var keys = groupColumns.Concat(sortColumns).ToList();
@@ -311,6 +354,17 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 SetFocusedRowHandle(GetRowHandle(focusedRecord));
             }
+        }
+
+        private bool IsRecordShown(int listIndex)
+        {
+            if (CustomRowFilter == null)
+            {
+                return true;
+            }
+            var e = new RowFilterEventArgs(listIndex);
+            CustomRowFilter(this, e);
+            return !e.Handled || e.Visible;
         }
 
         private void BuildGroups(List<GridColumn> columns, int level, int start, int end, int parent, string parentKey, HashSet<string> expanded)
@@ -490,7 +544,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void SyncFocusToGrid()
         {
             int index = _rows.IndexOf(_focusedHandle);
-            if (_grid == null || _grid.ColumnCount == 0)
+            // A grid with no room for rows is not given a current cell (moving it fails under
+            // Mono); it gets it when it is sized (Grid_SizeChanged).
+            if (_grid == null || _grid.ColumnCount == 0 || _grid.ClientSize.Height <= (_grid.ColumnHeadersVisible ? _grid.ColumnHeadersHeight : 0))
             {
                 return;
             }
@@ -571,6 +627,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 style.BackColor = row.BackColor;
             }
+            _grid.DefaultCellStyle.WrapMode = OptionsView.RowAutoHeight ? DataGridViewTriState.True : DataGridViewTriState.NotSet;
+            _grid.AutoSizeRowsMode = OptionsView.RowAutoHeight ? DataGridViewAutoSizeRowsMode.AllCells : DataGridViewAutoSizeRowsMode.None;
+            var odd = Appearance.OddRow;
+            _grid.AlternatingRowsDefaultCellStyle.BackColor = OptionsView.EnableAppearanceOddRow && odd.Options.UseBackColor ? odd.BackColor : Color.Empty;
             var selected = Appearance.SelectedRow.Options.UseBackColor ? Appearance.SelectedRow : Appearance.FocusedRow;
             if (selected.Options.UseBackColor)
             {
@@ -701,6 +761,21 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 GridControl?.OnRowClicked(GetRow(handle));
             }
+        }
+
+        private void Grid_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.RowIndex >= _rows.Count || e.Button != MouseButtons.Left || _rows[e.RowIndex] < 0)
+            {
+                return;
+            }
+            SetFocusedRowHandle(_rows[e.RowIndex]);
+            DoubleClick?.Invoke(this, EventArgs.Empty);
+        }
+
+        private void Grid_SizeChanged(object sender, EventArgs e)
+        {
+            SyncFocusToGrid();
         }
 
         private void Grid_CurrentCellChanged(object sender, EventArgs e)

@@ -113,6 +113,23 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool IsSetData => !IsGetData;
     }
 
+    /// <summary>
+    /// Whether the record at ListSourceRow is shown: a handler sets Visible and Handled.
+    /// </summary>
+    public class RowFilterEventArgs : EventArgs
+    {
+        public RowFilterEventArgs(int listSourceRow)
+        {
+            ListSourceRow = listSourceRow;
+        }
+
+        public int ListSourceRow { get; }
+
+        public bool Visible { get; set; } = true;
+
+        public bool Handled { get; set; }
+    }
+
     public class FocusedRowChangedEventArgs : EventArgs
     {
         public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
@@ -188,6 +205,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             GroupRow = CreateAppearance();
             HeaderPanel = CreateAppearance();
             HideSelectionRow = CreateAppearance();
+            OddRow = CreateAppearance();
             Row = CreateAppearance();
             SelectedRow = CreateAppearance();
         }
@@ -199,6 +217,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         public AppearanceObject HeaderPanel { get; }
 
         public AppearanceObject HideSelectionRow { get; }
+
+        /// <summary>
+        /// The look of every second row, while OptionsView.EnableAppearanceOddRow is set.
+        /// </summary>
+        public AppearanceObject OddRow { get; }
 
         public AppearanceObject Row { get; }
 
@@ -235,7 +258,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// </summary>
         public bool AutoExpandAllGroups { get => _autoExpandAllGroups; set => Set(ref _autoExpandAllGroups, value); }
 
-        public bool AllowFixedGroups { get; set; }
+        public DefaultBoolean AllowFixedGroups { get; set; } = DefaultBoolean.Default;
 
         public bool KeepFocusedRowOnUpdate { get; set; } = true;
 
@@ -266,7 +289,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class GridOptionsView : GridOptionsBase
     {
-        private bool _showColumnHeaders = true, _showIndicator = true, _showGroupExpandCollapseButtons = true, _columnAutoWidth = true;
+        private bool _showColumnHeaders = true, _showIndicator = true, _showGroupExpandCollapseButtons = true, _columnAutoWidth = true, _enableAppearanceOddRow, _rowAutoHeight;
         private DefaultBoolean _showHorizontalLines = DefaultBoolean.Default, _showVerticalLines = DefaultBoolean.Default;
 
         public bool ShowColumnHeaders { get => _showColumnHeaders; set => Set(ref _showColumnHeaders, value); }
@@ -288,6 +311,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// Whether the panel to drag grouping columns to is shown; the stand-in has none.
         /// </summary>
         public bool ShowGroupPanel { get; set; } = true;
+
+        public bool EnableAppearanceOddRow { get => _enableAppearanceOddRow; set => Set(ref _enableAppearanceOddRow, value); }
+
+        /// <summary>
+        /// Rows as tall as their wrapped texts.
+        /// </summary>
+        public bool RowAutoHeight { get => _rowAutoHeight; set => Set(ref _rowAutoHeight, value); }
     }
 
     public class GridOptionsSelection : GridOptionsBase
