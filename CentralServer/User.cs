@@ -45,15 +45,53 @@ namespace CentralServer
         public bool ExternallyDisabled { get; set; }
 
         /// <summary>
-        /// When the account expires, as a server time; null for never.
+        /// When the account expires, as a server time; DateTime.MinValue for never.
         /// </summary>
-        public DateTime? AccountExpirationTime { get; set; }
+        public DateTime AccountExpirationTime { get; set; }
 
         /// <summary>
-        /// Until when the account is locked after failed logins, as a server time; null when not
-        /// locked.
+        /// From when a locked or not yet activated account may log in, as a server time;
+        /// DateTime.MinValue when not locked.
         /// </summary>
-        public DateTime? AccountLockExpirationTime { get; set; }
+        public DateTime AccountLockExpirationTime { get; set; }
+
+        /// <summary>
+        /// The phone number alerts are sent to.
+        /// </summary>
+        public string PhoneNumber { get; set; }
+
+        /// <summary>
+        /// The account comes from a directory service, which owns its name and password.
+        /// </summary>
+        public bool IsExternal { get; set; }
+
+        public bool PasswordNeverExpires { get; set; }
+
+        public bool UserMustChangePassword { get; set; }
+
+        public bool UserCannotChangePassword { get; set; }
+
+        public bool NeverLockAccountOnBadPassword { get; set; }
+
+        /// <summary>
+        /// The user's priority when several users steer one PTZ camera, and how long a user of
+        /// lower priority is kept off after this user steered it.
+        /// </summary>
+        public int PtzPriority { get; set; }
+
+        public TimeSpan PtzPriorityTimeout { get; set; }
+
+        /// <summary>
+        /// The most connections the user may hold at once; 0 leaves the server's default.
+        /// </summary>
+        public int MaximumNumberOfSimultaneousConnections { get; set; }
+
+        /// <summary>
+        /// The supervisor's security id and the token that resets it on the user's devices.
+        /// </summary>
+        public string SecurityId { get; set; }
+
+        public string ResetToken { get; set; }
     }
 
     /// <summary>
@@ -61,7 +99,7 @@ namespace CentralServer
     /// </summary>
     [Serializable]
     [CSObjectType(CSObjectTypes.UserGroup)]
-    public class UserGroup : Resource
+    public class UserGroup : Resource, IGroup
     {
         public UserGroup()
         {

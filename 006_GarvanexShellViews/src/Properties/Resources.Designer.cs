@@ -474,5 +474,12 @@ namespace Garvanex.Shell.Properties
         public static string WriteToAuditLogActionDetailViewModel_LogMessageField_Error => ResourceManager.GetString(nameof(WriteToAuditLogActionDetailViewModel_LogMessageField_Error), Culture);
         public static string YesNoFormatter_Format_no => ResourceManager.GetString(nameof(YesNoFormatter_Format_no), Culture);
         public static string YesNoFormatter_Format_yes => ResourceManager.GetString(nameof(YesNoFormatter_Format_yes), Culture);
+        public static string TableViewModel_EditAction_Text => ResourceManager.GetString(nameof(TableViewModel_EditAction_Text), Culture);
+        public static string TableViewModel_DeleteAction_Text => ResourceManager.GetString(nameof(TableViewModel_DeleteAction_Text), Culture);
+        public static string TableViewModel_DeleteConfirmation_Header => ResourceManager.GetString(nameof(TableViewModel_DeleteConfirmation_Header), Culture);
+        public static string ServerModelHelpers_CsObjectInfos_New_User => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_User), Culture);
+        public static string ServerModelHelpers_CsObjectInfos_New_UserGroup => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_UserGroup), Culture);
+        public static string ServerModelHelpers_CsObjectInfos_New_Folder => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_Folder), Culture);
+        public static string ServerModelHelpers_CsObjectInfos_New_Server => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_Server), Culture);
     }
 }

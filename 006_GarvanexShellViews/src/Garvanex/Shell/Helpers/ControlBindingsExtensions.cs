@@ -3,7 +3,7 @@ using Garvanex.Controls.Helpers;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Extensions;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Shell.Globals;
+using static Garvanex.Shell.Globals;
 using CSObjectTypes = CentralServer.CSObjectTypes;
 using System;
 using System.Linq.Expressions;

@@ -1,4 +1,5 @@
 using Garvanex.Data;
+using Garvanex.Shell.Data;
 
 namespace Garvanex.Shell.Helpers
 {   

@@ -1,0 +1,32 @@
+using System;
+using CentralServer;
+
+namespace Garvanex.Data
+{
+    /// <summary>
+    /// Where a new object is created from: its folder, the group it joins, an object to copy or to
+    /// apply it to, its server, and a last touch on the new object.
+    /// </summary>
+    public class ResourceContext
+    {
+        public int? FolderId { get; set; }
+
+        public IResource ParentGroup { get; set; }
+
+        public ICSObject CopyFrom { get; set; }
+
+        public IResource ApplyTo { get; set; }
+
+        public Server Server { get; set; }
+
+        /// <summary>
+        /// Runs on the new object right after it is made, before its pages load.
+        /// </summary>
+        public Action<ICSObject> AfterCreate { get; set; }
+
+        /// <summary>
+        /// The objects the pickers offer, when they come from somewhere other than the server's cache.
+        /// </summary>
+        public EntitySet DataSet { get; set; }
+    }
+}

@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using CentralServer;
+using Garvanex.Controls.UserControls;
+using Garvanex.Data;
+using Garvanex.Infrastructure.Bindings;
+using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Views;
+
+namespace Garvanex.Shell.Views.Common
+{
+    /// <summary>
+    /// Opens the editor of an object: a new one or a stored one, in a dialog whose OK saves it.
+    /// </summary>
+    public static partial class Utils
+    {
+        /// <summary>
+        /// The editor frame of each object type (its CsObjectView subclass with its view model).
+        /// A type joins the table when its editor comes into the build.
+        /// </summary>
+        private static readonly Dictionary<CSObjectTypes, Func<BaseObjectView>> Editors = new Dictionary<CSObjectTypes, Func<BaseObjectView>>();
+
+        public static bool HasEditor(CSObjectTypes objectType)
+        {
+            return Editors.ContainsKey(objectType);
+        }
+
+        /// <summary>
+        /// Opens the editor of a new object of type T, made in the given context.
+        /// </summary>
+        public static CsObjectViewDialogResult CreateResource<T>(ResourceContext context) where T : ICSObject
+        {
+            return CreateResource(CSObject.GetObjectType(typeof(T)), context);
+        }
+
+        /// <summary>
+        /// Opens the editor of a new object of the type, made in the given context.
+        /// </summary>
+        public static CsObjectViewDialogResult CreateResource(CSObjectTypes objectType, ResourceContext context)
+        {
+            return OpenEditor(objectType, 0, context);
+        }
+
+        /// <summary>
+        /// Opens the editor of a stored object; the dialog's owner is the active form.
+        /// </summary>
+        public static CsObjectViewDialogResult EditCSObject(ICSObject csObject, ResourceContext context, IWin32Window owner)
+        {
+            return OpenEditor(csObject.ObjectType, csObject.Id, context);
+        }
+
+        private static CsObjectViewDialogResult OpenEditor(CSObjectTypes objectType, int id, ResourceContext context)
+        {
+            Func<BaseObjectView> createEditor;
+            if (!Editors.TryGetValue(objectType, out createEditor))
+            {
+                throw new NotSupportedException("No editor of " + objectType + " objects is in the build yet.");
+            }
+
+            var view = createEditor();
+            view.CreatePages();
+            var viewModel = (ICSObjectViewModel)view.ViewModel;
+            viewModel.Open(id, context);
+            DialogUtils.ShowDialogView(new ViewWrapper { View = view, ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons });
+            return viewModel.Result;
+        }
+    }
+}

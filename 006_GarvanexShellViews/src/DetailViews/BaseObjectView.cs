@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Garvanex.Controls.Controls;
+using Garvanex.Infrastructure.Bindings;
+using Garvanex.Views;
+
+namespace Garvanex.Shell.Views.DetailViews
+{
+    /// <summary>
+    /// The frame of an object editor: a list of its pages on the left (under a panel for commands)
+    /// and the chosen page on the right. It creates a page for each page its view model registers,
+    /// from ViewInfos or else from GetDefaultViewInfo, and joins the page's view model to the
+    /// editor's.
+    /// </summary>
+    public class BaseObjectView : GarvanexXtraView
+    {
+        private readonly ListBox _pageList;
+        private readonly Panel _pageHost;
+        private readonly List<KeyValuePair<PageViewType, ViewInfo>> _pages = new List<KeyValuePair<PageViewType, ViewInfo>>();
+        private bool _isPagesCreated;
+
+        public BaseObjectView()
+        {
+            SuspendLayout();
+            _pageHost = new Panel { Name = "_pageHost", Dock = DockStyle.Fill };
+            _pageList = new ListBox { Name = "_pageList", Dock = DockStyle.Fill, IntegralHeight = false, DisplayMember = nameof(ViewInfo.Text) };
+            LeftCommandPanel = new Panel { Name = "LeftCommandPanel", Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
+            var left = new Panel { Name = "_left", Dock = DockStyle.Left, Width = 180 };
+            left.Controls.Add(_pageList);
+            left.Controls.Add(LeftCommandPanel);
+            Controls.Add(_pageHost);
+            Controls.Add(left);
+            Size = new System.Drawing.Size(820, 520);
+            ResumeLayout(false);
+            _pageList.SelectedIndexChanged += PageList_SelectedIndexChanged;
+        }
+
+        /// <summary>
+        /// The pages this editor shows in its own way; other pages come from GetDefaultViewInfo.
+        /// </summary>
+        public Dictionary<PageViewType, ViewInfo> ViewInfos { get; } = new Dictionary<PageViewType, ViewInfo>();
+
+        public Panel LeftCommandPanel { get; }
+
+        /// <summary>
+        /// The pages shown, in the order the view model registered them.
+        /// </summary>
+        public IEnumerable<PageViewType> VisiblePages => _pages.Select(x => x.Key);
+
+        /// <summary>
+        /// Creates the pages and joins their view models to the editor's view model. Runs once,
+        /// before the view model opens its object, so every page takes part in the load.
+        /// </summary>
+        public void CreatePages()
+        {
+            if (_isPagesCreated)
+            {
+                return;
+            }
+
+            _isPagesCreated = true;
+            var viewModel = (BaseObjectViewModel)ViewModel;
+            foreach (var info in viewModel.PageViewModelInfos.Values.ToList())
+            {
+                ViewInfo viewInfo;
+                if (!ViewInfos.TryGetValue(info.Type, out viewInfo))
+                {
+                    viewInfo = GetDefaultViewInfo(info.Type);
+                }
+
+                if (viewInfo == null)
+                {
+                    continue;
+                }
+
+                viewInfo.CreateView();
+                if (viewInfo.View?.ViewModel is GarvanexPageViewModel page)
+                {
+                    viewModel.SetPageViewModel(info.Type, page);
+                }
+
+                _pages.Add(new KeyValuePair<PageViewType, ViewInfo>(info.Type, viewInfo));
+            }
+        }
+
+        /// <summary>
+        /// Gives the shared page of the type; an editor with shared pages overrides it. Here no
+        /// page is shared, so a page with no ViewInfo is not shown.
+        /// </summary>
+        protected virtual ViewInfo GetDefaultViewInfo(PageViewType viewType)
+        {
+            return null;
+        }
+
+        protected override void BindViewModel()
+        {
+            CreatePages();
+            ShowPageList();
+            base.BindViewModel();
+        }
+
+        /// <summary>
+        /// Lists the pages that are visible now; a page whose feature or state disables it is
+        /// listed but not opened.
+        /// </summary>
+        private void ShowPageList()
+        {
+            var viewModel = (BaseObjectViewModel)ViewModel;
+            var shown = _pages.Where(x => viewModel.PageViewModelInfos[x.Key].IsVisible && (x.Value.IsVisibleDelegate?.Invoke() ?? true)).Select(x => x.Value).ToList();
+            _pageList.DataSource = shown;
+            if (shown.Count > 0)
+            {
+                _pageList.SelectedIndex = 0;
+                PageList_SelectedIndexChanged(_pageList, EventArgs.Empty);
+            }
+        }
+
+        private void PageList_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            var viewInfo = _pageList.SelectedItem as ViewInfo;
+            var page = _pages.FirstOrDefault(x => x.Value == viewInfo);
+            var viewModel = (BaseObjectViewModel)ViewModel;
+            if (viewInfo == null || !viewModel.PageViewModelInfos[page.Key].IsEnabled)
+            {
+                return;
+            }
+
+            var control = (Control)viewInfo.View;
+            _pageHost.SuspendLayout();
+            _pageHost.Controls.Clear();
+            control.Dock = DockStyle.Fill;
+            _pageHost.Controls.Add(control);
+            _pageHost.ResumeLayout(true);
+            viewModel.ActiveViewType = page.Key;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                // Pages not on screen are not children of the frame, so they are disposed here.
+                foreach (var page in _pages.Select(x => x.Value.View).OfType<Control>().Where(x => x.Parent == null))
+                {
+                    page.Dispose();
+                }
+            }
+
+            base.Dispose(disposing);
+        }
+    }
+}

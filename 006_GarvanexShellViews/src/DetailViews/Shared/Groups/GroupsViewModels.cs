@@ -1,0 +1,90 @@
+using System.Collections.Generic;
+using System.Linq;
+using CentralServer;
+using Garvanex.Data;
+using Garvanex.Shell.Data;
+using Garvanex.Shell.Views.Common;
+
+namespace Garvanex.Shell.Views.DetailViews.Shared.Groups
+{
+    /// <summary>
+    /// The groups the edited object belongs to. Joining or leaving a group updates the group in
+    /// the editor's update request, so a new object joins its groups in the same save.
+    /// </summary>
+    public class MembershipViewModel : ResourceSelectorViewModel
+    {
+        private readonly CSObjectTypes? _groupType;
+
+        public MembershipViewModel(CSObjectTypes memberType)
+        {
+            _groupType = memberType.GetMembershipFunction();
+        }
+
+        public override void Save(ICSObject resource, UpdateRequest request)
+        {
+            var selected = new HashSet<int>(SelectedItems.Select(x => x.Id));
+            foreach (var group in GetGroups().Where(x => selected.Contains(x.Id) != LoadedIds.Contains(x.Id)))
+            {
+                var changed = group.CloneEx();
+                changed.Members = changed.Members.Where(x => x != resource.Id).ToList();
+                if (selected.Contains(group.Id))
+                {
+                    changed.Members.Add(resource.Id);
+                }
+
+                request.UpdateRequestObjects.Add(changed.ToUpdateRequestObject());
+            }
+        }
+
+        protected override IEnumerable<IResource> GetCandidates()
+        {
+            return GetGroups();
+        }
+
+        protected override IEnumerable<int> GetSelectedIds()
+        {
+            return GetGroups().Where(x => x.Members.Contains(Resource.Id)).Select(x => x.Id);
+        }
+
+        private IEnumerable<IGroup> GetGroups()
+        {
+            return Globals.CurrentSession.DataReader.Cache.Items.OfType<IGroup>().Where(x => x.ObjectType == _groupType);
+        }
+    }
+
+    /// <summary>
+    /// The members of the edited group, picked from the objects of its member type.
+    /// </summary>
+    public class MembersViewModel : ResourceSelectorViewModel
+    {
+        private readonly CSObjectTypes? _memberType;
+
+        public MembersViewModel(CSObjectTypes groupType)
+        {
+            _memberType = groupType.GetMemberFunction();
+        }
+
+        public override void Save(ICSObject resource, UpdateRequest request)
+        {
+            ((IGroup)resource).Members = SelectedItems.Select(x => x.Id).ToList();
+        }
+
+        protected override IEnumerable<IResource> GetCandidates()
+        {
+            return Globals.CurrentSession.DataReader.Cache.Items.OfType<IResource>().Where(x => x.ObjectType == _memberType);
+        }
+
+        protected override IEnumerable<int> GetSelectedIds()
+        {
+            return ((IGroup)Resource).Members;
+        }
+    }
+
+    /// <summary>
+    /// An editor that offers its membership page to the pages that need it.
+    /// </summary>
+    public interface IMembershipViewModelProvider
+    {
+        MembershipViewModel MembershipViewModel { get; }
+    }
+}

@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using CentralServer;
+using Garvanex.Shell.Properties;
+
+namespace Garvanex.Shell.Data
+{
+    /// <summary>
+    /// What the client knows of each object type: its icon and class, and how it joins groups.
+    /// </summary>
+    public class CsObjectInfo
+    {
+        public CsObjectInfo(CSObjectTypes csObjectType, ImageType imageType, string newItemCommandTitle = null, bool isConfigDb = true)
+        {
+            CsObjectType = csObjectType;
+            ImageType = imageType;
+            NewItemCommandTitle = newItemCommandTitle;
+            IsConfigDb = isConfigDb;
+        }
+
+        /// <summary>
+        /// The text of the action that creates an object of the type.
+        /// </summary>
+        public string NewItemCommandTitle { get; }
+
+        public CSObjectTypes CsObjectType { get; }
+
+        public ImageType ImageType { get; }
+
+        public bool IsConfigDb { get; }
+
+        /// <summary>
+        /// The model class of the type, or null when the model has none yet.
+        /// </summary>
+        public Type Type => CSObject.GetClass(CsObjectType);
+    }
+
+    public static class ServerModelHelpers
+    {
+        private static readonly Dictionary<CSObjectTypes, CsObjectInfo> Infos = new[]
+        {
+            new CsObjectInfo(CSObjectTypes.Server, ImageType.Server, Resources.ServerModelHelpers_CsObjectInfos_New_Server),
+            new CsObjectInfo(CSObjectTypes.UserFolder, ImageType.Folder, Resources.ServerModelHelpers_CsObjectInfos_New_Folder),
+            new CsObjectInfo(CSObjectTypes.User, ImageType.User, Resources.ServerModelHelpers_CsObjectInfos_New_User),
+            new CsObjectInfo(CSObjectTypes.UserGroup, ImageType.Users, Resources.ServerModelHelpers_CsObjectInfos_New_UserGroup),
+        }.ToDictionary(x => x.CsObjectType);
+
+        /// <summary>
+        /// The group type each member type can join.
+        /// </summary>
+        private static readonly Dictionary<CSObjectTypes, CSObjectTypes> GroupTypes = new Dictionary<CSObjectTypes, CSObjectTypes>
+        {
+            { CSObjectTypes.User, CSObjectTypes.UserGroup },
+        };
+
+        /// <summary>
+        /// The object type of the resources of a kind; a kind with no type of its own gives the
+        /// generic resource type.
+        /// </summary>
+        public static CSObjectTypes ToCSObjectTypes(this ResourceType resourceType)
+        {
+            switch (resourceType)
+            {
+                case ResourceType.Server: return CSObjectTypes.Server;
+                case ResourceType.Folder: return CSObjectTypes.UserFolder;
+                case ResourceType.User: return CSObjectTypes.User;
+                case ResourceType.UserGroup: return CSObjectTypes.UserGroup;
+                case ResourceType.Event: return CSObjectTypes.Event;
+                case ResourceType.Action: return CSObjectTypes.Action;
+                case ResourceType.Device: return CSObjectTypes.Device;
+                case ResourceType.ExternalService: return CSObjectTypes.ExternalService;
+                case ResourceType.ExternalServicesGroup: return CSObjectTypes.ExternalServicesGroup;
+                default: return CSObjectTypes.NIObjTyp_Resource;
+            }
+        }
+
+        public static CsObjectInfo GetCsObjectInfo(this CSObjectTypes csObjectType)
+        {
+            CsObjectInfo info;
+            return Infos.TryGetValue(csObjectType, out info) ? info : new CsObjectInfo(csObjectType, ImageType.None);
+        }
+
+        public static CsObjectInfo GetCsObjectInfo(this Type type)
+        {
+            return CSObject.GetObjectType(type).GetCsObjectInfo();
+        }
+
+        /// <summary>
+        /// The group type an object of this type can be a member of, or null.
+        /// </summary>
+        public static CSObjectTypes? GetMembershipFunction(this CSObjectTypes csObjectType)
+        {
+            CSObjectTypes groupType;
+            return GroupTypes.TryGetValue(csObjectType, out groupType) ? groupType : (CSObjectTypes?)null;
+        }
+
+        /// <summary>
+        /// The member type a group of this type holds, or null for a type that is no group.
+        /// </summary>
+        public static CSObjectTypes? GetMemberFunction(this CSObjectTypes csObjectType)
+        {
+            var members = GroupTypes.Where(x => x.Value == csObjectType).Select(x => (CSObjectTypes?)x.Key);
+            return members.FirstOrDefault();
+        }
+    
+        /// <summary>
+        /// The permission verbs a recipient of the first type (user, group) can hold on objects of
+        /// the second type. The table is still empty: it fills in with the permission pages, and
+        /// until then editors offer no permission pages.
+        /// </summary>
+        public static IEnumerable<string> GetVerbs(this CSObjectTypes recipientType, ResourceType resourceType)
+        {
+            return Enumerable.Empty<string>();
+        }
+
+        public static IEnumerable<string> GetVerbs(this ResourceType recipientType, CSObjectTypes resourceType)
+        {
+            return Enumerable.Empty<string>();
+        }
+    }
+}

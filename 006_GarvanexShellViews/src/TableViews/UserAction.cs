@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using Garvanex.Data;
+using Garvanex.Infrastructure.Bindings.Commands;
+
+namespace Garvanex.Shell.Views.TableViews
+{
+    public enum UserActionType
+    {
+        Other,
+        Create,
+        Edit,
+        Delete,
+    }
+
+    /// <summary>
+    /// An action a table or menu offers: a command with its text and image, offered only while
+    /// all its restrictions grant access.
+    /// </summary>
+    public class UserAction : ICommand, IRaiseCanExecuteChanged, INotifyPropertyChanged
+    {
+        private readonly Action _execute;
+        private readonly Func<bool> _canExecute;
+        private string _text;
+        private Image _image;
+
+        public UserAction(Action execute, Func<bool> canExecute = null)
+        {
+            _execute = execute;
+            _canExecute = canExecute;
+        }
+
+        public event EventHandler CanExecuteChanged;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public string Text
+        {
+            get { return _text; }
+            set
+            {
+                _text = value;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Text)));
+            }
+        }
+
+        public Image Image
+        {
+            get { return _image; }
+            set
+            {
+                _image = value;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Image)));
+            }
+        }
+
+        public UserActionType ActionType { get; set; }
+
+        /// <summary>
+        /// The action a double click or the Enter key runs, among those of its type.
+        /// </summary>
+        public bool IsDefault { get; set; }
+
+        public object Tag { get; set; }
+
+        public List<IRestriction> Restrictions { get; } = new List<IRestriction>();
+
+        /// <summary>
+        /// Whether every restriction grants access; an action that is not allowed is not offered.
+        /// </summary>
+        public bool IsAllowed => Restrictions.All(x => x.CheckAccess());
+
+        public bool CanExecute(object parameter)
+        {
+            return IsAllowed && (_canExecute == null || _canExecute());
+        }
+
+        public void Execute(object parameter)
+        {
+            if (CanExecute(parameter))
+            {
+                _execute();
+            }
+        }
+
+        public void RaiseCanExecuteChanged()
+        {
+            CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+        }
+    }
+
+    /// <summary>
+    /// Grants access only while the licence holds the feature.
+    /// </summary>
+    public class FeatureRestriction : IRestriction
+    {
+        private readonly Feature _feature;
+
+        public FeatureRestriction(Feature feature)
+        {
+            _feature = feature;
+        }
+
+        public bool CheckAccess()
+        {
+            return Globals.Features.Contains(_feature);
+        }
+    }
+}

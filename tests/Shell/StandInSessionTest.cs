@@ -1,0 +1,44 @@
+using Garvanex.Data;
+using Garvanex.Shell;
+using Garvanex.Shell.Views.DetailViews;
+
+namespace Garvanex.Tests.Shell
+{
+    /// <summary>
+    /// A test signed in as admin to its own stand-in server, as Globals.CurrentSession, which it
+    /// restores when done.
+    /// </summary>
+    public abstract class StandInSessionTest : System.IDisposable
+    {
+        private readonly GarvanexSession _previous = Globals.CurrentSession;
+
+        protected StandInSessionTest()
+        {
+            Host = GetType().Name + "-" + System.Guid.NewGuid();
+            Session = GarvanexSession.Open(new GarvanexConnection(Host, "admin", "garvanex"));
+            Globals.CurrentSession = Session;
+        }
+
+        protected string Host { get; }
+
+        protected GarvanexSession Session { get; }
+
+        /// <summary>
+        /// An editor with its details page joined, opened on the object (0: a new one).
+        /// </summary>
+        protected static TEditor OpenEditor<TEditor, TPage>(int id, ResourceContext context = null)
+            where TEditor : BaseObjectViewModel, ICSObjectViewModel, new()
+            where TPage : GarvanexPageViewModel, new()
+        {
+            var editor = new TEditor();
+            editor.SetPageViewModel(PageViewType.Details, new TPage());
+            editor.Open(id, context);
+            return editor;
+        }
+
+        public void Dispose()
+        {
+            Globals.CurrentSession = _previous;
+        }
+    }
+}
