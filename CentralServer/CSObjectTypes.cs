@@ -51,5 +51,9 @@ namespace CentralServer
         UserButton = 33,
         WebPage = 34,
         ClientUnit = 35,
+        /// <summary>
+        /// A group of a directory service whose members are users of the server.
+        /// </summary>
+        UserGroupLdap = 36,
     }
 }

@@ -122,6 +122,20 @@ namespace CentralServer
     }
 
     /// <summary>
+    /// A group of a directory service (LDAP) taken in as a user group: its members log in with
+    /// their directory accounts. <see cref="Resource.Title"/> is the group's name.
+    /// </summary>
+    [Serializable]
+    [CSObjectType(CSObjectTypes.UserGroupLdap)]
+    public class UserGroupLdap : Resource
+    {
+        public override ResourceType Type
+        {
+            get { return ResourceType.UserGroup; }
+        }
+    }
+
+    /// <summary>
     /// Per-resource user settings, e.g. the schedule during which the resource may be used.
     /// </summary>
     [Serializable]

@@ -39,7 +39,26 @@ namespace DevExpress.XtraGrid.Columns
         private RepositoryItem _columnEdit;
         private UnboundColumnType _unboundType;
 
+        public GridColumn()
+        {
+            OptionsColumn = new OptionsColumn(this);
+            AppearanceCell.Changed += (sender, e) => OnChanged(false);
+            AppearanceHeader.Changed += (sender, e) => OnChanged(false);
+        }
+
         public GridView View { get; internal set; }
+
+        public OptionsColumn OptionsColumn { get; }
+
+        /// <summary>
+        /// The look of the column's cells; the stand-in reads the horizontal text alignment.
+        /// </summary>
+        public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
+
+        /// <summary>
+        /// The look of the column's header; the stand-in reads the horizontal text alignment.
+        /// </summary>
+        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
 
         public string Name { get; set; }
 
@@ -125,10 +144,37 @@ namespace DevExpress.XtraGrid.Columns
             set { _columnEdit = value; OnChanged(false); }
         }
 
-        private void OnChanged(bool dataChanged)
+        internal void OnChanged(bool dataChanged)
         {
             View?.OnColumnChanged(dataChanged);
         }
+    }
+
+    /// <summary>
+    /// What the user may do with a column: resize it (not while FixedWidth, which also keeps it
+    /// out of the auto width) and sort by it.
+    /// </summary>
+    public class OptionsColumn
+    {
+        private readonly GridColumn _column;
+        private bool _fixedWidth;
+
+        internal OptionsColumn(GridColumn column)
+        {
+            _column = column;
+        }
+
+        public bool FixedWidth
+        {
+            get { return _fixedWidth; }
+            set
+            {
+                _fixedWidth = value;
+                _column.OnChanged(false);
+            }
+        }
+
+        public bool AllowSort { get; set; } = true;
     }
 
     public class GridColumnCollection : Collection<GridColumn>

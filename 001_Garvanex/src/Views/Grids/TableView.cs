@@ -11,7 +11,7 @@ namespace Garvanex.Views.Grids
     /// A view of a table under its header (whose button panel takes the view's buttons). Its
     /// view model is an IBaseGridViewModel: the grid shows its ItemsSource, and the handler
     /// keeps the focused row, the selection and the hidden rows in step with it. A derived view
-    /// adds the columns and its own bindings (BindViewModel, UnbindViewModel).
+    /// adds the columns (GridViewBinder) and its own bindings (BindViewModel, UnbindViewModel).
     /// </summary>
     public class TableView : GarvanexXtraView
     {
@@ -32,9 +32,15 @@ namespace Garvanex.Views.Grids
             Controls.Add(_header);
             ResumeLayout(false);
             GridViewHandler = new GridViewHandler(_gridView);
+            GridViewBinder = new GridViewBinder(_gridView);
         }
 
         protected GridViewHandler GridViewHandler { get; }
+
+        /// <summary>
+        /// Adds the grid's columns and filters its rows.
+        /// </summary>
+        protected GridViewBinder GridViewBinder { get; }
 
         protected override void BindViewModel()
         {

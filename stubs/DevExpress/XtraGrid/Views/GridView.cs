@@ -52,6 +52,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event EventHandler<CustomColumnSortEventArgs> CustomColumnGroup;
         public event EventHandler<CustomColumnDataEventArgs> CustomUnboundColumnData;
         public event EventHandler<RowObjectCustomDrawEventArgs> CustomDrawGroupRow;
+        /// <summary>
+        /// A data cell is about to be drawn; a handler that draws it itself sets Handled.
+        /// </summary>
+        public event EventHandler<RowCellCustomDrawEventArgs> CustomDrawCell;
         public event EventHandler<FocusedRowChangedEventArgs> FocusedRowChanged;
         public event EventHandler SelectionChanged;
         /// <summary>
@@ -260,6 +264,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 _grid.CellValueNeeded -= Grid_CellValueNeeded;
                 _grid.CellValuePushed -= Grid_CellValuePushed;
                 _grid.RowPrePaint -= Grid_RowPrePaint;
+                _grid.CellPainting -= Grid_CellPainting;
                 _grid.ColumnHeaderMouseClick -= Grid_ColumnHeaderMouseClick;
                 _grid.CellMouseClick -= Grid_CellMouseClick;
                 _grid.CellMouseDoubleClick -= Grid_CellMouseDoubleClick;
@@ -278,6 +283,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 _grid.CellValueNeeded += Grid_CellValueNeeded;
                 _grid.CellValuePushed += Grid_CellValuePushed;
                 _grid.RowPrePaint += Grid_RowPrePaint;
+                _grid.CellPainting += Grid_CellPainting;
                 _grid.ColumnHeaderMouseClick += Grid_ColumnHeaderMouseClick;
                 _grid.CellMouseClick += Grid_CellMouseClick;
                 _grid.CellMouseDoubleClick += Grid_CellMouseDoubleClick;
@@ -584,6 +590,19 @@ namespace DevExpress.XtraGrid.Views.Grid
                 gridColumn.HeaderText = HtmlText.ToPlain(column.Caption);
                 gridColumn.Width = column.Width;
                 gridColumn.FillWeight = column.Width;
+                if (column.OptionsColumn.FixedWidth)
+                {
+                    gridColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                    gridColumn.Resizable = DataGridViewTriState.False;
+                }
+                if (column.AppearanceCell.TextOptions.HAlignment != HorzAlignment.Default)
+                {
+                    gridColumn.DefaultCellStyle.Alignment = ToContentAlignment(column.AppearanceCell.TextOptions.HAlignment);
+                }
+                if (column.AppearanceHeader.TextOptions.HAlignment != HorzAlignment.Default)
+                {
+                    gridColumn.HeaderCell.Style.Alignment = ToContentAlignment(column.AppearanceHeader.TextOptions.HAlignment);
+                }
                 gridColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
                 gridColumn.Tag = column;
                 gridColumn.HeaderCell.SortGlyphDirection = column.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending
@@ -591,6 +610,12 @@ namespace DevExpress.XtraGrid.Views.Grid
                 _grid.Columns.Add(gridColumn);
             }
             ApplySettings();
+        }
+
+        private static DataGridViewContentAlignment ToContentAlignment(HorzAlignment alignment)
+        {
+            return alignment == HorzAlignment.Center ? DataGridViewContentAlignment.MiddleCenter
+                : alignment == HorzAlignment.Far ? DataGridViewContentAlignment.MiddleRight : DataGridViewContentAlignment.MiddleLeft;
         }
 
         private void ApplySettings()
@@ -729,6 +754,35 @@ namespace DevExpress.XtraGrid.Views.Grid
             e.Handled = true;
         }
 
+        /// <summary>
+        /// Lets CustomDrawCell draw a data cell: with the cell's bounds, value, text and colours
+        /// (the selection's while the row is selected).
+        /// </summary>
+        private void Grid_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            if (CustomDrawCell == null || e.RowIndex < 0 || e.ColumnIndex < 0 || e.RowIndex >= _rows.Count || _rows[e.RowIndex] < 0)
+            {
+                return;
+            }
+            int handle = _rows[e.RowIndex];
+            var column = (GridColumn)_grid.Columns[e.ColumnIndex].Tag;
+            var value = GetValue(_dataRows[handle], column);
+            bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
+            var appearance = new AppearanceObject
+            {
+                BackColor = selected ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor,
+                ForeColor = selected ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor,
+                Font = e.CellStyle.Font ?? _grid.Font,
+            };
+            appearance.TextOptions.HAlignment = column.AppearanceCell.TextOptions.HAlignment;
+            using (var cache = new GraphicsCache(e.Graphics))
+            {
+                var args = new RowCellCustomDrawEventArgs(cache, handle, column, e.CellBounds, value, GetDisplayText(column, value), appearance);
+                CustomDrawCell(this, args);
+                e.Handled = args.Handled;
+            }
+        }
+
         private void Grid_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             if (!OptionsCustomization.AllowSort || e.Button != MouseButtons.Left)
@@ -736,6 +790,10 @@ namespace DevExpress.XtraGrid.Views.Grid
                 return;
             }
             var column = (GridColumn)_grid.Columns[e.ColumnIndex].Tag;
+            if (!column.OptionsColumn.AllowSort)
+            {
+                return;
+            }
             var order = column.SortOrder == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
             if ((Control.ModifierKeys & Keys.Shift) == 0)
             {

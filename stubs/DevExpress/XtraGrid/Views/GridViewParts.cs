@@ -144,6 +144,46 @@ namespace DevExpress.XtraGrid.Views.Base
     }
 }
 
+namespace DevExpress.XtraGrid.Views.Base
+{
+    /// <summary>
+    /// A data cell being drawn: its bounds, value, text and look. A handler that draws the cell
+    /// itself sets Handled; else the grid draws it.
+    /// </summary>
+    public class RowCellCustomDrawEventArgs : EventArgs
+    {
+        public RowCellCustomDrawEventArgs(GraphicsCache cache, int rowHandle, GridColumn column, Rectangle bounds, object cellValue, string displayText,
+                                          AppearanceObject appearance)
+        {
+            Cache = cache;
+            RowHandle = rowHandle;
+            Column = column;
+            Bounds = bounds;
+            CellValue = cellValue;
+            DisplayText = displayText;
+            Appearance = appearance;
+        }
+
+        public GraphicsCache Cache { get; }
+
+        public Graphics Graphics => Cache.Graphics;
+
+        public int RowHandle { get; }
+
+        public GridColumn Column { get; }
+
+        public Rectangle Bounds { get; }
+
+        public object CellValue { get; }
+
+        public string DisplayText { get; }
+
+        public AppearanceObject Appearance { get; }
+
+        public bool Handled { get; set; }
+    }
+}
+
 namespace DevExpress.XtraGrid.Views.Base.ViewInfo
 {
     public abstract class BaseViewInfo

@@ -162,7 +162,8 @@ namespace Garvanex.Controls.Grids.Helpers
         {
             if (_dataSource is IBaseGridViewModel model && e.ListSourceRow < model.ItemsSource.Count)
             {
-                e.Visible = model.GetIsItemVisible(e.ListSourceRow);
+                // A row another handler hid stays hidden.
+                e.Visible = (!e.Handled || e.Visible) && model.GetIsItemVisible(e.ListSourceRow);
                 e.Handled = true;
             }
         }

@@ -18,9 +18,17 @@ namespace Garvanex.Shell.Helpers
         /// <summary>
         /// The server keeps its times in UTC; the user sees them in the computer's local time.
         /// </summary>
-        public static DateTime FromServerToUiTime(DateTime time)
+        public static DateTime FromServerToUiTime(this DateTime time)
         {
             return DateTime.SpecifyKind(time, DateTimeKind.Utc).ToLocalTime();
+        }
+
+        /// <summary>
+        /// The time without its fraction of a second, as the user sees and enters times.
+        /// </summary>
+        public static DateTime Floor(this DateTime time)
+        {
+            return new DateTime(time.Ticks - time.Ticks % TimeSpan.TicksPerSecond, time.Kind);
         }
     }
 }
