@@ -481,5 +481,11 @@ namespace Garvanex.Shell.Properties
         public static string ServerModelHelpers_CsObjectInfos_New_UserGroup => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_UserGroup), Culture);
         public static string ServerModelHelpers_CsObjectInfos_New_Folder => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_Folder), Culture);
         public static string ServerModelHelpers_CsObjectInfos_New_Server => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_Server), Culture);
+        public static string LoginView1_AdvancedMode_Link => ResourceManager.GetString(nameof(LoginView1_AdvancedMode_Link), Culture);
+        public static string LoginView2_Connection_Caption => ResourceManager.GetString(nameof(LoginView2_Connection_Caption), Culture);
+        public static string LoginView2_SimpleMode_Link => ResourceManager.GetString(nameof(LoginView2_SimpleMode_Link), Culture);
+        public static string ConnectionsView_Type_Caption => ResourceManager.GetString(nameof(ConnectionsView_Type_Caption), Culture);
+        public static string CloudConnectionView_Server_Caption => ResourceManager.GetString(nameof(CloudConnectionView_Server_Caption), Culture);
+        public static string CloudConnectionViewModel_NotAvailable => ResourceManager.GetString(nameof(CloudConnectionViewModel_NotAvailable), Culture);
     }
 }

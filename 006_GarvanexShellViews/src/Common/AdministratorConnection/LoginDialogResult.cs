@@ -25,6 +25,19 @@ namespace Garvanex.Shell.Views.Common.AdministratorConnection
 
         public ConnectionData ConnectionData { get; set; }
 
-        public LoginViewKind ViewKind { get; set; }
+        /// <summary>
+        /// The other login dialog the user switched to; null when the dialog ended otherwise.
+        /// </summary>
+        public LoginViewKind? ViewKind { get; set; }
+
+        /// <summary>
+        /// A dialog closed without OK asks for no other dialog unless its switch sets ViewKind
+        /// again.
+        /// </summary>
+        public override void Reset()
+        {
+            base.Reset();
+            ViewKind = null;
+        }
     }
 }

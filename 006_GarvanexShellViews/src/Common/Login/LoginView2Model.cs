@@ -1,4 +1,4 @@
-using Garvanex.Controls.UserControls.GarvanexViewHeaderControl;
+using static Garvanex.Controls.UserControls.GarvanexViewHeaderControl;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Views;

@@ -842,6 +842,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 return;
             }
+            if (!_grid.ContainsFocus && _grid.IsHandleCreated)
+            {
+                // The DataGridView moves its current cell by itself, to the first row when it is
+                // first shown; only the user's moves change the focused row.
+                _grid.BeginInvoke((Action)SyncFocusToGrid);
+                return;
+            }
             int handle = _rows[_grid.CurrentCell.RowIndex];
             if (handle != _focusedHandle)
             {

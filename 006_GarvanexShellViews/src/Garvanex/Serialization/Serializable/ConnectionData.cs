@@ -1,4 +1,5 @@
 using System;
+using System.Xml.Serialization;
 using Garvanex.Views;
 
 namespace Garvanex.Serialization.Serializable
@@ -17,6 +18,10 @@ namespace Garvanex.Serialization.Serializable
 
         public string User { get; set; }
 
+        /// <summary>
+        /// Not written when the connection is saved.
+        /// </summary>
+        [XmlIgnore]
         public string Password { get; set; }
 
         public string CloudAccessToken { get; set; }
