@@ -55,5 +55,23 @@ namespace CentralServer
         /// A group of a directory service whose members are users of the server.
         /// </summary>
         UserGroupLdap = 36,
+        DataChannel = 37,
+        GsmModem = 38,
+        EventCondition = 39,
+        Indicator = 40,
+        VideoWall = 41,
+        VisualGroup = 42,
+        EventActionRule = 43,
+        MailServer = 44,
+        ModbusClient = 45,
+        MqttClient = 46,
+        Network = 47,
+        OnvifServer = 48,
+        GlobalEvent = 49,
+        Tag = 50,
+        LayoutTemplate = 51,
+        Layout = 52,
+        OpcClientConfig = 53,
+        Variable = 54,
     }
 }

@@ -1,0 +1,9 @@
+namespace Garvanex.Shell.Views.TableViews.Configuration.VideoWalls
+{
+    /// <summary>
+    /// The video walls table: the server's video walls.
+    /// </summary>
+    public class VideoWallsTableViewModel : ResourcesTableViewModel<CentralServer.VideoWall>
+    {
+    }
+}
