@@ -73,5 +73,17 @@ namespace CentralServer
         Layout = 52,
         OpcClientConfig = 53,
         Variable = 54,
+        EventSchedule = 55,
+        SharedChannel = 56,
+        Report = 57,
+        QuickAccessItem = 58,
+        ScheduledPermission = 59,
+        SoftwareCounter = 60,
+        /// <summary>
+        /// A subject of recognition (a face or a licence plate); its kinds are subclasses.
+        /// </summary>
+        Subject = 61,
+        RecordingProfile = 62,
+        RecordingSchedule = 63,
     }
 }

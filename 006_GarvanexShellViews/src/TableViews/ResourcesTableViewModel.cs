@@ -9,7 +9,8 @@ namespace Garvanex.Shell.Views.TableViews
 {
     /// <summary>
     /// A table of the server's objects of one resource class, listed by their resource columns;
-    /// it creates, edits and deletes them through their editors.
+    /// an editable table creates, edits and deletes them through their editors, a monitoring one
+    /// only lists them.
     /// </summary>
     public abstract class ResourcesTableViewModel<TResource> : ConfigurationResourceTableViewModel<ResourceTableItem>
         where TResource : Resource
@@ -19,8 +20,13 @@ namespace Garvanex.Shell.Views.TableViews
         /// </summary>
         private static readonly CSObjectTypes ObjectType = CSObject.GetObjectType(typeof(TResource));
 
-        protected ResourcesTableViewModel()
+        protected ResourcesTableViewModel(bool editable = true)
         {
+            if (!editable)
+            {
+                return;
+            }
+
             AddDefaultCreateUserActions(ObjectType);
             AddDefaultEditAction();
             AddDefaultDeleteAction();

@@ -1,0 +1,9 @@
+namespace Garvanex.Shell.Views.TableViews.EventsActions.Counters
+{
+    /// <summary>
+    /// Renders the counters table view.
+    /// </summary>
+    public class CountersTableView : ResourcesTableView<CountersTableViewModel>
+    {
+    }
+}

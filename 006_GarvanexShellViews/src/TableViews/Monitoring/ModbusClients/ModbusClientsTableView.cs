@@ -1,0 +1,9 @@
+namespace Garvanex.Shell.Views.TableViews.Monitoring.ModbusClients
+{
+    /// <summary>
+    /// Renders the Modbus clients monitoring table view.
+    /// </summary>
+    public class ModbusClientsTableView : ResourcesTableView<ModbusClientsTableViewModel>
+    {
+    }
+}

@@ -1,0 +1,79 @@
+using System.Linq;
+using System.Threading.Tasks;
+using CentralServer;
+using Garvanex.Controls;
+using Garvanex.Shell;
+using Garvanex.Shell.ViewModels;
+using Garvanex.Shell.Views.TableViews.Configuration.Maps;
+using Garvanex.Shell.Views.TableViews.Configuration.Recording;
+using Xunit;
+using MonitorServersTableViewModel = Garvanex.Shell.Views.TableViews.Monitoring.Servers.ServersTableViewModel;
+
+namespace Garvanex.Tests.Shell
+{
+    /// <summary>
+    /// Tables that go beyond the shared resource base: the maps table lists both kinds of map,
+    /// the recording table three object types, a monitoring table only lists.
+    /// </summary>
+    public class TableKindsTests : StandInSessionTest
+    {
+        public TableKindsTests()
+        {
+            // The program's icons, which the create actions read.
+            if (UiGlobals.ImageStore16 == null)
+            {
+                Program.LoadImageStores();
+            }
+        }
+
+        /// <summary>
+        /// Reads the table's rows away from the test's thread, so no form's message loop is
+        /// needed and the following table tests keep theirs.
+        /// </summary>
+        private static void Refresh<TTableItem>(BaseTableViewModel<TTableItem> viewModel) where TTableItem : class
+        {
+            Task.Run(() => viewModel.RefreshAsync()).Wait();
+        }
+
+        [Fact]
+        public void TheMapsTableListsImageAndGeographicMaps()
+        {
+            var request = new UpdateRequest();
+            request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Add, new Map { Id = -1, Title = "Floor plan" }));
+            request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Add, new GeoMap { Id = -2, Title = "City" }));
+            Session.DataManager.Update(request);
+
+            var viewModel = new MapsTableViewModel();
+            Refresh(viewModel);
+
+            Assert.Equal(new[] { "City: GeoMap", "Floor plan: ImageMap" },
+                viewModel.Items.Select(x => x.Title + ": " + x.Resource.Type).OrderBy(x => x));
+        }
+
+        [Fact]
+        public void TheRecordingTableListsConfigurationsProfilesAndSchedules()
+        {
+            var request = new UpdateRequest();
+            request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Add, new RecordingConfiguration { Id = -1, Title = "Continuous" }));
+            request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Add, new RecordingProfile { Id = -2, Title = "On motion" }));
+            request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Add, new RecordingSchedule { Id = -3, Title = "Weekdays" }));
+            request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Add, new Device { Id = -4, Title = "Camera" }));
+            Session.DataManager.Update(request);
+
+            var viewModel = new RecordingTableViewModel();
+            Refresh(viewModel);
+
+            Assert.Equal(new[] { "Continuous", "On motion", "Weekdays" }, viewModel.Items.Select(x => x.Title).OrderBy(x => x));
+        }
+
+        [Fact]
+        public void AMonitoringTableListsTheObjectsAndOffersNoActions()
+        {
+            var viewModel = new MonitorServersTableViewModel();
+            Refresh(viewModel);
+
+            Assert.NotEmpty(viewModel.Items.Where(x => x.Resource is Server));
+            Assert.Empty(viewModel.Actions);
+        }
+    }
+}
