@@ -9,9 +9,37 @@ namespace CentralServer
     [CSObjectType(CSObjectTypes.ExternalService)]
     public class ExternalService : Resource
     {
+        /// <summary>
+        /// The <see cref="ServiceType"/> of a Camio cloud service.
+        /// </summary>
+        public const string CamioServiceType = "Camio";
+
+        /// <summary>
+        /// The <see cref="ServiceType"/> of an ActiveGuard service.
+        /// </summary>
+        public const string ActiveGuardServiceType = "ActiveGuard";
+
+        /// <summary>
+        /// Which kind of service this is; the editor picks its pages by it (compared ignoring case).
+        /// </summary>
+        public string ServiceType { get; set; }
+
         public override ResourceType Type
         {
             get { return ResourceType.ExternalService; }
+        }
+    }
+
+    /// <summary>
+    /// A group of external services.
+    /// </summary>
+    [Serializable]
+    [CSObjectType(CSObjectTypes.ExternalServicesGroup)]
+    public class ExternalServiceGroup : Resource
+    {
+        public override ResourceType Type
+        {
+            get { return ResourceType.ExternalServicesGroup; }
         }
     }
 }

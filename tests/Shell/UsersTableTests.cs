@@ -126,10 +126,10 @@ namespace Garvanex.Tests.Shell
             ShowTable();
             var deleteButton = AllControls(_view).OfType<GarvanexSimpleButton>().Single(x => x.Text == Resources.TableViewModel_DeleteAction_Text);
 
-            GridView.FocusedRowHandle = Rows.FindIndex(x => x.Title == "anonymous");
+            _viewModel.SetSelectedItems(Rows.Where(x => x.Title == "anonymous").ToList());
             Assert.False(deleteButton.Enabled);
 
-            GridView.FocusedRowHandle = Rows.FindIndex(x => x.Title == "leaver");
+            _viewModel.SetSelectedItems(Rows.Where(x => x.Title == "leaver").ToList());
             Assert.True(deleteButton.Enabled);
             Wait(_viewModel.DeleteAsync(_viewModel.SelectedItems));
 

@@ -487,5 +487,8 @@ namespace Garvanex.Shell.Properties
         public static string ConnectionsView_Type_Caption => ResourceManager.GetString(nameof(ConnectionsView_Type_Caption), Culture);
         public static string CloudConnectionView_Server_Caption => ResourceManager.GetString(nameof(CloudConnectionView_Server_Caption), Culture);
         public static string CloudConnectionViewModel_NotAvailable => ResourceManager.GetString(nameof(CloudConnectionViewModel_NotAvailable), Culture);
+        public static string BannerView_Information_Content_Format => ResourceManager.GetString(nameof(BannerView_Information_Content_Format), Culture);
+        public static string BannerView_Limitation_Content => ResourceManager.GetString(nameof(BannerView_Limitation_Content), Culture);
+        public static string ServerModelHelpers_CsObjectInfos_New_ExternalServicesGroup => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_ExternalServicesGroup), Culture);
     }
 }

@@ -110,10 +110,15 @@ namespace Garvanex.Shell.Views.TableViews
             {
                 _banner = BannerDelegate();
                 _banner.Dock = DockStyle.Top;
+                // A table the licence disables says so in its banner.
+                if ((_banner as TableViewBannerView)?.ViewModel is TableViewBannerViewModel banner)
+                {
+                    banner.IsLimited = !model.IsEnabled;
+                }
                 Controls.Add(_banner);
                 _header.SendToBack();
             }
-            RefreshRows(model);
+            ViewRefresh.Run(() => model.RefreshAsync());
         }
 
         protected override void UnbindViewModel()
@@ -128,21 +133,6 @@ namespace Garvanex.Shell.Views.TableViews
             _banner?.Dispose();
             _banner = null;
             base.UnbindViewModel();
-        }
-
-        /// <summary>
-        /// Reads the rows; a refusal of the server is shown as its error.
-        /// </summary>
-        private async void RefreshRows(TViewModel model)
-        {
-            try
-            {
-                await model.RefreshAsync();
-            }
-            catch (CSException e)
-            {
-                DialogUtils.ShowError(e.Message);
-            }
         }
 
         /// <summary>

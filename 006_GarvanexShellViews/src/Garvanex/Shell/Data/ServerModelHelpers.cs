@@ -44,6 +44,8 @@ namespace Garvanex.Shell.Data
             new CsObjectInfo(CSObjectTypes.UserFolder, ImageType.Folder, Resources.ServerModelHelpers_CsObjectInfos_New_Folder),
             new CsObjectInfo(CSObjectTypes.User, ImageType.User, Resources.ServerModelHelpers_CsObjectInfos_New_User),
             new CsObjectInfo(CSObjectTypes.UserGroup, ImageType.Users, Resources.ServerModelHelpers_CsObjectInfos_New_UserGroup),
+            new CsObjectInfo(CSObjectTypes.ExternalService, ImageType.ExternalService),
+            new CsObjectInfo(CSObjectTypes.ExternalServicesGroup, ImageType.ExternalServiceGroup, Resources.ServerModelHelpers_CsObjectInfos_New_ExternalServicesGroup),
         }.ToDictionary(x => x.CsObjectType);
 
         /// <summary>

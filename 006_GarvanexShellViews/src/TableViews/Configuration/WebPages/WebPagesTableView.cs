@@ -6,7 +6,6 @@ using Garvanex.Controls;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Library.Helpers;
 using Garvanex.Infrastructure.Utililities.Controls;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
