@@ -85,5 +85,13 @@ namespace CentralServer
         Subject = 61,
         RecordingProfile = 62,
         RecordingSchedule = 63,
+        /// <summary>
+        /// A track the servers follow and report.
+        /// </summary>
+        Track = 64,
+        /// <summary>
+        /// A user's open session on the server.
+        /// </summary>
+        UserSession = 65,
     }
 }

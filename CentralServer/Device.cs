@@ -13,5 +13,10 @@ namespace CentralServer
         {
             get { return ResourceType.Device; }
         }
+
+        /// <summary>
+        /// The id of the device's model in the server's catalog.
+        /// </summary>
+        public int ModelId { get; set; }
     }
 }

@@ -13,5 +13,15 @@ namespace CentralServer
         {
             get { return ResourceType.Channel; }
         }
+
+        /// <summary>
+        /// The id of the channel's device; 0 when it has none.
+        /// </summary>
+        public int ParentId { get; set; }
+
+        /// <summary>
+        /// The id of the model of the channel's device in the server's catalog.
+        /// </summary>
+        public int DeviceModelId { get; set; }
     }
 }

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using CentralServer;
+using CentralServer.Audit;
 
 namespace Garvanex.Data
 {
@@ -14,6 +15,7 @@ namespace Garvanex.Data
     public class AdminSession
     {
         private readonly InMemoryServer _server;
+        private readonly int _sessionId;
         private bool _isClosed;
 
         private AdminSession(string host, InMemoryServer server, User user)
@@ -21,6 +23,7 @@ namespace Garvanex.Data
             Host = host;
             _server = server;
             UserId = user.Id;
+            _sessionId = server.OpenSession(user);
         }
 
         public string Host { get; }
@@ -50,6 +53,11 @@ namespace Garvanex.Data
 
         public void Logout()
         {
+            if (!_isClosed)
+            {
+                _server.CloseSession(_sessionId);
+            }
+
             _isClosed = true;
         }
 
@@ -69,6 +77,14 @@ namespace Garvanex.Data
         public UpdateResult Update(UpdateRequest request)
         {
             return Server.Update(request);
+        }
+
+        /// <summary>
+        /// The records of the server's audit journal.
+        /// </summary>
+        public List<AuditRecord> GetAuditRecords()
+        {
+            return Server.GetAuditRecords();
         }
 
         public ServerVersionInfo GetServerVersionInfo()

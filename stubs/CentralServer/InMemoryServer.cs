@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using CentralServer;
+using CentralServer.Audit;
 
 namespace Garvanex.Data
 {
@@ -21,6 +22,7 @@ namespace Garvanex.Data
         private Dictionary<DatabaseType, EntitySet> _databases = new Dictionary<DatabaseType, EntitySet>();
         private Dictionary<int, string> _passwordHashes = new Dictionary<int, string>();
         private int _nextId = SystemId.FirstUserObjectId;
+        private readonly List<AuditRecord> _auditRecords = new List<AuditRecord>();
 
         private InMemoryServer()
         {
@@ -58,8 +60,11 @@ namespace Garvanex.Data
                 string hash;
                 if (user == null || !user.Enabled || !_passwordHashes.TryGetValue(user.Id, out hash) || hash != Hash(user.Id, password))
                 {
+                    WriteAuditRecord(user?.Id ?? 0, userName, Error.LoginFailed);
                     throw new CSException(Error.LoginFailed);
                 }
+
+                WriteAuditRecord(user.Id, userName, Error.None);
 
                 return (User)user.Clone();
             }
@@ -196,6 +201,45 @@ namespace Garvanex.Data
         }
 
         /// <summary>
+        /// Opens a session of the user: the session is stored until it is closed. Returns its id.
+        /// </summary>
+        public int OpenSession(User user)
+        {
+            lock (_lock)
+            {
+                var session = new UserSession { Id = _nextId++, Title = user.Title, UserId = user.Id, IsSystemObject = true };
+                GetDatabase(DatabaseType.Configuration).SetItem(session);
+                return session.Id;
+            }
+        }
+
+        public void CloseSession(int sessionId)
+        {
+            lock (_lock)
+            {
+                UserSession session;
+                if (GetDatabase(DatabaseType.Configuration).TryGetItem(sessionId, out session))
+                {
+                    GetDatabase(DatabaseType.Configuration).RemoveItem(session);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Copies of the audit journal's records, oldest first.
+        /// </summary>
+        public List<AuditRecord> GetAuditRecords()
+        {
+            lock (_lock)
+            {
+                return _auditRecords.Select(x => new AuditRecord
+                {
+                    Id = x.Id, Timestamp = x.Timestamp, ServerId = x.ServerId, UserId = x.UserId, UserName = x.UserName, Result = x.Result
+                }).ToList();
+            }
+        }
+
+        /// <summary>
         /// Stores a built-in object as the seed data gives it.
         /// </summary>
         internal void AddSystemObject(CSObject csObject, DatabaseType databaseType)
@@ -207,6 +251,22 @@ namespace Garvanex.Data
         internal void SetPassword(int userId, string password)
         {
             _passwordHashes[userId] = Hash(userId, password);
+        }
+
+        /// <summary>
+        /// Adds a record of the built-in central server to the audit journal.
+        /// </summary>
+        private void WriteAuditRecord(int userId, string userName, Error result)
+        {
+            _auditRecords.Add(new AuditRecord
+            {
+                Id = _auditRecords.Count + 1,
+                Timestamp = DateTime.UtcNow.ToOADate(),
+                ServerId = SystemId.BuiltInCentralServerId,
+                UserId = userId,
+                UserName = userName,
+                Result = (int)result
+            });
         }
 
         private EntitySet GetDatabase(DatabaseType databaseType)

@@ -102,7 +102,7 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.WebPages
         {
             // Only creation requests tagged "WebPage" go through the licence check; every other
             // tag goes to the base handler.
-            return "WebPage".Equals(creationParameters.Tag)
+            return Equals(CSObjectTypes.ClientUnit, creationParameters.Tag)
                  ? CanAddWebPages()
                  : base.OnExecuteCreateCsObjectCommand(creationParameters);
         }

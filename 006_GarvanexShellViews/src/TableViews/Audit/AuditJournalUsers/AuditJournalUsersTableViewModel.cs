@@ -1,0 +1,15 @@
+using CentralServer.Audit;
+
+namespace Garvanex.Shell.Views.TableViews.Audit.AuditJournalUsers
+{
+    /// <summary>
+    /// The audit journal of the users: the records about a user of the server.
+    /// </summary>
+    public class AuditJournalUsersTableViewModel : AuditJournalTableViewModel
+    {
+        protected override bool Lists(AuditRecord record)
+        {
+            return record.UserId != 0;
+        }
+    }
+}

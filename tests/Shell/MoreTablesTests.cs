@@ -1,0 +1,84 @@
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using CentralServer;
+using Garvanex.Controls;
+using Garvanex.Data;
+using Garvanex.Shell;
+using Garvanex.Shell.ViewModels;
+using Garvanex.Shell.Views.TableViews.Audit.AuditJournalProblems;
+using Garvanex.Shell.Views.TableViews.Audit.AuditJournalUsers;
+using Garvanex.Shell.Views.TableViews.Monitoring.UserSessions;
+using Xunit;
+
+namespace Garvanex.Tests.Shell
+{
+    /// <summary>
+    /// The tables of what the server itself keeps: the sessions open on it and its audit journal.
+    /// </summary>
+    public class MoreTablesTests : StandInSessionTest
+    {
+        public MoreTablesTests()
+        {
+            if (UiGlobals.ImageStore16 == null)
+            {
+                Program.LoadImageStores();
+            }
+            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
+        }
+
+        private static void Refresh<TTableItem>(BaseTableViewModel<TTableItem> viewModel) where TTableItem : class
+        {
+            Task.Run(() => viewModel.RefreshAsync()).Wait();
+        }
+
+        [Fact]
+        public void TheSessionsTableListsTheSessionsOpenOnTheServer()
+        {
+            var viewModel = new UserSessionsTableViewModel();
+            using (var form = new Form())
+            {
+                var view = new UserSessionsTableView { ViewModel = viewModel, Dock = DockStyle.Fill };
+                form.Controls.Add(view);
+                form.Show();
+                Refresh(viewModel);
+                Assert.Equal(new[] { "admin" }, viewModel.Items.Select(x => x.Title));
+            }
+
+            // A second login adds its session; its logout takes the session away again.
+            var other = GarvanexSession.Open(new GarvanexConnection(Host, "admin", "garvanex"));
+            Refresh(viewModel);
+            Assert.Equal(2, viewModel.Items.Count);
+            other.Close();
+            Refresh(viewModel);
+            Assert.Single(viewModel.Items);
+            Assert.Empty(viewModel.Actions);
+        }
+
+        [Fact]
+        public void TheAuditTablesListTheJournalsLoginsAndFailedLogins()
+        {
+            var error = Assert.Throws<CSException>(() => GarvanexSession.Open(new GarvanexConnection(Host, "intruder", "guess")));
+            Assert.Equal(Error.LoginFailed, error.ErrorCode);
+
+            var problems = new AuditJournalProblemsTableViewModel();
+            using (var form = new Form())
+            {
+                var view = new AuditJournalProblemsTableView { ViewModel = problems, Dock = DockStyle.Fill };
+                form.Controls.Add(view);
+                form.Show();
+                Refresh(problems);
+                var problem = Assert.Single(problems.Items);
+                Assert.Equal("intruder", problem.UserName);
+                Assert.Equal((int)Error.LoginFailed, problem.Result);
+            }
+
+            // The users' journal holds the test's own login, not the unknown name.
+            var users = new AuditJournalUsersTableViewModel();
+            Refresh(users);
+            var login = Assert.Single(users.Items);
+            Assert.Equal("admin", login.UserName);
+            Assert.Equal(0, login.Result);
+        }
+    }
+}
