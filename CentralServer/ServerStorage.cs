@@ -9,5 +9,9 @@ namespace CentralServer
     [CSObjectType(CSObjectTypes.ServerStorage)]
     public class ServerStorage : Resource
     {
+        /// <summary>
+        /// The server the storage belongs to.
+        /// </summary>
+        public int ServerId { get; set; }
     }
 }

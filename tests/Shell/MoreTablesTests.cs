@@ -8,13 +8,16 @@ using Garvanex.Shell;
 using Garvanex.Shell.ViewModels;
 using Garvanex.Shell.Views.TableViews.Audit.AuditJournalProblems;
 using Garvanex.Shell.Views.TableViews.Audit.AuditJournalUsers;
+using Garvanex.Shell.Views.TableViews.Monitoring;
+using Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats;
 using Garvanex.Shell.Views.TableViews.Monitoring.UserSessions;
 using Xunit;
 
 namespace Garvanex.Tests.Shell
 {
     /// <summary>
-    /// The tables of what the server itself keeps: the sessions open on it and its audit journal.
+    /// The tables of what the server itself keeps: the sessions open on it, its audit journal, and
+    /// its storages with their archives.
     /// </summary>
     public class MoreTablesTests : StandInSessionTest
     {
@@ -24,7 +27,9 @@ namespace Garvanex.Tests.Shell
             {
                 Program.LoadImageStores();
             }
+            // The program's formatters, as its start sets them.
             Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
+            UiGlobals.FormaterCollection = Globals.Formatters;
         }
 
         private static void Refresh<TTableItem>(BaseTableViewModel<TTableItem> viewModel) where TTableItem : class
@@ -79,6 +84,36 @@ namespace Garvanex.Tests.Shell
             var login = Assert.Single(users.Items);
             Assert.Equal("admin", login.UserName);
             Assert.Equal(0, login.Result);
+        }
+
+        [Fact]
+        public void TheArchiveStatsTableListsTheStoragesWithTheirServerAndNoArchiveYet()
+        {
+            var request = new UpdateRequest();
+            request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Add,
+                new ServerStorage { Id = -1, Title = "Disk D", ServerId = SystemId.BuiltInCentralServerId }));
+            Session.DataManager.Update(request);
+
+            var viewModel = new ArchiveStatsTableViewModel();
+            using (var form = new Form())
+            {
+                var view = new ArchiveStatsTableView { ViewModel = viewModel, Dock = DockStyle.Fill };
+                form.Controls.Add(view);
+                form.Show();
+                Refresh(viewModel);
+
+                var storage = Assert.Single(viewModel.Items);
+                Assert.Equal("Disk D", storage.Title);
+                Assert.Equal(SystemId.BuiltInCentralServerId, storage.ServerId);
+                // The stand-in reports no disk status: the state is unknown.
+                Assert.Equal(TableItemStatus.Unknown, storage.Status);
+
+                // Making the storage current shows its archive, which holds nothing.
+                viewModel.Current = storage;
+                Assert.Same(storage, viewModel.Entries.Storage);
+                Assert.Empty(viewModel.Entries.Items);
+                Assert.Empty(viewModel.Actions);
+            }
         }
     }
 }

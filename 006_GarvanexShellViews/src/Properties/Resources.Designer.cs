@@ -494,5 +494,11 @@ namespace Garvanex.Shell.Properties
         public static string AuditJournalTableView_ServerColumn_Caption => ResourceManager.GetString(nameof(AuditJournalTableView_ServerColumn_Caption), Culture);
         public static string AuditJournalTableView_UserColumn_Caption => ResourceManager.GetString(nameof(AuditJournalTableView_UserColumn_Caption), Culture);
         public static string AuditJournalTableView_ResultColumn_Caption => ResourceManager.GetString(nameof(AuditJournalTableView_ResultColumn_Caption), Culture);
+        public static string Warning_NotEnoughSpaceForQuota_Text => ResourceManager.GetString(nameof(Warning_NotEnoughSpaceForQuota_Text), Culture);
+        public static string ArchiveStatsTableView_ServerColumn_Caption => ResourceManager.GetString(nameof(ArchiveStatsTableView_ServerColumn_Caption), Culture);
+        public static string ArchiveStatsTableView_PathColumn_Caption => ResourceManager.GetString(nameof(ArchiveStatsTableView_PathColumn_Caption), Culture);
+        public static string ArchiveStatsTableView_FreeSpaceColumn_Caption => ResourceManager.GetString(nameof(ArchiveStatsTableView_FreeSpaceColumn_Caption), Culture);
+        public static string ArchiveStatsTableView_TotalSpaceColumn_Caption => ResourceManager.GetString(nameof(ArchiveStatsTableView_TotalSpaceColumn_Caption), Culture);
+        public static string ArchiveStatsTableView_InformationColumn_Caption => ResourceManager.GetString(nameof(ArchiveStatsTableView_InformationColumn_Caption), Culture);
     }
 }

@@ -38,5 +38,18 @@ namespace Garvanex.Infrastructure.Utililities
             dictionary.Add(key, value);
             return true;
         }
+
+        /// <summary>
+        /// The value under the key; when the key is missing, the one create makes, added first.
+        /// </summary>
+        public static TValue GetOrCreate<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, System.Func<TValue> create)
+        {
+            if (!dictionary.TryGetValue(key, out var value))
+            {
+                value = create();
+                dictionary.Add(key, value);
+            }
+            return value;
+        }
     }
 }

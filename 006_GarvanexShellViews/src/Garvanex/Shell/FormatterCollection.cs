@@ -358,8 +358,7 @@ namespace Garvanex.Shell
                 return null;
             }
 
-            return CsObjectHelpers.GetDisplayTitle(resource, resource.Id, ResourceDisplayNameFormatter_Default,
-                ResourceDisplayNameFormatter_Missing);
+            return resource.GetDisplayTitle();
         }
 
         private static string ResourceHtmlDisplayNameFormatterDelegate(string format, object arg)

@@ -30,5 +30,42 @@ namespace Garvanex.Shell.Helpers
         {
             return new DateTime(time.Ticks - time.Ticks % TimeSpan.TicksPerSecond, time.Kind);
         }
+
+        /// <summary>
+        /// A time the server sends as an OLE Automation date; DateTime.MinValue (invalid) for a
+        /// number that is no date.
+        /// </summary>
+        public static DateTime FromAODate(this double time)
+        {
+            return time >= MinOADate && time < MaxOADate ? DoubleToDate(time) : DateTime.MinValue;
+        }
+
+        /// <summary>
+        /// Whether a time the server sent is invalid or zero (0 as an OLE Automation date): the
+        /// server sends these for "no time".
+        /// </summary>
+        public static bool IsInvalidOrZero(DateTime time)
+        {
+            return time == DateTime.MinValue || time == DoubleToDate(0);
+        }
+
+        /// <summary>
+        /// The time, or null when it is invalid or zero.
+        /// </summary>
+        public static DateTime? ConvertToNullIfInvalidOrZero(this DateTime time)
+        {
+            return IsInvalidOrZero(time) ? (DateTime?)null : time;
+        }
+
+        public static DateTime? FromServerToUiTime(this DateTime? time)
+        {
+            return time?.FromServerToUiTime();
+        }
+
+        /// <summary>
+        /// The range of OLE Automation dates DateTime.FromOADate accepts.
+        /// </summary>
+        private const double MinOADate = -657435.0;
+        private const double MaxOADate = 2958466.0;
     }
 }

@@ -163,5 +163,14 @@ namespace Garvanex.Shell.Helpers
             string missing = ComposeTitleWithId(resourceId, Resources.ResourceDisplayNameFormatter_Missing);
             return isHtml ? WebUtility.HtmlEncode(missing) : missing;
         }
+
+        /// <summary>
+        /// The resource's title as the tables show it: the default title for id 0.
+        /// </summary>
+        public static string GetDisplayTitle(this IResource resource)
+        {
+            return GetDisplayTitle(resource, resource.Id, FormatterCollection.ResourceDisplayNameFormatter_Default,
+                FormatterCollection.ResourceDisplayNameFormatter_Missing);
+        }
     }
 }
