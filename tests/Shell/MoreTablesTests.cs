@@ -37,15 +37,24 @@ namespace Garvanex.Tests.Shell
             Task.Run(() => viewModel.RefreshAsync()).Wait();
         }
 
+        /// <summary>
+        /// Shows the table in a form, as the main window shows a view.
+        /// </summary>
+        private static Form Show(Control view)
+        {
+            var form = new Form();
+            view.Dock = DockStyle.Fill;
+            form.Controls.Add(view);
+            form.Show();
+            return form;
+        }
+
         [Fact]
         public void TheSessionsTableListsTheSessionsOpenOnTheServer()
         {
             var viewModel = new UserSessionsTableViewModel();
-            using (var form = new Form())
+            using (Show(new UserSessionsTableView { ViewModel = viewModel }))
             {
-                var view = new UserSessionsTableView { ViewModel = viewModel, Dock = DockStyle.Fill };
-                form.Controls.Add(view);
-                form.Show();
                 Refresh(viewModel);
                 Assert.Equal(new[] { "admin" }, viewModel.Items.Select(x => x.Title));
             }
@@ -67,11 +76,8 @@ namespace Garvanex.Tests.Shell
             Assert.Equal(Error.LoginFailed, error.ErrorCode);
 
             var problems = new AuditJournalProblemsTableViewModel();
-            using (var form = new Form())
+            using (Show(new AuditJournalProblemsTableView { ViewModel = problems }))
             {
-                var view = new AuditJournalProblemsTableView { ViewModel = problems, Dock = DockStyle.Fill };
-                form.Controls.Add(view);
-                form.Show();
                 Refresh(problems);
                 var problem = Assert.Single(problems.Items);
                 Assert.Equal("intruder", problem.UserName);
@@ -95,11 +101,8 @@ namespace Garvanex.Tests.Shell
             Session.DataManager.Update(request);
 
             var viewModel = new ArchiveStatsTableViewModel();
-            using (var form = new Form())
+            using (Show(new ArchiveStatsTableView { ViewModel = viewModel }))
             {
-                var view = new ArchiveStatsTableView { ViewModel = viewModel, Dock = DockStyle.Fill };
-                form.Controls.Add(view);
-                form.Show();
                 Refresh(viewModel);
 
                 var storage = Assert.Single(viewModel.Items);
