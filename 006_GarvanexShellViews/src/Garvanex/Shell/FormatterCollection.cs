@@ -358,7 +358,8 @@ namespace Garvanex.Shell
                 return null;
             }
 
-            return resource.GetDisplayTitle();
+            return CsObjectHelpers.GetDisplayTitle(resource, resource.Id, ResourceDisplayNameFormatter_Default,
+                ResourceDisplayNameFormatter_Missing);
         }
 
         private static string ResourceHtmlDisplayNameFormatterDelegate(string format, object arg)
