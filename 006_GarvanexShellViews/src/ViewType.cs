@@ -6,7 +6,6 @@ namespace Garvanex.Shell.Views
    using Garvanex.Infrastructure.Bindings;
    using Garvanex.Shell.Data;
    using Garvanex.Controls.Controls;
-   using Garvanex.Controls.ViewModels;
    using Garvanex.Shell.Views.MainView;
    using Garvanex.Shell.Views.TableViews.Audit.AuditJournalProblems;
    using Garvanex.Shell.Views.TableViews.Audit.AuditJournalServers;

@@ -24,6 +24,10 @@ namespace Garvanex.Data
             _server = server;
             UserId = user.Id;
             _sessionId = server.OpenSession(user);
+            // An administrator may manage and view everything; other users administer nothing.
+            AdminPermissions = user.UserType == UserTypeManaged.Administrator
+                ? Enum.GetValues(typeof(AdminPermissions)).Cast<AdminPermissions>().Aggregate((x, y) => x | y)
+                : AdminPermissions.None;
         }
 
         public string Host { get; }
@@ -32,6 +36,11 @@ namespace Garvanex.Data
         /// The logged-in user.
         /// </summary>
         public int UserId { get; }
+
+        /// <summary>
+        /// What the logged-in user may administer.
+        /// </summary>
+        public AdminPermissions AdminPermissions { get; }
 
         /// <summary>
         /// The server the session is on.

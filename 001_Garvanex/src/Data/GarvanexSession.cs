@@ -37,6 +37,7 @@ namespace Garvanex.Data
             AllowedObjectTypes = new HashSet<CSObjectTypes>(DataManager.Do(x => x.GetAllowedObjectTypes()));
             Server = DataReader.GetCachedItem<Server>(DataManager.Do(x => x.ServerId));
             User = DataReader.GetCachedItem<User>(DataManager.Do(x => x.UserId));
+            AdminPermissions = DataManager.Do(x => x.AdminPermissions);
         }
 
         public GarvanexConnection Connection { get; }
@@ -59,6 +60,11 @@ namespace Garvanex.Data
         /// The logged-in user.
         /// </summary>
         public User User { get; }
+
+        /// <summary>
+        /// What the logged-in user may administer.
+        /// </summary>
+        public AdminPermissions AdminPermissions { get; }
 
         public License License { get; }
 

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel.DataAnnotations;
 using CentralServer;
 
 namespace Garvanex.Data
@@ -8,9 +9,13 @@ namespace Garvanex.Data
     /// </summary>
     public enum CategoryType
     {
+        [Display(Name = "Configuration")]
         Configuration,
+        [Display(Name = "Events and actions")]
         EventsActions,
+        [Display(Name = "Monitoring")]
         Monitoring,
+        [Display(Name = "Audit")]
         Audit,
     }
 
@@ -43,9 +48,9 @@ namespace Garvanex.Data
     }
 
     /// <summary>
-    /// The permission a user needs to open a view.
+    /// A permission a user needs to open a view; a view may need several.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Field)]
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public sealed class RequiredPermissionAttribute : Attribute
     {
         public RequiredPermissionAttribute(AdminPermissions permission)
@@ -57,10 +62,10 @@ namespace Garvanex.Data
     }
 
     /// <summary>
-    /// The licensed feature a view needs. Without it the view is disabled, or, where advertising is
+    /// A licensed feature a view needs (a view may need several). Without it the view is disabled, or, where advertising is
     /// allowed, shown as an offer.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Field)]
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public sealed class RequiredFeatureAttribute : Attribute
     {
         public RequiredFeatureAttribute(Feature feature)

@@ -26,6 +26,11 @@ namespace Garvanex.Shell
         public static FormatterCollection Formatters { get; set; }
 
         /// <summary>
+        /// The shell's events: refresh and view change requests, and view changes.
+        /// </summary>
+        public static Events Events { get; } = new Events();
+
+        /// <summary>
         /// The features the licence enables; none before login.
         /// </summary>
         public static ISet<Feature> Features

@@ -1,16 +1,33 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using CentralServer;
+using Garvanex.Controls.Controls;
+using Garvanex.Controls.NavBar;
+using Garvanex.Data;
+using Garvanex.Infrastructure.Bindings;
+using Garvanex.Shell.Helpers;
+using Garvanex.Shell.ViewModels;
+using Garvanex.Shell.Views;
+using Garvanex.Shell.Views.TableViews;
 
 namespace Garvanex.Shell
 {
     /// <summary>
-    /// The shell's main window. Its cancellation token ends the work that runs for it once it closes.
+    /// The shell's main window: a nav bar with a group per view category and an item per
+    /// <see cref="ViewType"/> the user may open, and the chosen item's table on the right. Its
+    /// cancellation token ends the work that runs for it once it closes.
     /// </summary>
     public class MainView : Form
     {
         private readonly CancellationTokenSource _cancellation = new CancellationTokenSource();
+        private readonly GarvanexNavBarControl _navBar;
+        private readonly GarvanexNavBarManager _navBarManager;
+        private readonly Panel _content;
 
         public MainView(AppViewModel viewModel)
         {
@@ -18,11 +35,106 @@ namespace Garvanex.Shell
             Text = Application.ProductName;
             ClientSize = new Size(1024, 700);
             StartPosition = FormStartPosition.CenterScreen;
+            _content = new Panel { Name = "_content", Dock = DockStyle.Fill };
+            _navBar = new GarvanexNavBarControl { Name = "_navBar", Dock = DockStyle.Left, Width = 230 };
+            Controls.Add(_content);
+            Controls.Add(_navBar);
+            _navBarManager = new GarvanexNavBarManager(_navBar);
+            FillNavigation();
+            _navBarManager.PropertyChanged += NavBarManager_PropertyChanged;
+            ShowView(ViewType.Banner);
         }
 
         public AppViewModel ViewModel { get; }
 
         public CancellationToken CancellationToken => _cancellation.Token;
+
+        /// <summary>
+        /// The view on the right: the chosen table, or the first page before any is chosen.
+        /// </summary>
+        public Control CurrentView => _content.Controls.Cast<Control>().FirstOrDefault();
+
+        public GarvanexNavBarManager NavBarManager => _navBarManager;
+
+        /// <summary>
+        /// Whether the user's permissions and the licence let the view be listed, and whether it
+        /// can be opened. A view whose feature the licence lacks is disabled, unless every missing
+        /// feature allows advertising: then it opens disabled, with its banner saying so.
+        /// </summary>
+        public static void GetAccess(ViewType viewType, out bool isVisible, out bool isEnabled)
+        {
+            FieldInfo field = typeof(ViewType).GetField(viewType.ToString());
+            var view = field.GetCustomAttribute<ViewAttribute>();
+            AdminPermissions permissions = Globals.CurrentSession?.AdminPermissions ?? AdminPermissions.None;
+            isVisible = view != null && view.IsVisible
+                && field.GetCustomAttributes<RequiredPermissionAttribute>().All(x => (permissions & x.Permission) == x.Permission);
+            isEnabled = view != null && view.IsEnabled
+                && field.GetCustomAttributes<RequiredFeatureAttribute>().All(x => x.AllowAdvertize || Globals.Features.Contains(x.Feature));
+        }
+
+        private void FillNavigation()
+        {
+            _navBarManager.SuspendBind();
+            foreach (CategoryType category in Enum.GetValues(typeof(CategoryType)))
+            {
+                var group = new NavBarGroupViewModel { Text = category.GetEnumDisplayName() };
+                var items = Enum.GetValues(typeof(ViewType)).Cast<ViewType>()
+                    .Where(x => typeof(ViewType).GetField(x.ToString()).GetCustomAttribute<ViewCategoryAttribute>()?.Category == category);
+                foreach (ViewType viewType in items)
+                {
+                    bool isVisible, isEnabled;
+                    GetAccess(viewType, out isVisible, out isEnabled);
+                    var imageType = typeof(ViewType).GetField(viewType.ToString()).GetCustomAttribute<ImageTypeAttribute>()?.ImageType ?? ImageType.Null;
+                    _navBarManager.NavigationItems.Add(new NavBarItemViewModel
+                    {
+                        Value = viewType,
+                        Group = group,
+                        Text = viewType.GetEnumDisplayName(),
+                        Image = ImageHelper.GetImage16(imageType),
+                        IsVisible = isVisible,
+                        IsEnabled = isEnabled
+                    });
+                }
+
+                group.IsVisible = _navBarManager.NavigationItems.Any(x => x.Group == group && x.IsVisible);
+                _navBarManager.NavigationGroups.Add(group);
+            }
+            _navBarManager.ResumeBind(true);
+        }
+
+        private void NavBarManager_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == nameof(GarvanexNavBarManager.Value) && _navBarManager.Value is ViewType viewType)
+            {
+                ShowView(viewType);
+            }
+        }
+
+        /// <summary>
+        /// Shows the view the member's [View] names with a new view model of the type the view
+        /// shows, and tells the shell the view changed.
+        /// </summary>
+        public void ShowView(ViewType viewType)
+        {
+            var attribute = typeof(ViewType).GetField(viewType.ToString()).GetCustomAttribute<ViewAttribute>();
+            var view = (GarvanexXtraView)Activator.CreateInstance(attribute.ViewType);
+            view.Dock = DockStyle.Fill;
+            _content.SuspendLayout();
+            foreach (Control old in _content.Controls.Cast<Control>().ToList())
+            {
+                _content.Controls.Remove(old);
+                old.Dispose();
+            }
+            _content.Controls.Add(view);
+            _content.ResumeLayout(true);
+            if (view.ViewModelType != null)
+            {
+                view.ViewModel = Activator.CreateInstance(view.ViewModelType);
+            }
+
+            var context = (view.ViewModel as BaseTableViewModel)?.Context ?? new TableViewContext();
+            Globals.Events.OnViewChanged(new Events.ViewChangedEventArgs(viewType, context));
+        }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
