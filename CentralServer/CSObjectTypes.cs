@@ -85,5 +85,9 @@ namespace CentralServer
         Subject = 61,
         RecordingProfile = 62,
         RecordingSchedule = 63,
+        /// <summary>
+        /// A resource linked into a folder besides its own folder.
+        /// </summary>
+        ResourceFolderRelation = 64,
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace CentralServer
 {
@@ -12,6 +13,18 @@ namespace CentralServer
         public override ResourceType Type
         {
             get { return ResourceType.Folder; }
+        }
+
+        /// <summary>
+        /// The users and user groups that may access the folder.
+        /// </summary>
+        public List<int> AssignedUsers { get; set; } = new List<int>();
+
+        public override object Clone()
+        {
+            var clone = (Folder)base.Clone();
+            clone.AssignedUsers = new List<int>(AssignedUsers);
+            return clone;
         }
     }
 }

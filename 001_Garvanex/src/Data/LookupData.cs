@@ -4,22 +4,6 @@ using CentralServer;
 namespace Garvanex.Data
 {
     /// <summary>
-    /// A resource's place in a folder.
-    /// </summary>
-    public class ResourceFolderRelation
-    {
-        public ResourceFolderRelation(int resourceId, int folderId)
-        {
-            ResourceId = resourceId;
-            FolderId = folderId;
-        }
-
-        public int ResourceId { get; }
-
-        public int FolderId { get; }
-    }
-
-    /// <summary>
     /// Lookups over a set of cached objects, each built when first asked for.
     /// </summary>
     public class LookupData
@@ -33,14 +17,15 @@ namespace Garvanex.Data
         }
 
         /// <summary>
-        /// The folders of each resource by the resource's id; resources at the top (folder 0)
-        /// have none.
+        /// The folders of each resource by the resource's id: its own folder (resources at the
+        /// top, folder 0, have none) and the folders it is linked into.
         /// </summary>
         public ILookup<int, ResourceFolderRelation> GetResourceFolderRelationsByResourceIdLookup()
         {
             return _resourceFolderRelations ?? (_resourceFolderRelations = _cache.Items.OfType<IResource>()
                 .Where(x => x.FolderId != 0)
-                .Select(x => new ResourceFolderRelation(x.Id, x.FolderId))
+                .Select(x => new ResourceFolderRelation { ResourceId = x.Id, FolderId = x.FolderId })
+                .Concat(_cache.Items.OfType<ResourceFolderRelation>())
                 .ToLookup(x => x.ResourceId));
         }
     }

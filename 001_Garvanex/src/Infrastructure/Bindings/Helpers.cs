@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using System.Windows.Forms;
 
 namespace Garvanex.Infrastructure.Bindings
 {
@@ -19,6 +20,15 @@ namespace Garvanex.Infrastructure.Bindings
                 return;
             }
             context.Post(_ => action(), null);
+        }
+    
+        /// <summary>
+        /// Whether the focus is on the form's cancel button, where leaving an unsaved edit must
+        /// not be stopped.
+        /// </summary>
+        public static bool IsCancelButtonFocused(Form form)
+        {
+            return form?.CancelButton is Control button && button.ContainsFocus;
         }
     }
 }

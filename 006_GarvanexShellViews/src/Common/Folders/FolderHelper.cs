@@ -51,32 +51,45 @@ namespace Garvanex.Shell.Views.Common.Folders
         public static bool SelectFolder(ref int folderId, IEnumerable<CentralServer.Folder> folders)
         {
             var all = Globals.CurrentSession.DataReader.Cache.GetReadOnlyEntityMap<CentralServer.Folder>();
-            var items = folders.Select(x => new FolderItem(x.Id, GetPath(x, all))).OrderBy(x => x.Path).ToList();
-            using (var list = new ListBox { Dock = DockStyle.Fill, Width = 300, Height = 300, DataSource = items, DisplayMember = nameof(FolderItem.Path) })
+            return Select(ref folderId, folders.Select(x => new PickItem(x.Id, GetPath(x, all))));
+        }
+
+        /// <summary>
+        /// Lets the user pick one of the resources, by title, starting at the given one.
+        /// </summary>
+        public static bool SelectResource(ref int resourceId, IEnumerable<CentralServer.IResource> resources)
+        {
+            return Select(ref resourceId, resources.Select(x => new PickItem(x.Id, x.Title)));
+        }
+
+        private static bool Select(ref int id, IEnumerable<PickItem> choices)
+        {
+            var items = choices.OrderBy(x => x.Text).ToList();
+            using (var list = new ListBox { Dock = DockStyle.Fill, Width = 300, Height = 300, DataSource = items, DisplayMember = nameof(PickItem.Text) })
             {
-                var current = folderId;
+                var current = id;
                 list.HandleCreated += (s, e) => list.SelectedItem = items.FirstOrDefault(x => x.Id == current);
-                if (!DialogUtils.ShowDialogView(list) || !(list.SelectedItem is FolderItem selected))
+                if (!DialogUtils.ShowDialogView(list) || !(list.SelectedItem is PickItem selected))
                 {
                     return false;
                 }
 
-                folderId = selected.Id;
+                id = selected.Id;
                 return true;
             }
         }
 
-        private sealed class FolderItem
+        private sealed class PickItem
         {
-            public FolderItem(int id, string path)
+            public PickItem(int id, string text)
             {
                 Id = id;
-                Path = path;
+                Text = text;
             }
 
             public int Id { get; }
 
-            public string Path { get; }
+            public string Text { get; }
         }
     }
 }

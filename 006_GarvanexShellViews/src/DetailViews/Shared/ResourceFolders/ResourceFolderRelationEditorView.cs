@@ -117,7 +117,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.ResourceFolders {
 
 			// Registered with the bindings so the Activated handler is removed together with them
 			// when unbinding clears them.
-			ControlBindings.Register(new Common.DisposeAction(() => vm.Activated -= Vm_Activated));
+			ControlBindings.Register(new Garvanex.Infrastructure.Utililities.DisposableAction(() => vm.Activated -= Vm_Activated));
 
 		}
 
