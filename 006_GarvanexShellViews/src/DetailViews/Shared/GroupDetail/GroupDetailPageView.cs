@@ -3,9 +3,8 @@ using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Views.Helpers;
 
 namespace Garvanex.Shell.Views.DetailViews.Shared.GroupDetail
 {
@@ -38,7 +37,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.GroupDetail
                    if (x == null) return null;
                    return !BitmapCache.TryGetValue(x, out var image) ? null : image;
                });
-            ControlBindings.AddCommandBinding(_icon.GarvanexIconTextEditButton.SimpleButton, viewModel.SelectIconCommand, BindingOptions.UpdateCommand);
+            ControlBindings.AddCommandBinding(_icon.GarvanexIconTextEditButton.SimpleButton, viewModel.SelectIconCommand, BindingOptions.Enabled);
 
             // The whole title box and its inner text edit both follow IsEditable.
             ControlBindings.AddOneWayBinding(_title, c => c.Enabled, viewModel, x => x.IsEditable);
