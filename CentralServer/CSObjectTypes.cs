@@ -89,5 +89,9 @@ namespace CentralServer
         /// A resource linked into a folder besides its own folder.
         /// </summary>
         ResourceFolderRelation = 64,
+        /// <summary>
+        /// A calendar that gives chosen dates the schedule of another day.
+        /// </summary>
+        UserCalendar = 65,
     }
 }

@@ -9,23 +9,12 @@ using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
-using Garvanex.Infrastructure.Bindings.CS;
 using Garvanex.Infrastructure.Bindings.Filters;
-using Garvanex.Infrastructure.CS.Controllers;
-using Garvanex.Infrastructure.Formatters;
 using Garvanex.Controls;
 using Garvanex.Controls.BaseUserControls;
 using Garvanex.Controls.Controls;
-using Garvanex.Infrastructure.Caching;
-using Garvanex.Shell.Navigation;
-using Garvanex.Shell.Views.CaptionButtonBars;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
-using CentralServer.Wrappers;
-using CentralServer.Wrappers.TimeSeries;
-using CentralServer.Wrappers.AppFramework;
-using CentralServer.Wrappers.MachineOperations;
-using CentralServer.Wrappers.Processing;
 
 namespace Garvanex.Shell.Views.DetailViews.UserCalendar
 {
@@ -89,7 +78,7 @@ namespace Garvanex.Shell.Views.DetailViews.UserCalendar
                 x => x.EditValue,
                 ViewModel,
                 x => x.Day,
-                updateDataSourceMode: DataSourceUpdateMode.OnPropertyChanged);
+                dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
 
             // Range(0, 12) offers day values 0 through 11, each labelled by DayFormatter.
             this._day.Properties.BindLookupEditSource(
@@ -103,7 +92,7 @@ namespace Garvanex.Shell.Views.DetailViews.UserCalendar
                 x => x.EditValue,
                 ViewModel,
                 x => x.Date,
-                updateDataSourceMode: DataSourceUpdateMode.OnPropertyChanged);
+                dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
 
             ControlBindings.AddCommandBinding(
                 _okButton,

@@ -2,13 +2,10 @@ using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Validation;
-using Garvanex.Infrastructure.Bindings.CS;
 using Garvanex.Infrastructure.Bindings.Filters;
 using System.Collections.Generic;
 using System.Linq;
 using Garvanex.Infrastructure;
-using Garvanex.Infrastructure.Formatters;
-using Garvanex.Shell.Navigation;
 using System;
 using System.Linq.Expressions;
 

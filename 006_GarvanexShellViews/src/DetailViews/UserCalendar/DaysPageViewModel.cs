@@ -1,23 +1,14 @@
 using Garvanex.Infrastructure.Bindings;
 using CentralServer;
-using CentralServer.Wrappers;
 using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Validation;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Infrastructure.Formatters;
-using Garvanex.Infrastructure.Bindings.CS;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Bindings.Filters;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using Garvanex.Shell.Navigation;
-using CentralServer.Wrappers.Filters;
-using CentralServer.Wrappers.TimeSeries;
-using CentralServer.Wrappers.AppFramework;
-using CentralServer.Wrappers.MachineOperations;
-using CentralServer.Wrappers.Processing;
 
 namespace Garvanex.Shell.Views.DetailViews.UserCalendar
 {
