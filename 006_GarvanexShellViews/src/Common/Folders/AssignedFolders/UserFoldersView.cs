@@ -11,7 +11,7 @@ namespace Garvanex.Shell.Views.Common.Folders.AssignedFolders
     /// </summary>
     public class UserFoldersView : DetailPageView
     {
-        private readonly CheckedListBox _folders = new CheckedListBox { Name = "_folders", Dock = DockStyle.Top, Height = 300, IntegralHeight = false, CheckOnClick = true };
+        private readonly CheckedListBox _folders = new CheckedListBox { Name = "_folders", Dock = DockStyle.Top, Height = 300, IntegralHeight = false, CheckOnClick = true, FormattingEnabled = true };
 
         public UserFoldersView()
         {
