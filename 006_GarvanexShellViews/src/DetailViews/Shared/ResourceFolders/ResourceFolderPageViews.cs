@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Controls.Controls;
 using Garvanex.Infrastructure.Utililities;
@@ -10,36 +9,31 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.ResourceFolders
     /// The links of the edited object to folders: a list (showing the other side of each link),
     /// Add and Delete, and the editor of the chosen link below.
     /// </summary>
-    public class ResourceFolderRelationsPageViewBase : DetailPageView
+    public class ResourceFolderRelationsPageViewBase : ListPageView
     {
-        private readonly ListBox _list = new ListBox { Name = "_list", Dock = DockStyle.Top, Height = 160, IntegralHeight = false, FormattingEnabled = true };
-        private readonly FlowLayoutPanel _commands = new FlowLayoutPanel { Name = "_commands", Dock = DockStyle.Top, AutoSize = true };
-        private readonly GarvanexSimpleButton _add = new GarvanexSimpleButton { Name = "_add", Text = Properties.Resources.EditorView_AddButtonText_IsNew };
-        private readonly GarvanexSimpleButton _delete = new GarvanexSimpleButton { Name = "_delete", Text = Properties.Resources.TableViewModel_DeleteAction_Text };
-        private readonly ResourceFolderRelationEditorView _editor = new ResourceFolderRelationEditorView { Name = "_editor", Dock = DockStyle.Top };
+        private readonly GarvanexSimpleButton _add;
+        private readonly GarvanexSimpleButton _delete;
+        private readonly ResourceFolderRelationEditorView _editor = new ResourceFolderRelationEditorView { Name = "_editor" };
 
         public ResourceFolderRelationsPageViewBase()
         {
-            _commands.Controls.Add(_add);
-            _commands.Controls.Add(_delete);
-            // Docked to the top, the last added control is the topmost.
-            Panel.Controls.Add(_editor);
-            Panel.Controls.Add(_commands);
-            Panel.Controls.Add(_list);
+            _add = AddCommandButton("_add", Properties.Resources.EditorView_AddButtonText_IsNew);
+            _delete = AddCommandButton("_delete", Properties.Resources.TableViewModel_DeleteAction_Text);
+            AddBelow(_editor);
         }
 
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
             var vm = (ResourceFolderRelationsPageViewModelBase)ViewModel;
-            _list.Format += (s, a) => a.Value = GetText(vm, (ResourceFolderRelation)a.ListItem);
-            _list.DataSource = vm.Items;
-            _list.SelectedIndex = -1;
-            _list.SelectedIndexChanged += (s, a) =>
+            List.Format += (s, a) => a.Value = GetText(vm, (ResourceFolderRelation)a.ListItem);
+            List.DataSource = vm.Items;
+            List.SelectedIndex = -1;
+            List.SelectedIndexChanged += (s, a) =>
             {
-                if (!ReferenceEquals(vm.Current, _list.SelectedItem))
+                if (!ReferenceEquals(vm.Current, List.SelectedItem))
                 {
-                    vm.Current = (ResourceFolderRelation)_list.SelectedItem;
+                    vm.Current = (ResourceFolderRelation)List.SelectedItem;
                 }
             };
             ControlBindings.AddCommandBinding(_add, vm.AddCommand);
@@ -69,19 +63,17 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.ResourceFolders
     /// <summary>
     /// A read-only list of resources by title.
     /// </summary>
-    public class ResourceListPageViewBase : DetailPageView
+    public class ResourceListPageViewBase : ListPageView
     {
-        private readonly ListBox _list = new ListBox { Name = "_list", Dock = DockStyle.Top, Height = 300, IntegralHeight = false, DisplayMember = nameof(IResource.Title) };
-
         public ResourceListPageViewBase()
         {
-            Panel.Controls.Add(_list);
+            List.DisplayMember = nameof(IResource.Title);
         }
 
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            _list.DataSource = ((ResourceListPageViewModelBase)ViewModel).Items;
+            List.DataSource = ((ResourceListPageViewModelBase)ViewModel).Items;
         }
     }
 
