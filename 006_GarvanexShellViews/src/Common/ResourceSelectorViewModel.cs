@@ -1,7 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using CentralServer;
+using Garvanex.Data;
 using Garvanex.Shell.Views.DetailViews;
 
 namespace Garvanex.Shell.Views.Common
@@ -72,6 +74,31 @@ namespace Garvanex.Shell.Views.Common
         /// The ids of the resources picked for the loaded object.
         /// </summary>
         protected abstract IEnumerable<int> GetSelectedIds();
+
+        /// <summary>
+        /// Saves the picks kept in the picked objects' id lists (a group's members, a folder's
+        /// users): each picked object whose pick changed gets the edited object's id put in or
+        /// taken out, and goes into the request.
+        /// </summary>
+        protected void SaveIdLists<T>(IEnumerable<T> candidates, Func<T, IList<int>> getIds, ICSObject resource, UpdateRequest request) where T : ICSObject
+        {
+            var selected = new HashSet<int>(SelectedItems.Select(x => x.Id));
+            foreach (var candidate in candidates.Where(x => selected.Contains(x.Id) != LoadedIds.Contains(x.Id)))
+            {
+                var changed = candidate.CloneEx();
+                var ids = getIds(changed);
+                while (ids.Remove(resource.Id))
+                {
+                }
+
+                if (selected.Contains(candidate.Id))
+                {
+                    ids.Add(resource.Id);
+                }
+
+                request.UpdateRequestObjects.Add(changed.ToUpdateRequestObject());
+            }
+        }
 
         private void Move(BindingList<IResource> from, BindingList<IResource> to, int id)
         {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using CentralServer;
-using Garvanex.Data;
 
 namespace Garvanex.Shell.Views.Common.Folders.AssignedFolders
 {
@@ -14,18 +13,7 @@ namespace Garvanex.Shell.Views.Common.Folders.AssignedFolders
     {
         public override void Save(ICSObject resource, UpdateRequest request)
         {
-            var selected = new HashSet<int>(SelectedItems.Select(x => x.Id));
-            foreach (var folder in GetFolders().Where(x => selected.Contains(x.Id) != LoadedIds.Contains(x.Id)))
-            {
-                var changed = folder.CloneEx();
-                changed.AssignedUsers.Remove(resource.Id);
-                if (selected.Contains(folder.Id))
-                {
-                    changed.AssignedUsers.Add(resource.Id);
-                }
-
-                request.UpdateRequestObjects.Add(changed.ToUpdateRequestObject());
-            }
+            SaveIdLists(GetFolders(), x => x.AssignedUsers, resource, request);
         }
 
         protected override IEnumerable<IResource> GetCandidates()

@@ -22,18 +22,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Groups
 
         public override void Save(ICSObject resource, UpdateRequest request)
         {
-            var selected = new HashSet<int>(SelectedItems.Select(x => x.Id));
-            foreach (var group in GetGroups().Where(x => selected.Contains(x.Id) != LoadedIds.Contains(x.Id)))
-            {
-                var changed = group.CloneEx();
-                changed.Members = changed.Members.Where(x => x != resource.Id).ToList();
-                if (selected.Contains(group.Id))
-                {
-                    changed.Members.Add(resource.Id);
-                }
-
-                request.UpdateRequestObjects.Add(changed.ToUpdateRequestObject());
-            }
+            SaveIdLists(GetGroups(), x => x.Members, resource, request);
         }
 
         protected override IEnumerable<IResource> GetCandidates()
