@@ -9,6 +9,7 @@ using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.Folder;
 using Garvanex.Shell.Views.DetailViews.Shared.ResourceFolders;
 using Garvanex.Shell.Views.DetailViews.User;
+using Garvanex.Infrastructure.Utililities;
 using Garvanex.Views;
 using Xunit;
 
@@ -38,7 +39,7 @@ namespace Garvanex.Tests.Shell
             });
             view.CreatePages();
             var viewModel = (FolderViewModel)view.ViewModel;
-            viewModel.Open(SystemId.DefaultFolderId);
+            viewModel.Open(SystemId.SystemFolderId);
             var admin = Session.DataReader.GetCache<User>().Values.Single(x => x.Title == "admin");
             var wrapper = new ViewWrapper { View = view, ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons };
             using (var form = new Form())
@@ -58,15 +59,17 @@ namespace Garvanex.Tests.Shell
 
             Assert.True(viewModel.Result.IsApplied);
             var stored = Assert.Single(Session.DataReader.GetData<ResourceFolderRelation>().Values);
-            Assert.Equal(new[] { admin.Id, SystemId.DefaultFolderId }, new[] { stored.ResourceId, stored.FolderId });
+            Assert.Equal(new[] { admin.Id, SystemId.SystemFolderId }, new[] { stored.ResourceId, stored.FolderId });
             Assert.True(stored.IsEditable);
+            // The tables' folders column names the folder the user is linked into beside its own.
+            Assert.Contains("System", admin.Id.FormatWith(Globals.Formatters.ResourceFolderRelationsFormatter));
 
             // The user's own folders page lists the link; removing it there deletes it.
             var user = new UserViewModel();
             user.SetPageViewModel(PageViewType.ResourceFolders, new ResourceFolderRelationPageViewModel());
             user.Open(admin.Id);
             var folders = user.GetViewModel<ResourceFolderRelationPageViewModel>(PageViewType.ResourceFolders);
-            folders.Current = Assert.Single(folders.Items, x => x.FolderId == SystemId.DefaultFolderId);
+            folders.Current = Assert.Single(folders.Items, x => x.FolderId == SystemId.SystemFolderId);
             folders.DeleteCommand.Execute(null);
             user.Close(true);
             Assert.Empty(Session.DataReader.GetData<ResourceFolderRelation>().Values);
