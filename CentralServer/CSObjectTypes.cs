@@ -93,5 +93,12 @@ namespace CentralServer
         /// A user's open session on the server.
         /// </summary>
         UserSession = 65,
+        /// A resource linked into a folder besides its own folder.
+        /// </summary>
+        ResourceFolderRelation = 64,
+        /// <summary>
+        /// A calendar that gives chosen dates the schedule of another day.
+        /// </summary>
+        UserCalendar = 65,
     }
 }
