@@ -2,12 +2,9 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
-using System.Xml;
-using System.Xml.Schema;
 using OnvifDevice;
 using VMSManagedDevices.Onvif;
 using VMSManagedDevices.Onvif.Clients;
-using Wcf.MessageContracts.Onvif;
 
 namespace OnvifExample
 {
@@ -22,22 +19,9 @@ namespace OnvifExample
 
         private static void Main()
         {
-            var lineDetector = new XmlQualifiedName("LineDetector", "http://www.onvif.org/ver10/rules");
             var camera = new OnvifCamera();
             camera.VideoSources.AddRange(new[] { "VideoSource_1", "VideoSource_2" });
-            camera.SupportedRules.Add(new ConfigDescription
-            {
-                Name = lineDetector,
-                Messages = new[]
-                {
-                    new ConfigDescriptionMessages
-                    {
-                        ParentTopic = "tns1:RuleEngine/LineDetector/Crossed",
-                        Data = new ItemListDescription { SimpleItemDescription = new[] { new SimpleItemDescription { Name = "ObjectId", Type = new XmlQualifiedName("int", XmlSchema.Namespace) } } }
-                    }
-                }
-            });
-            camera.AnalyticsConfigurations.Add(new VideoAnalyticsConfiguration { token = "Analytics_1", Rules = new[] { new Config { Name = "Gate", Type = lineDetector } } });
+            camera.AddRule("Analytics_1", "Gate", "LineDetector", "tns1:RuleEngine/LineDetector/Crossed", "ObjectId", "int");
 
             using (var device = new Device(1, new NetworkConfig("camera.local", 80), camera))
             {

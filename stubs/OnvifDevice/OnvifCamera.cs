@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Xml;
+using System.Xml.Schema;
 using VMSManagedDevices.Onvif.Clients;
 using Wcf.MessageContracts.Onvif;
 
@@ -23,10 +24,10 @@ namespace OnvifDevice
         /// <summary>The video sources, in the order the media service lists their configurations.</summary>
         public List<string> VideoSources { get; } = new List<string>();
 
-        public List<VideoAnalyticsConfiguration> AnalyticsConfigurations { get; } = new List<VideoAnalyticsConfiguration>();
+        private readonly List<VideoAnalyticsConfiguration> _analyticsConfigurations = new List<VideoAnalyticsConfiguration>();
 
         /// <summary>The rule types every analytics configuration supports.</summary>
-        public List<ConfigDescription> SupportedRules { get; } = new List<ConfigDescription>();
+        private readonly List<ConfigDescription> _supportedRules = new List<ConfigDescription>();
 
         public Dictionary<string, MessageDescription> EventProperties { get; } = new Dictionary<string, MessageDescription>();
 
@@ -47,6 +48,22 @@ namespace OnvifDevice
                 Topic = new TopicExpressionType { Any = new XmlNode[] { document.CreateTextNode(topic) } },
                 Message = message
             };
+        }
+
+        /// <summary>
+        /// Configures a rule in its own analytics configuration, of a rule type that raises the
+        /// topic with one data item of the XML schema type ("int", "boolean").
+        /// </summary>
+        public void AddRule(string configurationToken, string ruleName, string ruleType, string topic, string itemName, string itemType)
+        {
+            var type = new XmlQualifiedName(ruleType, "http://www.onvif.org/ver10/rules");
+            var item = new SimpleItemDescription { Name = itemName, Type = new XmlQualifiedName(itemType, XmlSchema.Namespace) };
+            _supportedRules.Add(new ConfigDescription
+            {
+                Name = type,
+                Messages = new[] { new ConfigDescriptionMessages { ParentTopic = topic, Data = new ItemListDescription { SimpleItemDescription = new[] { item } } } }
+            });
+            _analyticsConfigurations.Add(new VideoAnalyticsConfiguration { token = configurationToken, Rules = new[] { new Config { Name = ruleName, Type = type } } });
         }
 
         /// <summary>Puts one batch of notifications at the pull point.</summary>
@@ -70,13 +87,13 @@ namespace OnvifDevice
         public VideoAnalyticsConfiguration[] GetVideoAnalyticsConfigurations(CancellationToken cancellationToken)
         {
             cancellationToken.ThrowIfCancellationRequested();
-            return AnalyticsConfigurations.ToArray();
+            return _analyticsConfigurations.ToArray();
         }
 
         public ConfigDescription[] GetSupportedRules(string configurationToken, CancellationToken cancellationToken)
         {
             cancellationToken.ThrowIfCancellationRequested();
-            return SupportedRules.ToArray();
+            return _supportedRules.ToArray();
         }
 
         public IDictionary<string, MessageDescription> GetEventProperties(CancellationToken cancellationToken)

@@ -27,8 +27,8 @@ namespace VMSManagedDevices.Logging
         public static Logger Default { get; } = new Logger(new TraceSource("VMSManagedDevices"));
 
         /// <summary>
-        /// Adds the properties to every line logged on this logical call (and the timers and tasks
-        /// it starts) until the result is disposed.
+        /// Adds the properties to every line logged on this logical call (and the tasks it starts)
+        /// until the result is disposed.
         /// </summary>
         public IDisposable BeginScope(Dictionary<string, object> properties)
         {
