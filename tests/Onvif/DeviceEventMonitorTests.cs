@@ -29,9 +29,11 @@ namespace Garvanex.Tests.Onvif
 
         public DeviceEventMonitorTests()
         {
-            // Two video sources (channels 0 and 1) and one line crossing rule, "Gate".
+            // Two video sources (channels 0 and 1), one line crossing rule, "Gate", and a plain event
+            // in the event properties (which makes it an analytics event).
             _camera.VideoSources.AddRange(new[] { "VideoSource_1", "VideoSource_2" });
             _camera.AddRule("Analytics_1", "Gate", "LineDetector", "tns1:RuleEngine/LineDetector/Crossed", "ObjectId", "int");
+            _camera.EventProperties["tns1:VideoSource/GlobalSceneChange/ImagingService"] = new MessageDescription { IsProperty = false };
 
             _device = new Device(1, new NetworkConfig("camera.test", 80), _camera);
             _monitor = new DeviceEventMonitor(_device);
@@ -76,14 +78,20 @@ namespace Garvanex.Tests.Onvif
         [Fact]
         public void NotificationsBecomeChannelEvents()
         {
-            _camera.Raise(Motion(true), Input("tns1:Device/Trigger/DigitalInput", "Input_1", "true"), Relay("Relay_1", "active"), LineCrossed("VideoSource_2"));
+            _camera.Raise(
+                Motion(true),
+                Input("tns1:Device/Trigger/DigitalInput", "Input_1", "true"),
+                Relay("Relay_1", "active"),
+                LineCrossed("VideoSource_2"),
+                OnvifCamera.Notification("tns1:VideoSource/GlobalSceneChange/ImagingService", new[] { ("VideoSourceConfigurationToken", "VideoSource_1") }, new[] { ("State", "true") }));
 
             var events = Next();
 
-            Assert.Equal(new[] { -1, 1 }, events.Keys.OrderBy(x => x));
+            Assert.Equal(new[] { -1, 0, 1 }, events.Keys.OrderBy(x => x));
             Assert.NotNull(events[-1].MotionInfo);
             Assert.Equal(new Dictionary<string, bool> { { "Input_1", true } }, events[-1].DigitalInputStates);
             Assert.Equal(new Dictionary<string, bool> { { "Relay_1", true } }, events[-1].DigitalOutputStates);
+            Assert.Equal(new[] { "VideoSource/GlobalSceneChange/ImagingService" }, events[0].VcaEvents.Select(x => x.Key));
             Assert.Equal(new[] { "Gate/ObjectId" }, events[1].VcaEvents.Select(x => x.Key));
         }
 
