@@ -13,5 +13,16 @@ namespace CentralServer
         {
             get { return ResourceType.Channel; }
         }
+
+        // Alert recording and replication of a replication channel.
+        public bool AlertRecording { get; set; }
+
+        public int PreAlertRecordingInterval { get; set; }
+
+        public int PostAlertRecordingInterval { get; set; }
+
+        public int MaximalAlertEventCount { get; set; }
+
+        public int ReplicationOffsetDays { get; set; }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Garvanex.Shell.ViewModels.DetailViewModels;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel
 {
@@ -27,7 +26,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             // model and its validation see the value as it is typed rather than when focus leaves
             // the field.
             ControlBindings.AddBinding(_replicationOffsetDays.Edit, x => x.EditValue,
-                vm, x => x.ReplicationOffsetDays, updateMode: DataSourceUpdateMode.OnPropertyChanged);
+                vm, x => x.ReplicationOffsetDays, dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
 
             ControlBindings.Register(new Garvanex.Controls.Helpers.DxPropertyErrorManager(this) { DataSource = ViewModel });
             // Validation messages look up the field's display name here, so errors show the

@@ -105,7 +105,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 			// 
 			// _replicationOffsetWarningLabel
 			// 
-			this._replicationOffsetWarningLabel.Appearance.Image = global::Garvanex.Shell.Images.icon_16_yellow_alert;
+			this._replicationOffsetWarningLabel.Appearance.Image = global::Garvanex.Images.icon_16_yellow_alert;
 			this._replicationOffsetWarningLabel.Appearance.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
 			resources.ApplyResources(this._replicationOffsetWarningLabel, "_replicationOffsetWarningLabel");
 			this._replicationOffsetWarningLabel.GarvanexControlProperties.ControlStyle = (Garvanex.Controls.Helpers.ControlStyleKind.CaptionColor | Garvanex.Controls.Helpers.ControlStyleKind.BackColor);
