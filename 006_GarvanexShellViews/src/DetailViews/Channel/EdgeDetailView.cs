@@ -1,8 +1,5 @@
 using System.Windows.Forms;
 using Garvanex.Shell.Properties;
-using VMSManagedDevices.Serialization.Data;
-using VMSManagedDevices.Serialization.Data.Enums;
-using Garvanex.Shell.Services;
 using Garvanex.Controls.Helpers;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel
