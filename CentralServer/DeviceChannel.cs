@@ -57,5 +57,37 @@ namespace CentralServer
         /// The port edge playback uses when the port is overridden; null uses the RTSP port.
         /// </summary>
         public int? EdgePort { get; set; }
+
+        // How the channel's RTSP stream is opened; the device reports which settings it has in
+        // RtspConfigurationOptions, null while unknown.
+        public RtspConfigurationOptions RtspConfigurationOptions { get; set; }
+
+        public bool RtspOverridePort { get; set; }
+
+        public int? RtspPort { get; set; }
+
+        /// <summary>
+        /// The transport of the stream; null uses the device's.
+        /// </summary>
+        public RtspStreamType? RtspStreamType { get; set; }
+
+        public bool RtspUseBasicAuth { get; set; }
+
+        public bool RtspUsePortForDescribe { get; set; }
+
+        public bool RtspAddAcceptHeaderForDescribe { get; set; }
+
+        public bool RtspJpegDimensionOverflow { get; set; }
+
+        public bool RtspProcessRtpExtensionData { get; set; }
+
+        // The video files a video-file channel plays, and the delay before each plays again.
+        public string VideoFilePath { get; set; }
+
+        public int VideoFileDelay { get; set; }
+
+        public string VideoFileSubstreamPath { get; set; }
+
+        public int VideoFileSubstreamDelay { get; set; }
     }
 }

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings;
+using Garvanex.Shell;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.Channel;
 using Garvanex.Views;
@@ -25,6 +26,11 @@ namespace Garvanex.Tests.Shell
             {
                 PageViewModelInfos.Register(new PageViewModelInfo(page));
             }
+        }
+
+        public ChannelPagesTests()
+        {
+            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
         }
 
         private int AddChannel(DeviceChannel channel)
@@ -93,6 +99,43 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
+        public void TheRtspPageOffersTheDevicesSettingsAndSavesTheOverriddenPortAndTransport()
+        {
+            var id = AddChannel(new DeviceChannel
+            {
+                Title = "Gate",
+                RtspConfigurationOptions = new RtspConfigurationOptions { SupportedRtspStreamTypes = { RtspStreamType.Udp, RtspStreamType.Tcp }, HasUsePortForDescribe = true }
+            });
+            var view = OpenEditor(id, PageViewType.ChannelRtspConfiguration,
+                () => new ViewWrapper { View = new RtspDetailView { ViewModel = new RtspDetailViewModel() } });
+
+            Accept(view, form =>
+            {
+                var page = Find<RtspDetailView>(form, "RtspDetailView");
+                Assert.True(page.Enabled);
+                Assert.True(Find<GarvanexCheckBox>(form, "_usePortForDescribe").Visible);
+                Assert.False(Find<GarvanexCheckBox>(form, "_jpegDimensionOverflow").Visible);
+                var streamType = Find<GarvanexLookupEditBox2>(form, "_rtspStreamType");
+                Assert.Equal(2, ((System.Collections.IList)streamType.LookUpEdit.Properties.DataSource).Count);
+
+                var port = Find<GarvanexCheckedTextBox>(form, "_port");
+                Assert.False(port.TextEdit.Enabled);
+                port.CheckEdit.EditValue = true;
+                Application.DoEvents();
+                Assert.True(port.TextEdit.Enabled);
+                port.TextEdit.EditValue = "8554";
+                streamType.LookUpEdit.EditValue = RtspStreamType.Tcp;
+                Find<GarvanexCheckBox>(form, "_usePortForDescribe").Edit.EditValue = true;
+            });
+
+            var channel = Session.DataManager.LoadObjectEx<DeviceChannel>(id);
+            Assert.True(channel.RtspOverridePort);
+            Assert.Equal(8554, channel.RtspPort);
+            Assert.Equal(RtspStreamType.Tcp, channel.RtspStreamType);
+            Assert.True(channel.RtspUsePortForDescribe);
+        }
+
+        [Fact]
         public void Smoke()
         {
             var id = AddChannel(new DeviceChannel { Title = "Gate" });
@@ -102,6 +145,8 @@ namespace Garvanex.Tests.Shell
                 (PageViewType.ChannelWebPageConfiguration, () => new WebPageDetailView { ViewModel = new WebPageDetailViewModel() }),
                 (PageViewType.ChannelVncPageConfiguration, () => new VncDetailView { ViewModel = new VncDetailViewModel() }),
                 (PageViewType.ChannelEdgeConfiguration, () => new EdgeDetailView { ViewModel = new EdgeDetailViewModel() }),
+                (PageViewType.ChannelRtspConfiguration, () => new RtspDetailView { ViewModel = new RtspDetailViewModel() }),
+                (PageViewType.ChannelVcaConfiguration, () => new VideoAnalyticsDetailView { ViewModel = new VideoAnalyticsDetailViewModel() }),
             })
             {
                 var view = OpenEditor(id, pair.Item1, () => new ViewWrapper { View = pair.Item2() });

@@ -10,11 +10,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
     using System.Windows.Forms;
     using Garvanex.Controls.Helpers;
     using Garvanex.Infrastructure.Extensions;
-    using Garvanex.Infrastructure.Logging;
     using Garvanex.Infrastructure.Utililities;
-    using Garvanex.Shell.Device;
     using Garvanex.Shell.Properties;
-    using Garvanex.Shell.ViewModel.Parameters;
 
     /// <summary>
     /// RtspDetailView
