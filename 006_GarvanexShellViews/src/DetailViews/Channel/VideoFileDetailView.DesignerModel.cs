@@ -1,5 +1,3 @@
-using Garvanex.Infrastructure.UICommon;
-
 namespace Garvanex.Shell.Views.DetailViews.Channel
 {
     partial class VideoFileDetailView
