@@ -200,6 +200,8 @@ namespace Garvanex.Shell.Views.DetailViews.WebPage
         public override void FillObjectRequest(ObjectRequestEx request)
         {
             request.RequestObjectType(CSObjectTypes.WebPage);
+            // Load reads the page's icon from the response, so the icons are asked for too.
+            request.RequestObjectType(CSObjectTypes.ResourceIcon);
         }
 
         #region Private methods

@@ -1,5 +1,4 @@
 using CentralServer;
-using Garvanex.Shell.Models;
 
 namespace Garvanex.Shell.Views.DetailViews.WebPage
 {
