@@ -136,22 +136,90 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
-        public void Smoke()
+        public void TheEdgePageStaysDisabledUntilTheDeviceReportsItsSettings()
         {
             var id = AddChannel(new DeviceChannel { Title = "Gate" });
-            foreach (var pair in new (PageViewType, System.Func<Control>)[]
+            var view = OpenEditor(id, PageViewType.ChannelEdgeConfiguration,
+                () => new ViewWrapper { View = new EdgeDetailView { ViewModel = new EdgeDetailViewModel() } });
+
+            Accept(view, form => Assert.False(Find<EdgeDetailView>(form, "EdgeDetailView").Enabled));
+        }
+
+        [Fact]
+        public void TheEdgePageShowsTheDevicesSettingsAndSavesAPortOfItsOwn()
+        {
+            var id = AddChannel(new DeviceChannel { Title = "Gate", EdgeConfigurationOptions = new EdgeConfigurationOptions { HasRateControl = true, HasPort = true } });
+            var view = OpenEditor(id, PageViewType.ChannelEdgeConfiguration,
+                () => new ViewWrapper { View = new EdgeDetailView { ViewModel = new EdgeDetailViewModel() } });
+            var viewModel = (ChannelEditorViewModel)view.ViewModel;
+
+            Accept(view, form =>
             {
-                (PageViewType.FileBasedReplicationConfiguration, () => new FileBasedReplicationConfigurationView { ViewModel = new FileBasedReplicationConfigurationViewModel() }),
-                (PageViewType.ChannelWebPageConfiguration, () => new WebPageDetailView { ViewModel = new WebPageDetailViewModel() }),
-                (PageViewType.ChannelVncPageConfiguration, () => new VncDetailView { ViewModel = new VncDetailViewModel() }),
-                (PageViewType.ChannelEdgeConfiguration, () => new EdgeDetailView { ViewModel = new EdgeDetailViewModel() }),
-                (PageViewType.ChannelRtspConfiguration, () => new RtspDetailView { ViewModel = new RtspDetailViewModel() }),
-                (PageViewType.ChannelVcaConfiguration, () => new VideoAnalyticsDetailView { ViewModel = new VideoAnalyticsDetailViewModel() }),
-            })
+                Assert.True(Find<EdgeDetailView>(form, "EdgeDetailView").Enabled);
+                Assert.False(Find<GarvanexCheckBox>(form, "_immediatePlay").Visible);
+                Find<GarvanexCheckBox>(form, "_rateControl").Edit.EditValue = true;
+                var portTable = Find<Control>(form, "_portTable");
+                Assert.False(portTable.Visible);
+                Find<Garvanex.Controls.BaseUserControls.CheckedEditorWrapper>(form, "_overridePort").CheckEdit.EditValue = true;
+                Application.DoEvents();
+                Assert.True(portTable.Visible);
+                Find<Garvanex.Controls.BaseUserControls.CheckedEditorWrapper>(form, "_useSpecifiedPort").CheckEdit.EditValue = true;
+                Find<Garvanex.Controls.Controls.GarvanexTextEdit>(form, "_port").EditValue = "70000";
+            });
+            // A port out of range keeps the editor open.
+            Assert.False(viewModel.Result.IsApplied);
+
+            var page = viewModel.GetViewModel<EdgeDetailViewModel>(PageViewType.ChannelEdgeConfiguration);
+            page.Port = "8080";
+            Assert.True(viewModel.Save());
+            var channel = Session.DataManager.LoadObjectEx<DeviceChannel>(id);
+            Assert.True(channel.EdgeRateControl);
+            Assert.True(channel.EdgeOverridePort);
+            Assert.Equal(8080, channel.EdgePort);
+        }
+
+        [Fact]
+        public void TheVncPageSavesTheShownPartOfTheDesktopAndRefusesANegativeSize()
+        {
+            var id = AddChannel(new DeviceChannel { Title = "Desk", VncWidth = 640, VncHeight = 480 });
+            var view = OpenEditor(id, PageViewType.ChannelVncPageConfiguration,
+                () => new ViewWrapper { View = new VncDetailView { ViewModel = new VncDetailViewModel() } });
+            var viewModel = (ChannelEditorViewModel)view.ViewModel;
+
+            Accept(view, form =>
             {
-                var view = OpenEditor(id, pair.Item1, () => new ViewWrapper { View = pair.Item2() });
-                Accept(view, form => { });
-            }
+                Assert.Equal("640", Find<Garvanex.Controls.Controls.GarvanexTextEdit>(form, "_width").EditValue?.ToString());
+                Find<Garvanex.Controls.Controls.GarvanexTextEdit>(form, "_x").EditValue = "100";
+                Find<Garvanex.Controls.Controls.GarvanexTextEdit>(form, "_height").EditValue = "-1";
+            });
+            Assert.False(viewModel.Result.IsApplied);
+
+            viewModel.GetViewModel<VncDetailViewModel>(PageViewType.ChannelVncPageConfiguration).Height = 360;
+            Assert.True(viewModel.Save());
+            var channel = Session.DataManager.LoadObjectEx<DeviceChannel>(id);
+            Assert.Equal(100, channel.VncX);
+            Assert.Equal(640, channel.VncWidth);
+            Assert.Equal(360, channel.VncHeight);
+        }
+
+        [Fact]
+        public void TheWebPagePageOfAChannelSavesItsCertificateAndRefreshSettings()
+        {
+            var id = AddChannel(new DeviceChannel { Title = "Dashboard", WebPageAutoRefreshInterval = 30 });
+            var view = OpenEditor(id, PageViewType.ChannelWebPageConfiguration,
+                () => new ViewWrapper { View = new WebPageDetailView { ViewModel = new WebPageDetailViewModel() } });
+
+            Accept(view, form =>
+            {
+                var interval = Find<GarvanexTextBox>(form, "_autoRefreshInterval");
+                Assert.Equal("30", interval.Edit.EditValue?.ToString());
+                interval.Edit.EditValue = "60";
+                Find<GarvanexCheckBox>(form, "_ignoreCertificateErrors").Edit.EditValue = true;
+            });
+
+            var channel = Session.DataManager.LoadObjectEx<DeviceChannel>(id);
+            Assert.Equal(60, channel.WebPageAutoRefreshInterval);
+            Assert.True(channel.WebPageIgnoreCertificateErrors);
         }
     }
 }
