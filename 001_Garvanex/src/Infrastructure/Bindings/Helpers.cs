@@ -1,5 +1,7 @@
 using System;
+using System.ComponentModel;
 using System.Threading;
+using Garvanex.Infrastructure.Utililities;
 
 namespace Garvanex.Infrastructure.Bindings
 {
@@ -19,6 +21,24 @@ namespace Garvanex.Infrastructure.Bindings
                 return;
             }
             context.Post(_ => action(), null);
+        }
+
+        /// <summary>
+        /// Stops the list from raising ListChanged until the result is disposed; then, when reset
+        /// is set, one reset tells the bindings of all the changes at once.
+        /// </summary>
+        public static IDisposable SuspendListChangedEvents<T>(BindingList<T> list, bool reset)
+        {
+            var raise = list.RaiseListChangedEvents;
+            list.RaiseListChangedEvents = false;
+            return new DisposableAction(() =>
+            {
+                list.RaiseListChangedEvents = raise;
+                if (reset)
+                {
+                    list.ResetBindings();
+                }
+            });
         }
     }
 }

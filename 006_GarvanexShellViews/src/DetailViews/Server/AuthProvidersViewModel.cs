@@ -54,7 +54,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             this.UpdateState();
         }
 
-        public void Save(DataContracts.ICSObject resource, UpdateRequest request)
+        public void Save(DataContracts.ICSObject resource, DataContracts.UpdateRequest request)
         {
         }
 

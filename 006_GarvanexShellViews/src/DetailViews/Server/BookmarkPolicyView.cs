@@ -1,7 +1,6 @@
 namespace Garvanex.Shell.Views.DetailViews.Server
 {
     using Garvanex.Controls.Controls;
-    using Garvanex.Controls.Controls.Filtering;
     using Garvanex.Controls.Helpers;
     using Garvanex.Infrastructure.Bindings;
     using CentralServer;

@@ -22,10 +22,10 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             this.SeverityPageViewModel = new SeverityPageViewModel();
             base.RegisterSubModel(() => this.SeverityPageViewModel);
             // Any non-negative int is accepted for days.
-            base.AddValidationRule<BookmarkPolicyViewModel, int>(() => this.MaxDays, x => this, x => Garvanex.Infrastructure.Validation.ValidationHelpers.IsInRange<int>(x.MaxDays, 0, 0x7fffffff), x => string.Format(Garvanex.Shell.Properties.Resources.Validation_FieldValueMustBeInRangeFormat, 0, 0x7fffffff));
+            base.AddValidationRule<BookmarkPolicyViewModel, int>(() => this.MaxDays, () => this, x => Garvanex.Infrastructure.Validation.ValidationHelpers.IsInRange<int>(x.MaxDays, 0, 0x7fffffff), x => string.Format(Garvanex.Shell.Properties.Resources.Validation_FieldValueMustBeInRangeFormat, 0, 0x7fffffff));
             // The upper bound comes from the policy during Load. Before a policy is loaded it is
             // 0.
-            base.AddValidationRule<BookmarkPolicyViewModel, int>(() => this.MaxRecords, x => this, x => Garvanex.Infrastructure.Validation.ValidationHelpers.IsInRange<int>(x.MaxRecords, CentralServer.ServerBookmarkPolicy.LimitMinRecordsToHold, this._limitMaxRecordsToHold), x => string.Format(Garvanex.Shell.Properties.Resources.Validation_FieldValueMustBeInRangeFormat, CentralServer.ServerBookmarkPolicy.LimitMinRecordsToHold, this._limitMaxRecordsToHold));
+            base.AddValidationRule<BookmarkPolicyViewModel, int>(() => this.MaxRecords, () => this, x => Garvanex.Infrastructure.Validation.ValidationHelpers.IsInRange<int>(x.MaxRecords, CentralServer.ServerBookmarkPolicy.LimitMinRecordsToHold, this._limitMaxRecordsToHold), x => string.Format(Garvanex.Shell.Properties.Resources.Validation_FieldValueMustBeInRangeFormat, CentralServer.ServerBookmarkPolicy.LimitMinRecordsToHold, this._limitMaxRecordsToHold));
         }
 
         public void Load(CentralServer.ICSObject resource, CentralServer.ObjectResult response)

@@ -413,7 +413,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
         /// <summary>See <see cref="IPageViewModel"/>.</summary>
         /// <param name="resource">See <see cref="IPageViewModel.Save"/>.</param>
         /// <param name="request">See <see cref="IPageViewModel.Save"/>.</param>
-        public void Save(CentralServer.ICSObject resource, UpdateRequest request)
+        public void Save(CentralServer.ICSObject resource, CentralServer.UpdateRequest request)
         {
             // Load keeps a clone of the server, so this returns early only when the object passed
             // in is that same clone, and nothing is written back into it.

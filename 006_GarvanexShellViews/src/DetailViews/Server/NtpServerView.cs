@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using CentralServer.Server;
+using static CentralServer.Server;
 
 using Garvanex.Controls;
 using Garvanex.Controls.Helpers;

@@ -5,6 +5,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 
     using CentralServer;
     using Data;
+    using Garvanex.Data;
     using Controls.Helpers;
     using Infrastructure.Bindings;
     using Controls.Controls;

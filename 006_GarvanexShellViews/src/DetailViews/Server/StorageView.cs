@@ -3,14 +3,12 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Garvanex.Controls.BaseClasses;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Extensions;
-using Garvanex.Resources;
 using Garvanex.Shell.ViewModels;
 using Garvanex.Shell.ViewModels.DetailViews;
 

@@ -1,0 +1,21 @@
+using CentralServer;
+
+namespace Garvanex.Shell.Views.DetailViews.Server
+{
+    /// <summary>
+    /// Backs the server's audit policy page. The page holds no settings of its own yet: it loads and saves
+    /// nothing.
+    /// </summary>
+    public class AuditPolicyViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
+    {
+        public void Load(ICSObject resource, ObjectResult response)
+        {
+            ResetChanges();
+            UpdateState();
+        }
+
+        public void Save(ICSObject resource, UpdateRequest request)
+        {
+        }
+    }
+}
