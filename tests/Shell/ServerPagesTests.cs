@@ -1,0 +1,75 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using CentralServer;
+using Garvanex.Controls.UserControls;
+using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.Server;
+using Garvanex.Views;
+using Xunit;
+
+namespace Garvanex.Tests.Shell
+{
+    /// <summary>
+    /// The server's pages in the editor frame, over the stand-in's built-in central server.
+    /// </summary>
+    public class ServerPagesTests : StandInSessionTest
+    {
+        /// <summary>
+        /// A server editor with only the page under test (the server's own editor is not in the
+        /// build yet).
+        /// </summary>
+        private sealed class ServerEditor : ResourceViewModel<global::CentralServer.Server>
+        {
+            public ServerEditor(PageViewType page)
+            {
+                PageViewModelInfos.Register(new PageViewModelInfo(page));
+            }
+        }
+
+        [Fact]
+        public void TheNtpPageShowsTheServersModeAndSavesACustomServerAndInterval()
+        {
+            Garvanex.Shell.Globals.Formatters = Garvanex.Shell.Globals.Formatters ?? new Garvanex.Shell.FormatterCollection();
+            var viewModel = new ServerEditor(PageViewType.NtpServer);
+            var view = new BaseObjectView { ViewModel = viewModel };
+            view.ViewInfos.Add(PageViewType.NtpServer, new ViewInfo
+            {
+                Text = "NTP",
+                Activator = () => new ViewWrapper { View = new NtpServerView { ViewModel = new NtpServerViewModel() } }
+            });
+            view.CreatePages();
+            viewModel.Open(SystemId.BuiltInCentralServerId);
+            var wrapper = new ViewWrapper { View = view, ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons };
+            using (var form = new Form())
+            {
+                form.Controls.Add(wrapper);
+                form.Show();
+                Application.DoEvents();
+
+                var mode = (GarvanexLookupEditBox)view.Controls.Find("_ntpServerMode", true).Single();
+                var server = (GarvanexTextBox)view.Controls.Find("_ntpServer", true).Single();
+                // A central server takes its time from no parent: only off and custom are offered.
+                Assert.Equal(new[] { global::CentralServer.Server.NtpMode.Disabled, global::CentralServer.Server.NtpMode.Custom },
+                    ((System.Collections.Generic.IEnumerable<Garvanex.Infrastructure.Extensions.LookupEntry<global::CentralServer.Server.NtpMode>>)mode.LookUpEdit.Properties.DataSource).Select(x => x.Key).ToArray());
+                Assert.False(server.Visible);
+
+                mode.LookUpEdit.EditValue = global::CentralServer.Server.NtpMode.Custom;
+                Application.DoEvents();
+                Assert.True(server.Visible);
+                server.Edit.EditValue = "time.example.org";
+                var page = (NtpServerViewModel)viewModel.PageViewModelInfos[PageViewType.NtpServer].ViewModel;
+                page.Interval = 2;
+                page.IntervalUnit = IntervalUnit.Hours;
+                form.ValidateChildren();
+                ((Button)wrapper.AcceptButton).PerformClick();
+            }
+
+            Assert.True(viewModel.Result.IsApplied);
+            var stored = Session.DataManager.LoadObjectEx<global::CentralServer.Server>(SystemId.BuiltInCentralServerId);
+            Assert.Equal(global::CentralServer.Server.NtpMode.Custom, stored.NtpServerMode);
+            Assert.Equal("time.example.org", stored.NtpServer);
+            Assert.Equal(TimeSpan.FromHours(2), stored.NtpServerUpdateInterval);
+        }
+    }
+}
