@@ -9,5 +9,15 @@ namespace CentralServer
     [CSObjectType(CSObjectTypes.ExternalDatabase)]
     public class ExternalDatabase : Resource
     {
+        /// <summary>
+        /// What a server keeps in an external database.
+        /// </summary>
+        public enum ExternalDatabaseType
+        {
+            /// <summary>
+            /// The history of the video analytics.
+            /// </summary>
+            VaHistory,
+        }
     }
 }

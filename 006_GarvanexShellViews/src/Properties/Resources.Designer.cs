@@ -491,5 +491,6 @@ namespace Garvanex.Shell.Properties
         public static string BannerView_Limitation_Content => ResourceManager.GetString(nameof(BannerView_Limitation_Content), Culture);
         public static string ServerModelHelpers_CsObjectInfos_New_ExternalServicesGroup => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_ExternalServicesGroup), Culture);
         public static string AuthenticationPolicyView_Enabled_Caption => ResourceManager.GetString(nameof(AuthenticationPolicyView_Enabled_Caption), Culture);
+        public static string Utils_SelectExternalDatabase_New => ResourceManager.GetString(nameof(Utils_SelectExternalDatabase_New), Culture);
     }
 }

@@ -46,6 +46,7 @@ namespace Garvanex.Shell.Data
             new CsObjectInfo(CSObjectTypes.UserGroup, ImageType.Users, Resources.ServerModelHelpers_CsObjectInfos_New_UserGroup),
             new CsObjectInfo(CSObjectTypes.ExternalService, ImageType.ExternalService),
             new CsObjectInfo(CSObjectTypes.ExternalServicesGroup, ImageType.ExternalServiceGroup, Resources.ServerModelHelpers_CsObjectInfos_New_ExternalServicesGroup),
+            new CsObjectInfo(CSObjectTypes.VAHistoryDatabase, ImageType.ItsDatabase),
         }.ToDictionary(x => x.CsObjectType);
 
         /// <summary>

@@ -5,6 +5,7 @@ namespace Garvanex.Shell.Helpers
     using CentralServer;
     using Garvanex.Infrastructure.Tools.Formatters;
     using Garvanex.Shell.Properties;
+    using Garvanex.Shell.Data;
 
     /// <summary>
     /// Titles, icons and display texts of the server's objects, as tables, editors and formatters
@@ -162,6 +163,14 @@ namespace Garvanex.Shell.Helpers
 
             string missing = ComposeTitleWithId(resourceId, Resources.ResourceDisplayNameFormatter_Missing);
             return isHtml ? WebUtility.HtmlEncode(missing) : missing;
+        }
+
+        /// <summary>
+        /// The icon of an object type, as its object info gives it.
+        /// </summary>
+        public static ImageType GetImageType(this CSObjectTypes csObjectType)
+        {
+            return csObjectType.GetCsObjectInfo().ImageType;
         }
     }
 }
