@@ -85,5 +85,6 @@ namespace CentralServer
         Subject = 61,
         RecordingProfile = 62,
         RecordingSchedule = 63,
+        OAuth2AuthProvider = 64,
     }
 }

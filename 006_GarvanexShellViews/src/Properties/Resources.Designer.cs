@@ -492,5 +492,6 @@ namespace Garvanex.Shell.Properties
         public static string ServerModelHelpers_CsObjectInfos_New_ExternalServicesGroup => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_ExternalServicesGroup), Culture);
         public static string AuthenticationPolicyView_Enabled_Caption => ResourceManager.GetString(nameof(AuthenticationPolicyView_Enabled_Caption), Culture);
         public static string Utils_SelectExternalDatabase_New => ResourceManager.GetString(nameof(Utils_SelectExternalDatabase_New), Culture);
+        public static string Utils_SelectAuthProvider_New => ResourceManager.GetString(nameof(Utils_SelectAuthProvider_New), Culture);
     }
 }

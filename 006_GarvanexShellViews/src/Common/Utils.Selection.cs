@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using CentralServer;
@@ -11,16 +10,33 @@ namespace Garvanex.Shell.Views.Common
     public static partial class Utils
     {
         /// <summary>
-        /// Lets the user pick an external database of the kind, by title: "none" (id 0) is offered
-        /// when allowNone is set, and a last entry that creates a new database in the context's
-        /// editor when allowCreate is set. Returns true and the picked id when the user accepts a
-        /// choice.
+        /// Lets the user pick an external database of the kind (see <see cref="SelectResource{T}"/>).
         /// </summary>
         public static bool SelectExternalDatabase(ref int databaseId, ExternalDatabase.ExternalDatabaseType databaseType, bool allowNone, ResourceContext context, bool allowCreate)
         {
             // Every external database is a video-analytics history database, the one kind there
             // is, so the kind filters none out.
-            var items = Globals.CurrentSession.DataReader.GetCache<ExternalDatabase>(DatabaseType.Configuration).Values
+            return SelectResource<ExternalDatabase>(ref databaseId, allowNone, context, allowCreate, Resources.Utils_SelectExternalDatabase_New);
+        }
+
+        /// <summary>
+        /// Lets the user pick one of the central server's OAuth 2 identity providers, or create
+        /// one (see <see cref="SelectResource{T}"/>).
+        /// </summary>
+        public static bool SelectAuthProvider(ref int providerId, ResourceContext context, bool allowCreate)
+        {
+            return SelectResource<OAuth2AuthProvider>(ref providerId, false, context, allowCreate, Resources.Utils_SelectAuthProvider_New);
+        }
+
+        /// <summary>
+        /// Lets the user pick a cached object of type T by title: "none" (id 0) is offered when
+        /// allowNone is set, and a last entry that creates a new object in the given context when
+        /// allowCreate is set and the type's editor is in the build. Returns true and the picked
+        /// (or created) id when the user accepts a choice.
+        /// </summary>
+        private static bool SelectResource<T>(ref int id, bool allowNone, ResourceContext context, bool allowCreate, string newText) where T : class, IResource
+        {
+            var items = Globals.CurrentSession.DataReader.GetCache<T>(DatabaseType.Configuration).Values
                 .OrderBy(x => x.Title)
                 .Select(x => new SelectionItem(x.Id, x.Title))
                 .ToList();
@@ -29,15 +45,15 @@ namespace Garvanex.Shell.Views.Common
                 items.Insert(0, new SelectionItem(0, Resources.None));
             }
 
-            var create = new SelectionItem(-1, Resources.Utils_SelectExternalDatabase_New);
-            if (allowCreate)
+            var create = new SelectionItem(-1, newText);
+            if (allowCreate && HasEditor(CSObject.GetObjectType(typeof(T))))
             {
                 items.Add(create);
             }
 
             using (var list = new ListBox { Dock = DockStyle.Fill, Width = 300, Height = 300, DataSource = items, DisplayMember = nameof(SelectionItem.Title) })
             {
-                var current = databaseId;
+                var current = id;
                 list.HandleCreated += (s, e) => list.SelectedItem = items.FirstOrDefault(x => x.Id == current);
                 if (!DialogUtils.ShowDialogView(list) || !(list.SelectedItem is SelectionItem selected))
                 {
@@ -46,18 +62,18 @@ namespace Garvanex.Shell.Views.Common
 
                 if (!ReferenceEquals(selected, create))
                 {
-                    databaseId = selected.Id;
+                    id = selected.Id;
                     return true;
                 }
             }
 
-            var result = CreateResource<ExternalDatabase>(context);
+            var result = CreateResource<T>(context);
             if (result == null || !result.IsApplied)
             {
                 return false;
             }
 
-            databaseId = result.Id;
+            id = result.Id;
             return true;
         }
 
