@@ -144,6 +144,15 @@ namespace Garvanex.Data
             throw new CSException(Error.NotAvailable);
         }
 
+        /// <summary>
+        /// Opens the storage settings window of a server: a native window of the server.
+        /// </summary>
+        public void ShowServerStorageProperties(int windowHandle, string title, int serverId)
+        {
+            CheckOpen();
+            throw new CSException(Error.NotAvailable);
+        }
+
         private InMemoryServer Server
         {
             get

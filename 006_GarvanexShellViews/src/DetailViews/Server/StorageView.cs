@@ -10,7 +10,6 @@ using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Extensions;
 using Garvanex.Shell.ViewModels;
-using Garvanex.Shell.ViewModels.DetailViews;
 
 #endregion
 

@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using CentralServer;
+using Garvanex.Data;
+using Garvanex.Infrastructure.Bindings;
+using Garvanex.Infrastructure.Bindings.Commands;
+using Garvanex.Infrastructure.Validation;
+
+namespace Garvanex.Shell.Views.DetailViews.Server
+{
+    /// <summary>
+    /// Backs the server's storage page: the archive deletion and detailed archive access
+    /// intervals (shown when the installation's policies came with the server), and the button
+    /// that opens the server's own storage settings window.
+    /// </summary>
+    public class StorageViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
+    {
+        private CentralServer.Server _resource = new CentralServer.Server();
+        private bool _isArchiveDeletionEnabled;
+        private int _interval = 1;
+        private IntervalUnit _intervalUnit = IntervalUnit.Days;
+        private bool _isDetailedArchiveAccessEnabled;
+        private int _detailedInterval = 1;
+        private IntervalUnit _detailedIntervalUnit = IntervalUnit.Days;
+
+        public StorageViewModel()
+        {
+            IntervalUnits = new List<IntervalUnit> { IntervalUnit.Days, IntervalUnit.Hours, IntervalUnit.Minutes };
+            DetailedArchiveIntervalUnits = new List<IntervalUnit> { IntervalUnit.Days, IntervalUnit.Hours, IntervalUnit.Minutes };
+            this.SetCommand(x => x.OpenStoragePropertiesCommand, new HardCommand(ExecuteOpenStoragePropertiesCommand));
+
+            // An interval is checked only while its option is on; it must be at least one unit.
+            AddValidationRule(() => Interval, () => this, x => !x.IsArchiveDeletionEnabled || x.Interval >= 1,
+                x => string.Format(Properties.Resources.Validation_FieldValueMustBeInRangeFormat, 1, int.MaxValue), ValidationSeverity.Error);
+            AddValidationRule(() => DetailedInterval, () => this, x => !x.IsDetailedArchiveAccessEnabled || x.DetailedInterval >= 1,
+                x => string.Format(Properties.Resources.Validation_FieldValueMustBeInRangeFormat, 1, int.MaxValue), ValidationSeverity.Error);
+        }
+
+        public List<IntervalUnit> IntervalUnits { get; }
+
+        public List<IntervalUnit> DetailedArchiveIntervalUnits { get; }
+
+        public ICommand OpenStoragePropertiesCommand { get; private set; }
+
+        /// <summary>
+        /// Whether the installation's policies were read with the server; the interval options
+        /// show only then.
+        /// </summary>
+        [NotifyPropertyChanged(false)]
+        public bool HasPolicy { get; private set; }
+
+        /// <summary>
+        /// The storage directories as the error holder beside the settings button shows them;
+        /// the server's own settings window keeps them, so the page holds none.
+        /// </summary>
+        public string Directories { get; private set; }
+
+        [TrackChanges]
+        public bool IsArchiveDeletionEnabled
+        {
+            get { return _isArchiveDeletionEnabled; }
+            set { SetProperty2(ref _isArchiveDeletionEnabled, value, "IsArchiveDeletionEnabled"); }
+        }
+
+        [TrackChanges]
+        public int Interval
+        {
+            get { return _interval; }
+            set { SetProperty2(ref _interval, value, "Interval"); }
+        }
+
+        [TrackChanges]
+        public IntervalUnit IntervalUnit
+        {
+            get { return _intervalUnit; }
+            set { SetProperty2(ref _intervalUnit, value, "IntervalUnit"); }
+        }
+
+        [TrackChanges]
+        public bool IsDetailedArchiveAccessEnabled
+        {
+            get { return _isDetailedArchiveAccessEnabled; }
+            set { SetProperty2(ref _isDetailedArchiveAccessEnabled, value, "IsDetailedArchiveAccessEnabled"); }
+        }
+
+        [TrackChanges]
+        public int DetailedInterval
+        {
+            get { return _detailedInterval; }
+            set { SetProperty2(ref _detailedInterval, value, "DetailedInterval"); }
+        }
+
+        [TrackChanges]
+        public IntervalUnit DetailedIntervalUnit
+        {
+            get { return _detailedIntervalUnit; }
+            set { SetProperty2(ref _detailedIntervalUnit, value, "DetailedIntervalUnit"); }
+        }
+
+        public void Load(ICSObject resource, ObjectResult response)
+        {
+            _resource = (CentralServer.Server)resource;
+            HasPolicy = ParentViewModel != null && ParentViewModel.Objects.OfType<Policies>().Any();
+            ResetChanges();
+            UpdateState();
+        }
+
+        public void Save(ICSObject resource, UpdateRequest request)
+        {
+        }
+
+        /// <summary>
+        /// The storage settings are a window of the server itself; an error it answers is shown.
+        /// </summary>
+        private void ExecuteOpenStoragePropertiesCommand()
+        {
+            try
+            {
+                Globals.CurrentSession.DataManager.Do(x =>
+                {
+                    x.ShowServerStorageProperties((int)DialogUtils.GetActiveFormHandle(), Properties.Resources.GarvanexObjectView_GetDefaultViewInfo_Storage, _resource.Id);
+                    return true;
+                });
+            }
+            catch (CSException ex)
+            {
+                DialogUtils.ShowError(ex.Message);
+            }
+        }
+    }
+}
