@@ -153,6 +153,34 @@ namespace Garvanex.Data
             throw new CSException(Error.NotAvailable);
         }
 
+        /// <summary>
+        /// Opens the window that sets up the connection of the external audit database: a
+        /// native window of the server.
+        /// </summary>
+        public void ShowExternalAuditConnectionProperties(int windowHandle, string title)
+        {
+            CheckOpen();
+            throw new CSException(Error.NotAvailable);
+        }
+
+        /// <summary>
+        /// Checks the external audit database's schema: needs that database.
+        /// </summary>
+        public void TestExternalAuditDatabase()
+        {
+            CheckOpen();
+            throw new CSException(Error.NotAvailable);
+        }
+
+        /// <summary>
+        /// Makes the external audit database's schema anew: needs that database.
+        /// </summary>
+        public void ResetExternalAuditDatabase()
+        {
+            CheckOpen();
+            throw new CSException(Error.NotAvailable);
+        }
+
         private InMemoryServer Server
         {
             get

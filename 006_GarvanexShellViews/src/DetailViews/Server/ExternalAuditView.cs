@@ -7,7 +7,6 @@ using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 
 using Garvanex.Controls;
-using Garvanex.Controls.Forms;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.Layouts;
@@ -114,9 +113,9 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 
             // Each button's Enabled state follows its command, so the view model decides when
             // setup, test or reset may run.
-            ControlBindings.AddCommandBinding(_setupConnection, vm.SetupConnectionCommand, BindingOptions.CommandEnabled);
-            ControlBindings.AddCommandBinding(_testSchema, vm.TestDatabaseCommand, BindingOptions.CommandEnabled);
-            ControlBindings.AddCommandBinding(_resetSchema, vm.ResetDatabaseCommand, BindingOptions.CommandEnabled);
+            ControlBindings.AddCommandBinding(_setupConnection, vm.SetupConnectionCommand, BindingOptions.Enabled);
+            ControlBindings.AddCommandBinding(_testSchema, vm.TestDatabaseCommand, BindingOptions.Enabled);
+            ControlBindings.AddCommandBinding(_resetSchema, vm.ResetDatabaseCommand, BindingOptions.Enabled);
 
             // Shows the view model's property errors next to the bound editors.
             ControlBindings.Register(
