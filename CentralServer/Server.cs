@@ -105,5 +105,35 @@ namespace CentralServer
         {
             return (Roles & ServerRoles.FailoverNode) != 0;
         }
+
+        /// <summary>
+        /// The address the server is reached under in its own network.
+        /// </summary>
+        public string ServerIp { get; set; }
+
+        /// <summary>
+        /// The port of the server's video-management protocol in its own network.
+        /// </summary>
+        public int ServerVmsPort { get; set; }
+
+        /// <summary>
+        /// The port of the server's web interface in its own network.
+        /// </summary>
+        public int ServerHttpPort { get; set; }
+
+        /// <summary>
+        /// The address the server is reached under from the internet.
+        /// </summary>
+        public string InternetIp { get; set; }
+
+        /// <summary>
+        /// The port of the server's video-management protocol from the internet.
+        /// </summary>
+        public int InternetVmsPort { get; set; }
+
+        /// <summary>
+        /// The port of the server's web interface from the internet.
+        /// </summary>
+        public int InternetHttpPort { get; set; }
     }
 }

@@ -5,6 +5,7 @@ using CentralServer;
 using Garvanex.Controls.UserControls;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.Server;
+using Garvanex.Shell.Views.DetailViews.Server.OAuth;
 using Garvanex.Views;
 using Xunit;
 
@@ -27,19 +28,29 @@ namespace Garvanex.Tests.Shell
             }
         }
 
-        [Fact]
-        public void TheNtpPageShowsTheServersModeAndSavesACustomServerAndInterval()
+        /// <summary>
+        /// Opens the built-in central server in an editor frame that has only the given page.
+        /// </summary>
+        private static BaseObjectView OpenServer(PageViewType page, Func<Control> createView)
         {
             Garvanex.Shell.Globals.Formatters = Garvanex.Shell.Globals.Formatters ?? new Garvanex.Shell.FormatterCollection();
-            var viewModel = new ServerEditor(PageViewType.NtpServer);
+            var viewModel = new ServerEditor(page);
             var view = new BaseObjectView { ViewModel = viewModel };
-            view.ViewInfos.Add(PageViewType.NtpServer, new ViewInfo
+            view.ViewInfos.Add(page, new ViewInfo
             {
-                Text = "NTP",
-                Activator = () => new ViewWrapper { View = new NtpServerView { ViewModel = new NtpServerViewModel() } }
+                Text = page.ToString(),
+                Activator = () => new ViewWrapper { View = createView() }
             });
             view.CreatePages();
             viewModel.Open(SystemId.BuiltInCentralServerId);
+            return view;
+        }
+
+        [Fact]
+        public void TheNtpPageShowsTheServersModeAndSavesACustomServerAndInterval()
+        {
+            var view = OpenServer(PageViewType.NtpServer, () => new NtpServerView { ViewModel = new NtpServerViewModel() });
+            var viewModel = (ServerEditor)view.ViewModel;
             var wrapper = new ViewWrapper { View = view, ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons };
             using (var form = new Form())
             {
@@ -70,6 +81,32 @@ namespace Garvanex.Tests.Shell
             Assert.Equal(global::CentralServer.Server.NtpMode.Custom, stored.NtpServerMode);
             Assert.Equal("time.example.org", stored.NtpServer);
             Assert.Equal(TimeSpan.FromHours(2), stored.NtpServerUpdateInterval);
+        }
+
+        [Fact]
+        public void TheConnectionsPageSavesTheAddressesTypedIn()
+        {
+            var view = OpenServer(PageViewType.ServerConnection, () => new ServerConnectionView { ViewModel = new ServerConnectionViewModel() });
+            var viewModel = (ServerEditor)view.ViewModel;
+            var wrapper = new ViewWrapper { View = view, ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons };
+            using (var form = new Form())
+            {
+                form.Controls.Add(wrapper);
+                form.Show();
+                Application.DoEvents();
+
+                var address = (GarvanexTextBox)view.Controls.Find("_internetIp", true).Single();
+                var port = (GarvanexTextBox)view.Controls.Find("_internetHttpPort", true).Single();
+                address.Edit.EditValue = "203.0.113.7";
+                port.Edit.EditValue = "8443";
+                form.ValidateChildren();
+                ((Button)wrapper.AcceptButton).PerformClick();
+            }
+
+            Assert.True(viewModel.Result.IsApplied);
+            var stored = Session.DataManager.LoadObjectEx<global::CentralServer.Server>(SystemId.BuiltInCentralServerId);
+            Assert.Equal("203.0.113.7", stored.InternetIp);
+            Assert.Equal(8443, stored.InternetHttpPort);
         }
     }
 }
