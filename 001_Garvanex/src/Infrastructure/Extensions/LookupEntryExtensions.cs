@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Garvanex.Infrastructure.Utililities;
 
 namespace Garvanex.Infrastructure.Extensions
 {
@@ -8,7 +9,7 @@ namespace Garvanex.Infrastructure.Extensions
     /// One entry of a lookup: the value it stores (Key) and the text it shows (Text), the members
     /// a lookup formatted by LookupHelpers.FormatForLookupEntry reads.
     /// </summary>
-    public class LookupEntry<T>
+    public class LookupEntry<T> : ILookupEntry
     {
         public LookupEntry(T key, string text)
         {
@@ -19,6 +20,8 @@ namespace Garvanex.Infrastructure.Extensions
         public T Key { get; }
 
         public string Text { get; }
+
+        object ILookupEntry.Key => Key;
 
         public override string ToString()
         {
