@@ -3,8 +3,7 @@ using CentralServer;
 namespace Garvanex.Shell.Views.DetailViews.Server
 {
     /// <summary>
-    /// Backs the server's audit policy page. The page holds no settings of its own yet: it loads and saves
-    /// nothing.
+    /// Backs the server's audit policy page. The page has no settings: it loads and saves nothing.
     /// </summary>
     public class AuditPolicyViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
