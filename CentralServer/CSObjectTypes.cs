@@ -95,10 +95,11 @@ namespace CentralServer
         UserSession = 65,
         /// A resource linked into a folder besides its own folder.
         /// </summary>
-        ResourceFolderRelation = 64,
+        ResourceFolderRelation = 66,
         /// <summary>
         /// A calendar that gives chosen dates the schedule of another day.
         /// </summary>
-        UserCalendar = 65,
+        UserCalendar = 67,
+        OAuth2AuthProvider = 68,
     }
 }

@@ -1,6 +1,8 @@
 using System;
+using System.ComponentModel;
 using System.Threading;
 using System.Windows.Forms;
+using Garvanex.Infrastructure.Utililities;
 
 namespace Garvanex.Infrastructure.Bindings
 {
@@ -29,6 +31,24 @@ namespace Garvanex.Infrastructure.Bindings
         public static bool IsCancelButtonFocused(Form form)
         {
             return form?.CancelButton is Control button && button.ContainsFocus;
+        }
+
+        /// <summary>
+        /// Stops the list from raising ListChanged until the result is disposed; then, when reset
+        /// is set, one reset tells the bindings of all the changes at once.
+        /// </summary>
+        public static IDisposable SuspendListChangedEvents<T>(BindingList<T> list, bool reset)
+        {
+            var raise = list.RaiseListChangedEvents;
+            list.RaiseListChangedEvents = false;
+            return new DisposableAction(() =>
+            {
+                list.RaiseListChangedEvents = raise;
+                if (reset)
+                {
+                    list.ResetBindings();
+                }
+            });
         }
     }
 }

@@ -5,6 +5,7 @@ namespace Garvanex.Shell.Helpers
     using CentralServer;
     using Garvanex.Infrastructure.Tools.Formatters;
     using Garvanex.Shell.Properties;
+    using Garvanex.Shell.Data;
 
     /// <summary>
     /// Titles, icons and display texts of the server's objects, as tables, editors and formatters
@@ -171,6 +172,12 @@ namespace Garvanex.Shell.Helpers
         {
             return GetDisplayTitle(resource, resource.Id, FormatterCollection.ResourceDisplayNameFormatter_Default,
                 FormatterCollection.ResourceDisplayNameFormatter_Missing);
+        }
+        /// The icon of an object type, as its object info gives it.
+        /// </summary>
+        public static ImageType GetImageType(this CSObjectTypes csObjectType)
+        {
+            return csObjectType.GetCsObjectInfo().ImageType;
         }
     }
 }
