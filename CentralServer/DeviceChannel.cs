@@ -13,5 +13,20 @@ namespace CentralServer
         {
             get { return ResourceType.Channel; }
         }
+
+        // The motion detector of the channel (its page in the channel editor).
+        public MotionDetectorModes MotionDetectorMode { get; set; }
+
+        /// <summary>
+        /// The time, in seconds, motion stays detected after it stops.
+        /// </summary>
+        public int MotionDetectorInterval { get; set; }
+
+        /// <summary>
+        /// From 0 (least sensitive) to 1000.
+        /// </summary>
+        public int MotionDetectorSensitivity { get; set; }
+
+        public bool MotionDetectorUseLowResolutionStream { get; set; }
     }
 }

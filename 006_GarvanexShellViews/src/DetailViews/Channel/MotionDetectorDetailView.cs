@@ -10,7 +10,6 @@ using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Shell.ViewModels.DetailViewModels.Channel;
 using Garvanex.Infrastructure.Utililities.Controls;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Validation;
@@ -161,7 +160,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 
 			ControlBindings.AddCommandBinding(_exclusionGrid,
 											  _viewModel.ShowMotionExclusionGridCommand,
-											  BindingOptions.NoDefaultOnCanExecuteFalse);
+											  BindingOptions.None);
 
 			// This lets the view model's validation messages name the field by its on-screen
 			// caption.
@@ -178,9 +177,9 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 					return Properties.Resources.MotionDetectorDetailView_MotionDetectorModes_Hardware;
 				case CentralServer.MotionDetectorModes.Disabled:
 					return Properties.Resources.MotionDetectorDetailView_MotionDetectorModes_Disabled;
-				case CentralServer.MotionDetectorModes.SoftwareHighAccuracy:
+				case CentralServer.MotionDetectorModes.SoftwareHA:
 					return Properties.Resources.MotionDetectorDetailView_MotionDetectorModes_SoftwareHA;
-				case CentralServer.MotionDetectorModes.SoftwareHighPerformance:
+				case CentralServer.MotionDetectorModes.SoftwareHP:
 					return Properties.Resources.MotionDetectorDetailView_MotionDetectorModes_HP;
 
                 // Unlisted modes get an empty description rather than an exception.
