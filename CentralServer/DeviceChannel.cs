@@ -28,5 +28,15 @@ namespace CentralServer
         public int MotionDetectorSensitivity { get; set; }
 
         public bool MotionDetectorUseLowResolutionStream { get; set; }
+
+        // The dewarping of the channel's picture (its page in the channel editor).
+        public DewarpTypes DewarpType { get; set; }
+
+        /// <summary>
+        /// The panomorph lens type; 0 when none is chosen.
+        /// </summary>
+        public int DewarpLensType { get; set; }
+
+        public MountTypes DewarpMountType { get; set; }
     }
 }

@@ -122,7 +122,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             _lensType.LookUpEdit.Properties.DataSource = viewModel.PanamorphLensList;
             base.ControlBindings.AddBinding(_lensType.LookUpEdit, (Garvanex.Controls.Controls.GarvanexLookupEdit x) => x.EditValue, viewModel, (DewarpConfigurationViewModel x) => x.LensType, (Func<int, object>)null, (Func<object, int>)null, DataSourceUpdateMode.OnPropertyChanged);
             base.ControlBindings.AddBinding(_mountType.LookUpEdit, (Garvanex.Controls.Controls.GarvanexLookupEdit x) => x.EditValue, viewModel, (DewarpConfigurationViewModel x) => x.MountType, (Func<MountTypes, object>)null, (Func<object, MountTypes>)null, DataSourceUpdateMode.OnPropertyChanged);
-            base.ControlBindings.AddCommandBinding(_fisheyeConfiguration, viewModel.ShowFisheyeConfigurationCommand, Garvanex.Infrastructure.Bindings.Commands.BindingOptions.UpdateControlOnCanExecuteChanged);
+            base.ControlBindings.AddCommandBinding(_fisheyeConfiguration, viewModel.ShowFisheyeConfigurationCommand, Garvanex.Infrastructure.Bindings.Commands.BindingOptions.Enabled);
         }
 
         private void DewarpConfigurationView_ViewModelUnbinding(object sender, System.EventArgs e)
