@@ -13,5 +13,32 @@ namespace CentralServer
         {
             get { return ResourceType.Device; }
         }
+
+        /// <summary>
+        /// The id of the device's model in the server's catalog.
+        /// </summary>
+        public int ModelId { get; set; }
+
+        /// <summary>
+        /// The server the device is attached to.
+        /// </summary>
+        public int ParentId { get; set; }
+
+        /// <summary>
+        /// The capabilities of the device's model, kept on the device when it was added.
+        /// </summary>
+        public DeviceModelCapabilities ConfigFlags { get; set; }
+
+        /// <summary>
+        /// The device's network address; a device reached by a URI holds the whole URI here.
+        /// </summary>
+        public string Host { get; set; }
+
+        public int Port { get; set; }
+
+        /// <summary>
+        /// Whether the device is reached over HTTPS rather than HTTP.
+        /// </summary>
+        public bool Secure { get; set; }
     }
 }

@@ -38,5 +38,25 @@ namespace CentralServer
         public int DewarpLensType { get; set; }
 
         public MountTypes DewarpMountType { get; set; }
+
+        /// <summary>
+        /// The id of the channel's device; 0 when it has none.
+        /// </summary>
+        public int ParentId { get; set; }
+
+        /// <summary>
+        /// The id of the model of the channel's device in the server's catalog.
+        /// </summary>
+        public int DeviceModelId { get; set; }
+
+        /// <summary>
+        /// The server that runs the channel; 0 while none is assigned.
+        /// </summary>
+        public int ServerId { get; set; }
+
+        /// <summary>
+        /// The channel this channel replicates; 0 when it is no replica.
+        /// </summary>
+        public int ReplicationChannelId { get; set; }
     }
 }

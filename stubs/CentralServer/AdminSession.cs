@@ -136,6 +136,15 @@ namespace Garvanex.Data
         }
 
         /// <summary>
+        /// Opens the ONVIF imaging settings window of a channel: needs the camera.
+        /// </summary>
+        public void ShowChannelImagingProperties(int windowHandle, string title, int channelId)
+        {
+            CheckOpen();
+            throw new CSException(Error.NotAvailable);
+        }
+
+        /// <summary>
         /// Opens the analytics licence window of the server's native plug-in.
         /// </summary>
         public void ShowServerVcaLicenseProperties(int windowHandle, string title)

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using CentralServer;
+using Garvanex.Infrastructure.Bindings;
 
 namespace Garvanex.Data
 {
@@ -10,6 +12,34 @@ namespace Garvanex.Data
         public DeviceModelWrapper(int id)
         {
             Id = id;
+        }
+
+        /// <summary>
+        /// The model's defaults of each feature it offers, as JSON under the feature's key (see
+        /// DeviceModelFeature).
+        /// </summary>
+        public IDictionary<string, string> DataDictionary { get; } = new Dictionary<string, string>();
+
+        /// <summary>
+        /// What the model can do.
+        /// </summary>
+        public DeviceModelCapabilities Capabilities { get; set; }
+
+        /// <summary>
+        /// Whether the server's own drivers manage devices of the model.
+        /// </summary>
+        public bool IsManagedDevice()
+        {
+            return Capabilities.HasFlag(DeviceModelCapabilities.ManagedDevice);
+        }
+
+        /// <summary>
+        /// Whether the model is driven over ONVIF by the server's own (newer) ONVIF driver: its
+        /// data dictionary holds the ONVIF feature.
+        /// </summary>
+        public bool IsNewOnvif()
+        {
+            return DataDictionary.ContainsKey(DeviceModelFeature.DeviceOnvif);
         }
     }
 }

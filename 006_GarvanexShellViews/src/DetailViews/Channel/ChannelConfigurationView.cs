@@ -1,4 +1,3 @@
-using Garvanex.Shell.ViewModels.DetailViewModels.Channel;
 using System;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel

@@ -4,8 +4,6 @@ using System.Linq;
 
 using CentralServer;
 
-using ActiveGuard.Serialization;
-
 using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
@@ -55,7 +53,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
         public Infrastructure.Bindings.Commands.ICommand OpenDeviceInBrowserCommand { get; private set; }
 
         [NotifyPropertyChanged(false)]
-        public Infrastructure.Bindings.Commands.ICommand OpenVcaPropertiesCommand => GlobalSecurityManager.Instance[new FeatureRestriction(FeatureRestrictionType.All, false, Feature.CanConfigureChannelAnalytics)].CheckAccess() && (ChannelViewModel.DeviceModel?.IsManagedDevice() ?? false) ? _openVcaPropertiesCommand : null;
+        public Infrastructure.Bindings.Commands.ICommand OpenVcaPropertiesCommand => new FeatureRestriction(Feature.CanConfigureChannelAnalytics).CheckAccess() && (ChannelViewModel.DeviceModel?.IsManagedDevice() ?? false) ? _openVcaPropertiesCommand : null;
 
         [NotifyPropertyChanged(false)]
         public Infrastructure.Bindings.Commands.ICommand ShowOnvifImagingSettingsCommand => !(ChannelViewModel.DeviceModel?.IsNewOnvif() ?? false)? null: _showOnvifImagingSettingsCommand;

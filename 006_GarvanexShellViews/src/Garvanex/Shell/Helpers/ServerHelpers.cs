@@ -181,21 +181,21 @@ namespace Garvanex.Shell.Helpers
         {
             switch (package)
             {
-                case InstallationPackages.Console_x86:
+                case InstallationPackages.Console32:
                     return "Console_x86";
-                case InstallationPackages.Console_x64:
+                case InstallationPackages.Console64:
                     return "Console_x64";
-                case InstallationPackages.Monitor_x86:
+                case InstallationPackages.Monitor32:
                     return "Monitor_x86";
-                case InstallationPackages.Monitor_x64:
+                case InstallationPackages.Monitor64:
                     return "Monitor_x64";
-                case InstallationPackages.Recording_x86:
+                case InstallationPackages.Recording32:
                     return "Recording_x86";
-                case InstallationPackages.Recording_x64:
+                case InstallationPackages.Recording64:
                     return "Recording_x64";
-				case InstallationPackages.Hotfix_x32:
+				case InstallationPackages.HotFix32:
                     return "Hotfix_x32";
-                case InstallationPackages.Hotfix_x64:
+                case InstallationPackages.HotFix64:
                     return "Hotfix_x64";
                 default:
                     // Throws for any package value not listed, so a newly added package needs a
@@ -254,6 +254,18 @@ namespace Garvanex.Shell.Helpers
 
             result = default(TResult);
             return false;
+        }
+
+        /// <summary>
+        /// Runs a call that returns nothing on the server's connection, as the overload above.
+        /// </summary>
+        public static void Execute(int serverId, Action<AdminSession> action)
+        {
+            Execute(serverId, x =>
+            {
+                action(x);
+                return true;
+            });
         }
     }
 }

@@ -1,0 +1,79 @@
+using System.Linq;
+using System.Windows.Forms;
+using CentralServer;
+using Garvanex.Controls.Controls;
+using Garvanex.Data;
+using Garvanex.Infrastructure.Bindings;
+using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.Channel;
+using Garvanex.Views;
+using Xunit;
+
+namespace Garvanex.Tests.Shell
+{
+    /// <summary>
+    /// The channel editor's pages, shown in the editor frame as the channel editor joins them, on
+    /// a channel stored in the server stand-in.
+    /// </summary>
+    public class ChannelPagesTests : StandInSessionTest
+    {
+        private int AddChannel(DeviceChannel channel)
+        {
+            channel.Id = Session.IdGenerator.GetNextId();
+            var request = new UpdateRequest();
+            request.UpdateRequestObjects.Add(channel.ToUpdateRequestObject());
+            return Session.DataManager.Update(request).NewIds.Values.Single();
+        }
+
+        /// <summary>
+        /// Opens the channel in the frame with the one page, shows it and lets the test edit it,
+        /// then accepts the editor.
+        /// </summary>
+        private ChannelViewModel EditInFrame(int channelId, PageViewType type, System.Func<IView> activator, System.Action<BaseObjectView> edit)
+        {
+            var viewModel = new ChannelViewModel();
+            var view = new BaseObjectView { ViewModel = viewModel };
+            view.ViewInfos.Add(type, new ViewInfo { Text = type.ToString(), Activator = activator });
+            view.CreatePages();
+            viewModel.Open(channelId);
+            using (var form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                Application.DoEvents();
+                edit(view);
+                form.ValidateChildren();
+                viewModel.Close(true);
+            }
+
+            return viewModel;
+        }
+
+        [Fact]
+        public void TheMotionDetectorPageShowsTheChannelsSettingsAndSavesTheTypedSensitivity()
+        {
+            var id = AddChannel(new DeviceChannel { Title = "Gate", MotionDetectorMode = MotionDetectorModes.SoftwareHA, MotionDetectorSensitivity = 300, MotionDetectorInterval = 5 });
+
+            var editor = EditInFrame(id, PageViewType.MotionDetector,
+                () => new ViewWrapper { View = new MotionDetectorDetailView { ViewModel = new MotionDetectorDetailViewModel() } },
+                view =>
+                {
+                    var sensitivity = (GarvanexTextEdit)view.Controls.Find("_sensitivity", true).Single();
+                    var slider = (GarvanexTrackBarControl)view.Controls.Find("_sensitivityTrackBar", true).Single();
+                    Assert.Equal(300, slider.Value);
+                    Assert.True(view.Controls.Find("_sensitivityWrapper", true).Single().Visible);
+
+                    sensitivity.Focus();
+                    sensitivity.EditValue = "750";
+                    view.Controls.Find("_modelBox", true).Single().Focus();
+                    Assert.Equal(750, slider.Value);
+                });
+
+            Assert.True(editor.Result.IsApplied);
+            var stored = Session.DataManager.LoadObjectEx<DeviceChannel>(id);
+            Assert.Equal(750, stored.MotionDetectorSensitivity);
+            Assert.Equal(MotionDetectorModes.SoftwareHA, stored.MotionDetectorMode);
+            Assert.Equal(5, stored.MotionDetectorInterval);
+        }
+    }
+}
