@@ -75,5 +75,28 @@ namespace Garvanex.Tests.Shell
             Assert.Equal(MotionDetectorModes.SoftwareHA, stored.MotionDetectorMode);
             Assert.Equal(5, stored.MotionDetectorInterval);
         }
+
+        [Fact]
+        public void TheDewarpPageShowsThePanomorphSettingsOnlyForAPanomorphLensAndSavesTheChosenType()
+        {
+            var id = AddChannel(new DeviceChannel { Title = "Lobby", DewarpType = DewarpTypes.Panamorph, DewarpLensType = 3, DewarpMountType = MountTypes.Wall });
+
+            EditInFrame(id, PageViewType.DewarpConfiguration,
+                () => new DewarpConfigurationView { ViewModel = new DewarpConfigurationViewModel { Title = "Dewarp" } },
+                view =>
+                {
+                    var immerVision = view.Controls.Find("_immerVisionContainer", true).Single();
+                    var type = ((Garvanex.Controls.UserControls.GarvanexLookupEditBox)view.Controls.Find("_dewarpType", true).Single()).LookUpEdit;
+                    Assert.True(immerVision.Visible);
+
+                    type.EditValue = DewarpTypes.FishEye;
+                    Assert.False(immerVision.Visible);
+                    Assert.True(view.Controls.Find("_fisheyeConfiguration", true).Single().Visible);
+                });
+
+            var stored = Session.DataManager.LoadObjectEx<DeviceChannel>(id);
+            Assert.Equal(DewarpTypes.FishEye, stored.DewarpType);
+            Assert.Equal(MountTypes.Wall, stored.DewarpMountType);
+        }
     }
 }

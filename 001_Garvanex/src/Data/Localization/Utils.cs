@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Garvanex.Infrastructure.Utililities;
+using Garvanex.Infrastructure.Extensions;
 
 namespace Garvanex.Data.Localization
 {
