@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace CentralServer
 {
@@ -58,5 +60,41 @@ namespace CentralServer
         /// The channel this channel replicates; 0 when it is no replica.
         /// </summary>
         public int ReplicationChannelId { get; set; }
+
+        // The digital inputs and outputs of the channel's device as the user named and enabled
+        // them; read and written as copies.
+        private List<ChannelDigitalInput> _digitalInputs = new List<ChannelDigitalInput>();
+        private List<ChannelDigitalOutput> _digitalOutputs = new List<ChannelDigitalOutput>();
+
+        public List<ChannelDigitalInput> GetDigitalInputs()
+        {
+            return _digitalInputs.Select(x => x.Copy()).ToList();
+        }
+
+        public void SetDigitalInputs(IEnumerable<ChannelDigitalInput> inputs)
+        {
+            _digitalInputs = inputs?.Select(x => x.Copy()).ToList() ?? new List<ChannelDigitalInput>();
+        }
+
+        public List<ChannelDigitalOutput> GetDigitalOutputs()
+        {
+            return _digitalOutputs.Select(x => x.Copy()).ToList();
+        }
+
+        public void SetDigitalOutputs(IEnumerable<ChannelDigitalOutput> outputs)
+        {
+            _digitalOutputs = outputs?.Select(x => x.Copy()).ToList() ?? new List<ChannelDigitalOutput>();
+        }
+
+        /// <summary>
+        /// A copy with its own lists of inputs and outputs.
+        /// </summary>
+        public override object Clone()
+        {
+            var channel = (DeviceChannel)base.Clone();
+            channel._digitalInputs = GetDigitalInputs();
+            channel._digitalOutputs = GetDigitalOutputs();
+            return channel;
+        }
     }
 }

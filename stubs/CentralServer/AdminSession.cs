@@ -145,6 +145,16 @@ namespace Garvanex.Data
         }
 
         /// <summary>
+        /// What the channel's device reports of its configuration (its digital inputs and
+        /// outputs): needs the camera.
+        /// </summary>
+        public ChannelConfigurationDefinitions GetChannelConfigurationDefinitions(int channelId)
+        {
+            CheckOpen();
+            throw new CSException(Error.NotAvailable);
+        }
+
+        /// <summary>
         /// Opens the analytics licence window of the server's native plug-in.
         /// </summary>
         public void ShowServerVcaLicenseProperties(int windowHandle, string title)

@@ -17,6 +17,12 @@ namespace Garvanex.Tests.Shell
     /// </summary>
     public class ChannelPagesTests : StandInSessionTest
     {
+        public ChannelPagesTests()
+        {
+            // The program's formatters, which the tables' columns read.
+            Garvanex.Shell.Globals.Formatters = Garvanex.Shell.Globals.Formatters ?? new Garvanex.Shell.FormatterCollection();
+        }
+
         private int AddChannel(DeviceChannel channel)
         {
             channel.Id = Session.IdGenerator.GetNextId();
@@ -97,6 +103,30 @@ namespace Garvanex.Tests.Shell
             var stored = Session.DataManager.LoadObjectEx<DeviceChannel>(id);
             Assert.Equal(DewarpTypes.FishEye, stored.DewarpType);
             Assert.Equal(MountTypes.Wall, stored.DewarpMountType);
+        }
+
+        [Fact]
+        public void WhenTheDeviceCantBeReadTheInputsPageHasNoDataAndTheChannelKeepsItsInputs()
+        {
+            var channel = new DeviceChannel { Title = "Door", ServerId = SystemId.BuiltInCentralServerId };
+            channel.SetDigitalInputs(new[] { new ChannelDigitalInput { Id = 1, Title = "Door contact", IsEnabled = true } });
+            var id = AddChannel(channel);
+
+            var editor = new ChannelViewModel();
+            System.Threading.Tasks.Task<ChannelConfigurationDefinitions> read = null;
+            editor.ConfigurationReadTaskStarted += (sender, e) => read = e.Task;
+            editor.SetPageViewModel(PageViewType.ChannelInputs, new InputsConfigurationViewModel());
+            editor.Open(id);
+
+            // The stand-in can't reach the camera: the read ends with no configuration.
+            Assert.True(read.Wait(5000));
+            Assert.Null(read.Result);
+            Assert.False(editor.GetViewModel<InputsConfigurationViewModel>(PageViewType.ChannelInputs).IsDataReceived);
+            editor.Close(true);
+
+            Assert.True(editor.Result.IsApplied);
+            var stored = Assert.Single(Session.DataManager.LoadObjectEx<DeviceChannel>(id).GetDigitalInputs());
+            Assert.Equal("Door contact", stored.Title);
         }
     }
 }

@@ -1,3 +1,6 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
 using CentralServer;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings;
@@ -20,7 +23,17 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.ChannelAudio) { IsVisibleDelegate = () => DeviceModel?.Capabilities.HasFlag(DeviceModelCapabilities.AudioStream) ?? false });
             PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.MotionDetector));
             PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.DewarpConfiguration));
+            PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.ChannelInputs));
+            PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.ChannelOutputs));
         }
+
+        private CancellationTokenSource _configurationRead;
+
+        /// <summary>
+        /// Raised when the editor starts reading the configuration of a stored channel's device
+        /// (its digital inputs and outputs), after the pages loaded the channel.
+        /// </summary>
+        public event EventHandler<ConfigurationReadTaskEventArgs> ConfigurationReadTaskStarted;
 
         /// <summary>
         /// The channel's device; null for a channel with no device or one the cache lacks.
@@ -43,5 +56,54 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             DeviceModel = Device?.GetDeviceModel();
             base.Load(resource, response);
         }
+
+        /// <summary>
+        /// Starts reading the device's configuration, cancelling a read of an earlier load.
+        /// </summary>
+        protected override void OnLoaded(DeviceChannel resource)
+        {
+            _configurationRead?.Cancel();
+            _configurationRead = null;
+            if (resource != null && !resource.IsNew() && resource.ServerId != 0)
+            {
+                _configurationRead = new CancellationTokenSource();
+                var token = _configurationRead.Token;
+                ConfigurationReadTaskStarted?.Invoke(this, new ConfigurationReadTaskEventArgs(ReadConfigurationAsync(resource, token), token));
+            }
+
+            base.OnLoaded(resource);
+        }
+
+        /// <summary>
+        /// The device's configuration, or null when the server could not read it (the pages then
+        /// show that it is unknown).
+        /// </summary>
+        private static async Task<ChannelConfigurationDefinitions> ReadConfigurationAsync(DeviceChannel channel, CancellationToken cancellationToken)
+        {
+            try
+            {
+                return await ServerHelpers.ExecuteAsync(channel.ServerId, x => x.GetChannelConfigurationDefinitions(channel.Id), cancellationToken).ConfigureAwait(false);
+            }
+            catch (CSException)
+            {
+                return null;
+            }
+        }
+    }
+
+    /// <summary>
+    /// A read of a channel's device configuration that the pages await.
+    /// </summary>
+    public class ConfigurationReadTaskEventArgs : EventArgs
+    {
+        public ConfigurationReadTaskEventArgs(Task<ChannelConfigurationDefinitions> task, CancellationToken cancellationToken)
+        {
+            Task = task;
+            CancellationToken = cancellationToken;
+        }
+
+        public Task<ChannelConfigurationDefinitions> Task { get; }
+
+        public CancellationToken CancellationToken { get; }
     }
 }

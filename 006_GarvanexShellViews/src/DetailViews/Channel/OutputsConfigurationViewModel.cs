@@ -1,11 +1,10 @@
 using CentralServer;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.Helpers;
+using static Garvanex.Infrastructure.Bindings.Helpers;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Validation;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Resources;
 using Garvanex.Views.Grids;
 using System;
 using System.Collections.Generic;

@@ -120,5 +120,11 @@ namespace Garvanex.Shell.Data
         {
             return Enumerable.Empty<string>();
         }
+
+        /// <summary>
+        /// Compares the server's objects (and lists of them) by the values of their public
+        /// properties, as the pages compare what they loaded with what the user edited.
+        /// </summary>
+        public static readonly Garvanex.Infrastructure.Utililities.EqualityComparer Comparer = new Garvanex.Infrastructure.Utililities.EqualityComparer();
     }
 }

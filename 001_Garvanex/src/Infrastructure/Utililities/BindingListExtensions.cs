@@ -1,0 +1,26 @@
+using System;
+using System.ComponentModel;
+
+namespace Garvanex.Infrastructure.Utililities
+{
+    public static class BindingListExtensions
+    {
+        /// <summary>
+        /// Silences the list's ListChanged until the returned scope ends, so that many changes
+        /// reach the bound views once; with reset, the end of the scope raises one Reset.
+        /// </summary>
+        public static IDisposable SuspendListChangedEvents<T>(this BindingList<T> list, bool reset)
+        {
+            var raised = list.RaiseListChangedEvents;
+            list.RaiseListChangedEvents = false;
+            return new DisposableAction(() =>
+            {
+                list.RaiseListChangedEvents = raised;
+                if (reset && raised)
+                {
+                    list.ResetBindings();
+                }
+            });
+        }
+    }
+}
