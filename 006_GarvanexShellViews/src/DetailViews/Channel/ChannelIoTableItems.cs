@@ -18,51 +18,44 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
         public DeviceDigitalState.States State { get; set; }
     }
 
-    public class InputsTableItem : ChannelIoTableItem
+    /// <summary>
+    /// A row of a contact of type TIo.
+    /// </summary>
+    public abstract class ChannelIoTableItem<TIo> : ChannelIoTableItem where TIo : ChannelDigitalIo<TIo>
     {
-        private readonly ChannelDigitalInput _input;
+        private readonly TIo _io;
 
-        public InputsTableItem(ChannelDigitalInput input)
+        protected ChannelIoTableItem(TIo io)
         {
-            _input = input;
+            _io = io;
         }
 
-        public override int Id => _input.Id;
+        public override int Id => _io.Id;
 
         public override string Title
         {
-            get { return _input.Title; }
-            set { _input.Title = value; }
+            get { return _io.Title; }
+            set { _io.Title = value; }
         }
 
         public override bool IsEnabled
         {
-            get { return _input.IsEnabled; }
-            set { _input.IsEnabled = value; }
+            get { return _io.IsEnabled; }
+            set { _io.IsEnabled = value; }
         }
     }
 
-    public class OutputsTableItem : ChannelIoTableItem
+    public class InputsTableItem : ChannelIoTableItem<ChannelDigitalInput>
     {
-        private readonly ChannelDigitalOutput _output;
-
-        public OutputsTableItem(ChannelDigitalOutput output)
+        public InputsTableItem(ChannelDigitalInput input) : base(input)
         {
-            _output = output;
         }
+    }
 
-        public override int Id => _output.Id;
-
-        public override string Title
+    public class OutputsTableItem : ChannelIoTableItem<ChannelDigitalOutput>
+    {
+        public OutputsTableItem(ChannelDigitalOutput output) : base(output)
         {
-            get { return _output.Title; }
-            set { _output.Title = value; }
-        }
-
-        public override bool IsEnabled
-        {
-            get { return _output.IsEnabled; }
-            set { _output.IsEnabled = value; }
         }
     }
 }
