@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace CentralServer
 {
@@ -13,6 +15,31 @@ namespace CentralServer
         {
             get { return ResourceType.Channel; }
         }
+
+        // The motion detector of the channel (its page in the channel editor).
+        public MotionDetectorModes MotionDetectorMode { get; set; }
+
+        /// <summary>
+        /// The time, in seconds, motion stays detected after it stops.
+        /// </summary>
+        public int MotionDetectorInterval { get; set; }
+
+        /// <summary>
+        /// From 0 (least sensitive) to 1000.
+        /// </summary>
+        public int MotionDetectorSensitivity { get; set; }
+
+        public bool MotionDetectorUseLowResolutionStream { get; set; }
+
+        // The dewarping of the channel's picture (its page in the channel editor).
+        public DewarpTypes DewarpType { get; set; }
+
+        /// <summary>
+        /// The panomorph lens type; 0 when none is chosen.
+        /// </summary>
+        public int DewarpLensType { get; set; }
+
+        public MountTypes DewarpMountType { get; set; }
 
         /// <summary>
         /// The id of the channel's device; 0 when it has none.
@@ -98,5 +125,51 @@ namespace CentralServer
         public string VideoFileSubstreamPath { get; set; }
 
         public int VideoFileSubstreamDelay { get; set; }
+
+        /// <summary>
+        /// The server that runs the channel; 0 while none is assigned.
+        /// </summary>
+        public int ServerId { get; set; }
+
+        /// <summary>
+        /// The channel this channel replicates; 0 when it is no replica.
+        /// </summary>
+        public int ReplicationChannelId { get; set; }
+
+        // The digital inputs and outputs of the channel's device as the user named and enabled
+        // them; read and written as copies.
+        private List<ChannelDigitalInput> _digitalInputs = new List<ChannelDigitalInput>();
+        private List<ChannelDigitalOutput> _digitalOutputs = new List<ChannelDigitalOutput>();
+
+        public List<ChannelDigitalInput> GetDigitalInputs()
+        {
+            return _digitalInputs.Select(x => x.Copy()).ToList();
+        }
+
+        public void SetDigitalInputs(IEnumerable<ChannelDigitalInput> inputs)
+        {
+            _digitalInputs = inputs?.Select(x => x.Copy()).ToList() ?? new List<ChannelDigitalInput>();
+        }
+
+        public List<ChannelDigitalOutput> GetDigitalOutputs()
+        {
+            return _digitalOutputs.Select(x => x.Copy()).ToList();
+        }
+
+        public void SetDigitalOutputs(IEnumerable<ChannelDigitalOutput> outputs)
+        {
+            _digitalOutputs = outputs?.Select(x => x.Copy()).ToList() ?? new List<ChannelDigitalOutput>();
+        }
+
+        /// <summary>
+        /// A copy with its own lists of inputs and outputs.
+        /// </summary>
+        public override object Clone()
+        {
+            var channel = (DeviceChannel)base.Clone();
+            channel._digitalInputs = GetDigitalInputs();
+            channel._digitalOutputs = GetDigitalOutputs();
+            return channel;
+        }
     }
 }

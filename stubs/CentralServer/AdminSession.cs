@@ -161,6 +161,25 @@ namespace Garvanex.Data
         }
 
         /// <summary>
+        /// Opens the ONVIF imaging settings window of a channel: needs the camera.
+        /// </summary>
+        public void ShowChannelImagingProperties(int windowHandle, string title, int channelId)
+        {
+            CheckOpen();
+            throw new CSException(Error.NotAvailable);
+        }
+
+        /// <summary>
+        /// What the channel's device reports of its configuration (its digital inputs and
+        /// outputs): needs the camera.
+        /// </summary>
+        public ChannelConfigurationDefinitions GetChannelConfigurationDefinitions(int channelId)
+        {
+            CheckOpen();
+            throw new CSException(Error.NotAvailable);
+        }
+
+        /// <summary>
         /// Opens the analytics licence window of the server's native plug-in.
         /// </summary>
         public void ShowServerVcaLicenseProperties(int windowHandle, string title)

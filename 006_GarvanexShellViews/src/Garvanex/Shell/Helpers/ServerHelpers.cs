@@ -255,5 +255,17 @@ namespace Garvanex.Shell.Helpers
             result = default(TResult);
             return false;
         }
+
+        /// <summary>
+        /// Runs a call that returns nothing on the server's connection, as the overload above.
+        /// </summary>
+        public static void Execute(int serverId, Action<AdminSession> action)
+        {
+            Execute(serverId, x =>
+            {
+                action(x);
+                return true;
+            });
+        }
     }
 }
