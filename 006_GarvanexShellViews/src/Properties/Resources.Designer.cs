@@ -490,5 +490,6 @@ namespace Garvanex.Shell.Properties
         public static string BannerView_Information_Content_Format => ResourceManager.GetString(nameof(BannerView_Information_Content_Format), Culture);
         public static string BannerView_Limitation_Content => ResourceManager.GetString(nameof(BannerView_Limitation_Content), Culture);
         public static string ServerModelHelpers_CsObjectInfos_New_ExternalServicesGroup => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_ExternalServicesGroup), Culture);
+        public static string TimeBasedAccessPageView_Schedule_Caption => ResourceManager.GetString(nameof(TimeBasedAccessPageView_Schedule_Caption), Culture);
     }
 }

@@ -87,4 +87,67 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Groups
     {
         MembershipViewModel MembershipViewModel { get; }
     }
+
+    /// <summary>
+    /// The resources of one kind (tags, subjects) put on the edited resource. Each pick is a
+    /// <see cref="Relation"/> from the picked resource (parent) to the edited one (child): a new
+    /// pick adds one in the editor's update request, a dropped pick deletes it.
+    /// </summary>
+    public abstract class RelatedResourceSelectorViewModel<T> : ResourceSelectorViewModel where T : class, IResource
+    {
+        public override void Save(ICSObject resource, UpdateRequest request)
+        {
+            var selected = new HashSet<int>(SelectedItems.Select(x => x.Id));
+            foreach (var relation in GetRelations().Where(x => !selected.Contains(x.ParentId)))
+            {
+                request.UpdateRequestObjects.Add(relation.ToDeleteRequestObject());
+            }
+
+            foreach (var id in selected.Where(x => !LoadedIds.Contains(x)))
+            {
+                var relation = new Relation { Id = Globals.CurrentSession.IdGenerator.GetNextId(), ParentId = id, ChildId = resource.Id };
+                request.UpdateRequestObjects.Add(relation.ToUpdateRequestObject());
+            }
+        }
+
+        protected override IEnumerable<IResource> GetCandidates()
+        {
+            return Globals.CurrentSession.DataReader.Cache.Items.OfType<T>();
+        }
+
+        protected override IEnumerable<int> GetSelectedIds()
+        {
+            return GetRelations().Select(x => x.ParentId);
+        }
+
+        /// <summary>
+        /// The stored relations from resources of the kind to the edited resource; a new resource
+        /// has none.
+        /// </summary>
+        private IEnumerable<Relation> GetRelations()
+        {
+            if (Resource.IsNew())
+            {
+                return Enumerable.Empty<Relation>();
+            }
+
+            var candidates = Globals.CurrentSession.DataReader.GetCache<T>();
+            return Globals.CurrentSession.DataReader.GetCache<Relation>().Values
+                .Where(x => x.ChildId == Resource.Id && candidates.ContainsKey(x.ParentId)).ToList();
+        }
+    }
+
+    /// <summary>
+    /// The tags put on the edited resource.
+    /// </summary>
+    public class TagsViewModel : RelatedResourceSelectorViewModel<CentralServer.Tag>
+    {
+    }
+
+    /// <summary>
+    /// The subjects (faces, licence plates) put on the edited resource.
+    /// </summary>
+    public class SubjectsViewModel : RelatedResourceSelectorViewModel<CentralServer.Subject>
+    {
+    }
 }

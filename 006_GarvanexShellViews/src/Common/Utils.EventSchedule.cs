@@ -1,0 +1,33 @@
+using System.Linq;
+using System.Windows.Forms;
+using CentralServer;
+using Garvanex.Infrastructure.Bindings;
+
+namespace Garvanex.Shell.Views.Common
+{
+    public static partial class Utils
+    {
+        /// <summary>
+        /// Lets the user pick one of the event schedules, or none (id 0), starting at the given
+        /// one. Returns true and the picked id when the user accepts a choice.
+        /// </summary>
+        public static bool SelectEventSchedule(ref int scheduleId)
+        {
+            var items = new[] { new Resource { Title = Properties.Resources.None } }
+                .Concat(Globals.CurrentSession.DataReader.GetCache<EventSchedule>().Values.OrderBy(x => x.Title))
+                .ToList();
+            using (var list = new ListBox { Dock = DockStyle.Fill, Width = 300, Height = 300, DataSource = items, DisplayMember = nameof(Resource.Title) })
+            {
+                var current = scheduleId;
+                list.HandleCreated += (s, e) => list.SelectedItem = items.FirstOrDefault(x => x.Id == current);
+                if (!DialogUtils.ShowDialogView(list) || !(list.SelectedItem is Resource selected))
+                {
+                    return false;
+                }
+
+                scheduleId = selected.Id;
+                return true;
+            }
+        }
+    }
+}
