@@ -85,5 +85,9 @@ namespace CentralServer
         Subject = 61,
         RecordingProfile = 62,
         RecordingSchedule = 63,
+        /// <summary>
+        /// The permissions of a user or user group on one resource.
+        /// </summary>
+        ResourcePermission = 64,
     }
 }

@@ -9,5 +9,16 @@ namespace CentralServer
     [CSObjectType(CSObjectTypes.ScheduledPermission)]
     public class ScheduledPermission : Resource
     {
+        /// <summary>
+        /// The user or user group the permission is granted to.
+        /// </summary>
+        public int RecipientId { get; set; }
+
+        /// <summary>
+        /// The resource the permission is granted on.
+        /// </summary>
+        public int ResourceId { get; set; }
+
+        public UserPermissions Permissions { get; set; }
     }
 }

@@ -151,5 +151,10 @@ namespace CentralServer
         /// The calendar that limits when the user has access, 0 for always.
         /// </summary>
         public int ScheduleId { get; set; }
+
+        /// <summary>
+        /// What the user or the group's members may manage in the administration client.
+        /// </summary>
+        public AdminPermissions AdministrationPermissions { get; set; }
     }
 }

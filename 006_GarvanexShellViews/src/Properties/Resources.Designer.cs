@@ -491,5 +491,7 @@ namespace Garvanex.Shell.Properties
         public static string BannerView_Limitation_Content => ResourceManager.GetString(nameof(BannerView_Limitation_Content), Culture);
         public static string ServerModelHelpers_CsObjectInfos_New_ExternalServicesGroup => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_ExternalServicesGroup), Culture);
         public static string TimeBasedAccessPageView_Schedule_Caption => ResourceManager.GetString(nameof(TimeBasedAccessPageView_Schedule_Caption), Culture);
+        public static string ResourcePermissionTreeListView_Clear => ResourceManager.GetString(nameof(ResourcePermissionTreeListView_Clear), Culture);
+        public static string ResourcePermissionTreeListView_Inherited_Format => ResourceManager.GetString(nameof(ResourcePermissionTreeListView_Inherited_Format), Culture);
     }
 }

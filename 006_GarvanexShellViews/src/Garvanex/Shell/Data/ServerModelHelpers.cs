@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using CentralServer;
 using Garvanex.Shell.Properties;
+using Garvanex.Shell.Views.DetailViews.Shared.Permissions;
 
 namespace Garvanex.Shell.Data
 {
@@ -108,17 +109,62 @@ namespace Garvanex.Shell.Data
     
         /// <summary>
         /// The permission verbs a recipient of the first type (user, group) can hold on objects of
-        /// the second type. The table is still empty: it fills in with the permission pages, and
-        /// until then editors offer no permission pages.
+        /// the second type.
         /// </summary>
-        public static IEnumerable<string> GetVerbs(this CSObjectTypes recipientType, ResourceType resourceType)
+        public static IEnumerable<PermissionDefinition> GetVerbs(this CSObjectTypes recipientType, ResourceType resourceType)
         {
-            return Enumerable.Empty<string>();
+            return GetVerbs(ToResourceType(recipientType), resourceType);
         }
 
-        public static IEnumerable<string> GetVerbs(this ResourceType recipientType, CSObjectTypes resourceType)
+        public static IEnumerable<PermissionDefinition> GetVerbs(this ResourceType recipientType, CSObjectTypes resourceType)
         {
-            return Enumerable.Empty<string>();
+            return GetVerbs(recipientType, ToResourceType(resourceType));
+        }
+
+        /// <summary>
+        /// The permission verbs a recipient of the first kind can hold on resources of the second;
+        /// <see cref="ResourceType.All"/> on either side stands for every kind.
+        /// </summary>
+        public static IEnumerable<PermissionDefinition> GetVerbs(ResourceType recipientType, ResourceType resourceType)
+        {
+            if (recipientType != ResourceType.All && !PermissionRecipients.Contains(recipientType))
+            {
+                return Enumerable.Empty<PermissionDefinition>();
+            }
+
+            return Verbs.Where(x => resourceType == ResourceType.All || x.Key == resourceType)
+                .SelectMany(x => x.Value)
+                .Distinct()
+                .Select(x => new PermissionDefinition(x));
+        }
+
+        /// <summary>
+        /// The kinds of resource that can hold permissions.
+        /// </summary>
+        private static readonly ResourceType[] PermissionRecipients = { ResourceType.User, ResourceType.UserGroup };
+
+        /// <summary>
+        /// The verbs that can be granted on each kind of resource.
+        /// </summary>
+        private static readonly Dictionary<ResourceType, UserPermissions[]> Verbs = new Dictionary<ResourceType, UserPermissions[]>
+        {
+            { ResourceType.Channel, new[] { UserPermissions.View, UserPermissions.Control, UserPermissions.ViewArchive, UserPermissions.ExportArchive } },
+            { ResourceType.Device, new[] { UserPermissions.View, UserPermissions.Control } },
+            { ResourceType.ExternalService, new[] { UserPermissions.View, UserPermissions.Control } },
+        };
+
+        /// <summary>
+        /// The kind of the resources of an object type, or None for a type that is no resource.
+        /// </summary>
+        private static ResourceType ToResourceType(CSObjectTypes csObjectType)
+        {
+            Type type = CSObject.GetClass(csObjectType);
+            if (type == null || type.IsAbstract || !typeof(IResource).IsAssignableFrom(type))
+            {
+                return ResourceType.None;
+            }
+
+            return ((IResource)Activator.CreateInstance(type)).Type;
         }
     }
 }

@@ -1,0 +1,149 @@
+using System.Linq;
+using System.Windows.Forms;
+using CentralServer;
+using Garvanex.Data;
+using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.GenericGroup;
+using Garvanex.Shell.Views.DetailViews.Shared.AdministrationProfile;
+using Garvanex.Shell.Views.DetailViews.Shared.Groups;
+using Garvanex.Shell.Views.DetailViews.Shared.Permissions;
+using Garvanex.Shell.Views.DetailViews.User;
+using Garvanex.Views;
+using Xunit;
+
+namespace Garvanex.Tests.Shell
+{
+    /// <summary>
+    /// The pages every editor shares (permissions, tags, administration profile, time-based
+    /// access), joined to their editors as the frame joins them, against the server stand-in.
+    /// </summary>
+    public class SharedPagesTests : StandInSessionTest
+    {
+        /// <summary>
+        /// An editor of devices that joins the resource pages and the tags page.
+        /// </summary>
+        private class DeviceEditor : ResourceViewModel<Device>
+        {
+            public DeviceEditor()
+            {
+                PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.Tags));
+            }
+        }
+
+        private T Add<T>(T csObject) where T : CSObject, new()
+        {
+            csObject.Id = Session.IdGenerator.GetNextId();
+            var request = new UpdateRequest();
+            request.UpdateRequestObjects.Add(csObject.ToUpdateRequestObject());
+            var result = Session.DataManager.Update(request);
+            return Session.DataManager.LoadObjectEx<T>(result.GetId(csObject.Id));
+        }
+
+        private User Admin => Session.DataReader.Cache.GetReadOnlyEntityMap<User>().Values.Single(x => x.Title == "admin");
+
+        [Fact]
+        public void AVerbCheckedOnTheUsersPermissionsPageIsStoredAndShownOnTheResourcesPageWhereRemovingRevokesIt()
+        {
+            var camera = Add(new Device { Title = "Gate camera" });
+            var operators = Add(new UserGroup { Title = "Operators", Members = { Admin.Id } });
+            Add(new ResourcePermission { RecipientId = operators.Id, ResourceId = camera.Id, Permissions = UserPermissions.View });
+
+            var editor = new UserViewModel();
+            editor.SetPageViewModel(PageViewType.Details, new UserDetailViewModel());
+            var view = new BaseObjectView { ViewModel = editor };
+            view.ViewInfos.Add(PageViewType.UserResources, new ViewInfo
+            {
+                Text = "Resources",
+                Activator = () => new ViewWrapper { View = new PermissionsView { ViewModel = new UserResourcesViewModel() } }
+            });
+            view.CreatePages();
+            editor.Open(Admin.Id);
+            var wrapper = new ViewWrapper { View = view, ViewHeaderControlMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons };
+            using (var form = new Form())
+            {
+                form.Controls.Add(wrapper);
+                form.Show();
+                Application.DoEvents();
+
+                var available = (ListBox)view.Controls.Find("_available", true).Single();
+                available.SelectedItem = available.Items.Cast<IResource>().Single(x => x.Id == camera.Id);
+                ((Button)view.Controls.Find("_add", true).Single()).PerformClick();
+                var tree = view.Controls.Find("_tree", true).OfType<TreeView>().Single();
+                var verbs = tree.Nodes.Cast<TreeNode>().Single().Nodes.Cast<TreeNode>().ToList();
+                // The group's verb is marked as held through it.
+                Assert.Equal(new[] { "View (through a group)", "Control" }, verbs.Select(x => x.Text));
+                verbs[1].Checked = true;
+                ((Button)wrapper.AcceptButton).PerformClick();
+            }
+
+            Assert.True(editor.Result.IsApplied);
+            var stored = Session.DataReader.GetData<ResourcePermission>().Values.Single(x => x.RecipientId == Admin.Id);
+            Assert.Equal(camera.Id, stored.ResourceId);
+            Assert.Equal(UserPermissions.Control, stored.Permissions);
+
+            var deviceEditor = new DeviceEditor();
+            deviceEditor.SetPageViewModel(PageViewType.ResourceUsers, new ResourcesUsersViewModel());
+            deviceEditor.Open(camera.Id);
+            var users = deviceEditor.GetViewModel<ResourcesUsersViewModel>(PageViewType.ResourceUsers);
+            Assert.Equal(new[] { "admin", "Operators" }, users.SelectedResources.Select(x => x.Title).OrderBy(x => x));
+            Assert.Equal(UserPermissions.Control, Assert.Single(users.PermissionGridItems, x => x.IsSelected && x.Resource.Id == Admin.Id).Definition.Permission);
+
+            users.RemoveResource(Admin.Id);
+            Assert.True(users.IsChanged);
+            deviceEditor.Close(true);
+            Assert.Equal(new[] { operators.Id }, Session.DataReader.GetData<ResourcePermission>().Values.Select(x => x.RecipientId));
+        }
+
+        [Fact]
+        public void ATagPickedForADeviceIsLinkedToItAndUnlinkedWhenDropped()
+        {
+            var tag = Add(new Tag { Title = "Entrance" });
+            var camera = Add(new Device { Title = "Gate camera" });
+            DeviceEditor Open()
+            {
+                var editor = new DeviceEditor();
+                editor.SetPageViewModel(PageViewType.Tags, new TagsViewModel());
+                editor.Open(camera.Id);
+                return editor;
+            }
+
+            var first = Open();
+            first.GetViewModel<TagsViewModel>(PageViewType.Tags).Select(tag.Id);
+            first.Close(true);
+            var relation = Session.DataReader.GetData<Relation>().Values.Single();
+            Assert.Equal(tag.Id, relation.ParentId);
+            Assert.Equal(camera.Id, relation.ChildId);
+
+            var second = Open();
+            var tags = second.GetViewModel<TagsViewModel>(PageViewType.Tags);
+            Assert.Equal(tag.Id, tags.SelectedItems.Single().Id);
+            tags.Unselect(tag.Id);
+            second.Close(true);
+            Assert.Empty(Session.DataReader.GetData<Relation>());
+        }
+
+        [Fact]
+        public void TheAdministrationPermissionsGrantedToAGroupAreStoredInItsUserProfile()
+        {
+            var group = Add(new UserGroup { Title = "Administrators" });
+            GenericGroupViewModel<UserGroup> Open()
+            {
+                var editor = new GenericGroupViewModel<UserGroup>();
+                editor.SetPageViewModel(PageViewType.AdministrationProfile, new AdministrationProfilePageViewModel());
+                editor.Open(group.Id);
+                return editor;
+            }
+
+            var first = Open();
+            var profilePage = first.GetViewModel<AdministrationProfilePageViewModel>(PageViewType.AdministrationProfile);
+            Assert.False(profilePage.HasPermission(AdminPermissions.ManageUsers));
+            profilePage.SetPermission(AdminPermissions.ManageUsers, true);
+            Assert.True(profilePage.IsChanged);
+            first.Close(true);
+
+            var profile = Session.DataReader.GetData<UserProfile>().Values.Single(x => x.ResourceId == group.Id);
+            Assert.Equal(AdminPermissions.ManageUsers, profile.AdministrationPermissions);
+            Assert.True(Open().GetViewModel<AdministrationProfilePageViewModel>(PageViewType.AdministrationProfile).HasPermission(AdminPermissions.ManageUsers));
+        }
+    }
+}
