@@ -2,17 +2,25 @@ using System.Collections.Generic;
 using System.Linq;
 using CentralServer;
 using Garvanex.Data;
+using Garvanex.Shell.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Shared.Permissions
 {
     /// <summary>
     /// A permissions page over the stored <see cref="ResourcePermission"/> objects, one per
     /// recipient and resource: it loads those that touch the edited object and saves the edited
-    /// verbs back into them (an update, a new object, or a delete once no verb is left).
+    /// verbs back into them (an update, a new object, or a delete once no verb is left). The
+    /// edited object is the recipient (one row per resource) or the resource (one row per
+    /// recipient).
     /// </summary>
     public abstract class ResourcePermissionsViewModel : BasePermissionsViewModel, ICSObjectPageViewModel
     {
         private List<ResourcePermission> _stored = new List<ResourcePermission>();
+
+        /// <summary>
+        /// Every stored permission read with the page, for the verbs held through groups.
+        /// </summary>
+        private List<ResourcePermission> _inheritable = new List<ResourcePermission>();
 
         public void Load(ICSObject resource, ObjectResult response)
         {
@@ -89,9 +97,29 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Permissions
         }
 
         /// <summary>
-        /// Whether a stored permission belongs on this page.
+        /// Whether the edited object is the recipient of the permissions, not their resource.
         /// </summary>
-        protected abstract bool IsShown(ResourcePermission permission);
+        protected abstract bool IsRecipientEdited { get; }
+
+        protected override PermissionMap CreatePermissionMap()
+        {
+            return IsRecipientEdited ? new PermissionMap(x => x.ResourceId) : new PermissionMap(x => x.RecipientId);
+        }
+
+        protected override IList<PermissionDefinition> GetPermissionDefinitions(IResource row)
+        {
+            return GetVerbs(row).ToList();
+        }
+
+        protected override IReadOnlyCollection<IResource> GetResources()
+        {
+            return Globals.CurrentSession.DataReader.Cache.Items.OfType<IResource>().Where(x => GetVerbs(x).Any()).ToList();
+        }
+
+        protected override PermissionBinding GetUserPermission(IResource row, UserPermissions verb)
+        {
+            return IsRecipientEdited ? new PermissionBinding(Resource.Id, row.Id, verb) : new PermissionBinding(row.Id, Resource.Id, verb);
+        }
 
         /// <summary>
         /// A user holds a verb through a group when a group the user is a member of holds it on
@@ -106,6 +134,17 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.Permissions
                 && group.Members.Contains(binding.RecipientId));
         }
 
-        private List<ResourcePermission> _inheritable = new List<ResourcePermission>();
+        private bool IsShown(ResourcePermission permission)
+        {
+            return IsRecipientEdited ? permission.RecipientId == Resource.Id : permission.ResourceId == Resource.Id;
+        }
+
+        /// <summary>
+        /// The verbs between the edited object and a row, the recipient first.
+        /// </summary>
+        private IEnumerable<PermissionDefinition> GetVerbs(IResource row)
+        {
+            return IsRecipientEdited ? ServerModelHelpers.GetVerbs(Resource.Type, row.Type) : ServerModelHelpers.GetVerbs(row.Type, Resource.Type);
+        }
     }
 }
