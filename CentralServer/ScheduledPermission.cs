@@ -20,5 +20,17 @@ namespace CentralServer
         public int ResourceId { get; set; }
 
         public UserPermissions Permissions { get; set; }
+
+        /// <summary>
+        /// When the permission starts and ends, as server times.
+        /// </summary>
+        public DateTime StartTime { get; set; }
+
+        public DateTime EndTime { get; set; }
+
+        /// <summary>
+        /// The server deletes the permission once it has ended.
+        /// </summary>
+        public bool AutoDelete { get; set; }
     }
 }

@@ -4,6 +4,7 @@ using CentralServer;
 using Garvanex.Data;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.GenericGroup;
+using Garvanex.Shell.Views.DetailViews.ScheduledPermission;
 using Garvanex.Shell.Views.DetailViews.Shared.AdministrationProfile;
 using Garvanex.Shell.Views.DetailViews.Shared.Groups;
 using Garvanex.Shell.Views.DetailViews.Shared.Permissions;
@@ -144,6 +145,30 @@ namespace Garvanex.Tests.Shell
             var profile = Session.DataReader.GetData<UserProfile>().Values.Single(x => x.ResourceId == group.Id);
             Assert.Equal(AdminPermissions.ManageUsers, profile.AdministrationPermissions);
             Assert.True(Open().GetViewModel<AdministrationProfilePageViewModel>(PageViewType.AdministrationProfile).HasPermission(AdminPermissions.ManageUsers));
+        }
+
+        [Fact]
+        public void AScheduledPermissionOffersTheVerbsOfItsRecipientAndResourceAndStoresTheCheckedOnes()
+        {
+            var camera = Add(new Device { Title = "Gate camera" });
+            var editor = new ScheduledPermissionViewModel();
+            editor.SetPageViewModel(PageViewType.Details, new ScheduledPermissionDetailViewModel());
+            editor.SetPageViewModel(PageViewType.ScheduledPermissionPermissions, new ScheduledPermissionPermissionsViewModel());
+            editor.Open(0);
+            var verbs = editor.GetViewModel<ScheduledPermissionPermissionsViewModel>(PageViewType.ScheduledPermissionPermissions);
+            Assert.Empty(verbs.PermissionGridItems);
+
+            editor.Details.RecipientId = Admin.Id;
+            editor.Details.ResourceId = camera.Id;
+            Assert.Equal(new[] { "View", "Control" }, verbs.PermissionGridItems.Select(x => x.Definition.Title));
+            verbs.PermissionGridItems[1].IsSelected = true;
+            editor.Close(true);
+
+            var stored = Session.DataReader.GetData<ScheduledPermission>().Values.Single();
+            Assert.Equal(Admin.Id, stored.RecipientId);
+            Assert.Equal(camera.Id, stored.ResourceId);
+            Assert.Equal(UserPermissions.Control, stored.Permissions);
+            Assert.True(stored.EndTime > stored.StartTime);
         }
     }
 }

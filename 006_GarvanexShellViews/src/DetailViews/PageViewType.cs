@@ -134,5 +134,6 @@ namespace Garvanex.Shell.Views.DetailViews
         Watchdog,
         WriteToApplicationLogAction,
         WriteToAuditLogAction,
+        ScheduledPermissionPermissions,
     }
 }

@@ -493,5 +493,6 @@ namespace Garvanex.Shell.Properties
         public static string TimeBasedAccessPageView_Schedule_Caption => ResourceManager.GetString(nameof(TimeBasedAccessPageView_Schedule_Caption), Culture);
         public static string ResourcePermissionTreeListView_Clear => ResourceManager.GetString(nameof(ResourcePermissionTreeListView_Clear), Culture);
         public static string ResourcePermissionTreeListView_Inherited_Format => ResourceManager.GetString(nameof(ResourcePermissionTreeListView_Inherited_Format), Culture);
+        public static string ScheduledPermissionDetailViewModel_EndBeforeStart_Error => ResourceManager.GetString(nameof(ScheduledPermissionDetailViewModel_EndBeforeStart_Error), Culture);
     }
 }
