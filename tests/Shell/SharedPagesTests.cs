@@ -1,7 +1,9 @@
 using System.Linq;
 using System.Windows.Forms;
 using CentralServer;
+using Garvanex.Controls;
 using Garvanex.Data;
+using Garvanex.Shell;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.GenericGroup;
 using Garvanex.Shell.Views.DetailViews.ScheduledPermission;
@@ -42,6 +44,22 @@ namespace Garvanex.Tests.Shell
 
         private User Admin => Session.DataReader.Cache.GetReadOnlyEntityMap<User>().Values.Single(x => x.Title == "admin");
 
+        /// <summary>
+        /// Shows the editor in its dialog wrapper, lets the user work in it, then clicks OK.
+        /// </summary>
+        private static void ShowAndAccept(BaseObjectView view, System.Action use)
+        {
+            var wrapper = new ViewWrapper { View = view, ViewHeaderControlMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons };
+            using (var form = new Form())
+            {
+                form.Controls.Add(wrapper);
+                form.Show();
+                Application.DoEvents();
+                use();
+                ((Button)wrapper.AcceptButton).PerformClick();
+            }
+        }
+
         [Fact]
         public void AVerbCheckedOnTheUsersPermissionsPageIsStoredAndShownOnTheResourcesPageWhereRemovingRevokesIt()
         {
@@ -59,13 +77,8 @@ namespace Garvanex.Tests.Shell
             });
             view.CreatePages();
             editor.Open(Admin.Id);
-            var wrapper = new ViewWrapper { View = view, ViewHeaderControlMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons };
-            using (var form = new Form())
+            ShowAndAccept(view, () =>
             {
-                form.Controls.Add(wrapper);
-                form.Show();
-                Application.DoEvents();
-
                 var available = (ListBox)view.Controls.Find("_available", true).Single();
                 available.SelectedItem = available.Items.Cast<IResource>().Single(x => x.Id == camera.Id);
                 ((Button)view.Controls.Find("_add", true).Single()).PerformClick();
@@ -74,8 +87,7 @@ namespace Garvanex.Tests.Shell
                 // The group's verb is marked as held through it.
                 Assert.Equal(new[] { "View (through a group)", "Control" }, verbs.Select(x => x.Text));
                 verbs[1].Checked = true;
-                ((Button)wrapper.AcceptButton).PerformClick();
-            }
+            });
 
             Assert.True(editor.Result.IsApplied);
             var stored = Session.DataReader.GetData<ResourcePermission>().Values.Single(x => x.RecipientId == Admin.Id);
@@ -169,6 +181,39 @@ namespace Garvanex.Tests.Shell
             Assert.Equal(camera.Id, stored.ResourceId);
             Assert.Equal(UserPermissions.Control, stored.Permissions);
             Assert.True(stored.EndTime > stored.StartTime);
+        }
+
+        [Fact]
+        public void TheScheduledPermissionPagesShowTheStoredGrantAndTheClearButtonRevokesItsVerbs()
+        {
+            if (UiGlobals.ImageStore16 == null)
+            {
+                Program.LoadImageStores();
+            }
+            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
+            var camera = Add(new Device { Title = "Gate camera" });
+            var grant = Add(new ScheduledPermission { RecipientId = Admin.Id, ResourceId = camera.Id, Permissions = UserPermissions.View | UserPermissions.Control, StartTime = System.DateTime.Today, EndTime = System.DateTime.Today.AddDays(2) });
+            var editor = new ScheduledPermissionViewModel();
+            var view = new BaseObjectView { ViewModel = editor };
+            view.ViewInfos.Add(PageViewType.Details, new ViewInfo { Text = "Details", Activator = () => new ViewWrapper { View = new ScheduledPermissionDetailView { ViewModel = new ScheduledPermissionDetailViewModel() } } });
+            view.ViewInfos.Add(PageViewType.ScheduledPermissionPermissions, new ViewInfo { Text = "Permissions", Activator = () => new ViewWrapper { View = new ScheduledPermissionPermissionsView { ViewModel = new ScheduledPermissionPermissionsViewModel() } } });
+            view.CreatePages();
+            editor.Open(grant.Id);
+            ShowAndAccept(view, () =>
+            {
+                var recipient = (Garvanex.Controls.UserControls.GarvanexIconEditBox)view.Controls.Find("_recipientId", true).Single();
+                Assert.Equal("admin", recipient.GarvanexIconTextEditButton.IconTextEdit.Text);
+                ((ListBox)view.Controls.Find("_pageList", true).Single()).SelectedIndex = 1;
+                Application.DoEvents();
+                var tree = view.Controls.Find("_tree", true).OfType<TreeView>().Single();
+                Assert.All(tree.Nodes.Cast<TreeNode>().Single().Nodes.Cast<TreeNode>(), x => Assert.True(x.Checked));
+
+                ((Button)view.Controls.Find("_clear", true).Single()).PerformClick();
+                Assert.All(tree.Nodes.Cast<TreeNode>().Single().Nodes.Cast<TreeNode>(), x => Assert.False(x.Checked));
+            });
+
+            Assert.True(editor.Result.IsApplied);
+            Assert.Equal(UserPermissions.None, Session.DataManager.LoadObjectEx<ScheduledPermission>(grant.Id).Permissions);
         }
     }
 }

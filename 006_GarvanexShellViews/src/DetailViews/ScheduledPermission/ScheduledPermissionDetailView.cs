@@ -10,7 +10,6 @@ using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Controls.BaseUserControls;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.ViewModel.DetailViewModel;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 
@@ -169,7 +168,7 @@ namespace Garvanex.Shell.Views.DetailViews.ScheduledPermission
             this._recipientId.EditMaximumSize = new System.Drawing.Size(380, 0);
             this._recipientId.IconTextEditButtonMaximumSize = new System.Drawing.Size(0, 0);
             this._recipientId.IconTextEditProperties.Image = null;
-            this._recipientId.IconTextEditProperties.ImageHorizontalAlignment = CustomIconTextEdit.ImageHorizontalAlignment.Left;
+            this._recipientId.IconTextEditProperties.ImageHorizontalAlignment = Garvanex.Controls.Editors.CustomIconTextEdit.ImageHorizontalAlignment.Left;
             this._recipientId.IconTextEditProperties.ReadOnly = true;
             this._recipientId.IsButtonVisible = true;
             this._recipientId.Name = "_recipientId";
@@ -180,7 +179,7 @@ namespace Garvanex.Shell.Views.DetailViews.ScheduledPermission
             this._resourceId.EditMaximumSize = new System.Drawing.Size(380, 0);
             this._resourceId.IconTextEditButtonMaximumSize = new System.Drawing.Size(0, 0);
             this._resourceId.IconTextEditProperties.Image = null;
-            this._resourceId.IconTextEditProperties.ImageHorizontalAlignment = CustomIconTextEdit.ImageHorizontalAlignment.Left;
+            this._resourceId.IconTextEditProperties.ImageHorizontalAlignment = Garvanex.Controls.Editors.CustomIconTextEdit.ImageHorizontalAlignment.Left;
             this._resourceId.IconTextEditProperties.ReadOnly = true;
             this._resourceId.IsButtonVisible = true;
             this._resourceId.Name = "_resourceId";
