@@ -10,6 +10,7 @@ using Garvanex.Shell.Views.DetailViews.ScheduledPermission;
 using Garvanex.Shell.Views.DetailViews.Shared.AdministrationProfile;
 using Garvanex.Shell.Views.DetailViews.Shared.Groups;
 using Garvanex.Shell.Views.DetailViews.Shared.Permissions;
+using Garvanex.Shell.Views.DetailViews.Shared.TimeBasedAccess;
 using Garvanex.Shell.Views.DetailViews.User;
 using Garvanex.Views;
 using Xunit;
@@ -43,6 +44,18 @@ namespace Garvanex.Tests.Shell
         }
 
         private User Admin => Session.DataReader.Cache.GetReadOnlyEntityMap<User>().Values.Single(x => x.Title == "admin");
+
+        /// <summary>
+        /// The icons and formatters the program loads at its start, which the pages show.
+        /// </summary>
+        private static void LoadImagesAndFormatters()
+        {
+            if (UiGlobals.ImageStore16 == null)
+            {
+                Program.LoadImageStores();
+            }
+            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
+        }
 
         /// <summary>
         /// Shows the editor in its dialog wrapper, lets the user work in it, then clicks OK.
@@ -136,27 +149,34 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
-        public void TheAdministrationPermissionsGrantedToAGroupAreStoredInItsUserProfile()
+        public void TheAdministrationProfilePageOfAGroupStoresTheCheckedPermissionsInTheProfileItSharesWithTimeBasedAccess()
         {
+            LoadImagesAndFormatters();
             var group = Add(new UserGroup { Title = "Administrators" });
-            GenericGroupViewModel<UserGroup> Open()
+            var schedule = Add(new EventSchedule { Title = "Office hours" });
+            var stored = Add(new UserProfile { ResourceId = group.Id, ScheduleId = schedule.Id });
+            var editor = new GenericGroupViewModel<UserGroup>();
+            var view = new BaseObjectView { ViewModel = editor };
+            view.ViewInfos.Add(PageViewType.AdministrationProfile, new ViewInfo { Text = "Profile", Activator = () => new AdministrationProfilePageView { ViewModel = new AdministrationProfilePageViewModel() } });
+            view.ViewInfos.Add(PageViewType.TimeBasedAccess, new ViewInfo { Text = "Access", Activator = () => new ViewWrapper { View = new TimeBasedAccessPageView { ViewModel = new TimeBasedAccessPageViewModel() } } });
+            view.CreatePages();
+            editor.Open(group.Id);
+            ShowAndAccept(view, () =>
             {
-                var editor = new GenericGroupViewModel<UserGroup>();
-                editor.SetPageViewModel(PageViewType.AdministrationProfile, new AdministrationProfilePageViewModel());
-                editor.Open(group.Id);
-                return editor;
-            }
+                var manageUsers = (CheckBox)view.Controls.Find("_ManageUsers", true).Single();
+                Assert.False(manageUsers.Checked);
+                manageUsers.Checked = true;
+                ((ListBox)view.Controls.Find("_pageList", true).Single()).SelectedIndex = 1;
+                Application.DoEvents();
+                var scheduleBox = (Garvanex.Controls.UserControls.GarvanexIconEditBox)view.Controls.Find("_schedule", true).Single();
+                Assert.Equal("Office hours", scheduleBox.GarvanexIconTextEditButton.IconTextEdit.Text);
+            });
 
-            var first = Open();
-            var profilePage = first.GetViewModel<AdministrationProfilePageViewModel>(PageViewType.AdministrationProfile);
-            Assert.False(profilePage.HasPermission(AdminPermissions.ManageUsers));
-            profilePage.SetPermission(AdminPermissions.ManageUsers, true);
-            Assert.True(profilePage.IsChanged);
-            first.Close(true);
-
+            Assert.True(editor.Result.IsApplied);
             var profile = Session.DataReader.GetData<UserProfile>().Values.Single(x => x.ResourceId == group.Id);
+            Assert.Equal(stored.Id, profile.Id);
             Assert.Equal(AdminPermissions.ManageUsers, profile.AdministrationPermissions);
-            Assert.True(Open().GetViewModel<AdministrationProfilePageViewModel>(PageViewType.AdministrationProfile).HasPermission(AdminPermissions.ManageUsers));
+            Assert.Equal(schedule.Id, profile.ScheduleId);
         }
 
         [Fact]
@@ -186,11 +206,7 @@ namespace Garvanex.Tests.Shell
         [Fact]
         public void TheScheduledPermissionPagesShowTheStoredGrantAndTheClearButtonRevokesItsVerbs()
         {
-            if (UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
+            LoadImagesAndFormatters();
             var camera = Add(new Device { Title = "Gate camera" });
             var grant = Add(new ScheduledPermission { RecipientId = Admin.Id, ResourceId = camera.Id, Permissions = UserPermissions.View | UserPermissions.Control, StartTime = System.DateTime.Today, EndTime = System.DateTime.Today.AddDays(2) });
             var editor = new ScheduledPermissionViewModel();
