@@ -88,6 +88,6 @@ namespace CentralServer
         /// <summary>
         /// The permissions of a user or user group on one resource.
         /// </summary>
-        ResourcePermission = 64,
+        ResourcePermission = 66,
     }
 }

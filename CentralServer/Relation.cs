@@ -3,8 +3,7 @@ using System;
 namespace CentralServer
 {
     /// <summary>
-    /// A link between two resources: an external service and the channel it serves, a tag or a
-    /// subject and the resource it is put on.
+    /// A link from one resource to another, such as an external service to the channels it serves.
     /// </summary>
     [Serializable]
     [CSObjectType(CSObjectTypes.Relation)]
