@@ -101,5 +101,8 @@ namespace CentralServer
         /// </summary>
         UserCalendar = 67,
         OAuth2AuthProvider = 68,
+        /// The permissions of a user or user group on one resource.
+        /// </summary>
+        ResourcePermission = 66,
     }
 }

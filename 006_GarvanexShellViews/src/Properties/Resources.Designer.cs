@@ -509,5 +509,9 @@ namespace Garvanex.Shell.Properties
         public static string ServerConnectionView_InternetIp_Caption => ResourceManager.GetString(nameof(ServerConnectionView_InternetIp_Caption), Culture);
         public static string ServerConnectionView_InternetVmsPort_Caption => ResourceManager.GetString(nameof(ServerConnectionView_InternetVmsPort_Caption), Culture);
         public static string ServerConnectionView_InternetHttpPort_Caption => ResourceManager.GetString(nameof(ServerConnectionView_InternetHttpPort_Caption), Culture);
+        public static string TimeBasedAccessPageView_Schedule_Caption => ResourceManager.GetString(nameof(TimeBasedAccessPageView_Schedule_Caption), Culture);
+        public static string ResourcePermissionTreeListView_Clear => ResourceManager.GetString(nameof(ResourcePermissionTreeListView_Clear), Culture);
+        public static string ResourcePermissionTreeListView_Inherited_Format => ResourceManager.GetString(nameof(ResourcePermissionTreeListView_Inherited_Format), Culture);
+        public static string ScheduledPermissionDetailViewModel_EndBeforeStart_Error => ResourceManager.GetString(nameof(ScheduledPermissionDetailViewModel_EndBeforeStart_Error), Culture);
     }
 }
