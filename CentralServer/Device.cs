@@ -13,5 +13,34 @@ namespace CentralServer
         {
             get { return ResourceType.Device; }
         }
+
+        /// <summary>
+        /// The device's network address; a device reached by a URI holds the whole URI here.
+        /// </summary>
+        public string Host { get; set; }
+
+        public int Port { get; set; }
+
+        /// <summary>
+        /// Whether the device is reached over HTTPS rather than HTTP.
+        /// </summary>
+        public bool Secure { get; set; }
+
+        public string Username { get; set; }
+
+        /// <summary>
+        /// The password the server signs in to the device with.
+        /// </summary>
+        public string Password { get; set; }
+
+        /// <summary>
+        /// The channels a device with AI relays (Panasonic) maps its relays 2 to 4 to; 0 when a
+        /// relay is not mapped.
+        /// </summary>
+        public int AiRelayChannelId2 { get; set; }
+
+        public int AiRelayChannelId3 { get; set; }
+
+        public int AiRelayChannelId4 { get; set; }
     }
 }

@@ -490,5 +490,7 @@ namespace Garvanex.Shell.Properties
         public static string BannerView_Information_Content_Format => ResourceManager.GetString(nameof(BannerView_Information_Content_Format), Culture);
         public static string BannerView_Limitation_Content => ResourceManager.GetString(nameof(BannerView_Limitation_Content), Culture);
         public static string ServerModelHelpers_CsObjectInfos_New_ExternalServicesGroup => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_ExternalServicesGroup), Culture);
+        public static string NetworkPageDetailViewModel_PingDevice_Reply_Format => ResourceManager.GetString(nameof(NetworkPageDetailViewModel_PingDevice_Reply_Format), Culture);
+        public static string NetworkPageDetailViewModel_PingDevice_NoReply_Format => ResourceManager.GetString(nameof(NetworkPageDetailViewModel_PingDevice_NoReply_Format), Culture);
     }
 }

@@ -74,8 +74,8 @@ namespace Garvanex.Shell.Views.DetailViews.Device
             // DisableOnExecute keeps the button disabled while its command runs, preventing
             // overlapping runs from repeated clicks.
             ControlBindings.AddCommandBinding(_openDeviceInBrowser, _viewModel.OpenDeviceInBrowserCommand,
-                BindingOptions.DisableOnExecute);
-            ControlBindings.AddCommandBinding(_pingDevice, _viewModel.PingDeviceCommand, BindingOptions.DisableOnExecute);
+                BindingOptions.Enabled);
+            ControlBindings.AddCommandBinding(_pingDevice, _viewModel.PingDeviceCommand, BindingOptions.Enabled);
             // Shows the 16x16 loading image only while IsPingingDevice is true; null clears it
             // afterwards.
             ControlBindings.AddActionBinding(_pingDevice, _viewModel, x => x.IsPingingDevice,

@@ -2,7 +2,6 @@ using System;
 using System.Linq.Expressions;
 using Garvanex.Controls.Helpers;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Maps.ViewModels;
 using Garvanex.Shell.Helpers;
 
 namespace Garvanex.Shell.Views.DetailViews.Device
@@ -30,11 +29,11 @@ namespace Garvanex.Shell.Views.DetailViews.Device
             ControlBindings.BindResourceId(_channelId2.GarvanexIconTextEditButton.IconTextEdit, viewModel, x => x.ChannelId2);
             // AsyncExecute runs the channel-picker command asynchronously. The edit fields are
             // read-only, so this button is the only way to change a channel.
-            ControlBindings.AddCommandBinding(_channelId2.GarvanexIconTextEditButton.SimpleButton, viewModel, x => x.SelectChannelId2Command, BindingOptions.Default, BindingOptions.AsyncExecute);
+            ControlBindings.AddCommandBinding(_channelId2.GarvanexIconTextEditButton.SimpleButton, viewModel, x => x.SelectChannelId2Command, BindingOptions.Visible, BindingOptions.Enabled);
             ControlBindings.BindResourceId(_channelId3.GarvanexIconTextEditButton.IconTextEdit, viewModel, x => x.ChannelId3);
-            ControlBindings.AddCommandBinding(_channelId3.GarvanexIconTextEditButton.SimpleButton, viewModel, x => x.SelectChannelId3Command, BindingOptions.Default, BindingOptions.AsyncExecute);
+            ControlBindings.AddCommandBinding(_channelId3.GarvanexIconTextEditButton.SimpleButton, viewModel, x => x.SelectChannelId3Command, BindingOptions.Visible, BindingOptions.Enabled);
             ControlBindings.BindResourceId(_channelId4.GarvanexIconTextEditButton.IconTextEdit, viewModel, x => x.ChannelId4);
-            ControlBindings.AddCommandBinding(_channelId4.GarvanexIconTextEditButton.SimpleButton, viewModel, x => x.SelectChannelId4Command, BindingOptions.Default, BindingOptions.AsyncExecute);
+            ControlBindings.AddCommandBinding(_channelId4.GarvanexIconTextEditButton.SimpleButton, viewModel, x => x.SelectChannelId4Command, BindingOptions.Visible, BindingOptions.Enabled);
             // Registers an error manager whose DataSource is the view model, so validation errors
             // raised by the view model appear on this page's controls.
             ControlBindings.Register(new DxPropertyErrorManager(this) {DataSource = ViewModel});
