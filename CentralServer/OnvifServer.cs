@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace CentralServer
 {
@@ -12,6 +14,18 @@ namespace CentralServer
         public override ResourceType Type
         {
             get { return ResourceType.OnvifServer; }
+        }
+
+        /// <summary>
+        /// The ids of the channels the ONVIF server gives to other systems.
+        /// </summary>
+        public List<int> Channels { get; set; } = new List<int>();
+
+        public override object Clone()
+        {
+            var clone = (OnvifServer)base.Clone();
+            clone.Channels = Channels.ToList();
+            return clone;
         }
     }
 }

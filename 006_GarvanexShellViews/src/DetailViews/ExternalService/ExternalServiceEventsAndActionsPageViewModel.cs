@@ -1,0 +1,9 @@
+namespace Garvanex.Shell.Views.DetailViews.ExternalService
+{
+    /// <summary>
+    /// The events and actions page of an external service.
+    /// </summary>
+    public class ExternalServiceEventsAndActionsPageViewModel : PlainPageViewModel
+    {
+    }
+}
