@@ -42,5 +42,16 @@ namespace CentralServer
         public int AiRelayChannelId3 { get; set; }
 
         public int AiRelayChannelId4 { get; set; }
+
+        /// <summary>
+        /// The id of the device's model (a DeviceModelWrapper of the client's catalog).
+        /// </summary>
+        public int ModelId { get; set; }
+
+        /// <summary>
+        /// The device's settings of its model's features: a JSON object with one element per
+        /// feature key.
+        /// </summary>
+        public string Configuration { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using CentralServer;
 
 namespace Garvanex.Data
@@ -11,5 +12,11 @@ namespace Garvanex.Data
         {
             Id = id;
         }
+
+        /// <summary>
+        /// The model's defaults of each feature it offers, as JSON under the feature's key (see
+        /// DeviceModelFeature).
+        /// </summary>
+        public IDictionary<string, string> DataDictionary { get; } = new Dictionary<string, string>();
     }
 }

@@ -1,5 +1,4 @@
 using CentralServer;
-using CentralServerClient;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Utililities;
@@ -73,7 +72,7 @@ namespace Garvanex.Shell.Views.DetailViews.Device
             // New devices, and models whose data dictionary has no ONVIF entry, fall back to
             // legacy authentication on; other models fall back to off. Stored values always win
             // over either default.
-            if (device.IsNew() || !model.DataDictionary.ContainsKey(DeviceModelFeature.DeviceOnvif))
+            if (device.IsNew() || model?.DataDictionary.ContainsKey(DeviceModelFeature.DeviceOnvif) != true)
             {
                 UseLegacyAuthentication = onvifConfig?.UseLegacyAuthentication ?? true;
                 DisableCache = onvifConfig?.DisableCache ?? false;

@@ -1,0 +1,16 @@
+namespace Garvanex.Infrastructure.Bindings
+{
+    /// <summary>
+    /// The keys of the features a device model offers: a model's data dictionary holds the
+    /// feature's defaults under its key, and a device's configuration holds its settings of the
+    /// feature under the same key.
+    /// </summary>
+    public static class DeviceModelFeature
+    {
+        public const string ChannelVnc = nameof(ChannelVnc);
+
+        public const string DeviceOnvif = nameof(DeviceOnvif);
+
+        public const string DeviceMobotixVaxAlprOnvifPlugin = nameof(DeviceMobotixVaxAlprOnvifPlugin);
+    }
+}
