@@ -1,0 +1,36 @@
+using System.Linq;
+using CentralServer;
+using Garvanex.Data;
+using VMSManagedDevices.Serialization;
+
+namespace Garvanex.Shell.Views.DetailViews.Device
+{
+    /// <summary>
+    /// The editor of a device. Besides the resource pages it offers the network, channels and
+    /// ONVIF pages. On save the pages that keep their settings in the device's configuration map
+    /// write their elements into it.
+    /// </summary>
+    public class DeviceViewModel : ResourceViewModel<CentralServer.Device>
+    {
+        public DeviceViewModel() : base(DatabaseType.Configuration)
+        {
+            PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.DeviceNetwork));
+            PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.DeviceChannels));
+            PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.DeviceOnvif));
+        }
+
+        /// <summary>
+        /// Keeps the elements of the features no page edits, and replaces those of the saved pages.
+        /// </summary>
+        protected override void BeginSave(CentralServer.Device resource, UpdateRequest request)
+        {
+            var configuration = ConfigSerializer.Default.GetMap(resource.Configuration);
+            foreach (var updater in PageViewModelInfos.Values.Where(x => x.IsSaveable).Select(x => x.ViewModel).OfType<IConfigurationMapUpdater>())
+            {
+                updater.Update(configuration);
+            }
+
+            resource.Configuration = ConfigSerializer.Default.Serialize(configuration);
+        }
+    }
+}
