@@ -15,12 +15,12 @@ namespace Garvanex.Shell.Views.DetailViews.Device.Plugins
 
         public MobotixVaxAlprOnvifPluginPageViewModel()
         {
-            IsUnloadRequired = true;
-
             // A null port fails validation as well as an out-of-range one.
             AddValidationRule(() => Port, () => this, x => x.Port != null && ValidationHelpers.IsValidPort(x.Port.Value),
                 x => string.Format(Resources.GenericValidation_FieldOutOfRange_ErrorFormat));
         }
+
+        public override bool IsUnloadRequired => true;
 
         [TrackChanges, NotifyPropertyChanged(false)]
         public int? Port
@@ -81,7 +81,7 @@ namespace Garvanex.Shell.Views.DetailViews.Device.Plugins
             UpdateState();
         }
 
-        public void Save(CentralServer.ICSObject resource, UpdateRequest request)
+        public void Save(CentralServer.ICSObject resource, CentralServer.UpdateRequest request)
         {
         }
 
