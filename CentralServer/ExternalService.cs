@@ -28,6 +28,16 @@ namespace CentralServer
         {
             get { return ResourceType.ExternalService; }
         }
+
+        /// <summary>
+        /// The group (an <see cref="ExternalServiceGroup"/>) the service belongs to.
+        /// </summary>
+        public int ExternalServiceGroupId { get; set; }
+
+        /// <summary>
+        /// The server that talks to the service; 0 when none is assigned.
+        /// </summary>
+        public int ServerId { get; set; }
     }
 
     /// <summary>

@@ -78,7 +78,7 @@ namespace Garvanex.Shell.Helpers
         /// <summary>
         /// The icon of the cached resource with the id, or none when it is not cached.
         /// </summary>
-        public static ImageType GetResourceImageType(int resourceId, EntitySet cache)
+        public static ImageType GetResourceImageType(this int resourceId, EntitySet cache)
         {
             IResource resource;
             return cache.TryGetItem(resourceId, out resource) ? resource.GetImageType() : ImageType.None;

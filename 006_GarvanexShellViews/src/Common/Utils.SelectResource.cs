@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using CentralServer;
+using Garvanex.Infrastructure.Bindings;
+
+namespace Garvanex.Shell.Views.Common
+{
+    public static partial class Utils
+    {
+        /// <summary>
+        /// Lets the user pick one of the channels, or none (id 0) with allowNone.
+        /// </summary>
+        public static bool SelectChannel(ref int channelId, bool allowNone)
+        {
+            return SelectResource(ref channelId, Globals.CurrentSession.DataReader.Cache.GetReadOnlyEntityMap<DeviceChannel>().Values, allowNone);
+        }
+
+        /// <summary>
+        /// Lets the user pick one of the resources, by title, starting at the given one; with
+        /// allowNone the list begins with "none" (id 0). Returns true and the picked id when the
+        /// user accepts a choice.
+        /// </summary>
+        public static bool SelectResource(ref int id, IEnumerable<IResource> resources, bool allowNone)
+        {
+            var items = resources
+                .OrderBy(x => x.Title)
+                .Select(x => new ResourceItem(x.Id, x.Title))
+                .ToList();
+            if (allowNone)
+            {
+                items.Insert(0, new ResourceItem(0, Properties.Resources.None));
+            }
+
+            using (var list = new ListBox { Dock = DockStyle.Fill, Width = 300, Height = 300, DataSource = items, DisplayMember = nameof(ResourceItem.Title) })
+            {
+                var current = id;
+                list.HandleCreated += (s, e) => list.SelectedItem = items.FirstOrDefault(x => x.Id == current);
+                if (!DialogUtils.ShowDialogView(list) || !(list.SelectedItem is ResourceItem selected))
+                {
+                    return false;
+                }
+
+                id = selected.Id;
+                return true;
+            }
+        }
+
+        private sealed class ResourceItem
+        {
+            public ResourceItem(int id, string title)
+            {
+                Id = id;
+                Title = title;
+            }
+
+            public int Id { get; }
+
+            public string Title { get; }
+        }
+    }
+}

@@ -1,0 +1,102 @@
+using CentralServer;
+using Garvanex.Infrastructure.Bindings;
+using Garvanex.Infrastructure.Bindings.Commands;
+using Garvanex.Infrastructure.Validation;
+using Garvanex.Shell.Properties;
+using Garvanex.Shell.Views.Common;
+
+namespace Garvanex.Shell.Views.DetailViews.ExternalService
+{
+    /// <summary>
+    /// The details page of an external service: its title, its group and the server that talks
+    /// to it.
+    /// </summary>
+    public class ExternalServiceDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
+    {
+        private string _title;
+        private int _externalServiceGroupId;
+        private int _serverId;
+
+        public ExternalServiceDetailViewModel()
+        {
+            AddValidationRule(() => Title, () => this, x => !string.IsNullOrWhiteSpace(x.Title),
+                              x => Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat, ValidationSeverity.Error);
+
+            var selectGroup = new HardCommand(ExecuteSelectExternalServiceGroupCommand);
+            SelectExternalServiceGroupCommand = selectGroup;
+            RegisterCommand(selectGroup);
+            var changeServer = new HardCommand(ExecuteChangeServerCommand);
+            ChangeServerCommand = changeServer;
+            RegisterCommand(changeServer);
+        }
+
+        [TrackChanges, NotifyPropertyChanged(false)]
+        public string Title
+        {
+            get { return _title; }
+            set { SetField2(ref _title, value); }
+        }
+
+        [TrackChanges, NotifyPropertyChanged(false)]
+        public int ExternalServiceGroupId
+        {
+            get { return _externalServiceGroupId; }
+            set { SetField2(ref _externalServiceGroupId, value); }
+        }
+
+        /// <summary>
+        /// The server that talks to the service; 0 for none.
+        /// </summary>
+        [TrackChanges, NotifyPropertyChanged(false)]
+        public int ServerId
+        {
+            get { return _serverId; }
+            set { SetField2(ref _serverId, value); }
+        }
+
+        public ICommand SelectExternalServiceGroupCommand { get; }
+
+        public ICommand ChangeServerCommand { get; }
+
+        public void Load(ICSObject resource, ObjectResult response)
+        {
+            var service = (CentralServer.ExternalService)resource;
+            Title = service.Title;
+            ExternalServiceGroupId = service.ExternalServiceGroupId;
+            ServerId = service.ServerId;
+            ResetChanges();
+            UpdateState();
+        }
+
+        public void Save(ICSObject resource, UpdateRequest request)
+        {
+            var service = (CentralServer.ExternalService)resource;
+            service.Title = Title;
+            service.ExternalServiceGroupId = ExternalServiceGroupId;
+            service.ServerId = ServerId;
+        }
+
+        private void ExecuteSelectExternalServiceGroupCommand()
+        {
+            Select<ExternalServiceGroup>(ExternalServiceGroupId, x => ExternalServiceGroupId = x);
+        }
+
+        private void ExecuteChangeServerCommand()
+        {
+            Select<CentralServer.Server>(ServerId, x => ServerId = x);
+        }
+
+        /// <summary>
+        /// Lets the user pick one of the cached objects of type T, or none, starting at the current id.
+        /// </summary>
+        private void Select<T>(int current, System.Action<int> set) where T : class, IResource
+        {
+            var id = current;
+            if (Utils.SelectResource(ref id, Globals.CurrentSession.DataReader.Cache.GetReadOnlyEntityMap<T>().Values, true))
+            {
+                set(id);
+                Update();
+            }
+        }
+    }
+}
