@@ -9,11 +9,11 @@ namespace Garvanex.Shell.Views.Common
     public static partial class Utils
     {
         /// <summary>
-        /// Lets the user pick one of the channels, or none (id 0) with allowNone.
+        /// Lets the user pick one of the cached objects of type T, or none (id 0) with allowNone.
         /// </summary>
-        public static bool SelectChannel(ref int channelId, bool allowNone)
+        public static bool SelectResource<T>(ref int id, bool allowNone) where T : class, IResource
         {
-            return SelectResource(ref channelId, Globals.CurrentSession.DataReader.Cache.GetReadOnlyEntityMap<DeviceChannel>().Values, allowNone);
+            return SelectResource(ref id, Globals.CurrentSession.DataReader.Cache.GetReadOnlyEntityMap<T>().Values, allowNone);
         }
 
         /// <summary>

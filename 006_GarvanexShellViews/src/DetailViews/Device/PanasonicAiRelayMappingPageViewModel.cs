@@ -75,7 +75,7 @@ namespace Garvanex.Shell.Views.DetailViews.Device
             var command = new HardCommand(() =>
             {
                 var channelId = get();
-                if (Utils.SelectChannel(ref channelId, true))
+                if (Utils.SelectResource<DeviceChannel>(ref channelId, true))
                 {
                     set(channelId);
                     Update();

@@ -78,23 +78,20 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService
 
         private void ExecuteSelectExternalServiceGroupCommand()
         {
-            Select<ExternalServiceGroup>(ExternalServiceGroupId, x => ExternalServiceGroupId = x);
+            var id = ExternalServiceGroupId;
+            if (Utils.SelectResource<ExternalServiceGroup>(ref id, true))
+            {
+                ExternalServiceGroupId = id;
+                Update();
+            }
         }
 
         private void ExecuteChangeServerCommand()
         {
-            Select<CentralServer.Server>(ServerId, x => ServerId = x);
-        }
-
-        /// <summary>
-        /// Lets the user pick one of the cached objects of type T, or none, starting at the current id.
-        /// </summary>
-        private void Select<T>(int current, System.Action<int> set) where T : class, IResource
-        {
-            var id = current;
-            if (Utils.SelectResource(ref id, Globals.CurrentSession.DataReader.Cache.GetReadOnlyEntityMap<T>().Values, true))
+            var id = ServerId;
+            if (Utils.SelectResource<CentralServer.Server>(ref id, true))
             {
-                set(id);
+                ServerId = id;
                 Update();
             }
         }

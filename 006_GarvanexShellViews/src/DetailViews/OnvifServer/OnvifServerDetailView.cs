@@ -23,13 +23,13 @@ namespace Garvanex.Shell.Views.DetailViews.OnvifServer
             // Throws InvalidCastException if ViewModel is not an OnvifServerDetailViewModel.
             var viewModel = (OnvifServerDetailViewModel)ViewModel;
 
-            ControlBindings.AddBinding(_title.TextEdit, x => x.EditValue, viewModel, x => x.Title, DataSourceUpdateMode.OnPropertyChanged);
-            ControlBindings.AddBinding(_enabled.Edit, x => x.EditValue, viewModel, x => x.IsEnabled, DataSourceUpdateMode.OnPropertyChanged);
+            ControlBindings.AddBinding(_title.TextEdit, x => x.EditValue, viewModel, x => x.Title, dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
+            ControlBindings.AddBinding(_enabled.Edit, x => x.EditValue, viewModel, x => x.IsEnabled, dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
             ControlBindings.BindResourceId(_server.GarvanexIconTextEditButton.IconTextEdit, viewModel, x => x.ServerId);
             ControlBindings.AddCommandBinding(_server.GarvanexIconTextEditButton.SimpleButton, viewModel, x => x.SelectServerCommand);
-            ControlBindings.AddBinding(_listeningPort.TextEdit, x => x.EditValue, viewModel, x => x.ListenPort, DataSourceUpdateMode.OnPropertyChanged);
-            ControlBindings.AddBinding(_username.TextEdit, x => x.EditValue, viewModel, x => x.Username, DataSourceUpdateMode.OnPropertyChanged);
-            ControlBindings.AddBinding(_password.CheckEdit, x => x.Checked, viewModel, x => x.IsSetPassword, DataSourceUpdateMode.OnPropertyChanged);
+            ControlBindings.AddBinding(_listeningPort.TextEdit, x => x.EditValue, viewModel, x => x.ListenPort, dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
+            ControlBindings.AddBinding(_username.TextEdit, x => x.EditValue, viewModel, x => x.Username, dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
+            ControlBindings.AddBinding(_password.CheckEdit, x => x.Checked, viewModel, x => x.IsSetPassword, dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
             // For a new item the checkbox is read-only, so the user cannot toggle IsSetPassword.
             ControlBindings.AddActionBinding(_password.CheckEdit, viewModel, x => x.IsNew,
                 (edit, viewModel1) => { edit.Properties.ReadOnly = viewModel1.IsNew; });
@@ -50,8 +50,8 @@ namespace Garvanex.Shell.Views.DetailViews.OnvifServer
             _password.Caption = viewModel.IsNew ?
                     Properties.Resources.NetworkPageDetailView_Passwordbox_Caption_Set :
                     Properties.Resources.NetworkPageDetailView_Passwordbox_Caption_New;
-            ControlBindings.AddBinding(_password.TextEdit, x => x.EditValue, viewModel, x => x.Password, DataSourceUpdateMode.OnPropertyChanged);
-            ControlBindings.AddBinding(_password.TextEdit2, x => x.EditValue, viewModel, x => x.Password2, DataSourceUpdateMode.OnPropertyChanged);
+            ControlBindings.AddBinding(_password.TextEdit, x => x.EditValue, viewModel, x => x.Password, dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
+            ControlBindings.AddBinding(_password.TextEdit2, x => x.EditValue, viewModel, x => x.Password2, dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
 
             // Maps property names to on-screen captions for validation messages. IsEnabled gets no
             // entry.
