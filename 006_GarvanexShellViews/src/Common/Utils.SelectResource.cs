@@ -1,8 +1,10 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Infrastructure.Bindings;
+using Garvanex.Infrastructure.Bindings.Commands;
 
 namespace Garvanex.Shell.Views.Common
 {
@@ -14,6 +16,22 @@ namespace Garvanex.Shell.Views.Common
         public static bool SelectResource<T>(ref int id, bool allowNone) where T : class, IResource
         {
             return SelectResource(ref id, Globals.CurrentSession.DataReader.Cache.GetReadOnlyEntityMap<T>().Values, allowNone);
+        }
+
+        /// <summary>
+        /// A command that lets the user pick one of the cached objects of type T (or none with
+        /// allowNone), starting at get(), and hands the picked id to set.
+        /// </summary>
+        public static HardCommand CreateSelectResourceCommand<T>(Func<int> get, Action<int> set, bool allowNone) where T : class, IResource
+        {
+            return new HardCommand(() =>
+            {
+                var id = get();
+                if (SelectResource<T>(ref id, allowNone))
+                {
+                    set(id);
+                }
+            });
         }
 
         /// <summary>

@@ -72,15 +72,11 @@ namespace Garvanex.Shell.Views.DetailViews.Device
         /// </summary>
         private ICommand CreateSelectCommand(System.Func<int> get, System.Action<int> set)
         {
-            var command = new HardCommand(() =>
+            var command = Utils.CreateSelectResourceCommand<DeviceChannel>(get, x =>
             {
-                var channelId = get();
-                if (Utils.SelectResource<DeviceChannel>(ref channelId, true))
-                {
-                    set(channelId);
-                    Update();
-                }
-            });
+                set(x);
+                Update();
+            }, true);
             RegisterCommand(command);
             return command;
         }

@@ -22,10 +22,18 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService
             AddValidationRule(() => Title, () => this, x => !string.IsNullOrWhiteSpace(x.Title),
                               x => Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat, ValidationSeverity.Error);
 
-            var selectGroup = new HardCommand(ExecuteSelectExternalServiceGroupCommand);
+            var selectGroup = Utils.CreateSelectResourceCommand<ExternalServiceGroup>(() => ExternalServiceGroupId, x =>
+            {
+                ExternalServiceGroupId = x;
+                Update();
+            }, true);
             SelectExternalServiceGroupCommand = selectGroup;
             RegisterCommand(selectGroup);
-            var changeServer = new HardCommand(ExecuteChangeServerCommand);
+            var changeServer = Utils.CreateSelectResourceCommand<CentralServer.Server>(() => ServerId, x =>
+            {
+                ServerId = x;
+                Update();
+            }, true);
             ChangeServerCommand = changeServer;
             RegisterCommand(changeServer);
         }
@@ -74,26 +82,6 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService
             service.Title = Title;
             service.ExternalServiceGroupId = ExternalServiceGroupId;
             service.ServerId = ServerId;
-        }
-
-        private void ExecuteSelectExternalServiceGroupCommand()
-        {
-            var id = ExternalServiceGroupId;
-            if (Utils.SelectResource<ExternalServiceGroup>(ref id, true))
-            {
-                ExternalServiceGroupId = id;
-                Update();
-            }
-        }
-
-        private void ExecuteChangeServerCommand()
-        {
-            var id = ServerId;
-            if (Utils.SelectResource<CentralServer.Server>(ref id, true))
-            {
-                ServerId = id;
-                Update();
-            }
         }
     }
 }

@@ -29,7 +29,11 @@ namespace Garvanex.Shell.Views.DetailViews.OnvifServer
             AddValidationRule(() => Password, () => this, x => !x.IsSetPassword || !string.IsNullOrEmpty(x.Password),
                               x => Resources.Passwordbox_Description_PasswordNotSet, ValidationSeverity.Error);
 
-            var command = new HardCommand(ExecuteSelectServerCommand);
+            var command = Utils.CreateSelectResourceCommand<CentralServer.Server>(() => ServerId, x =>
+            {
+                ServerId = x;
+                Update();
+            }, false);
             SelectServerCommand = command;
             RegisterCommand(command);
         }
@@ -85,16 +89,6 @@ namespace Garvanex.Shell.Views.DetailViews.OnvifServer
             onvifServer.ListenPort = ListenPort;
             onvifServer.Username = Username;
             onvifServer.Password = GetPasswordToSave(onvifServer.Password);
-        }
-
-        private void ExecuteSelectServerCommand()
-        {
-            var id = ServerId;
-            if (Utils.SelectResource<CentralServer.Server>(ref id, false))
-            {
-                ServerId = id;
-                Update();
-            }
         }
     }
 }
