@@ -1,7 +1,5 @@
-using Garvanex.Infrastructure.Controls;
 using Garvanex.Shell.Properties;
 using CentralServer;
-using CentralServer.Data;
 #pragma warning disable 1591
 namespace Garvanex.Shell.Views.DetailViews.GeoMap
 {

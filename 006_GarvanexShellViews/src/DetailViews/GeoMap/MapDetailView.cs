@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Garvanex.Controls.Helpers;
-using Garvanex.Shell.Infrastructure;
-using Garvanex.Shell.Maps;
 
 namespace Garvanex.Shell.Views.DetailViews.GeoMap
 {
