@@ -15,6 +15,11 @@ namespace CentralServer
         }
 
         /// <summary>
+        /// The id of the device's model in the server's catalog.
+        /// </summary>
+        public int ModelId { get; set; }
+
+        /// <summary>
         /// The device's network address; a device reached by a URI holds the whole URI here.
         /// </summary>
         public string Host { get; set; }
@@ -42,11 +47,6 @@ namespace CentralServer
         public int AiRelayChannelId3 { get; set; }
 
         public int AiRelayChannelId4 { get; set; }
-
-        /// <summary>
-        /// The id of the device's model (a DeviceModelWrapper of the client's catalog).
-        /// </summary>
-        public int ModelId { get; set; }
 
         /// <summary>
         /// The device's settings of its model's features: a JSON object with one element per
