@@ -13,5 +13,10 @@ namespace CentralServer
         {
             get { return ResourceType.ImageMap; }
         }
+
+        /// <summary>
+        /// The map's background image as the file holds it (PNG, JPEG, ...); empty when it has none.
+        /// </summary>
+        public byte[] ImageData { get; set; }
     }
 }

@@ -492,5 +492,6 @@ namespace Garvanex.Shell.Properties
         public static string ServerModelHelpers_CsObjectInfos_New_ExternalServicesGroup => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_ExternalServicesGroup), Culture);
         public static string NetworkPageDetailViewModel_PingDevice_Reply_Format => ResourceManager.GetString(nameof(NetworkPageDetailViewModel_PingDevice_Reply_Format), Culture);
         public static string NetworkPageDetailViewModel_PingDevice_NoReply_Format => ResourceManager.GetString(nameof(NetworkPageDetailViewModel_PingDevice_NoReply_Format), Culture);
+        public static string MapViewModel_SetImageData_NotAnImage => ResourceManager.GetString(nameof(MapViewModel_SetImageData_NotAnImage), Culture);
     }
 }

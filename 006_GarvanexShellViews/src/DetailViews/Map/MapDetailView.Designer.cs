@@ -80,7 +80,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map
             // 
             // _pictureEdit
             // 
-            this._pictureEdit.GarvanexControlProperties.UiStyleConrtollerStyle = Controls.Helpers.StyleControllers.Style.PictureEdit_LookAroundPreview;
+            this._pictureEdit.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.PictureEdit_LookAroundPreview;
             resources.ApplyResources(this._pictureEdit, "_pictureEdit");
             this._pictureEdit.Name = "_pictureEdit";
             this._pictureEdit.Properties.PictureInterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
@@ -92,8 +92,8 @@ namespace Garvanex.Shell.Views.DetailViews.Map
             // _selectImageButton
             // 
             resources.ApplyResources(this._selectImageButton, "_selectImageButton");
-            this._selectImageButton.GarvanexControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.Regular;
-            this._selectImageButton.GarvanexControlProperties.UiStyleConrtollerStyle = Controls.Helpers.StyleControllers.Style.SimpleButton_NormalButton;
+            this._selectImageButton.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Regular;
+            this._selectImageButton.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SimpleButton_NormalButton;
             this._selectImageButton.Name = "_selectImageButton";
             this._selectImageButton.ShowFocusRectangle = DevExpress.Utils.DefaultBoolean.True;
             // 

@@ -5,7 +5,6 @@ using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Shell.ViewModels.DetailViewModels.MapDetail;
 
 namespace Garvanex.Shell.Views.DetailViews.Map
 {
@@ -68,9 +67,9 @@ namespace Garvanex.Shell.Views.DetailViews.Map
             // OnPropertyChanged pushes each keystroke into Title, so validation errors update
             // while typing rather than on leaving the field.
             ControlBindings.AddBinding(_titleDetailedTextbox.TextEdit,
-                x => x.Text, _viewModel, x => x.Title, updateMode: System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged);
+                x => x.Text, _viewModel, x => x.Title, dataSourceUpdateMode: System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged);
 
-            ControlBindings.AddCommandBinding(_selectImageButton, _viewModel.SelectImageCommand, BindingOptions.ActLikePressable);
+            ControlBindings.AddCommandBinding(_selectImageButton, _viewModel.SelectImageCommand, BindingOptions.Enabled);
 
             // The picture is pushed from the view model each time Image changes; the edit is
             // read-only, so nothing flows back.

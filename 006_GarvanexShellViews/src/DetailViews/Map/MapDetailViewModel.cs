@@ -11,7 +11,6 @@ using System.IO;
 using System.Windows.Forms;
 using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Exceptions;
-using Garvanex.Shell.Helper;
 using Garvanex.Shell.Views.DetailViews;
 
 namespace Garvanex.Shell.Views.DetailViews.Map
