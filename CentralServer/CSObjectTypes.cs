@@ -93,6 +93,7 @@ namespace CentralServer
         /// A user's open session on the server.
         /// </summary>
         UserSession = 65,
+        /// <summary>
         /// A resource linked into a folder besides its own folder.
         /// </summary>
         ResourceFolderRelation = 66,
@@ -100,9 +101,13 @@ namespace CentralServer
         /// A calendar that gives chosen dates the schedule of another day.
         /// </summary>
         UserCalendar = 67,
+        /// <summary>
+        /// An identity provider users can log in through.
+        /// </summary>
         OAuth2AuthProvider = 68,
+        /// <summary>
         /// The permissions of a user or user group on one resource.
         /// </summary>
-        ResourcePermission = 66,
+        ResourcePermission = 69,
     }
 }

@@ -40,5 +40,28 @@ namespace CentralServer
         /// Whether the device is reached over HTTPS rather than HTTP.
         /// </summary>
         public bool Secure { get; set; }
+
+        public string Username { get; set; }
+
+        /// <summary>
+        /// The password the server signs in to the device with.
+        /// </summary>
+        public string Password { get; set; }
+
+        /// <summary>
+        /// The channels a device with AI relays (Panasonic) maps its relays 2 to 4 to; 0 when a
+        /// relay is not mapped.
+        /// </summary>
+        public int AiRelayChannelId2 { get; set; }
+
+        public int AiRelayChannelId3 { get; set; }
+
+        public int AiRelayChannelId4 { get; set; }
+
+        /// <summary>
+        /// The device's settings of its model's features: a JSON object with one element per
+        /// feature key.
+        /// </summary>
+        public string Configuration { get; set; }
     }
 }

@@ -513,5 +513,8 @@ namespace Garvanex.Shell.Properties
         public static string ResourcePermissionTreeListView_Clear => ResourceManager.GetString(nameof(ResourcePermissionTreeListView_Clear), Culture);
         public static string ResourcePermissionTreeListView_Inherited_Format => ResourceManager.GetString(nameof(ResourcePermissionTreeListView_Inherited_Format), Culture);
         public static string ScheduledPermissionDetailViewModel_EndBeforeStart_Error => ResourceManager.GetString(nameof(ScheduledPermissionDetailViewModel_EndBeforeStart_Error), Culture);
+        public static string NetworkPageDetailViewModel_PingDevice_Reply_Format => ResourceManager.GetString(nameof(NetworkPageDetailViewModel_PingDevice_Reply_Format), Culture);
+        public static string NetworkPageDetailViewModel_PingDevice_NoReply_Format => ResourceManager.GetString(nameof(NetworkPageDetailViewModel_PingDevice_NoReply_Format), Culture);
+        public static string MapViewModel_SetImageData_NotAnImage => ResourceManager.GetString(nameof(MapViewModel_SetImageData_NotAnImage), Culture);
     }
 }
