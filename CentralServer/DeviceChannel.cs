@@ -89,5 +89,8 @@ namespace CentralServer
         public string VideoFileSubstreamPath { get; set; }
 
         public int VideoFileSubstreamDelay { get; set; }
+
+        // The channel's ONVIF message handlers (its user-defined events), as JSON.
+        public string MessageHandlers { get; set; }
     }
 }

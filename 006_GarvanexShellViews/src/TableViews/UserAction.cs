@@ -26,11 +26,21 @@ namespace Garvanex.Shell.Views.TableViews
         private readonly Func<bool> _canExecute;
         private string _text;
         private Image _image;
+        private readonly ICommand _command;
 
         public UserAction(Action execute, Func<bool> canExecute = null)
         {
             _execute = execute;
             _canExecute = canExecute;
+        }
+
+        /// <summary>
+        /// An action that runs the command with Parameter, offered while the command can run.
+        /// </summary>
+        public UserAction(ICommand command)
+        {
+            _command = command;
+            command.CanExecuteChanged += (sender, e) => RaiseCanExecuteChanged();
         }
 
         public event EventHandler CanExecuteChanged;
@@ -66,6 +76,16 @@ namespace Garvanex.Shell.Views.TableViews
 
         public object Tag { get; set; }
 
+        /// <summary>
+        /// The parameter the command runs with.
+        /// </summary>
+        public object Parameter { get; set; }
+
+        /// <summary>
+        /// How the action's button follows the command's state.
+        /// </summary>
+        public BindingOptions BindingOption { get; set; }
+
         public List<IRestriction> Restrictions { get; } = new List<IRestriction>();
 
         /// <summary>
@@ -75,13 +95,19 @@ namespace Garvanex.Shell.Views.TableViews
 
         public bool CanExecute(object parameter)
         {
-            return IsAllowed && (_canExecute == null || _canExecute());
+            return IsAllowed && (_canExecute == null || _canExecute()) && (_command?.CanExecute(Parameter) ?? true);
         }
 
         public void Execute(object parameter)
         {
             if (CanExecute(parameter))
             {
+                if (_command != null)
+                {
+                    _command.Execute(Parameter);
+                    return;
+                }
+
                 _execute();
             }
         }

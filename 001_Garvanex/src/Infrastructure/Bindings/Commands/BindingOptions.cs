@@ -11,5 +11,9 @@ namespace Garvanex.Infrastructure.Bindings.Commands
         None = 0,
         Enabled = 1,
         Visible = 2,
+        /// <summary>
+        /// The control takes the state once, when it is bound.
+        /// </summary>
+        OneTime = 4,
     }
 }

@@ -1,12 +1,8 @@
-using Garvanex.Controls.Dialogs;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.Views.Edit.StorageTabs;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Shell.Globals;
-using Garvanex.Shell.Resources;
+using static Garvanex.Shell.Globals;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.DetailViews.Archive;
 using Garvanex.Views;
 using DevExpress.XtraEditors;
 using System;

@@ -8,7 +8,6 @@ using System.Xml.Linq;
 using System.Xml.XPath;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Bindings.Commands.Generic;
 using Garvanex.Infrastructure.Serialization;
 using Garvanex.Infrastructure.Utililities;
 using Globals = Garvanex.Shell.Globals;
