@@ -15,7 +15,7 @@ namespace Garvanex.Tests.Shell
     /// The channel editor's settings pages in the editor frame, on a channel stored in the
     /// stand-in server.
     /// </summary>
-    public class ChannelPagesTests : StandInSessionTest
+    public partial class ChannelPagesTests : StandInSessionTest
     {
         /// <summary>
         /// A channel editor with one page, as the channel's editor offers it.

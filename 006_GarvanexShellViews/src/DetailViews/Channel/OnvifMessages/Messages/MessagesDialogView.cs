@@ -27,7 +27,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.Messages
             _messages.DataSource = table.Items;
             _messages.SelectedItem = table.Current;
             _messages.SelectedIndexChanged += (sender, e) => table.Current = _messages.SelectedItem as MessageListItem;
-            foreach (var action in viewModel.UserActions)
+            foreach (var action in viewModel.GetUserActions())
             {
                 var button = new Button { Text = action.Text, AutoSize = true, Enabled = action.CanExecute(action.Parameter) };
                 button.Click += (sender, e) => action.Execute(action.Parameter);

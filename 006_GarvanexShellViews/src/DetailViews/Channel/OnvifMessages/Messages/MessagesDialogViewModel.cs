@@ -11,13 +11,15 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.Messages
     /// </summary>
     public class MessagesDialogViewModel : DialogViewModel
     {
+        private readonly MessageHandlersViewModel _messageHandlers;
+
         /// <summary>
         /// The messages with the handlers' actions on the chosen one.
         /// </summary>
         public MessagesDialogViewModel(MessageHandlersViewModel messageHandlers)
             : this(messageHandlers.MessagesContext)
         {
-            UserActions = messageHandlers.GetMessageUserActions();
+            _messageHandlers = messageHandlers;
         }
 
         /// <summary>
@@ -31,6 +33,13 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.Messages
 
         public MessagesContextViewModel MessagesContext { get; }
 
-        public List<UserAction> UserActions { get; } = new List<UserAction>();
+        /// <summary>
+        /// The actions on the chosen message; asked for when the dialog shows, since the handlers'
+        /// list makes this dialog before its commands.
+        /// </summary>
+        public List<UserAction> GetUserActions()
+        {
+            return _messageHandlers?.GetMessageUserActions() ?? new List<UserAction>();
+        }
     }
 }
