@@ -1,19 +1,24 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
 using Garvanex.Infrastructure.Bindings;
+using Garvanex.Views;
 
 namespace Garvanex.Shell.Views
 {
     /// <summary>
-    /// The view of a multi-page dialog: a panel for commands on the left and OK and Cancel at the
-    /// bottom. OK saves the content and closes the dialog accepted; Cancel closes it without
-    /// saving.
+    /// The view of a multi-page dialog: a panel for commands on the left, a tab for each page of
+    /// the content (the view its [View] attribute names, captioned with the view's text) and OK
+    /// and Cancel at the bottom. OK saves the content and closes the dialog accepted; Cancel
+    /// closes it without saving.
     /// </summary>
     public class MultiDetailPageView : GarvanexXtraView, IDialogView
     {
         protected readonly Button _okButton;
         protected readonly Button _cancelButton;
+        private readonly TabControl _pages;
 
         public MultiDetailPageView()
         {
@@ -24,6 +29,8 @@ namespace Garvanex.Shell.Views
             var buttons = new FlowLayoutPanel { Name = "_buttons", Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true };
             buttons.Controls.Add(_cancelButton);
             buttons.Controls.Add(_okButton);
+            _pages = new TabControl { Name = "_pages", Dock = DockStyle.Fill };
+            Controls.Add(_pages);
             Controls.Add(LeftCommandPanel);
             Controls.Add(buttons);
             Size = new System.Drawing.Size(640, 420);
@@ -45,6 +52,29 @@ namespace Garvanex.Shell.Views
         public IButtonControl AcceptButton => _okButton;
 
         public IButtonControl CancelButton { get; set; }
+
+        protected override void BindViewModel()
+        {
+            _pages.TabPages.Clear();
+            var content = (ViewModel as MultiPageDialogViewModel)?.MultiPageViewModel;
+            foreach (var page in content?.Pages ?? new List<PageViewModel>())
+            {
+                var attribute = page.GetType().GetCustomAttributes(typeof(ViewAttribute), true).OfType<ViewAttribute>().FirstOrDefault();
+                if (attribute == null)
+                {
+                    continue;
+                }
+
+                var view = (Control)Activator.CreateInstance(attribute.ViewType);
+                ((IView)view).ViewModel = page;
+                view.Dock = DockStyle.Fill;
+                var tab = new TabPage(view.Text);
+                tab.Controls.Add(view);
+                _pages.TabPages.Add(tab);
+            }
+
+            base.BindViewModel();
+        }
 
         private void OkButton_Click(object sender, EventArgs e)
         {

@@ -1,7 +1,10 @@
 using System.Linq;
 using System.Windows.Forms;
 using CentralServer;
+using Garvanex.Controls;
+using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings;
+using Garvanex.Shell;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.Channel;
 using Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.Messages;
@@ -31,15 +34,21 @@ namespace Garvanex.Tests.Shell
         [Fact]
         public void AHandlerMadeFromAMessageIsSavedWithTheChannelAndShownOnReopen()
         {
+            if (UiGlobals.ImageStore16 == null)
+            {
+                Program.LoadImageStores();
+            }
+
             var id = AddChannel(new DeviceChannel { Title = "Gate" });
             var view = OpenEventsPage(id);
 
-            // The handler's dialog is accepted as soon as it shows.
+            // The user names the handler in its dialog and accepts it.
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
                 foreach (var dialog in Application.OpenForms.OfType<ViewDialog>().ToList())
                 {
+                    Find<GarvanexTextBox>(dialog, "_title").Edit.EditValue = "Motion";
                     dialog.AcceptButton.PerformClick();
                 }
             };
@@ -58,6 +67,7 @@ namespace Garvanex.Tests.Shell
 
             var reopened = (EventsDetailViewModel)((EventsDetailView)((ViewWrapper)OpenEventsPage(id).ViewInfos[PageViewType.ChannelEventsConfiguration].View).View).ViewModel;
             var handler = reopened.MessageHandlersViewModel.MessageHandlerListItemsTable.Items.Single().MessageHandler;
+            Assert.Equal("Motion", handler.Name);
             Assert.Equal(MessageHandlerType.AnalyticsModule, handler.Type);
             Assert.True(handler.IsEnabled);
             Assert.NotNull(handler.Uid);

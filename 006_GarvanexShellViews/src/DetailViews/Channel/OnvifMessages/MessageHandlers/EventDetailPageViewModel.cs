@@ -1,8 +1,6 @@
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Views.DetailViews.Channel.Common;
 using Garvanex.Views;
-using Newtonsoft.Json;
 using System;
 using VMSManagedDevices.Serialization.Data;
 

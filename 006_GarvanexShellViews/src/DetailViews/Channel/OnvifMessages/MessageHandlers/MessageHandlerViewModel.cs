@@ -6,7 +6,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
 {
     /// <summary>
     /// The content of the dialog that edits one message handler, with the messages it is made
-    /// from. Its title is the handler's name.
+    /// from. Its title is the handler's name. A handler that makes events from messages has the
+    /// event page; the others have the variable page.
     /// </summary>
     public class MessageHandlerViewModel : MultiPageViewModel
     {
@@ -14,6 +15,14 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
         {
             Item = item;
             MessagesContext = messagesContext;
+            if (item.Type == MessageHandlerType.AnalyticsModule || item.Type == MessageHandlerType.Action)
+            {
+                Pages.Add(new EventDetailPageViewModel(this));
+            }
+            else
+            {
+                Pages.Add(new VariableDetailPageViewModel(this));
+            }
         }
 
         public MessageHandler Item { get; }
@@ -23,20 +32,14 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
         public string Title { get; private set; }
 
         /// <summary>
-        /// Takes the handler's values as the unchanged state.
+        /// Loads the pages and takes the handler's values as the unchanged state.
         /// </summary>
         public override void Load()
         {
             Title = Item.Name;
+            base.Load();
             ResetChanges();
             UpdateState();
-        }
-
-        /// <summary>
-        /// The handler is edited in place, so there is nothing more to write.
-        /// </summary>
-        public override void Save()
-        {
         }
     }
 }

@@ -1,6 +1,5 @@
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Views.DetailViews.Channel.Common;
 using Garvanex.Views;
 using VMSManagedDevices.Serialization.Data;
 
