@@ -171,5 +171,7 @@ namespace CentralServer
             channel._digitalOutputs = GetDigitalOutputs();
             return channel;
         }
+        // The channel's ONVIF message handlers (its user-defined events), as JSON.
+        public string MessageHandlers { get; set; }
     }
 }

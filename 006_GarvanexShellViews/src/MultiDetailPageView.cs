@@ -1,0 +1,91 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Garvanex.Controls.Controls;
+using Garvanex.Infrastructure.Bindings;
+using Garvanex.Views;
+
+namespace Garvanex.Shell.Views
+{
+    /// <summary>
+    /// The view of a multi-page dialog: a panel for commands on the left, a tab for each page of
+    /// the content (the view its [View] attribute names, captioned with the view's text) and OK
+    /// and Cancel at the bottom. OK saves the content and closes the dialog accepted; Cancel
+    /// closes it without saving.
+    /// </summary>
+    public class MultiDetailPageView : GarvanexXtraView, IDialogView
+    {
+        protected readonly Button _okButton;
+        protected readonly Button _cancelButton;
+        private readonly TabControl _pages;
+
+        public MultiDetailPageView()
+        {
+            SuspendLayout();
+            LeftCommandPanel = new Panel { Name = "LeftCommandPanel", Dock = DockStyle.Left, Width = 180 };
+            _okButton = new Button { Name = "_okButton", Text = "OK", Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
+            _cancelButton = new Button { Name = "_cancelButton", Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
+            var buttons = new FlowLayoutPanel { Name = "_buttons", Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true };
+            buttons.Controls.Add(_cancelButton);
+            buttons.Controls.Add(_okButton);
+            _pages = new TabControl { Name = "_pages", Dock = DockStyle.Fill };
+            Controls.Add(_pages);
+            Controls.Add(LeftCommandPanel);
+            Controls.Add(buttons);
+            Size = new System.Drawing.Size(640, 420);
+            ResumeLayout(false);
+            _okButton.Click += OkButton_Click;
+            _cancelButton.Click += (sender, e) => DialogViewModel?.Close(false);
+            CancelButton = _cancelButton;
+        }
+
+        public Panel LeftCommandPanel { get; }
+
+        /// <summary>
+        /// Whether the view binds again when it is given another view model.
+        /// </summary>
+        public bool Rebind { get; set; }
+
+        public IDialogViewModel DialogViewModel => ViewModel as IDialogViewModel;
+
+        public IButtonControl AcceptButton => _okButton;
+
+        public IButtonControl CancelButton { get; set; }
+
+        protected override void BindViewModel()
+        {
+            _pages.TabPages.Clear();
+            var content = (ViewModel as MultiPageDialogViewModel)?.MultiPageViewModel;
+            foreach (var page in content?.Pages ?? new List<PageViewModel>())
+            {
+                var attribute = page.GetType().GetCustomAttributes(typeof(ViewAttribute), true).OfType<ViewAttribute>().FirstOrDefault();
+                if (attribute == null)
+                {
+                    continue;
+                }
+
+                var view = (Control)Activator.CreateInstance(attribute.ViewType);
+                ((IView)view).ViewModel = page;
+                view.Dock = DockStyle.Fill;
+                var tab = new TabPage(view.Text);
+                tab.Controls.Add(view);
+                _pages.TabPages.Add(tab);
+            }
+
+            base.BindViewModel();
+        }
+
+        private void OkButton_Click(object sender, EventArgs e)
+        {
+            if (ViewModel is MultiPageDialogViewModel viewModel)
+            {
+                viewModel.Accept();
+            }
+            else
+            {
+                DialogViewModel?.Close(true);
+            }
+        }
+    }
+}
