@@ -109,5 +109,9 @@ namespace CentralServer
         /// The permissions of a user or user group on one resource.
         /// </summary>
         ResourcePermission = 69,
+        /// <summary>
+        /// An overlay drawn over a channel's video, stored with the channel.
+        /// </summary>
+        ChannelItem = 70,
     }
 }

@@ -173,5 +173,27 @@ namespace CentralServer
         }
         // The channel's ONVIF message handlers (its user-defined events), as JSON.
         public string MessageHandlers { get; set; }
+
+        /// <summary>
+        /// The data source whose POS receipts the channel's video shows; 0 for none.
+        /// </summary>
+        public int DataSourceId { get; set; }
+
+        /// <summary>
+        /// The id of the data (the POS terminal) within the data source.
+        /// </summary>
+        public string DataId { get; set; }
+
+        private PosOverlayConfig _posOverlayConfig = new PosOverlayConfig();
+
+        public PosOverlayConfig GetPosOverlayConfig()
+        {
+            return _posOverlayConfig.Copy();
+        }
+
+        public void SetPosOverlayConfig(PosOverlayConfig config)
+        {
+            _posOverlayConfig = config?.Copy() ?? new PosOverlayConfig();
+        }
     }
 }

@@ -66,6 +66,14 @@ namespace Garvanex.Infrastructure.Utililities
             return GetProperties(x.GetType()).All(p => Equals(p.GetValue(x), p.GetValue(y)));
         }
 
+        /// <summary>
+        /// Whether the two objects are equal by the compared properties.
+        /// </summary>
+        public bool Compare(object x, object y)
+        {
+            return Equals(x, y);
+        }
+
         public int GetHashCode(object obj)
         {
             if (obj == null)

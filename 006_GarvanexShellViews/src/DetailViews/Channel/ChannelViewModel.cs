@@ -25,6 +25,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.DewarpConfiguration));
             PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.ChannelInputs));
             PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.ChannelOutputs));
+            PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.VideoOverlays));
         }
 
         private CancellationTokenSource _configurationRead;
@@ -46,6 +47,27 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
         /// </summary>
         [NotifyPropertyChanged(false)]
         public DeviceModelWrapper DeviceModel { get; private set; }
+
+        private VideoAnalyticsDetailViewModel _videoAnalyticsDetailViewModel;
+
+        /// <summary>
+        /// The channel's video analytics page, whose rules the overlay editor shows; an editor
+        /// without that page gets one that gives no rules.
+        /// </summary>
+        [NotifyPropertyChanged(false)]
+        public VideoAnalyticsDetailViewModel VideoAnalyticsDetailViewModel =>
+            PageViewModelInfos.TryGetValue(PageViewType.ChannelVcaConfiguration, out var info) && info.ViewModel is VideoAnalyticsDetailViewModel page
+                ? page
+                : _videoAnalyticsDetailViewModel ?? (_videoAnalyticsDetailViewModel = new VideoAnalyticsDetailViewModel());
+
+        /// <summary>
+        /// The channel's overlays are read with it.
+        /// </summary>
+        protected override void FillObjectRequestEx(ObjectRequestEx request)
+        {
+            request.RequestObjectType(CSObjectTypes.ChannelItem);
+            base.FillObjectRequestEx(request);
+        }
 
         /// <summary>
         /// Runs before the pages load, so they find the device and its model.

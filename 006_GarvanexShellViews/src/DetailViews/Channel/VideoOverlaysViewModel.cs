@@ -37,6 +37,22 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
         [TrackChanges]
         private string _title;
 
+        public VideoOverlaysViewModel()
+        {
+            // Items are matched by id and compared by all their values; of the channel only what this page carries counts.
+            _itemIdComparer = new EqualityComparer();
+            _itemIdComparer.Clear<ChannelItem>();
+            _itemIdComparer.AddProperty<ChannelItem, int>(x => x.Id);
+            _itemUpdateComparer = new EqualityComparer();
+            _resourceComparer = new EqualityComparer();
+            _resourceComparer.Clear<DeviceChannel>();
+            _resourceComparer.AddProperty<DeviceChannel, int>(x => x.DataSourceId);
+            _resourceComparer.AddProperty<DeviceChannel, string>(x => x.DataId);
+            RegisterGetIsChangedDelegate(() => _items != null && (HasItemChanges() || HasResourceChanges()));
+            ShowVideoOverlayViewCommand = new HardCommand(ExecuteShowVideoOverlayViewCommand, CanExecuteShowVideoOverlayViewCommand);
+            RegisterCommand(ShowVideoOverlayViewCommand);
+        }
+
         public ICommand ShowVideoOverlayViewCommand { get; private set; }
 
         public string Title
