@@ -20,7 +20,6 @@ namespace Garvanex.D2D.VideoOverlay
         private readonly Button _remove;
         private readonly Button _ok;
         private readonly Button _cancel;
-        private object _viewModel;
 
         public VideoAnalyticsView()
         {
@@ -63,13 +62,9 @@ namespace Garvanex.D2D.VideoOverlay
         /// </summary>
         public VideoSource VideoSource { get; set; }
 
-        public object ViewModel
-        {
-            get => _viewModel;
-            set => _viewModel = value;
-        }
+        public object ViewModel { get; set; }
 
-        public IDialogViewModel DialogViewModel => _viewModel as IDialogViewModel;
+        public IDialogViewModel DialogViewModel => ViewModel as IDialogViewModel;
 
         IButtonControl IDialogView.AcceptButton => _ok;
 

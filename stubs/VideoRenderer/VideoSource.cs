@@ -22,22 +22,18 @@ namespace Clt
     public class VideoSource : IDisposable
     {
         /// <summary>
-        /// The channel connected to; 0 until Connect.
-        /// </summary>
-        public int ChannelId { get; private set; }
-
-        /// <summary>
         /// Connects to the channel's video; returns 0 on success, else the server's error code.
         /// </summary>
         public int Connect(int channelId, SubstreamMode mode, ConnectionArgs connectionArgs)
         {
-            ChannelId = channelId;
             return (int)Error.NotAvailable;
         }
 
+        /// <summary>
+        /// Nothing is streamed, so there is nothing to release.
+        /// </summary>
         public void Dispose()
         {
-            ChannelId = 0;
         }
     }
 }
