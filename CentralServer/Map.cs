@@ -18,5 +18,10 @@ namespace CentralServer
         /// The map's background image as the file holds it (PNG, JPEG, ...); empty when it has none.
         /// </summary>
         public byte[] ImageData { get; set; }
+
+        /// <summary>
+        /// The client's XML of the map's own settings (its size, a geo map's home position).
+        /// </summary>
+        public string UIData { get; set; }
     }
 }

@@ -225,6 +225,16 @@ namespace Garvanex.Data
             throw new CSException(Error.NotAvailable);
         }
 
+        /// <summary>
+        /// The address of the tile server geo maps draw their tiles from; this server has none
+        /// configured, so it answers an empty address and geo maps are drawn without tiles.
+        /// </summary>
+        public string GetGeoMapUrl()
+        {
+            CheckOpen();
+            return string.Empty;
+        }
+
         private InMemoryServer Server
         {
             get

@@ -1,12 +1,8 @@
 using System;
 using System.Drawing;
-using Csp=Garvanex.Csp.Data.Entities;
-using Csp23=Garvanex.Csp.Data.Entities.Csp22;
 using Garvanex.D2D.Maps;
-using Garvanex.D2D.Scenes;
 using Garvanex.Infrastructure;
 using CentralServer;
-using Clt=CentralServer.GarvanexClient;
 using DrawingPointF=System.Drawing.PointF;
 using DrawingSizeF=System.Drawing.SizeF;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using CentralServer;
-using CentralServer.Common;
 using Garvanex.D2D;
 using Garvanex.D2D.Maps;
 using Garvanex.Infrastructure.Bindings;

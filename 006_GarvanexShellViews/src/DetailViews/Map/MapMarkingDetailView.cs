@@ -5,7 +5,6 @@ using Garvanex.D2D;
 using Garvanex.D2D.Maps;
 using Garvanex.D2D.Maps.ImageMap;
 using Garvanex.D2D.WfHost;
-using Garvanex.Infrastructure.Maps;
 using Garvanex.Shell.Views.DetailViews.Map.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Map

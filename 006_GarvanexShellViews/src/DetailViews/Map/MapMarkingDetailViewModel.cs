@@ -13,7 +13,6 @@ using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Service;
 using Garvanex.Infrastructure.Tools;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Shell.Helper;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.Map.Data;
 

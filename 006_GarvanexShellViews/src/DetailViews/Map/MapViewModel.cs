@@ -64,6 +64,15 @@ namespace Garvanex.Shell.Views.DetailViews.Map
             resource.ImageData = _imageData;
         }
 
+        /// <summary>
+        /// The map's items are read with it, for the marking page.
+        /// </summary>
+        protected override void FillObjectRequestEx(ObjectRequestEx request)
+        {
+            base.FillObjectRequestEx(request);
+            request.RequestObjectType(CSObjectTypes.ConfigurationMapObject);
+        }
+
         private static Image ReadImage(byte[] data)
         {
             try

@@ -1,0 +1,15 @@
+using Garvanex.D2D.Maps.GeoMap;
+
+namespace Garvanex.Controls.Map
+{
+    /// <summary>
+    /// The editor of a geographic map.
+    /// </summary>
+    public class GarvanexGeoMapEditor : GarvanexMapEditor
+    {
+        public GarvanexGeoMapEditor()
+            : base(new GeoMapMapEditorController())
+        {
+        }
+    }
+}
