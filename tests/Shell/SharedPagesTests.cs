@@ -34,15 +34,6 @@ namespace Garvanex.Tests.Shell
             }
         }
 
-        private T Add<T>(T csObject) where T : CSObject, new()
-        {
-            csObject.Id = Session.IdGenerator.GetNextId();
-            var request = new UpdateRequest();
-            request.UpdateRequestObjects.Add(csObject.ToUpdateRequestObject());
-            var result = Session.DataManager.Update(request);
-            return Session.DataManager.LoadObjectEx<T>(result.GetId(csObject.Id));
-        }
-
         private User Admin => Session.DataReader.Cache.GetReadOnlyEntityMap<User>().Values.Single(x => x.Title == "admin");
 
         /// <summary>

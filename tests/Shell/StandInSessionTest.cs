@@ -1,3 +1,4 @@
+using CentralServer;
 using Garvanex.Data;
 using Garvanex.Shell;
 using Garvanex.Shell.Views.DetailViews;
@@ -34,6 +35,18 @@ namespace Garvanex.Tests.Shell
             editor.SetPageViewModel(PageViewType.Details, new TPage());
             editor.Open(id, context);
             return editor;
+        }
+
+        /// <summary>
+        /// Stores a new object on the server and gives it back as stored.
+        /// </summary>
+        protected T Add<T>(T csObject) where T : CSObject, new()
+        {
+            csObject.Id = Session.IdGenerator.GetNextId();
+            var request = new UpdateRequest();
+            request.UpdateRequestObjects.Add(csObject.ToUpdateRequestObject());
+            var result = Session.DataManager.Update(request);
+            return Session.DataManager.LoadObjectEx<T>(result.GetId(csObject.Id));
         }
 
         public void Dispose()

@@ -39,12 +39,7 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
                 data.LockPosition = uiData.LockPosition;
             }
 
-            foreach (CentralServer.MapItem mapItem in mapItems)
-            {
-                var marker = new GarvanexMapMarker(mapItem);
-                marker.Initialize(data);
-                data.Items.Add(marker);
-            }
+            GarvanexMapMarker.AddMarkers(data, mapItems);
 
             return data;
         }

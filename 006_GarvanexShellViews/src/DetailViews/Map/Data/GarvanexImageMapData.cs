@@ -50,12 +50,7 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
                 }
             }
 
-            foreach (CentralServer.MapItem mapItem in mapItems)
-            {
-                var marker = new GarvanexMapMarker(mapItem);
-                marker.Initialize(data);
-                data.Items.Add(marker);
-            }
+            GarvanexMapMarker.AddMarkers(data, mapItems);
 
             return data;
         }

@@ -56,6 +56,19 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
             }
         }
 
+        /// <summary>
+        /// Adds a marker for each of the map's items to its scene.
+        /// </summary>
+        public static void AddMarkers(MapData scene, System.Collections.Generic.IEnumerable<CentralServer.MapItem> mapItems)
+        {
+            foreach (CentralServer.MapItem mapItem in mapItems)
+            {
+                var marker = new GarvanexMapMarker(mapItem);
+                marker.Initialize(scene);
+                scene.Items.Add(marker);
+            }
+        }
+
         public void UpdateCSObject(MapData scene)
         {
             MapItem.UIData = GetUiData(scene);
