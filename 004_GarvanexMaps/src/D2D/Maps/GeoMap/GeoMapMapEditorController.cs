@@ -13,6 +13,8 @@ namespace Garvanex.D2D.Maps.GeoMap
         public GeoMapMapEditorController()
         {
             OsmData = new OsmData();
+            // The owner may read the data before it sets its own: until then it is a blank world.
+            SetData(new BlankGeoMapData());
         }
 
         public OsmData OsmData { get; }
@@ -87,6 +89,23 @@ namespace Garvanex.D2D.Maps.GeoMap
             }
 
             Data.ZoomLevel = Math.Max(0, Math.Min(MaxZoomLevel, Data.ZoomLevel + steps));
+        }
+
+        private class BlankGeoMapData : GeoMapData
+        {
+            public BlankGeoMapData()
+            {
+            }
+
+            private BlankGeoMapData(BlankGeoMapData other)
+                : base(other)
+            {
+            }
+
+            public override object Clone()
+            {
+                return new BlankGeoMapData(this);
+            }
         }
     }
 }
