@@ -135,5 +135,16 @@ namespace CentralServer
         /// The port of the server's web interface from the internet.
         /// </summary>
         public int InternetHttpPort { get; set; }
+
+        /// <summary>
+        /// How the server synchronises with the central server; chosen while the server is new.
+        /// </summary>
+        public ServerSyncMode SyncMode { get; set; }
+
+        /// <summary>
+        /// The address (host, or host:port) the server is reached under; the server fills it in
+        /// when asked for a server with its connection.
+        /// </summary>
+        public string Host { get; set; }
     }
 }

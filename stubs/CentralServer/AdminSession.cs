@@ -225,6 +225,35 @@ namespace Garvanex.Data
             throw new CSException(Error.NotAvailable);
         }
 
+        /// <summary>
+        /// The stored server with the address it is reached under: its own address and, when
+        /// set, its video-management port. An unknown id throws ObjectNotFound.
+        /// </summary>
+        public CentralServer.Server GetServerWithConnection(int serverId)
+        {
+            var request = new ObjectRequestEx { Resources = { new CentralServer.Server { Id = serverId } } };
+            var server = Server.GetObjects(request).GetCsObjects<CentralServer.Server>().FirstOrDefault(x => x.Id == serverId);
+            if (server == null)
+            {
+                throw new CSException(Error.ObjectNotFound);
+            }
+
+            server = (CentralServer.Server)server.Clone();
+            server.Host = server.ServerVmsPort == 0 ? server.ServerIp : server.ServerIp + ":" + server.ServerVmsPort;
+            return server;
+        }
+
+        /// <summary>
+        /// Starts the logged-in user's second-factor check (enabling: the server issues the
+        /// user's secret). The second factor is a licensed security feature and the stand-in has
+        /// no licence, so it refuses with NotAvailable.
+        /// </summary>
+        public void StartTwoFactorAuthentication(bool enabling)
+        {
+            CheckOpen();
+            throw new CSException(Error.NotAvailable);
+        }
+
         private InMemoryServer Server
         {
             get

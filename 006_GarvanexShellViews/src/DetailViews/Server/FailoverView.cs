@@ -62,13 +62,13 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // OnPropertyChanged pushes each edit into the view model at once, so validation and
             // change tracking follow typing rather than waiting for focus to leave.
             ControlBindings.AddBinding(_failoverTimeout.TextEdit, x => x.EditValue, _viewModel, x => x.FailoverTimeout,
-                DataSourceUpdateMode.OnPropertyChanged);
+                dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
             ControlBindings.AddBinding(_failoverSafeLoadTimeout.TextEdit, x => x.EditValue, _viewModel, 
-                x => x.FailoverSafeLoadTimeout, DataSourceUpdateMode.OnPropertyChanged);
+                x => x.FailoverSafeLoadTimeout, dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
             ControlBindings.AddBinding(_autoRecovery.CheckEdit, x => x.EditValue, _viewModel, x => x.FailoverAutoRecovery,
-                DataSourceUpdateMode.OnPropertyChanged);
+                dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
             ControlBindings.AddBinding(_failoverRecoveryTimeout.TextEdit, x => x.EditValue, _viewModel, 
-                x => x.FailoverRecoveryTimeout, DataSourceUpdateMode.OnPropertyChanged);
+                x => x.FailoverRecoveryTimeout, dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
             // The parent view model must be a ServerViewModel, or this cast throws when the page
             // loads.
             ControlBindings.AddActionPropertyBinding(this, ((ServerViewModel)_viewModel.ParentViewModel).ServerDetailViewModel, 

@@ -6,6 +6,7 @@ using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Exceptions;
 using Garvanex.Infrastructure.Validation;
 using Garvanex.Shell.Helpers;
+using Garvanex.Shell.Views.DetailViews.Server.OAuth;
 using Garvanex.Shell.Properties;
 using Newtonsoft.Json;
 using System;
@@ -110,7 +111,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 			// exists at load time; otherwise OpenVezhaPluginConfigurationCommand stays null.
 			if (IsCentralServer && File.Exists(VezhaPluginPath))
 			{
-				SetCommand(x => x.OpenVezhaPluginConfigurationCommand, new HardCommand(ExecuteOpenVezhaPluginConfigurationCommand));
+				this.SetCommand(x => x.OpenVezhaPluginConfigurationCommand, new HardCommand(ExecuteOpenVezhaPluginConfigurationCommand));
 			}
 
 			// Reset tracking after swapping in the loaded object so its loaded values do not count

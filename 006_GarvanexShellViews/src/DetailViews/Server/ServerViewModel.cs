@@ -3,16 +3,13 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using Garvanex.Controls.Taskbar;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Extensions;
 using Garvanex.Infrastructure.Helpers;
-using Garvanex.Infrastructure.Tasks;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.TableViews;
 using CentralServer;
-using CoreResources = Garvanex.Resources.Properties.Resources;
 
 namespace Garvanex.Shell.Views.DetailViews.Server
 {
