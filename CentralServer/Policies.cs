@@ -18,5 +18,33 @@ namespace CentralServer
         /// The folder new resources go into.
         /// </summary>
         public int DefaultFolderId { get; set; }
+
+        private ServerBookmarkPolicy _bookmarkPolicy = new ServerBookmarkPolicy();
+
+        /// <summary>
+        /// A copy of the bookmark policy: edits of it count once given back through
+        /// <see cref="SetBookmarkPolicy"/>. Copies of the policies may share the stored one,
+        /// which is never changed in place.
+        /// </summary>
+        public ServerBookmarkPolicy GetBookmarkPolicy()
+        {
+            return CopyBookmarkPolicy(_bookmarkPolicy);
+        }
+
+        public void SetBookmarkPolicy(ServerBookmarkPolicy policy)
+        {
+            _bookmarkPolicy = CopyBookmarkPolicy(policy);
+        }
+
+        private static ServerBookmarkPolicy CopyBookmarkPolicy(ServerBookmarkPolicy policy)
+        {
+            return new ServerBookmarkPolicy
+            {
+                LimitMaxRecordsToHold = policy.LimitMaxRecordsToHold,
+                MaxDaysToHold = policy.MaxDaysToHold,
+                MaxRecordsToHold = policy.MaxRecordsToHold,
+                SeverityColors = new System.Collections.Generic.Dictionary<Severity, System.Drawing.Color>(policy.SeverityColors),
+            };
+        }
     }
 }

@@ -1,5 +1,6 @@
 // Stands in for the central server (it commands cameras and can't be had here): the objects a new server starts with.
 using System;
+using System.Linq;
 using CentralServer;
 
 namespace Garvanex.Data
@@ -57,6 +58,11 @@ namespace Garvanex.Data
                     }),
                 },
             });
+
+            // The stand-in sets no bookmark limit of its own: a server may keep up to int.MaxValue.
+            var policies = server.GetObjects(new[] { CSObjectTypes.Policies }, DatabaseType.Configuration).GetCsObjects<Policies>().Single();
+            policies.SetBookmarkPolicy(new ServerBookmarkPolicy { LimitMaxRecordsToHold = int.MaxValue });
+            server.AddSystemObject(policies, DatabaseType.Configuration);
         }
     }
 }

@@ -33,7 +33,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             this._resource = (CentralServer.Server)resource.Clone();
             // SingleOrDefault throws if more than one object matches. With none, the page keeps
             // its current values and Save does nothing.
-            this._policies = (CentralServer.Policies)base.ParentViewModel.Objects.SingleOrDefault<CentralServer.ICSObject>(x => ((int)x.ObjectType == 10015));
+            this._policies = (CentralServer.Policies)base.ParentViewModel.Objects.SingleOrDefault<CentralServer.ICSObject>(x => x.ObjectType == CentralServer.CSObjectTypes.Policies);
             if (this._policies != null)
             {
                 CentralServer.ServerBookmarkPolicy bookmarkPolicy = this._policies.GetBookmarkPolicy();

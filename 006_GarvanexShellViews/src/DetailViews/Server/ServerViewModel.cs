@@ -98,7 +98,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 			base.FillObjectRequestEx(request);
 			// Fetched together with the server, so one response carries what the page view models
 			// need.
-			request.ObjectTypes.Add(CSObjectTypes.System);
+			request.ObjectTypes.Add(CSObjectTypes.Policies);
 			request.ObjectTypes.Add(CSObjectTypes.ExternalDatabase);
 		}
 

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace Garvanex.Shell.Views.DetailViews.Server.AccessControlConfiguration;
+namespace Garvanex.Shell.Views.DetailViews.Server.BookmarkPolicy;
 
 partial class SeverityPageView
 {

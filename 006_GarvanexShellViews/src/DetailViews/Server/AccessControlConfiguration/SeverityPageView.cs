@@ -2,7 +2,7 @@ using System;
 using Garvanex.Controls.Controls;
 using Garvanex.Infrastructure.Bindings;
 
-namespace Garvanex.Shell.Views.DetailViews.Server.AccessControlConfiguration;
+namespace Garvanex.Shell.Views.DetailViews.Server.BookmarkPolicy;
 
 public partial class SeverityPageView : GarvanexXtraView
 {

@@ -4,15 +4,14 @@ using CentralServer;
 using Garvanex.Infrastructure.Bindings;
 using System.Linq;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Shell.Views.DetailViews.Server.AccessControlConfiguration;
 using Garvanex.Views;
 
-namespace Garvanex.Shell.Views.DetailViews.Server.AccessControlConfiguration;
+namespace Garvanex.Shell.Views.DetailViews.Server.BookmarkPolicy;
 
 [View(typeof(SeverityPageView))]
 public class SeverityPageViewModel : PageViewModel
 {
-	public Dictionary<AccessControlSeverities, System.Drawing.Color> Severities { get; set; }
+	public Dictionary<Severity, System.Drawing.Color> Severities { get; set; }
 
 	/// <summary>
 	/// Snapshot of the loaded values. It holds separate instances from the table, so edits to table
@@ -27,7 +26,7 @@ public class SeverityPageViewModel : PageViewModel
 		// Items compare equal on Severity and Color only.
 		_comparer.Clear<SeverityTableItem>();
 
-		_comparer.AddProperty<SeverityTableItem, AccessControlSeverities>(model => model.Severity);
+		_comparer.AddProperty<SeverityTableItem, Severity>(model => model.Severity);
 		_comparer.AddProperty<SeverityTableItem, System.Drawing.Color>(model => model.Color);
 
 		EditorViewModel = new SeverityEditorViewModel(this);
@@ -53,7 +52,7 @@ public class SeverityPageViewModel : PageViewModel
 
 		// Snapshot and table are filled in the same key order, because SequenceEqual is
 		// order-sensitive.
-		foreach (KeyValuePair<AccessControlSeverities, System.Drawing.Color> pair in Severities.OrderBy(x => x.Key))
+		foreach (KeyValuePair<Severity, System.Drawing.Color> pair in Severities.OrderBy(x => x.Key))
 		{
 			_list.Add(new SeverityTableItem { Color = pair.Value, Severity = pair.Key });
 			TableViewModel.Items.Add(new SeverityTableItem { Color = pair.Value, Severity = pair.Key });

@@ -5,7 +5,7 @@ using Garvanex.Infrastructure.Tools;
 using Garvanex.Views.Grids;
 using CentralServer;
 
-namespace Garvanex.Shell.Views.DetailViews.Server.AccessControlConfiguration;
+namespace Garvanex.Shell.Views.DetailViews.Server.BookmarkPolicy;
 
 public class SeverityTableItem : ValidatableGridItem
 {
@@ -37,5 +37,5 @@ public class SeverityTableItem : ValidatableGridItem
 	public bool IsNew { get; set; }
 	public bool IsVisible => true;
 
-	public AccessControlSeverities Severity { get; set; }
+	public Severity Severity { get; set; }
 }

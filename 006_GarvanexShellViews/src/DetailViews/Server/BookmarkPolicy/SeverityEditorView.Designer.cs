@@ -2,7 +2,6 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Editors;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
-using Garvanex.Resources.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.Server.BookmarkPolicy
 {

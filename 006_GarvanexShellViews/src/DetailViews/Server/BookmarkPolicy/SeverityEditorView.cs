@@ -4,7 +4,6 @@ using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Controls;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Resources.Properties;
 using Garvanex.Shell.Helpers;
 
 namespace Garvanex.Shell.Views.DetailViews.Server.BookmarkPolicy

@@ -24,7 +24,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server.BookmarkPolicy
 
         public SeverityEditorViewModel(SeverityPageViewModel parent)
         {
-            Validation = ValidationType.String | ValidationType.ErrorDataInfo | ValidationType.Dxp;
+            Validation = ValidationType.ValidateOnUpdate;
 
             ApplyCommand = new HardCommand(ExecuteApplyCommand, CanExecuteApplyCommand);
             CancelCommand = new HardCommand(ExecuteCancelCommand);
