@@ -233,6 +233,9 @@ namespace Garvanex.Data
         {
             CheckOpen();
             return string.Empty;
+        }
+
+        /// <summary>
         /// The stored server with the address it is reached under: its own address and, when
         /// set, its video-management port. An unknown id throws ObjectNotFound.
         /// </summary>

@@ -19,7 +19,11 @@ namespace Garvanex.Shell.Views.Common
         /// The editor frame of each object type (its CsObjectView subclass with its view model).
         /// A type joins the table when its editor comes into the build.
         /// </summary>
-        private static readonly Dictionary<CSObjectTypes, Func<BaseObjectView>> Editors = new Dictionary<CSObjectTypes, Func<BaseObjectView>>();
+        private static readonly Dictionary<CSObjectTypes, Func<BaseObjectView>> Editors = new Dictionary<CSObjectTypes, Func<BaseObjectView>>
+        {
+            { CSObjectTypes.User, () => new DetailViews.User.UserView() },
+            { CSObjectTypes.UserFolder, () => new DetailViews.Folder.FolderView() },
+        };
 
         public static bool HasEditor(CSObjectTypes objectType)
         {

@@ -45,7 +45,8 @@ namespace Garvanex.Shell.Views.DetailViews
         public Panel LeftCommandPanel { get; }
 
         /// <summary>
-        /// The pages shown, in the order the view model registered them.
+        /// The pages shown: the details page, then the others in the order the view model
+        /// registered them.
         /// </summary>
         public IEnumerable<PageViewType> VisiblePages => _pages.Select(x => x.Key);
 
@@ -62,7 +63,8 @@ namespace Garvanex.Shell.Views.DetailViews
 
             _isPagesCreated = true;
             var viewModel = (BaseObjectViewModel)ViewModel;
-            foreach (var info in viewModel.PageViewModelInfos.Values.ToList())
+            // The details page leads; the shared pages a resource registers first follow it.
+            foreach (var info in viewModel.PageViewModelInfos.Values.OrderBy(x => x.Type != PageViewType.Details).ToList())
             {
                 ViewInfo viewInfo;
                 if (!ViewInfos.TryGetValue(info.Type, out viewInfo))

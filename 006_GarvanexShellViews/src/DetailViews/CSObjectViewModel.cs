@@ -34,7 +34,15 @@ namespace Garvanex.Shell.Views.DetailViews
 
         public CSObjectTypes CsObjectType => CSObject.GetObjectType(typeof(T));
 
-        public virtual bool ShowRelatedItems => CsObject != null && !CsObject.IsNew();
+        public virtual bool ShowRelatedItems => CsObject != null && !CsObject.IsNew() && GetRelatedItemsActions() != null;
+
+        /// <summary>
+        /// No editor offers actions on related items unless it says which.
+        /// </summary>
+        public virtual System.Collections.Generic.IList<Garvanex.Shell.Views.TableViews.UserAction> GetRelatedItemsActions()
+        {
+            return null;
+        }
 
         public new CsObjectViewDialogResult Result => (CsObjectViewDialogResult)base.Result;
 

@@ -6,10 +6,8 @@ using System.Windows.Forms;
 using Garvanex.Controls;
 using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.Layouts;
-using Garvanex.Infrastructure.Bindings.Commands.SpecificCommands;
 using Garvanex.Infrastructure.Exceptions;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Presenter;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.Common.SecurityStamp;
 using Garvanex.Shell.Views.DetailViews.Channel;
@@ -19,10 +17,8 @@ using Garvanex.Shell.Views.DetailViews.ExternalService;
 using Garvanex.Shell.Views.DetailViews.Map;
 using Garvanex.Shell.Views.DetailViews.OnvifServer;
 using Garvanex.Shell.Views.DetailViews.Server;
-using Garvanex.Shell.Views.DetailViews.Shared.AccessibleFolders;
 using Garvanex.Shell.Views.DetailViews.Shared.AdministrationProfile;
 using Garvanex.Shell.Views.DetailViews.Shared.Permissions;
-using Garvanex.Shell.Views.DetailViews.Shared.Relations;
 using Garvanex.Shell.Views.DetailViews.Shared.ResourceFolders;
 using Garvanex.Shell.Views.DetailViews.Shared.TimeBasedAccess;
 using Garvanex.Shell.Views.DetailViews.UserCalendar;
@@ -35,7 +31,6 @@ using Garvanex.Shell.Views.DetailViews.GeoMap;
 using Garvanex.Infrastructure.Tools;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
-using CSObjectType = CentralServerClient.Data.SyntheticModel.CSObjectType;
 using Garvanex.Shell.Views.DetailViews.Server.OAuth;
 
 namespace Garvanex.Shell.Views.DetailViews
@@ -197,13 +192,13 @@ namespace Garvanex.Shell.Views.DetailViews
                 { PageViewType.AdministrationProfile, new ViewInfo
                 {
                     Text = Properties.Resources.GarvanexObjectView_GetDefaultViewInfo_AdministrationProfile,
-                    Image = Helpers.ImageHelper.GetImage16(Helpers.ImageType.SecurityStamp),
+                    Image = Helpers.ImageHelper.GetImage16(ImageType.SecurityStamp),
                     Activator = () => new AdministrationProfilePageView { Header = {Text = Properties.Resources.GarvanexObjectView_GetDefaultViewInfo_AdministrationProfile}, ViewModel = new AdministrationProfilePageViewModel() }
                 } },
                 { PageViewType.TimeBasedAccess, new ViewInfo
                 {
                     Text = Properties.Resources.GarvanexObjectView_GetDefaultViewInfo_TimeBasedAccess,
-                    Image = Helpers.ImageHelper.GetImage16(Helpers.ImageType.RecordingSchedule),
+                    Image = Helpers.ImageHelper.GetImage16(ImageType.RecordingSchedule),
                     Activator = () => new ViewWrapper
                     {
                         View = new TimeBasedAccessPageView { ViewModel = new TimeBasedAccessPageViewModel() },
@@ -225,7 +220,7 @@ namespace Garvanex.Shell.Views.DetailViews
                 { PageViewType.ResourceFolders, new ViewInfo
                 {
                     Text = Properties.Resources.CsObjectView_GetDefaultViewInfo_Folder,
-                    Image = Helpers.ImageHelper.GetImage16(Helpers.ImageType.AccessControlSchedule),
+                    Image = Helpers.ImageHelper.GetImage16(ImageType.AccessControlSchedule),
                     Activator = () => new ViewWrapper
                     {
                         View = new ResourceFolderRelationPageView { ViewModel = new ResourceFolderRelationPageViewModel()},
@@ -235,7 +230,7 @@ namespace Garvanex.Shell.Views.DetailViews
                 { PageViewType.FolderLinkedResources, new ViewInfo
                 {
                     Text = Properties.Resources.CsObjectView_GetDefaultViewInfo_Linked_resources,
-                    Image = Helpers.ImageHelper.GetImage16(Helpers.ImageType.EventLogs),
+                    Image = Helpers.ImageHelper.GetImage16(ImageType.EventLogs),
                     Activator = () => new ViewWrapper
                     {
                         View = new FolderResourceRelationPageView { ViewModel = new FolderResourceRelationPageViewModel()},
@@ -525,7 +520,7 @@ namespace Garvanex.Shell.Views.DetailViews
                 { PageViewType.MapMarking, new ViewInfo
                 {
                     Text = Properties.Resources.GarvanexObjectView_GetDefaultViewInfo_Marking,
-                    Image =  ImageHelper.GetImage16(Helpers.ImageType.MapMarking),
+                    Image =  ImageHelper.GetImage16(ImageType.MapMarking),
                     Activator = () =>
                     {
                         // The view must exist before its view model, because the view model is
@@ -561,7 +556,7 @@ namespace Garvanex.Shell.Views.DetailViews
                 { PageViewType.ExternalServiceEventsAndActions, new ViewInfo
                 {
                     Text = Properties.Resources.GarvanexObjectView_GetDefaultViewInfo_ExternalServiceEventsAndActions,
-                    Image = Helpers.ImageHelper.GetImage16(Helpers.ImageType.ExternalEvent),
+                    Image = Helpers.ImageHelper.GetImage16(ImageType.ExternalEvent),
                     Activator = () => new ViewWrapper
                     {
                         View = new ExternalServiceEventsAndActionsPageView { ViewModel = new ExternalServiceEventsAndActionsPageViewModel() },

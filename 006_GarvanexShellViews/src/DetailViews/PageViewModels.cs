@@ -40,6 +40,12 @@ namespace Garvanex.Shell.Views.DetailViews
     public interface IGarvanexObjectViewModel
     {
         System.Collections.Generic.IList<ICSObject> Objects { get; }
+
+        /// <summary>
+        /// The actions on the items related to the edited object, offered in the editor's
+        /// related-items menu; null when there are none.
+        /// </summary>
+        System.Collections.Generic.IList<Garvanex.Shell.Views.TableViews.UserAction> GetRelatedItemsActions();
     }
 
     /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using CentralServer;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
@@ -241,6 +242,12 @@ namespace Garvanex.Shell.Views.DetailViews.User
             get { return _ptzPriority; }
             set { SetField2(ref _ptzPriority, value); }
         }
+
+        /// <summary>
+        /// The priorities offered, 0 to 10, as the PTZ preset action offers them.
+        /// </summary>
+        public System.Collections.Generic.List<Garvanex.Infrastructure.Utililities.ILookupEntry> PtzPriorities { get; } =
+            System.Linq.Enumerable.Range(0, 11).Select(x => (Garvanex.Infrastructure.Utililities.ILookupEntry)new Garvanex.Infrastructure.Utililities.LookupEntry<int>(x, x.ToString())).ToList();
 
         [TrackChanges, NotifyPropertyChanged(false)]
         public TimeSpan PtzPriorityTimeout

@@ -37,6 +37,7 @@ namespace DevExpress.Utils.Menu
         private string _caption;
         private Image _image;
         private bool _enabled = true;
+        private bool _visible = true;
 
         public DXMenuItem()
         {
@@ -71,11 +72,17 @@ namespace DevExpress.Utils.Menu
             set { _enabled = value; if (ToolStripItem != null) ToolStripItem.Enabled = value; }
         }
 
+        public bool Visible
+        {
+            get { return _visible; }
+            set { _visible = value; if (ToolStripItem != null) ToolStripItem.Visible = value; }
+        }
+
         internal ToolStripMenuItem ToolStripItem { get; private set; }
 
         internal virtual ToolStripMenuItem CreateToolStripItem()
         {
-            ToolStripItem = new ToolStripMenuItem(_caption, _image) { Enabled = _enabled };
+            ToolStripItem = new ToolStripMenuItem(_caption, _image) { Enabled = _enabled, Visible = _visible };
             ToolStripItem.Click += (sender, e) => OnClick();
             return ToolStripItem;
         }
