@@ -195,5 +195,60 @@ namespace CentralServer
         {
             _posOverlayConfig = config?.Copy() ?? new PosOverlayConfig();
         }
+
+        /// <summary>
+        /// How the server keeps the channel's connection.
+        /// </summary>
+        [Flags]
+        public enum ChannelFlag
+        {
+            Unknown = 0,
+
+            /// <summary>
+            /// The server takes pictures from the camera only when asked for them.
+            /// </summary>
+            PassiveMode = 1,
+
+            /// <summary>
+            /// The server keeps its service connection to the camera open, even in passive mode.
+            /// </summary>
+            KeepServiceConnection = 2
+        }
+
+        public ChannelFlag ChannelFlags { get; set; }
+
+        /// <summary>
+        /// The position of the channel among its device's channels, from 0.
+        /// </summary>
+        public int Index { get; set; }
+
+        /// <summary>
+        /// The id the channel's video source has in the recordings; it stays when the channel moves.
+        /// </summary>
+        public Guid SourceGuid { get; set; }
+
+        /// <summary>
+        /// The seconds without a frame after which the server reports the video lost.
+        /// </summary>
+        public int VideoLostTime { get; set; }
+
+        // The recording configurations and server storages of the main stream, the sub-stream and
+        // the stream recorded on the device; 0 when none is chosen.
+        public int RecordingGroupId { get; set; }
+
+        public int SubstreamRecordingGroupId { get; set; }
+
+        public int EdgeStreamRecordingGroupId { get; set; }
+
+        public int MainStorageId { get; set; }
+
+        public int SubStreamStorageId { get; set; }
+
+        public int EdgeStreamStorageId { get; set; }
+
+        /// <summary>
+        /// The streams that are recorded to the sub-stream's storage.
+        /// </summary>
+        public RecordingStreamTypes SubStreamStorageStreamTypes { get; set; }
     }
 }

@@ -26,6 +26,11 @@ namespace Garvanex.Data
         public DeviceModelCapabilities Capabilities { get; set; }
 
         /// <summary>
+        /// The number of video channels a device of the model has.
+        /// </summary>
+        public int ChannelCount { get; set; }
+
+        /// <summary>
         /// Whether the server's own drivers manage devices of the model.
         /// </summary>
         public bool IsManagedDevice()

@@ -23,6 +23,7 @@ namespace Garvanex.Shell.Views.Common
         {
             { CSObjectTypes.User, () => new DetailViews.User.UserView() },
             { CSObjectTypes.UserFolder, () => new DetailViews.Folder.FolderView() },
+            { CSObjectTypes.DeviceChannel, () => new DetailViews.Channel.ChannelView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)

@@ -321,7 +321,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 
             // The storage pickers use this context to list only storages on the server that owns
             // this channel.
-            _resourceContext.Server = new Server { Id = deviceChannel.ServerId };
+            _resourceContext.Server = new CentralServer.Server { Id = deviceChannel.ServerId };
 
             // Titles are read-only for channels of file-based devices. Editing is allowed when the
             // device is unknown.

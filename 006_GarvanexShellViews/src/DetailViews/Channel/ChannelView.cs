@@ -5,7 +5,6 @@ using System.Collections.Concurrent;
 using CentralServer;
 
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Resources;
 using Garvanex.Shell.Helpers;
 using Garvanex.Views;
 

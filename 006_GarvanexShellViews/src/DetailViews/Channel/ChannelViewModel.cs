@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using CentralServer;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings;
+using Garvanex.Reporting;
 using Garvanex.Shell.Helpers;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel
@@ -59,6 +60,20 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             PageViewModelInfos.TryGetValue(PageViewType.ChannelVcaConfiguration, out var info) && info.ViewModel is VideoAnalyticsDetailViewModel page
                 ? page
                 : _videoAnalyticsDetailViewModel ?? (_videoAnalyticsDetailViewModel = new VideoAnalyticsDetailViewModel());
+
+        /// <summary>
+        /// Raised before a page changes the channel's recording configuration; a handler may
+        /// cancel the change.
+        /// </summary>
+        public event EventHandler<ResourceChangingEventArgs> RecordingConfigurationChanging;
+
+        /// <summary>
+        /// Asks the handlers whether the recording configuration may change to e.Resource.
+        /// </summary>
+        public void OnRecordingConfigurationChanging(ResourceChangingEventArgs e)
+        {
+            RecordingConfigurationChanging?.Invoke(this, e);
+        }
 
         /// <summary>
         /// The channel's overlays are read with it.

@@ -22,6 +22,16 @@ namespace Garvanex.Shell.Helpers
         }
 
         /// <summary>
+        /// The title a new channel of a device gets: the device's title (the model's when the
+        /// device has none), followed by the channel's number when the number is wanted.
+        /// </summary>
+        public static string ComposeDeviceChannelTitle(string deviceModelTitle, string deviceTitle, int number, bool withNumber)
+        {
+            var title = string.IsNullOrWhiteSpace(deviceTitle) ? deviceModelTitle : deviceTitle;
+            return withNumber ? string.Format(CultureInfo.CurrentCulture, "{0} {1}", title, number) : title;
+        }
+
+        /// <summary>
         /// The icon of a resource's kind; a kind without its own icon gets the generic resource icon.
         /// </summary>
         public static ImageType GetImageType(this IResource resource)

@@ -1,0 +1,19 @@
+namespace CentralServer
+{
+    /// <summary>
+    /// The ids of the device models the server's catalog always holds, for the devices the
+    /// server makes itself rather than a camera.
+    /// </summary>
+    public static class BuiltInDeviceModels
+    {
+        /// <summary>
+        /// A device whose channels replicate the recordings of another server's channels.
+        /// </summary>
+        public const int Replication = 1;
+
+        /// <summary>
+        /// A device whose channels replicate recordings from files.
+        /// </summary>
+        public const int FileBasedReplication = 2;
+    }
+}

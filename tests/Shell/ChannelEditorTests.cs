@@ -1,0 +1,71 @@
+using System.Linq;
+using System.Windows.Forms;
+using CentralServer;
+using Garvanex.Controls.UserControls;
+using Garvanex.Shell;
+using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.Channel;
+using Garvanex.Views;
+using Xunit;
+
+namespace Garvanex.Tests.Shell
+{
+    /// <summary>
+    /// The channel editor (ChannelView with ChannelViewModel and its details page) on a channel
+    /// stored in the stand-in server.
+    /// </summary>
+    public class ChannelEditorTests : StandInSessionTest
+    {
+        public ChannelEditorTests()
+        {
+            if (Garvanex.Controls.UiGlobals.ImageStore16 == null)
+            {
+                Program.LoadImageStores();
+            }
+
+            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
+        }
+
+        [Fact]
+        public void TheDetailsPageShowsTheStoredTitleAndSavesTheNewOne()
+        {
+            var stored = Add(new DeviceChannel { Title = "Gate", VideoLostTime = 10, SourceGuid = System.Guid.NewGuid() });
+            var view = new ChannelView();
+            view.CreatePages();
+            var editor = (ChannelViewModel)view.ViewModel;
+            editor.Open(stored.Id, null);
+
+            var wrapper = new ViewWrapper { View = view, ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons };
+            using (var form = new Form())
+            {
+                form.Controls.Add(wrapper);
+                form.Show();
+                Application.DoEvents();
+                var title = (GarvanexTextBox)form.Controls.Find("_title", true).Single();
+                Assert.Equal("Gate", title.Edit.EditValue);
+                title.Edit.EditValue = "Front gate";
+                form.ValidateChildren();
+                ((Button)wrapper.AcceptButton).PerformClick();
+            }
+
+            Assert.True(editor.Result.IsApplied);
+            var channel = Session.DataManager.LoadObjectEx<DeviceChannel>(stored.Id);
+            Assert.Equal("Front gate", channel.Title);
+            Assert.Equal(10, channel.VideoLostTime);
+            Assert.Equal(stored.SourceGuid, channel.SourceGuid);
+        }
+
+        [Fact]
+        public void AVideoLossTimeOutsideFiveToThreeHundredSecondsIsNotSaved()
+        {
+            var stored = Add(new DeviceChannel { Title = "Gate", VideoLostTime = 10 });
+            var editor = OpenEditor<ChannelViewModel, ChannelDetailViewModel>(stored.Id);
+            var page = editor.GetViewModel<ChannelDetailViewModel>(PageViewType.Details);
+            page.VideoLostTimeSeconds = 301;
+            editor.Close(true);
+
+            Assert.False(editor.Result.IsApplied);
+            Assert.Equal(10, Session.DataManager.LoadObjectEx<DeviceChannel>(stored.Id).VideoLostTime);
+        }
+    }
+}
