@@ -52,8 +52,9 @@ namespace Garvanex.Tests.Shell
                 form.Controls.Add(wrapper);
                 form.Show();
                 Application.DoEvents();
+                // The pages push each edit at once (OnPropertyChanged), so nothing is validated
+                // away from the editors before accepting.
                 edit(form);
-                form.ValidateChildren();
                 ((Button)wrapper.AcceptButton).PerformClick();
             }
         }
@@ -92,6 +93,27 @@ namespace Garvanex.Tests.Shell
             Assert.Equal(60000, stored.FailoverRecoveryTimeout);
             Assert.True(stored.FailoverAutoRecovery);
             Assert.Equal(clusterId, stored.FailoverClusterId);
+        }
+
+        [Fact]
+        public void TheBookmarkPolicyPageSavesTheDaysAndRecordsIntoThePolicies()
+        {
+            var view = OpenServer(SystemId.BuiltInCentralServerId, PageViewType.BookmarkPolicy,
+                () => new ViewWrapper { View = new BookmarkPolicyView { ViewModel = new BookmarkPolicyViewModel() } });
+            var viewModel = (ServerViewModel)view.ViewModel;
+            Accept(view, form =>
+            {
+                var days = (GarvanexTextBox)view.Controls.Find("_days", true).Single();
+                var records = (GarvanexTextBox)view.Controls.Find("_records", true).Single();
+                Assert.Equal("0", days.Edit.Text);
+                days.Edit.EditValue = "30";
+                records.Edit.EditValue = "500";
+            });
+
+            Assert.True(viewModel.Result.IsApplied);
+            var policy = Session.DataManager.LoadObjectEx<Policies>(SystemId.PoliciesId).GetBookmarkPolicy();
+            Assert.Equal(30, policy.MaxDaysToHold);
+            Assert.Equal(500, policy.MaxRecordsToHold);
         }
     }
 }

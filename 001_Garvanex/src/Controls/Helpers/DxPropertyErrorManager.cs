@@ -20,6 +20,7 @@ namespace Garvanex.Controls.Helpers
         private readonly Control _container;
         private readonly HashSet<BaseEdit> _shown = new HashSet<BaseEdit>();
         private object _dataSource;
+        private bool _isUpdating;
 
         public DxPropertyErrorManager(Control container)
         {
@@ -43,14 +44,24 @@ namespace Garvanex.Controls.Helpers
         /// </summary>
         public void UpdateErrors()
         {
-            if (_dataSource == null || _container.IsDisposed)
+            // A view model that validates on every error query raises Validated while its errors
+            // are read here; that nested update is skipped.
+            if (_dataSource == null || _container.IsDisposed || _isUpdating)
             {
                 return;
             }
-            foreach (var error in BoundPropertyErrors.Collect(_container, _dataSource))
+            _isUpdating = true;
+            try
             {
-                error.Edit.ErrorText = error.Text;
-                _shown.Add(error.Edit);
+                foreach (var error in BoundPropertyErrors.Collect(_container, _dataSource))
+                {
+                    error.Edit.ErrorText = error.Text;
+                    _shown.Add(error.Edit);
+                }
+            }
+            finally
+            {
+                _isUpdating = false;
             }
         }
 
