@@ -23,6 +23,11 @@ namespace Garvanex.Shell.Views.Common
         {
             { CSObjectTypes.User, () => new DetailViews.User.UserView() },
             { CSObjectTypes.UserFolder, () => new DetailViews.Folder.FolderView() },
+            { CSObjectTypes.Server, () => new DetailViews.Server.ServerView() },
+            { CSObjectTypes.Maps, () => new DetailViews.Map.MapView() },
+            { CSObjectTypes.OnvifServer, () => new DetailViews.OnvifServer.OnvifServerView() },
+            { CSObjectTypes.UserGroup, () => new DetailViews.GenericGroup.GenericGroupView<UserGroup>() },
+            { CSObjectTypes.VisualGroup, () => new DetailViews.GenericGroup.GenericGroupView<VisualGroup>() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)
@@ -51,6 +56,12 @@ namespace Garvanex.Shell.Views.Common
         /// </summary>
         public static CsObjectViewDialogResult EditCSObject(ICSObject csObject, ResourceContext context, IWin32Window owner)
         {
+            // A geo map is stored under the maps type as the image maps are, but has its own editor.
+            if (csObject is GeoMap)
+            {
+                return OpenEditor(() => new DetailViews.GeoMap.GeoMapView(), csObject.Id, context);
+            }
+
             return OpenEditor(csObject.ObjectType, csObject.Id, context);
         }
 
@@ -62,6 +73,11 @@ namespace Garvanex.Shell.Views.Common
                 throw new NotSupportedException("No editor of " + objectType + " objects is in the build yet.");
             }
 
+            return OpenEditor(createEditor, id, context);
+        }
+
+        private static CsObjectViewDialogResult OpenEditor(Func<BaseObjectView> createEditor, int id, ResourceContext context)
+        {
             var view = createEditor();
             view.CreatePages();
             var viewModel = (ICSObjectViewModel)view.ViewModel;

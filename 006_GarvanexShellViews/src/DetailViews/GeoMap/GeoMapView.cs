@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Garvanex.Infrastructure.Controls;
 using CentralServer;
 namespace Garvanex.Shell.Views.DetailViews.GeoMap
 {

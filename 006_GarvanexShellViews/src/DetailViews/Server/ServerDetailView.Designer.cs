@@ -1,4 +1,3 @@
-using Garvanex.Resources;
 
 namespace Garvanex.Shell.Views.DetailViews.Server
 {

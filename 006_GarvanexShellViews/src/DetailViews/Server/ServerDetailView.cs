@@ -1,14 +1,9 @@
 using System;
 using System.Windows.Forms;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.Navigation;
-using Garvanex.Controls.Windows.Forms;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.ViewModels;
-using Garvanex.MetroFrame.Forms;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.ViewModels.Details;
 
 namespace Garvanex.Shell.Views.DetailViews.Server
 {
@@ -87,7 +82,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 
             // Uloga se treba prikazivati samo za mirroring
 
-            if (Globals.Features.Contains(Data.Feature.Mirroring))
+            if (Globals.Features.Contains(Garvanex.Data.Feature.Mirroring))
             {
                 _roles.Show();
                 _line1.Show();
@@ -107,16 +102,16 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 
             }
 
-            ControlBindings.AddCommandBinding(_showVcaLicense, _viewModel.ShowOpenVcaLicenseCommand, BindingOptions.DisableWhenCommandCanExecuteFalse);
+            ControlBindings.AddCommandBinding(_showVcaLicense, _viewModel.ShowOpenVcaLicenseCommand, BindingOptions.Enabled);
 
             // The command binding is made regardless; without the forensic search feature the link
             // is simply hidden.
-            if (!Globals.Features.Contains(Data.Feature.ForensicSearch))
+            if (!Globals.Features.Contains(Garvanex.Data.Feature.ForensicSearch))
             {
                 _showVcaLicense.Visible = false;
             }
 
-            ControlBindings.AddCommandBinding(_openVezhaPluginConfiguration, _viewModel, x => x.OpenVezhaPluginConfigurationCommand, BindingOptions.UpdateSourceOnClick, BindingOptions.DisableWhenCommandCanExecuteFalse);
+            ControlBindings.AddCommandBinding(_openVezhaPluginConfiguration, _viewModel, x => x.OpenVezhaPluginConfigurationCommand, BindingOptions.Visible, BindingOptions.Enabled);
 		}
         #endregion
     }

@@ -75,5 +75,10 @@ namespace Garvanex.Shell
         {
             return Application.OpenForms.OfType<MainView>().FirstOrDefault();
         }
+
+        /// <summary>
+        /// The lists the shell's lookups offer.
+        /// </summary>
+        public static Lookups Lookups { get; } = new Lookups();
     }
 }

@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using CentralServer;
+using Garvanex.Data.Localization;
+using Garvanex.Infrastructure.Utililities;
+
+namespace Garvanex.Shell
+{
+    /// <summary>
+    /// The lists the shell's lookups offer, each entry a value with its display name.
+    /// </summary>
+    public class Lookups
+    {
+        /// <summary>
+        /// The modes in which a server synchronises with the central server.
+        /// </summary>
+        public IList<LookupEntry<ServerSyncMode>> ServerSynchronizationModes
+        {
+            get { return Enum.GetValues(typeof(ServerSyncMode)).Cast<ServerSyncMode>().ToLookupEntries().ToList(); }
+        }
+    }
+}
