@@ -63,5 +63,16 @@ namespace CentralServer
         /// feature key.
         /// </summary>
         public string Configuration { get; set; }
+
+        /// <summary>
+        /// The hardware's own identifier (serial number or MAC address) as the administrator enters it.
+        /// </summary>
+        public string HardwareId { get; set; }
+
+        /// <summary>
+        /// The code by which an outside source's data reaches the device; only devices of an
+        /// external source model have one.
+        /// </summary>
+        public string ExternalSourceCode { get; set; }
     }
 }

@@ -28,5 +28,9 @@ namespace CentralServer
         EdgeRecordingSupported = 1 << 6,
         LprCamera = 1 << 7,
         WeatherSensor = 1 << 8,
+        /// <summary>
+        /// The device receives its data from an outside source, which names it by its code.
+        /// </summary>
+        ExternalSource = 1 << 9,
     }
 }

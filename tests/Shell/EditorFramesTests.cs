@@ -7,6 +7,7 @@ using Garvanex.Controls;
 using Garvanex.Shell;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.Device;
 using Garvanex.Shell.Views.DetailViews.GenericGroup;
 using Garvanex.Shell.Views.DetailViews.GeoMap;
 using Garvanex.Shell.Views.DetailViews.Map;
@@ -123,6 +124,24 @@ namespace Garvanex.Tests.Shell
             });
 
             Assert.Equal("Night guards", Session.DataManager.LoadObjectEx<UserGroup>(group.Id).Title);
+        }
+
+        [Fact]
+        public void TheDeviceEditorStoresTheHardwareIdAndServer()
+        {
+            Assert.True(Utils.HasEditor(CSObjectTypes.Device));
+            var device = Add(new global::CentralServer.Device { Title = "Gate camera", Host = "gate.example.org", Port = 80 });
+            Edit(new DeviceView(), device.Id, x =>
+            {
+                var page = x.GetViewModel<DeviceDetailViewModel>(PageViewType.Details);
+                Assert.Equal("Gate camera", page.Title);
+                page.HardwareId = "SN-1042";
+                page.ParentId = SystemId.BuiltInCentralServerId;
+            });
+
+            var stored = Session.DataManager.LoadObjectEx<global::CentralServer.Device>(device.Id);
+            Assert.Equal("SN-1042", stored.HardwareId);
+            Assert.Equal(SystemId.BuiltInCentralServerId, stored.ParentId);
         }
     }
 }

@@ -41,5 +41,13 @@ namespace Garvanex.Data
         {
             return DataDictionary.ContainsKey(DeviceModelFeature.DeviceOnvif);
         }
+
+        /// <summary>
+        /// Whether devices of the model receive their data from an outside source.
+        /// </summary>
+        public bool IsExternalSource()
+        {
+            return Capabilities.HasFlag(DeviceModelCapabilities.ExternalSource);
+        }
     }
 }

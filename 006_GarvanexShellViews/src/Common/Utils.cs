@@ -28,6 +28,7 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.OnvifServer, () => new DetailViews.OnvifServer.OnvifServerView() },
             { CSObjectTypes.UserGroup, () => new DetailViews.GenericGroup.GenericGroupView<UserGroup>() },
             { CSObjectTypes.VisualGroup, () => new DetailViews.GenericGroup.GenericGroupView<VisualGroup>() },
+            { CSObjectTypes.Device, () => new DetailViews.Device.DeviceView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)
