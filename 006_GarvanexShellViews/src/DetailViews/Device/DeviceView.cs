@@ -1,4 +1,3 @@
-using System.ComponentModel;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Views;
@@ -11,11 +10,8 @@ namespace Garvanex.Shell.Views.DetailViews.Device
     /// </summary>
     public class DeviceView : CsObjectView
     {
-        private IContainer components;
-
         public DeviceView()
         {
-            InitializeComponent();
             ViewInfos.Add(PageViewType.Details, new ViewInfo
             {
                 Text = Resources.Caption_Details,
@@ -27,23 +23,6 @@ namespace Garvanex.Shell.Views.DetailViews.Device
                 }
             });
             ViewModel = new DeviceViewModel();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        private void InitializeComponent()
-        {
-            SuspendLayout();
-            Name = "DeviceView";
-            ResumeLayout(false);
-            PerformLayout();
         }
     }
 }

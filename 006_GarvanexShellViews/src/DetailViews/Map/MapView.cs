@@ -1,4 +1,3 @@
-using System.ComponentModel;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Views;
@@ -6,15 +5,13 @@ using Garvanex.Views;
 namespace Garvanex.Shell.Views.DetailViews.Map
 {
     /// <summary>
-    /// The image map editor: the map's details page; the marking page and the pages every resource shares come from the frame.
+    /// The image map editor: the map's details page; the marking page and the pages every
+    /// resource shares come from the frame.
     /// </summary>
     public class MapView : CsObjectView
     {
-        private IContainer components;
-
         public MapView()
         {
-            InitializeComponent();
             ViewInfos.Add(PageViewType.Details, new ViewInfo
             {
                 Text = Resources.MapView_Text,
@@ -26,23 +23,6 @@ namespace Garvanex.Shell.Views.DetailViews.Map
                 }
             });
             ViewModel = new MapViewModel();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        private void InitializeComponent()
-        {
-            SuspendLayout();
-            Name = "MapView";
-            ResumeLayout(false);
-            PerformLayout();
         }
     }
 }

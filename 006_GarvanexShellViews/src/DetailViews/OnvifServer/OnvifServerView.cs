@@ -1,4 +1,3 @@
-using System.ComponentModel;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Views;
@@ -6,15 +5,13 @@ using Garvanex.Views;
 namespace Garvanex.Shell.Views.DetailViews.OnvifServer
 {
     /// <summary>
-    /// The ONVIF server editor: the server's details page; the channels page and the pages every resource shares come from the frame.
+    /// The ONVIF server editor: the server's details page; the channels page and the pages every
+    /// resource shares come from the frame.
     /// </summary>
     public class OnvifServerView : CsObjectView
     {
-        private IContainer components;
-
         public OnvifServerView()
         {
-            InitializeComponent();
             ViewInfos.Add(PageViewType.Details, new ViewInfo
             {
                 Text = Resources.Caption_Details,
@@ -26,23 +23,6 @@ namespace Garvanex.Shell.Views.DetailViews.OnvifServer
                 }
             });
             ViewModel = new OnvifServerViewModel();
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        private void InitializeComponent()
-        {
-            SuspendLayout();
-            Name = "OnvifServerView";
-            ResumeLayout(false);
-            PerformLayout();
         }
     }
 }
