@@ -81,40 +81,55 @@ public class Download
 
     private void Run(Uri uri, long offset)
     {
-        long written = offset;
+        var written = offset;
+        Exception error = null;
+        bool cancelled;
         try
         {
-            var request = (HttpWebRequest)WebRequest.Create(uri);
-            request.ServerCertificateValidationCallback = ServerCertificateValidationCallback;
-            if (offset > 0)
-                request.AddRange(offset);
-            _request = request;
-            if (_cancelled)
-            {
-                OnCompleted(written, null, true);
-                return;
-            }
+            cancelled = Transfer(uri, ref written);
+        }
+        catch (Exception exception)
+        {
+            cancelled = _cancelled;
+            error = cancelled ? null : exception;
+        }
 
-            using var response = (HttpWebResponse)request.GetResponse();
-            var args = new ResponseReceivedEventArgs(response);
-            ResponseReceived?.Invoke(this, args);
-            if (args.Cancel || _cancelled || string.IsNullOrEmpty(args.Path))
-            {
-                OnCompleted(written, null, true);
-                return;
-            }
+        DownloadCompleted?.Invoke(this, new DownloadCompletedEventArgs(written, error, cancelled));
+    }
 
-            // A server that ignores the range sends the whole file again.
-            if (response.StatusCode != HttpStatusCode.PartialContent)
-                written = 0;
+    /// <summary>
+    /// Writes the response into the file; false when it was cancelled. <paramref name="written"/>
+    /// follows the file's length as it grows.
+    /// </summary>
+    private bool Transfer(Uri uri, ref long written)
+    {
+        var request = (HttpWebRequest)WebRequest.Create(uri);
+        request.ServerCertificateValidationCallback = ServerCertificateValidationCallback;
+        if (written > 0)
+            request.AddRange(written);
+        _request = request;
+        if (_cancelled)
+            return true;
 
-            using var file = new FileStream(args.Path, FileMode.OpenOrCreate, FileAccess.Write);
+        using var response = (HttpWebResponse)request.GetResponse();
+        var args = new ResponseReceivedEventArgs(response);
+        ResponseReceived?.Invoke(this, args);
+        if (args.Cancel || _cancelled || string.IsNullOrEmpty(args.Path))
+            return true;
+
+        // A server that ignores the range sends the whole file again.
+        if (response.StatusCode != HttpStatusCode.PartialContent)
+            written = 0;
+
+        // The file is closed before DownloadCompleted, whose handlers check and move it.
+        long received = 0;
+        using (var file = new FileStream(args.Path, FileMode.OpenOrCreate, FileAccess.Write))
+        using (var stream = response.GetResponseStream())
+        {
             file.SetLength(written);
             file.Position = written;
 
-            using var stream = response.GetResponseStream();
             var buffer = new byte[BufferSize];
-            long received = 0;
             int count;
             while ((count = stream.Read(buffer, 0, buffer.Length)) > 0)
             {
@@ -123,27 +138,13 @@ public class Download
                 received += count;
                 DownloadProgressChanged?.Invoke(this, new DownloadProgressChangedEventArgs(received, response.ContentLength));
                 if (_cancelled)
-                {
-                    file.Flush();
-                    OnCompleted(written, null, true);
-                    return;
-                }
+                    return true;
             }
-
-            file.Flush();
-            if (response.ContentLength >= 0 && received < response.ContentLength)
-                throw new IOException("The connection closed before the end of the file.");
-
-            OnCompleted(written, null, false);
         }
-        catch (Exception exception)
-        {
-            OnCompleted(written, _cancelled ? null : exception, _cancelled);
-        }
-    }
 
-    private void OnCompleted(long bytesWritten, Exception exception, bool cancelled)
-    {
-        DownloadCompleted?.Invoke(this, new DownloadCompletedEventArgs(bytesWritten, exception, cancelled));
+        if (response.ContentLength >= 0 && received < response.ContentLength)
+            throw new IOException("The connection closed before the end of the file.");
+
+        return false;
     }
 }
