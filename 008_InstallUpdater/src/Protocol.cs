@@ -9,6 +9,7 @@ using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Text.Json;
 using System.Threading;
+using Garvanex.Infrastructure.Utililities;
 
 namespace Install.Updater;
 
@@ -32,7 +33,7 @@ public static class Protocol
 
         var data = SerializeJsonToBase64(request);
         var time = DateTimeOffset.UtcNow.ToUnixTimeSeconds().ToString(CultureInfo.InvariantCulture);
-        var query = "ticket=" + ToHex(SHA256Hash(ticketId))
+        var query = "ticket=" + HashHelper.ToHex(SHA256Hash(ticketId))
                     + "&data=" + Uri.EscapeDataString(data)
                     + "&time=" + time
                     + "&signature=" + Sign(ticketId, servicePath, data, time);
@@ -55,7 +56,7 @@ public static class Protocol
     public static string Sign(string ticketId, string servicePath, string data, string time)
     {
         using var hmac = new HMACSHA256(Encoding.UTF8.GetBytes(ticketId));
-        return ToHex(hmac.ComputeHash(Encoding.UTF8.GetBytes(servicePath + "\n" + data + "\n" + time)));
+        return HashHelper.ToHex(hmac.ComputeHash(Encoding.UTF8.GetBytes(servicePath + "\n" + data + "\n" + time)));
     }
 
     /// <summary>
@@ -89,11 +90,6 @@ public static class Protocol
             return errors == SslPolicyErrors.None;
 
         return certificate != null && SHA256Hash(certificate.GetRawCertData()).SequenceEqual(pin);
-    }
-
-    public static string ToHex(byte[] bytes)
-    {
-        return string.Concat(bytes.Select(x => x.ToString("x2", CultureInfo.InvariantCulture)));
     }
 
     private static byte[] SHA256Hash(string text)

@@ -17,7 +17,10 @@ namespace Garvanex.Infrastructure.Utililities
             }
         }
 
-        private static string ToHex(byte[] hash)
+        /// <summary>
+        /// A hash as lower-case hex text.
+        /// </summary>
+        public static string ToHex(byte[] hash)
         {
             var chars = new char[hash.Length * 2];
             for (var i = 0; i < hash.Length; i++)
