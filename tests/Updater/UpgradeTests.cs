@@ -65,13 +65,13 @@ namespace Garvanex.Tests.Updater
             return port;
         }
 
-        private UpgradeSystem CreateUpgrade()
+        private UpgradeSystem CreateUpgrade(int phase = 2)
         {
             var upgrade = new UpgradeSystem(new Dictionary<ArgumentType, string>
             {
                 [ArgumentType.Host] = _service.BaseUri.ToString(),
                 [ArgumentType.Directory] = Directory,
-                [ArgumentType.Phase] = "2",
+                [ArgumentType.Phase] = phase.ToString(),
                 [ArgumentType.Data] = Convert.ToBase64String(Encoding.UTF8.GetBytes(JsonSerializer.Serialize(_data)))
             });
             upgrade.Initialize();
@@ -101,6 +101,19 @@ namespace Garvanex.Tests.Updater
             Assert.Equal(new[] { UpdaterMessageType.NewUpdaterStarted, UpdaterMessageType.DownloadComplete, UpdaterMessageType.InstallationFailed },
                          MessageTypes.Where(x => x != UpdaterMessageType.Installing && x != UpdaterMessageType.Downloading).ToArray());
             Assert.Equal(112, _service.Messages.Last().Result);
+        }
+
+        [Fact]
+        public void UpgradePhase1_FetchesTheNewUpdater_WithItsConfiguration()
+        {
+            using var upgrade = CreateUpgrade(1);
+
+            RunPhase(upgrade);
+
+            var updater = Path.Combine(Directory, "Install.Updater.exe");
+            Assert.Equal(File.ReadAllBytes(typeof(UpdaterData).Assembly.Location), File.ReadAllBytes(updater));
+            Assert.True(File.Exists(updater + ".config"));
+            Assert.Equal(new[] { UpdaterMessageType.UpdatingUpdaterComplete }, MessageTypes.Where(x => x != UpdaterMessageType.UpdatingUpdater).ToArray());
         }
 
         [Fact]
