@@ -14,16 +14,13 @@ public class Argument<T>
     }
 
     /// <param name="type">The option.</param>
-    /// <param name="text">The token the option was read from.</param>
+    /// <param name="text">The token the option was read from (its spelling is not kept).</param>
     public Argument(T type, string text)
         : this(type)
     {
-        Text = text;
     }
 
     public T Type { get; }
-
-    public string Text { get; }
 
     public string Value { get; set; }
 
