@@ -516,5 +516,17 @@ namespace Garvanex.Shell.Properties
         public static string NetworkPageDetailViewModel_PingDevice_Reply_Format => ResourceManager.GetString(nameof(NetworkPageDetailViewModel_PingDevice_Reply_Format), Culture);
         public static string NetworkPageDetailViewModel_PingDevice_NoReply_Format => ResourceManager.GetString(nameof(NetworkPageDetailViewModel_PingDevice_NoReply_Format), Culture);
         public static string MapViewModel_SetImageData_NotAnImage => ResourceManager.GetString(nameof(MapViewModel_SetImageData_NotAnImage), Culture);
+        public static string ScheduledEventDetailView_EventType_Caption => ResourceManager.GetString(nameof(ScheduledEventDetailView_EventType_Caption), Culture);
+        public static string ScheduledEventDetailView_Title_Caption => ResourceManager.GetString(nameof(ScheduledEventDetailView_Title_Caption), Culture);
+        public static string ScheduledEventDetailView_Source_Caption => ResourceManager.GetString(nameof(ScheduledEventDetailView_Source_Caption), Culture);
+        public static string ScheduledEventDetailView_Type_Caption => ResourceManager.GetString(nameof(ScheduledEventDetailView_Type_Caption), Culture);
+        public static string ScheduledEventDetailView_Interval_Caption => ResourceManager.GetString(nameof(ScheduledEventDetailView_Interval_Caption), Culture);
+        public static string ScheduledEventDetailView_Times_Caption => ResourceManager.GetString(nameof(ScheduledEventDetailView_Times_Caption), Culture);
+        public static string ScheduledEventDetailView_UserCalendar_Caption => ResourceManager.GetString(nameof(ScheduledEventDetailView_UserCalendar_Caption), Culture);
+        public static string ScheduledEventDetailView_Add_Text => ResourceManager.GetString(nameof(ScheduledEventDetailView_Add_Text), Culture);
+        public static string ScheduledEventDetailView_Edit_Text => ResourceManager.GetString(nameof(ScheduledEventDetailView_Edit_Text), Culture);
+        public static string ScheduledEventDetailView_Remove_Text => ResourceManager.GetString(nameof(ScheduledEventDetailView_Remove_Text), Culture);
+        public static string ScheduledEventItemView_Day_Caption => ResourceManager.GetString(nameof(ScheduledEventItemView_Day_Caption), Culture);
+        public static string ScheduledEventItemView_Time_Caption => ResourceManager.GetString(nameof(ScheduledEventItemView_Time_Caption), Culture);
     }
 }

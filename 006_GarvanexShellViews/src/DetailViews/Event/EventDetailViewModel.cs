@@ -28,18 +28,18 @@ namespace Garvanex.Shell.Views.DetailViews.Event
       AddValidationRule(() => EventType, () => this,
         x => x.EventType != EventTypes.None,
         x => Resources.EventDetailViewModel_EventTtypeField_Error,
-        V.ValidationSeverity.Required);
+        V.ValidationSeverity.Error);
 
       AddValidationRule(() => Title, () => this,
         x => !string.IsNullOrWhiteSpace(x.Title),
         x => Resources.EventDetailViewModel_TitleField_Error,
-        V.ValidationSeverity.Required);
+        V.ValidationSeverity.Error);
 
       // Only a Required source must be nonzero; optional or unused sources always pass.
       AddValidationRule(() => SourceId, () => this,
         x => _sourceUse != V.UseOption.Required || x.SourceId != 0,
         x => Resources.EventDetailViewModel_SourceField_Error,
-        V.ValidationSeverity.Required);
+        V.ValidationSeverity.Error);
     }
 
     public CC.ICommand ChangeSourceCommand { get; }
@@ -53,7 +53,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
     [NotifyPropertyChanged(false)]
     public bool IsSourceAssignable
     {
-      get { return _sourceUse != V.UseOption.NotUsed; }
+      get { return _sourceUse != V.UseOption.Never; }
     }
 
     [NotifyPropertyChanged(false)]
@@ -80,7 +80,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
       set
       {
         // With the source not used, writes are ignored, so SourceId stays 0 and Save stores 0.
-        if (_sourceUse == V.UseOption.NotUsed)
+        if (_sourceUse == V.UseOption.Never)
         {
           return;
         }

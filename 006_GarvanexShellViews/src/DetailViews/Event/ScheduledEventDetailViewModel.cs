@@ -8,9 +8,7 @@ using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Validation;
-using Garvanex.Shell.ImpactNotifications;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Security;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Views;
 using CentralServer;
@@ -102,7 +100,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
         }
 
         public ScheduledEventDetailViewModel()
-            : base(EventTypes.Schedule, UseOption.SelectedItem)
+            : base(EventTypes.Schedule, UseOption.Optional)
         {
             _items = new UiBindingList<ScheduledEventItem>();
             _originalItems = new List<ScheduledEventItem>();
@@ -120,7 +118,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             RemoveItemCommand = removeItemCommand;
             RegisterCommand(removeItemCommand);
 
-            SetCommand(x => x.ChangeUserCalendarCommand, new HardCommand(ExecuteChangeUserCalendarCommand));
+            this.SetCommand(x => x.ChangeUserCalendarCommand, new HardCommand(ExecuteChangeUserCalendarCommand));
 
             // Items count as changed when count, order or any time differs from the loaded
             // baseline.
@@ -300,7 +298,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             IEnumerable<ScheduledEventItem> selected = _selectedIndexes.Select(x => _items[x]).ToList();
 
             // Removals raise no per-item events; one reset is raised when the block ends.
-            using (_items.SuspendListChangedEvents(raiseResetAtTheEnd: true))
+            using (_items.SuspendListChangedEvents())
             {
                 foreach (ScheduledEventItem item in selected)
                 {
