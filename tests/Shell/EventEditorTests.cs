@@ -1,0 +1,136 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using CentralServer;
+using Garvanex.Infrastructure.Bindings;
+using Garvanex.Infrastructure.Bindings.Commands;
+using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.Event;
+using Xunit;
+using ErrorInfo = DevExpress.XtraEditors.DXErrorProvider.ErrorInfo;
+
+namespace Garvanex.Tests.Shell
+{
+    /// <summary>
+    /// The event editor (EventViewModel with the page of the event's type), joined as the frame
+    /// joins them, saving to and reading from the server stand-in.
+    /// </summary>
+    public class EventEditorTests : StandInSessionTest
+    {
+        private static EventViewModel OpenScheduledEvent(int id)
+        {
+            var editor = new EventViewModel();
+            editor.SetPageViewModel(PageViewType.ScheduledEvent, new ScheduledEventDetailViewModel());
+            editor.Open(id);
+            return editor;
+        }
+
+        /// <summary>
+        /// Runs the page's add or edit command, answering its dialog with the day and time given.
+        /// </summary>
+        private static void RunItemDialog(ICommand command, DayOfWeek day, TimeSpan time)
+        {
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var dialog in Application.OpenForms.OfType<ViewDialog>().ToList())
+                    {
+                        var item = (ScheduledEventItemViewModel)dialog.DialogViewModel;
+                        item.Day = day;
+                        item.Time = time;
+                        dialog.AcceptButton.PerformClick();
+                    }
+                };
+                timer.Start();
+                command.Execute(null);
+            }
+        }
+
+        [Fact]
+        public void AScheduledEventIsSavedWithItsTimesAndIntervalAndReopensShowingThem()
+        {
+            var editor = OpenScheduledEvent(0);
+            editor.EventType = EventTypes.Schedule;
+            var page = editor.GetViewModel<ScheduledEventDetailViewModel>(PageViewType.ScheduledEvent);
+            RunItemDialog(page.AddItemCommand, DayOfWeek.Monday, new TimeSpan(8, 30, 0));
+            RunItemDialog(page.AddItemCommand, DayOfWeek.Sunday, new TimeSpan(0, 0, 15));
+            page.Type = ScheduledEventDetailViewModel.ScheduledEventType.Periodical;
+            page.Interval = 600;
+            page.Title = "Morning round";
+            editor.Close(true);
+
+            Assert.True(editor.Result.IsApplied);
+            var stored = Session.DataManager.LoadObjectEx<Event>(editor.Result.Id);
+            Assert.Equal(EventTypes.Schedule, stored.EventType);
+            Assert.Equal("Morning round", stored.Title);
+            var data = stored.DecodeAsScheduledEventData();
+            Assert.Equal(new[] { 86400 + 8 * 3600 + 30 * 60, 15 }, data.Times);
+            Assert.Equal(600, data.RepeatTimeSec);
+
+            var reopened = OpenScheduledEvent(stored.Id);
+            Assert.Equal(EventTypes.Schedule, reopened.EventType);
+            var shown = reopened.GetViewModel<ScheduledEventDetailViewModel>(PageViewType.ScheduledEvent);
+            Assert.Equal("Morning round", shown.Title);
+            Assert.Equal(ScheduledEventDetailViewModel.ScheduledEventType.Periodical, shown.Type);
+            Assert.Equal(600, shown.Interval);
+            Assert.Equal(new[] { DayOfWeek.Monday, DayOfWeek.Sunday }, shown.Items.Select(x => x.Day).ToArray());
+            Assert.Equal(new TimeSpan(8, 30, 0), shown.Items[0].Time);
+            Assert.False(reopened.IsAnyPageChanged);
+        }
+
+        private static string ErrorOf(ValidatableViewModel page, string propertyName)
+        {
+            var info = new ErrorInfo();
+            page.GetPropertyError(propertyName, info);
+            return info.ErrorText;
+        }
+
+        [Fact]
+        public void TheIntervalMustBe15To86400SecondsOnlyForAPeriodicalEvent()
+        {
+            var editor = OpenScheduledEvent(0);
+            editor.EventType = EventTypes.Schedule;
+            var page = editor.GetViewModel<ScheduledEventDetailViewModel>(PageViewType.ScheduledEvent);
+            page.Interval = 5;
+            Assert.Empty(ErrorOf(page, nameof(page.Interval)));
+
+            page.Type = ScheduledEventDetailViewModel.ScheduledEventType.Periodical;
+            Assert.NotEmpty(ErrorOf(page, nameof(page.Interval)));
+            page.Interval = 86401;
+            Assert.NotEmpty(ErrorOf(page, nameof(page.Interval)));
+            page.Interval = 15;
+            Assert.Empty(ErrorOf(page, nameof(page.Interval)));
+
+            // A scheduled event keeps no interval.
+            page.Type = ScheduledEventDetailViewModel.ScheduledEventType.Scheduled;
+            editor.Close(true);
+            Assert.Equal(0, Session.DataManager.LoadObjectEx<Event>(editor.Result.Id).DecodeAsScheduledEventData().RepeatTimeSec);
+        }
+
+        [Fact]
+        public void TheTimesCountAsChangedOnlyWhenTheirSecondsDiffer()
+        {
+            var ev = new Event { EventType = EventTypes.Schedule, Title = "Rounds" };
+            new ScheduledEventData { Times = new[] { 3600, 90000 }.ToList() }.Encode(ev);
+            var stored = Add(ev);
+
+            var editor = OpenScheduledEvent(stored.Id);
+            var page = editor.GetViewModel<ScheduledEventDetailViewModel>(PageViewType.ScheduledEvent);
+            // A stored event without a repeat time is a scheduled one; its interval starts at 15.
+            Assert.Equal(ScheduledEventDetailViewModel.ScheduledEventType.Scheduled, page.Type);
+            Assert.Equal(15, page.Interval);
+
+            // Only one selected time can be edited.
+            page.SelectedIndexes = new[] { 0, 1 };
+            Assert.False(page.EditItemCommand.CanExecute(null));
+            page.SelectedIndexes = new[] { 1 };
+            RunItemDialog(page.EditItemCommand, DayOfWeek.Monday, new TimeSpan(1, 0, 0));
+            Assert.False(editor.IsAnyPageChanged);
+
+            RunItemDialog(page.EditItemCommand, DayOfWeek.Monday, new TimeSpan(1, 0, 1));
+            Assert.True(editor.IsAnyPageChanged);
+            Assert.Equal(90001, page.Items[1].SecondsSinceWeekStart);
+        }
+    }
+}
