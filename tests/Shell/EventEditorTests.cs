@@ -19,8 +19,16 @@ namespace Garvanex.Tests.Shell
     {
         private static EventViewModel OpenScheduledEvent(int id)
         {
+            return OpenEvent<ScheduledEventDetailViewModel>(PageViewType.ScheduledEvent, id);
+        }
+
+        /// <summary>
+        /// The event editor with the page of one event type joined, opened on the event (0: new).
+        /// </summary>
+        private static EventViewModel OpenEvent<TPage>(PageViewType pageType, int id) where TPage : GarvanexPageViewModel, new()
+        {
             var editor = new EventViewModel();
-            editor.SetPageViewModel(PageViewType.ScheduledEvent, new ScheduledEventDetailViewModel());
+            editor.SetPageViewModel(pageType, new TPage());
             editor.Open(id);
             return editor;
         }
@@ -131,6 +139,53 @@ namespace Garvanex.Tests.Shell
             RunItemDialog(page.EditItemCommand, DayOfWeek.Monday, new TimeSpan(1, 0, 1));
             Assert.True(editor.IsAnyPageChanged);
             Assert.Equal(90001, page.Items[1].SecondsSinceWeekStart);
+        }
+
+        [Fact]
+        public void ADataSourceEventNeedsItsSourceAndTextAndReopensShowingThem()
+        {
+            var source = Add(new Server { Title = "Gate PC" });
+            var editor = OpenEvent<DataSourceEventDetailViewModel>(PageViewType.DataSourceEvent, 0);
+            editor.EventType = EventTypes.DataSource;
+            var page = editor.GetViewModel<DataSourceEventDetailViewModel>(PageViewType.DataSourceEvent);
+            Assert.NotEmpty(ErrorOf(page, nameof(page.Text)));
+            Assert.NotEmpty(ErrorOf(page, nameof(page.SourceId)));
+            page.Text = "PLATE 123";
+            page.SourceId = source.Id;
+            Assert.Empty(ErrorOf(page, nameof(page.Text)));
+            editor.Close(true);
+
+            var stored = Session.DataManager.LoadObjectEx<Event>(editor.Result.Id);
+            Assert.Equal(EventTypes.DataSource, stored.EventType);
+            Assert.Equal(source.Id, stored.SourceId);
+            // A new event is titled after its source and type.
+            Assert.StartsWith("Gate PC", stored.Title);
+            var reopened = OpenEvent<DataSourceEventDetailViewModel>(PageViewType.DataSourceEvent, stored.Id);
+            Assert.Equal("PLATE 123", reopened.GetViewModel<DataSourceEventDetailViewModel>(PageViewType.DataSourceEvent).Text);
+        }
+
+        [Fact]
+        public void AnSmsReceivedEventChecksItsTextAsARegularExpressionOnlyWhenAskedAndReopensShowingIt()
+        {
+            var editor = OpenEvent<SmsMessageReceivedEventDetailViewModel>(PageViewType.SmsMessageReceivedEvent, 0);
+            editor.EventType = EventTypes.SmsMessageReceivedEvent;
+            var page = editor.GetViewModel<SmsMessageReceivedEventDetailViewModel>(PageViewType.SmsMessageReceivedEvent);
+            page.Title = "Alarm SMS";
+            page.PhoneNumber = "+15550100";
+            page.Text = "ALARM (";
+            Assert.Empty(ErrorOf(page, nameof(page.Text)));
+            page.IsRegExp = true;
+            Assert.NotEmpty(ErrorOf(page, nameof(page.Text)));
+            page.Text = "ALARM ([0-9]+)";
+            Assert.Empty(ErrorOf(page, nameof(page.Text)));
+            editor.Close(true);
+
+            var reopened = OpenEvent<SmsMessageReceivedEventDetailViewModel>(PageViewType.SmsMessageReceivedEvent, editor.Result.Id);
+            var shown = reopened.GetViewModel<SmsMessageReceivedEventDetailViewModel>(PageViewType.SmsMessageReceivedEvent);
+            Assert.Equal("Alarm SMS", shown.Title);
+            Assert.Equal("+15550100", shown.PhoneNumber);
+            Assert.Equal("ALARM ([0-9]+)", shown.Text);
+            Assert.True(shown.IsRegExp);
         }
     }
 }

@@ -32,11 +32,11 @@ public partial class DataSourceEventDetailView : GarvanexXtraView
 
         ControlBindings.AddBinding(_eventType.GarvanexIconTextEditButton.IconTextEdit, l => l.EditValue, (EventViewModel)viewModel.ParentViewModel, p => p.EventType,
             x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter),
-            updateMode: DataSourceUpdateMode.OnPropertyChanged, manageError: false);
+            dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
         // The event type belongs to the parent EventViewModel, not to this view model.
         ControlBindings.AddCommandBinding(_eventType.GarvanexIconTextEditButton.SimpleButton, ((EventViewModel)viewModel.ParentViewModel).SelectEventTypeCommand);
 
-        ControlBindings.AddBinding(_title.TextEdit, l => l.EditValue, viewModel, p => p.Title, updateMode: DataSourceUpdateMode.OnPropertyChanged, manageError: false);
+        ControlBindings.AddBinding(_title.TextEdit, l => l.EditValue, viewModel, p => p.Title, dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
 
         // One-way because the source box is read-only and changes only through
         // ChangeSourceCommand. A SourceId of 0 means no source and shows the empty-source text.
@@ -48,7 +48,7 @@ public partial class DataSourceEventDetailView : GarvanexXtraView
 
         ControlBindings.AddCommandBinding(_source.GarvanexIconTextEditButton.SimpleButton, viewModel.ChangeSourceCommand);
 
-        ControlBindings.AddBinding(_eventId.TextEdit, l => l.EditValue, viewModel, p => p.Text, updateMode: DataSourceUpdateMode.OnPropertyChanged, manageError: false);
+        ControlBindings.AddBinding(_eventId.TextEdit, l => l.EditValue, viewModel, p => p.Text, dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
 
         // Validation messages for Text use the visible caption of the event text box.
         viewModel.FieldNames[nameof(viewModel.Text)] = _eventId.Caption;

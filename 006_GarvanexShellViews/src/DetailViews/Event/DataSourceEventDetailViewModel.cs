@@ -17,9 +17,9 @@ public class DataSourceEventDetailViewModel : EventDetailViewModel
     #region Constructors
 
     public DataSourceEventDetailViewModel()
-        : base(EventTypes.DataSource, UseOption.Yes)
+        : base(EventTypes.DataSource, UseOption.Required)
     {
-        Validation = ValidationType.Both;
+        Validation = ValidationType.ValidateOnUpdate | ValidationType.ValidateOnStateChanged;
         AddValidationRule(() => Text, () => this,
             x => !String.IsNullOrEmpty(Text),
             x => string.Format(Resources.GenericValidation_FieldIsEmpty_ErrorFormat));

@@ -34,7 +34,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                 x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
             ControlBindings.AddCommandBinding(_eventType.GarvanexIconTextEditButton.SimpleButton,
                 ((EventViewModel) model.ParentViewModel).SelectEventTypeCommand,
-                BindingOptions.OneWayCommandBinding);
+                BindingOptions.Enabled);
             ControlBindings.AddBinding(_title.TextEdit, x => x.EditValue, model, x => x.Title);
 
             // SourceId 0 means no source is chosen: the field shows the empty-source text, and the
@@ -50,7 +50,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                 x => x != 0 ? ImageHelper.GetImage16(x.GetResourceImageType(Globals.CurrentSession.DataReader.Cache)) : null);
             ControlBindings.AddCommandBinding(_source.GarvanexIconTextEditButton.SimpleButton,
                 model.ChangeSourceCommand,
-                BindingOptions.OneWayCommandBinding);
+                BindingOptions.Enabled);
 
             ControlBindings.AddBinding(_phone.TextEdit, x => x.EditValue, model, x => x.PhoneNumber);
             ControlBindings.AddBinding(_text.TextEdit, x => x.EditValue, model, x => x.Text);

@@ -17,9 +17,9 @@ namespace Garvanex.Shell.Views.DetailViews.Event
         private string _phoneNumber;
         private string _text;
 
-        public SmsMessageReceivedEventDetailViewModel() : base(EventTypes.SmsMessageReceivedEvent, UseOption.PageMember)
+        public SmsMessageReceivedEventDetailViewModel() : base(EventTypes.SmsMessageReceivedEvent, UseOption.Optional)
         {
-            Validation |= ValidationType.Deferred;
+            Validation |= ValidationType.Cached;
             // The rule is attached to Text but also reads IsRegExp. When IsRegExp is false any
             // text passes, null included, and only regular-expression text is checked.
             AddValidationRule(

@@ -1,0 +1,43 @@
+using System;
+
+namespace CentralServer
+{
+    /// <summary>
+    /// The settings of a data source event: the text a data source's message must match.
+    /// </summary>
+    [Serializable]
+    public class DataSourceEventData
+    {
+        public string Text { get; set; }
+    }
+
+    /// <summary>
+    /// The settings of an SMS received event: the sender's number and the text the message must
+    /// match, literally or as a regular expression.
+    /// </summary>
+    [Serializable]
+    public class SmsMessageReceivedEvent
+    {
+        public string PhoneNumber { get; set; }
+
+        public string Text { get; set; }
+
+        public bool IsRegularExpression { get; set; }
+    }
+
+    /// <summary>
+    /// Reads the settings of the event types from an event's parameter blob.
+    /// </summary>
+    public static class EventParameterHelper
+    {
+        public static DataSourceEventData DecodeAsDataSourceEventData(this Event ev)
+        {
+            return ParameterHelper.Decode<DataSourceEventData>(ev);
+        }
+
+        public static SmsMessageReceivedEvent DecodeAsSmsMessageReceivedEvent(this Event ev)
+        {
+            return ParameterHelper.Decode<SmsMessageReceivedEvent>(ev);
+        }
+    }
+}
