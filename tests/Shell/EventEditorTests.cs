@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
+using Garvanex.Controls.UserControls;
+using Garvanex.Views;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.Event;
 using Xunit;
@@ -55,18 +57,58 @@ namespace Garvanex.Tests.Shell
             }
         }
 
+        /// <summary>
+        /// The event editor's frame with one page view, as the event editor shows it, opened on the
+        /// event (0: new) with the type given.
+        /// </summary>
+        private static BaseObjectView OpenEventView(int id, EventTypes type, PageViewType pageType, Func<IView> activator)
+        {
+            var view = new BaseObjectView { ViewModel = new EventViewModel() };
+            view.ViewInfos.Add(pageType, new ViewInfo { Text = pageType.ToString(), Activator = activator });
+            view.CreatePages();
+            var editor = (EventViewModel)view.ViewModel;
+            editor.Open(id);
+            editor.EventType = type;
+            return view;
+        }
+
+        /// <summary>
+        /// Shows the editor in a window, lets the test edit it, then accepts it.
+        /// </summary>
+        private static void Accept(BaseObjectView view, Action<Form> edit)
+        {
+            var wrapper = new ViewWrapper { View = view, ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons };
+            using (var form = new Form())
+            {
+                form.Controls.Add(wrapper);
+                form.Show();
+                Application.DoEvents();
+                edit(form);
+                form.ValidateChildren();
+                ((Button)wrapper.AcceptButton).PerformClick();
+            }
+        }
+
+        private static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true).Single();
+        }
+
         [Fact]
         public void AScheduledEventIsSavedWithItsTimesAndIntervalAndReopensShowingThem()
         {
-            var editor = OpenScheduledEvent(0);
-            editor.EventType = EventTypes.Schedule;
-            var page = editor.GetViewModel<ScheduledEventDetailViewModel>(PageViewType.ScheduledEvent);
-            RunItemDialog(page.AddItemCommand, DayOfWeek.Monday, new TimeSpan(8, 30, 0));
-            RunItemDialog(page.AddItemCommand, DayOfWeek.Sunday, new TimeSpan(0, 0, 15));
-            page.Type = ScheduledEventDetailViewModel.ScheduledEventType.Periodical;
-            page.Interval = 600;
-            page.Title = "Morning round";
-            editor.Close(true);
+            var view = OpenEventView(0, EventTypes.Schedule, PageViewType.ScheduledEvent,
+                () => new ViewWrapper { View = new ScheduledEventDetailView { ViewModel = new ScheduledEventDetailViewModel() } });
+            var editor = (EventViewModel)view.ViewModel;
+            Accept(view, form =>
+            {
+                var page = editor.GetViewModel<ScheduledEventDetailViewModel>(PageViewType.ScheduledEvent);
+                RunItemDialog(page.AddItemCommand, DayOfWeek.Monday, new TimeSpan(8, 30, 0));
+                RunItemDialog(page.AddItemCommand, DayOfWeek.Sunday, new TimeSpan(0, 0, 15));
+                Find<ComboBox>(form, "_type").SelectedItem = ScheduledEventDetailViewModel.ScheduledEventType.Periodical;
+                Find<NumericUpDown>(form, "_interval").Value = 600;
+                Find<GarvanexTextBox>(form, "_title").Edit.EditValue = "Morning round";
+            });
 
             Assert.True(editor.Result.IsApplied);
             var stored = Session.DataManager.LoadObjectEx<Event>(editor.Result.Id);
@@ -167,18 +209,21 @@ namespace Garvanex.Tests.Shell
         [Fact]
         public void AnSmsReceivedEventChecksItsTextAsARegularExpressionOnlyWhenAskedAndReopensShowingIt()
         {
-            var editor = OpenEvent<SmsMessageReceivedEventDetailViewModel>(PageViewType.SmsMessageReceivedEvent, 0);
-            editor.EventType = EventTypes.SmsMessageReceivedEvent;
-            var page = editor.GetViewModel<SmsMessageReceivedEventDetailViewModel>(PageViewType.SmsMessageReceivedEvent);
-            page.Title = "Alarm SMS";
-            page.PhoneNumber = "+15550100";
-            page.Text = "ALARM (";
-            Assert.Empty(ErrorOf(page, nameof(page.Text)));
-            page.IsRegExp = true;
-            Assert.NotEmpty(ErrorOf(page, nameof(page.Text)));
-            page.Text = "ALARM ([0-9]+)";
-            Assert.Empty(ErrorOf(page, nameof(page.Text)));
-            editor.Close(true);
+            var view = OpenEventView(0, EventTypes.SmsMessageReceivedEvent, PageViewType.SmsMessageReceivedEvent,
+                () => new ViewWrapper { View = new SmsMessageReceivedEventDetailView { ViewModel = new SmsMessageReceivedEventDetailViewModel() } });
+            var editor = (EventViewModel)view.ViewModel;
+            Accept(view, form =>
+            {
+                var page = editor.GetViewModel<SmsMessageReceivedEventDetailViewModel>(PageViewType.SmsMessageReceivedEvent);
+                Find<GarvanexTextBox>(form, "_title").Edit.EditValue = "Alarm SMS";
+                Find<GarvanexTextBox>(form, "_phone").Edit.EditValue = "+15550100";
+                Find<GarvanexTextBox>(form, "_text").Edit.EditValue = "ALARM (";
+                Assert.Empty(ErrorOf(page, nameof(page.Text)));
+                Find<GarvanexCheckBox>(form, "_isRegExp").Checked = true;
+                Assert.NotEmpty(ErrorOf(page, nameof(page.Text)));
+                Find<GarvanexTextBox>(form, "_text").Edit.EditValue = "ALARM ([0-9]+)";
+                Assert.Empty(ErrorOf(page, nameof(page.Text)));
+            });
 
             var reopened = OpenEvent<SmsMessageReceivedEventDetailViewModel>(PageViewType.SmsMessageReceivedEvent, editor.Result.Id);
             var shown = reopened.GetViewModel<SmsMessageReceivedEventDetailViewModel>(PageViewType.SmsMessageReceivedEvent);

@@ -77,8 +77,9 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                 x => x == 0 ? Resources.EventDetailViewModel_SourcetTitle_Empty : x.FormatWith(Globals.Formatters.ResourceDisplayNameFormatter));
             ControlBindings.AddCommandBinding(_source.GarvanexIconTextEditButton.SimpleButton, viewModel.ChangeSourceCommand);
 
-            ControlBindings.AddBinding(_type, x => x.SelectedItem, viewModel, x => x.Type,
-                x => x, x => (ScheduledEventDetailViewModel.ScheduledEventType)x);
+            // The list holds the types in value order, so an index is a type.
+            ControlBindings.AddBinding(_type, x => x.SelectedIndex, viewModel, x => x.Type,
+                x => (int)x, x => (ScheduledEventDetailViewModel.ScheduledEventType)(int)x);
             ControlBindings.AddBinding(_interval, x => x.Value, viewModel, x => x.Interval,
                 x => (decimal)x, x => (int)(decimal)x);
             // The interval means something only for a periodical event.

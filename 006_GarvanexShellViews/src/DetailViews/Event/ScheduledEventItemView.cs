@@ -36,7 +36,8 @@ namespace Garvanex.Shell.Views.DetailViews.Event
         private void View_ViewModelBinding(object sender, EventArgs e)
         {
             var viewModel = (ScheduledEventItemViewModel)ViewModel;
-            ControlBindings.AddBinding(_day, x => x.SelectedItem, viewModel, x => x.Day, x => x, x => (DayOfWeek)x);
+            // The list holds the days in value order, so an index is a day.
+            ControlBindings.AddBinding(_day, x => x.SelectedIndex, viewModel, x => x.Day, x => (int)x, x => (DayOfWeek)(int)x);
             // The picker edits a date; only its time of day is the item's.
             ControlBindings.AddBinding(_time, x => x.Value, viewModel, x => x.Time, x => DateTime.Today + x, x => ((DateTime)x).TimeOfDay);
         }
