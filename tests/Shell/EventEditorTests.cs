@@ -4,10 +4,13 @@ using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
+using Garvanex.Controls;
 using Garvanex.Controls.UserControls;
+using Garvanex.Shell;
 using Garvanex.Views;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.Event;
+using Garvanex.Shell.Views.DetailViews.GlobalEvent;
 using Xunit;
 using ErrorInfo = DevExpress.XtraEditors.DXErrorProvider.ErrorInfo;
 
@@ -231,6 +234,28 @@ namespace Garvanex.Tests.Shell
             Assert.Equal("+15550100", shown.PhoneNumber);
             Assert.Equal("ALARM ([0-9]+)", shown.Text);
             Assert.True(shown.IsRegExp);
+        }
+
+        [Fact]
+        public void AGlobalEventIsSavedWithItsTitleAndReopensShowingIt()
+        {
+            if (UiGlobals.ImageStore16 == null)
+            {
+                Program.LoadImageStores();
+            }
+
+            var view = new GlobalEventView();
+            view.CreatePages();
+            var editor = (GlobalEventViewModel)view.ViewModel;
+            editor.Open(0);
+            Accept(view, form => Find<GarvanexTextBox>(form, "_titleDetailedTextbox").Edit.EditValue = "Fire alarm");
+
+            Assert.True(editor.Result.IsApplied);
+            Assert.Equal("Fire alarm", Session.DataManager.LoadObjectEx<GlobalEvent>(editor.Result.Id).Title);
+            var reopened = new GlobalEventViewModel();
+            reopened.SetPageViewModel(PageViewType.Details, new GlobalEventDetailViewModel());
+            reopened.Open(editor.Result.Id);
+            Assert.Equal("Fire alarm", reopened.GetViewModel<GlobalEventDetailViewModel>(PageViewType.Details).Title);
         }
     }
 }

@@ -23,6 +23,7 @@ namespace Garvanex.Shell.Views.Common
         {
             { CSObjectTypes.User, () => new DetailViews.User.UserView() },
             { CSObjectTypes.UserFolder, () => new DetailViews.Folder.FolderView() },
+            { CSObjectTypes.GlobalEvent, () => new DetailViews.GlobalEvent.GlobalEventView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)

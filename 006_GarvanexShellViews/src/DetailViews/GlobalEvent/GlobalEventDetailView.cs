@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Garvanex.Shell.ViewModels.Dialogs;
 
 namespace Garvanex.Shell.Views.DetailViews.GlobalEvent
 {
@@ -60,7 +59,7 @@ namespace Garvanex.Shell.Views.DetailViews.GlobalEvent
       var errorManager = new Controls.Helpers.DxPropertyErrorManager(this) { DataSource = _viewModel };
       // The error provider hangs off the inner TextEdit, the same control that is bound above, so
       // validation errors for Title appear beside the field being edited.
-      Controls.Helpers.DxBiningUtils.SetupErrorProvider(_titleDetailedTextbox.TextEdit, errorManager);
+      Garvanex.Controls.Helpers.DxBiningUtils.SetupErrorProvider(_titleDetailedTextbox.TextEdit, errorManager);
     }
 
     /// <summary>
