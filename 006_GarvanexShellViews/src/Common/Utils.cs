@@ -30,6 +30,7 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.UserGroup, () => new DetailViews.GenericGroup.GenericGroupView<UserGroup>() },
             { CSObjectTypes.VisualGroup, () => new DetailViews.GenericGroup.GenericGroupView<VisualGroup>() },
             { CSObjectTypes.Device, () => new DetailViews.Device.DeviceView() },
+            { CSObjectTypes.GlobalEvent, () => new DetailViews.GlobalEvent.GlobalEventView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)
