@@ -88,7 +88,7 @@ internal partial class Module1
         // String resources are stored in blocks of 16, numbered from 1, so id 35 lives in block
         // (35 >> 4) + 1 = 3. Type 6 is the string-table resource type. A missing block yields
         // null.
-        HRSRC__* resource = FindResourceW(hInstance, (ushort)((id >> 4) + 1u), 6);
+        HRSRC__* resource = FindResourceW(hInstance, (char*)(ushort)((id >> 4) + 1u), (char*)6);
         if (resource == null)
         {
             return null;

@@ -7,7 +7,7 @@ namespace ATL
     /// characters that an empty string points at.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 20)]
-    public unsafe struct CNilStringData
+    public unsafe partial struct CNilStringData
     {
     }
 
@@ -16,12 +16,12 @@ namespace ATL
     /// past it, so destructors step back 16 to find it.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 16)]
-    public unsafe struct CStringData
+    public unsafe partial struct CStringData
     {
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct ATLSTRINGRESOURCEIMAGE
+    public unsafe partial struct ATLSTRINGRESOURCEIMAGE
     {
     }
 
@@ -30,7 +30,7 @@ namespace ATL
     /// string.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct CComBSTR
+    public unsafe partial struct CComBSTR
     {
     }
 
@@ -39,134 +39,134 @@ namespace ATL
     /// copies exactly 16 bytes.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
-    public unsafe struct CComVariant
+    public unsafe partial struct CComVariant
     {
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct CAtlStringMgr
+    public unsafe partial struct CAtlStringMgr
     {
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct CComCriticalSection
+    public unsafe partial struct CComCriticalSection
     {
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct CComCritSect
+    public unsafe partial struct CComCritSect
     {
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct CHandle
+    public unsafe partial struct CHandle
     {
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct CRegKey
+    public unsafe partial struct CRegKey
     {
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct CWindow
+    public unsafe partial struct CWindow
     {
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct CVMExpansionVector
+    public unsafe partial struct CVMExpansionVector
     {
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct CAtlException
+    public unsafe partial struct CAtlException
     {
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct CComVariantArray
+    public unsafe partial struct CComVariantArray
     {
         [StructLayout(LayoutKind.Sequential)]
-        public unsafe struct Holder
+        public unsafe partial struct Holder
         {
         }
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct CComObjectRootBase
+    public unsafe partial struct CComObjectRootBase
     {
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct CAtlFile
+    public unsafe partial struct CAtlFile
     {
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct CAtlPlex
+    public unsafe partial struct CAtlPlex
     {
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct CComApartmentSta
+    public unsafe partial struct CComApartmentSta
     {
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct CComEvent
+    public unsafe partial struct CComEvent
     {
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct CAtlStringW
+    public unsafe partial struct CAtlStringW
     {
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct CComTypeInfoHolder
+    public unsafe partial struct CComTypeInfoHolder
     {
         [StructLayout(LayoutKind.Sequential)]
-        public unsafe struct stringdispid
+        public unsafe partial struct stringdispid
         {
         }
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct CSimpleStringW
+    public unsafe partial struct CSimpleStringW
     {
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct CStringW
+    public unsafe partial struct CStringW
     {
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct CStringA
+    public unsafe partial struct CStringA
     {
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct CCriticalSectionWrapper
+    public unsafe partial struct CCriticalSectionWrapper
     {
         [StructLayout(LayoutKind.Sequential)]
-        public unsafe struct Lock
+        public unsafe partial struct Lock
         {
         }
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct CEmptyObject
+    public unsafe partial struct CEmptyObject
     {
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct CHeapBuffer
+    public unsafe partial struct CHeapBuffer
     {
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct CAlignedBuffer
+    public unsafe partial struct CAlignedBuffer
     {
     }
 
@@ -174,7 +174,7 @@ namespace ATL
     /// Layout is the data pointer at 0, the element count at 4 and the allocated capacity at 8.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
-    public unsafe struct CSimpleArrayChars
+    public unsafe partial struct CSimpleArrayChars
     {
     }
 
@@ -183,7 +183,7 @@ namespace ATL
     /// moved off that storage.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
-    public unsafe struct CTempBufferChars
+    public unsafe partial struct CTempBufferChars
     {
     }
 
@@ -191,17 +191,17 @@ namespace ATL
     /// Parallel key and value pointer arrays sit at offsets 0 and 4, with the shared count at 8.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct CSimpleMapStrings
+    public unsafe partial struct CSimpleMapStrings
     {
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct CTempBufferBytes
+    public unsafe partial struct CTempBufferBytes
     {
     }
 
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe struct CAlignedPointer
+    public unsafe partial struct CAlignedPointer
     {
     }
 }
