@@ -92,7 +92,7 @@ internal partial class Module1
   internal static unsafe void cki(CProblemReport.CFileStream* b, void* hFile)
   {
     // The old handle is detached before it is closed, so the field never holds a closed handle.
-    void* voidPtr1 = (void*) (nint) *(int*) ((nint) b + 80 /*0x50*/);
+    void* voidPtr1 = (void*) (nint)(*(int*) ((nint) b + 80 /*0x50*/));
     *(int*) ((nint) b + 80 /*0x50*/) = 0;
     if (voidPtr1 != null)
       CloseHandle(voidPtr1);
@@ -156,7 +156,7 @@ internal partial class Module1
   {
     // Volume name and file system name buffers are each 64 characters. The flag at offset 276 is
     // set only on success; on failure cla handles the record.
-    if (GetVolumeInformationW((char*) (nint) *(int*) b, (char*) ((nint) b + 8), 64U /*0x40*/, (uint*) ((nint) b + 136), (uint*) ((nint) b + 140), (uint*) ((nint) b + 144), (char*) ((nint) b + 148), 64U /*0x40*/) != 0)
+    if (GetVolumeInformationW((char*) (nint)(*(int*) b), (char*) ((nint) b + 8), 64U /*0x40*/, (uint*) ((nint) b + 136), (uint*) ((nint) b + 140), (uint*) ((nint) b + 144), (char*) ((nint) b + 148), 64U /*0x40*/) != 0)
     {
       *(int*) ((nint) b + 276) = 1;
       return 1;
@@ -311,7 +311,7 @@ internal partial class Module1
       return;
     // The elements are released with the count at offset 4 before their buffer is freed. A null
     // buffer means there is nothing to release.
-    dri(num, (uint) *(int*) ((nint) b + 4));
+    dri((CProblemReport.CArchiveData.CDirectoryData*) num, (uint) *(int*) ((nint) b + 4));
     free((uint) *(int*) b);
   }
 
@@ -339,7 +339,7 @@ internal partial class Module1
     uint num = (uint) *(int*) b;
     if (num == 0U)
       return;
-    drb(num, (uint) *(int*) ((nint) b + 4));
+    drb((CProblemReport.CStageInfo*) num, (uint) *(int*) ((nint) b + 4));
     free((uint) *(int*) b);
   }
 
@@ -770,7 +770,7 @@ internal partial class Module1
       return;
     // The object comes from the pointer stored at offset 96 of the record. Records with no pointer
     // are ignored.
-    EventTrace.iz* b = (EventTrace.iz*) (nint) *(int*) ((nint) pEventRecord + 96 /*0x60*/);
+    EventTrace.iz* b = (EventTrace.iz*) (nint)(*(int*) ((nint) pEventRecord + 96 /*0x60*/));
     if (b == null)
       return;
     if (0UL == dav(b))
@@ -787,7 +787,7 @@ internal partial class Module1
 
   internal static unsafe void dbp(cppdb.jn* b, cppdb.backend.connection* v)
   {
-    cppdb.backend.connection* connectionPtr = (cppdb.backend.connection*) (nint) *(int*) b;
+    cppdb.backend.connection* connectionPtr = (cppdb.backend.connection*) (nint)(*(int*) b);
     // Assigning the pointer already held does nothing, so the last reference cannot be dropped by
     // self-assignment.
     if (v == connectionPtr)
