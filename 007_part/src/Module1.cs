@@ -85,97 +85,97 @@ internal partial class Module1
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern int InterlockedExchangeInt(int* p0, int p1);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[global::System.Runtime.InteropServices.DllImport("msvcrt", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* malloc(uint p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("user32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern char* CharLowerW(char* p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("oleaut32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern uint SafeArrayGetDim(tagSAFEARRAY* p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("kernel32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void GetSystemTimeAsFileTime(_FILETIME* p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("advapi32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int RegCloseKey(HKEY__* p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("kernel32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int WideCharToMultiByte(uint p0, uint p1, char* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("oleaut32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int LoadRegTypeLib(_GUID* p0, ushort p1, ushort p2, uint p3, ITypeLib** p4);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("kernel32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern HINSTANCE__* GetModuleHandleW(char* p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("oleaut32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void VariantInit(tagVARIANT* p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("kernel32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* GetProcessHeap();
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("oleaut32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int SafeArrayGetUBound(tagSAFEARRAY* p0, uint p1, int* p2);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("kernel32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void DeleteCriticalSection(_RTL_CRITICAL_SECTION* p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[global::System.Runtime.InteropServices.DllImport("msvcrt", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void free(void* p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[global::System.Runtime.InteropServices.DllImport("msvcrt", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int __CxxQueryExceptionSize();
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("kernel32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* LocalFree(void* p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("msvcrt", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("oleaut32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int LoadTypeLib(char* p0, ITypeLib** p1);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("oleaut32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int SafeArrayGetLBound(tagSAFEARRAY* p0, uint p1, int* p2);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("kernel32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int HeapDestroy(void* p0);
@@ -184,87 +184,87 @@ internal partial class Module1
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void* newArray(uint p0, global::std.nothrow_t* p1);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("oleaut32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void SysFreeString(char* p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[global::System.Runtime.InteropServices.DllImport("msvcrt", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int _wcsupr_s(char* p0, uint p1);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("kernel32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern HRSRC__* FindResourceW(HINSTANCE__* p0, char* p1, char* p2);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("kernel32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* LoadResource(HINSTANCE__* p0, HRSRC__* p1);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("kernel32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern HRSRC__* FindResourceExW(HINSTANCE__* p0, char* p1, char* p2, ushort p3);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[global::System.Runtime.InteropServices.DllImport("msvcrt", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int __CxxDetectRethrow(void* p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[global::System.Runtime.InteropServices.DllImport("msvcrt", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void __CxxUnregisterExceptionObject(void* p0, int p1);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[global::System.Runtime.InteropServices.DllImport("msvcrt", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int* _errno();
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[global::System.Runtime.InteropServices.DllImport("msvcrt", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("kernel32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* LockResource(void* p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("shlwapi", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int StrToIntExW(char* p0, int p1, int* p2);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("kernel32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void OutputDebugStringW(char* p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[global::System.Runtime.InteropServices.DllImport("msvcrt", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int _mbsupr_s(byte* p0, uint p1);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("kernel32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern uint GetLastError();
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("oleaut32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern char* SysAllocString(char* p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("kernel32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int MultiByteToWideChar(uint p0, uint p1, sbyte* p2, int p3, char* p4, int p5);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("oleaut32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int VariantCopy(tagVARIANT* p0, tagVARIANT* p1);
@@ -277,32 +277,32 @@ internal partial class Module1
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void delete(void* p0, global::std.nothrow_t* p1);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[global::System.Runtime.InteropServices.DllImport("msvcrt", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void _invalid_parameter_noinfo();
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[global::System.Runtime.InteropServices.DllImport("msvcrt", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* _aligned_malloc(uint p0, uint p1);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[global::System.Runtime.InteropServices.DllImport("vcruntime140", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void __std_exception_copy(__std_exception_data* p0, __std_exception_data* p1);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("user32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern char* CharNextW(char* p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("kernel32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int lstrlenA(sbyte* p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[global::System.Runtime.InteropServices.DllImport("msvcrt", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern int iswspace(ushort p0);
@@ -311,17 +311,17 @@ internal partial class Module1
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern HINSTANCE__* GetResourceInstance(global::ATL.CAtlBaseModule* p0, int p1);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("kernel32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern uint GetEnvironmentVariableW(char* p0, char* p1, uint p2);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("kernel32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void LeaveCriticalSection(_RTL_CRITICAL_SECTION* p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("advapi32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int RegOpenKeyExW(HKEY__* p0, char* p1, uint p2, uint p3, HKEY__** p4);
@@ -334,92 +334,92 @@ internal partial class Module1
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void* @new(uint p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("oleaut32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern uint SysStringLen(char* p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("kernel32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern uint GetModuleFileNameW(HINSTANCE__* p0, char* p1, uint p2);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("oleaut32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int SafeArrayUnaccessData(tagSAFEARRAY* p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[global::System.Runtime.InteropServices.DllImport("msvcrt", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int __CxxRegisterExceptionObject(void* p0, void* p1);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[global::System.Runtime.InteropServices.DllImport("msvcrt", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int _mbscmp(byte* p0, byte* p1);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("oleaut32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern tagSAFEARRAY* SafeArrayCreate(ushort p0, uint p1, tagSAFEARRAYBOUND* p2);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("kernel32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern char* GetCommandLineW();
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("kernel32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void EnterCriticalSection(_RTL_CRITICAL_SECTION* p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("kernel32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void SetLastError(uint p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[global::System.Runtime.InteropServices.DllImport("msvcrt", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* memmove(void* p0, void* p1, uint p2);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[global::System.Runtime.InteropServices.DllImport("msvcrt", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void* calloc(uint p0, uint p1);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("advapi32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int RegQueryValueExW(HKEY__* p0, char* p1, uint* p2, uint* p3, byte* p4, uint* p5);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("oleaut32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int SafeArrayAccessData(tagSAFEARRAY* p0, void** p1);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[global::System.Runtime.InteropServices.DllImport("msvcrt", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void _aligned_free(void* p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("oleaut32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int VariantChangeType(tagVARIANT* p0, tagVARIANT* p1, ushort p2, ushort p3);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[global::System.Runtime.InteropServices.DllImport("msvcrt", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int wmemcpy_s(char* p0, uint p1, char* p2, uint p3);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("oleaut32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int VariantClear(tagVARIANT* p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("kernel32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern uint SizeofResource(HINSTANCE__* p0, HRSRC__* p1);
@@ -436,17 +436,17 @@ internal partial class Module1
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void deleteArray(void* p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[global::System.Runtime.InteropServices.DllImport("vcruntime140", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern void __std_exception_destroy(__std_exception_data* p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[global::System.Runtime.InteropServices.DllImport("vcruntime140", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal unsafe static extern int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[global::System.Runtime.InteropServices.DllImport("msvcrt", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void terminate();
@@ -471,17 +471,17 @@ internal partial class Module1
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern void* _getFiberPtrId();
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[global::System.Runtime.InteropServices.DllImport("msvcrt", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void _cexit();
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
+	[global::System.Runtime.InteropServices.DllImport("kernel32", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.StdCall)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void Sleep(uint p0);
 
-	[global::System.Runtime.InteropServices.DllImport("", EntryPoint = "", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
+	[global::System.Runtime.InteropServices.DllImport("msvcrt", ExactSpelling = false, SetLastError = true, CallingConvention = global::System.Runtime.InteropServices.CallingConvention.Cdecl)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	[global::System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.Unmanaged)]
 	internal static extern void abort();
