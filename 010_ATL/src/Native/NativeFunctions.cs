@@ -549,20 +549,5 @@ internal partial class Module1
     internal static unsafe extern void SetFileAttributesW(char* p0, uint p1);
 
     [DllImport("oleaut32", SetLastError = true)]
-    internal static unsafe extern char* SysAllocString(char* p0);
-
-    [DllImport("oleaut32", SetLastError = true)]
-    internal static unsafe extern void SysFreeString(char* p0);
-
-    [DllImport("oleaut32", SetLastError = true)]
-    internal static unsafe extern uint SysStringByteLen(char* p0);
-
-    [DllImport("oleaut32", SetLastError = true)]
     internal static unsafe extern int VariantChangeType(tagVARIANT* p0, tagVARIANT* p1, int p2, ushort p3);
-
-    [DllImport("oleaut32", SetLastError = true)]
-    internal static unsafe extern int VariantClear(tagVARIANT* p0);
-
-    [DllImport("oleaut32", SetLastError = true)]
-    internal static unsafe extern int VariantCopy(tagVARIANT* p0, tagVARIANT* p1);
 }

@@ -92,18 +92,6 @@ internal partial class Module1
     [DllImport("kernel32", SetLastError = true)]
     internal static unsafe extern int lstrlenA(sbyte* p0);
 
-    [DllImport("oleaut32", SetLastError = true)]
-    internal static unsafe extern char* SysAllocString(char* p0);
-
-    [DllImport("oleaut32", SetLastError = true)]
-    internal static unsafe extern void SysFreeString(char* p0);
-
-    [DllImport("oleaut32", SetLastError = true)]
-    internal static unsafe extern int VariantClear(tagVARIANT* p0);
-
-    [DllImport("oleaut32", SetLastError = true)]
-    internal static unsafe extern int VariantCopy(tagVARIANT* p0, tagVARIANT* p1);
-
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static unsafe extern ATL.ATLSTRINGRESOURCEIMAGE* xt(HINSTANCE__* p0, HRSRC__* p1, uint p2);
 
