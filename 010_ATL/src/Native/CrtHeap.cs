@@ -117,7 +117,24 @@ internal partial class Module1
     /// <summary>Copies count bytes; the ranges may overlap.</summary>
     internal static unsafe void* memmove(void* destination, void* source, uint count)
     {
-        Buffer.MemoryCopy(source, destination, count, count);
+        byte* to = (byte*)destination;
+        byte* from = (byte*)source;
+        if (to > from && to < from + count)
+        {
+            // The destination starts inside the source: copy from the end so no byte is read
+            // after it has been overwritten.
+            for (long i = count - 1; i >= 0; i--)
+            {
+                to[i] = from[i];
+            }
+        }
+        else
+        {
+            for (long i = 0; i < count; i++)
+            {
+                to[i] = from[i];
+            }
+        }
         return destination;
     }
 
