@@ -165,11 +165,12 @@ namespace Garvanex.Tests.Native
             char* name = Text(0, "camera12");
             Assert.True(M10.StringStartsWith(name, Text(32, "camera"), false));
             Assert.True(M10.StringStartsWith(name, Text(32, ""), false));
+            Assert.True(M10.StringStartsWith(name, Text(32, "camera12"), false));
             Assert.False(M10.StringStartsWith(name, Text(32, "Camera"), false));
             Assert.False(M10.StringStartsWith(Text(64, "cam"), Text(32, "camera"), false));
 
             // A length of -1 copies up to and with the terminator.
-            char* destination = (char*)At(128);
+            char* destination = Text(128, "xxxxxxx");
             M11.CopyChars(destination, 8, Text(64, "hi"), -1);
             Assert.Equal("hi", new string(destination));
             Assert.Equal('\0', destination[2]);
