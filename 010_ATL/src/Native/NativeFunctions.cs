@@ -150,7 +150,7 @@ internal partial class Module1
     internal static unsafe extern void ces(CFindFiles* p0);
 
     [DllImport("user32", SetLastError = true)]
-    internal static unsafe extern int CharLowerW(char* p0);
+    internal static unsafe extern char* CharLowerW(char* p0);
 
     [DllImport("user32", SetLastError = true)]
     internal static unsafe extern char* CharNextW(char* p0);
@@ -183,7 +183,7 @@ internal partial class Module1
     internal static unsafe extern void CloseHandle(void* p0);
 
     [DllImport("advapi32", SetLastError = true)]
-    internal static unsafe extern void CloseTrace(int p0);
+    internal static unsafe extern uint CloseTrace(ulong p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static unsafe extern void cmx(CProblemReport.CArchiveData.CDirectoryData* p0);
@@ -193,9 +193,6 @@ internal partial class Module1
 
     [DllImport("ole32", SetLastError = true)]
     internal static unsafe extern int CoInitializeEx(void* p0, uint p1);
-
-    [DllImport("advapi32", SetLastError = true)]
-    internal static unsafe extern uint ControlTraceW(int p0, char* p1, _EVENT_TRACE_PROPERTIES* p2, uint p3);
 
     [DllImport("advapi32", SetLastError = true)]
     internal static unsafe extern uint ControlTraceW(ulong p0, char* p1, _EVENT_TRACE_PROPERTIES* p2, uint p3);
@@ -222,13 +219,13 @@ internal partial class Module1
     internal static unsafe extern ulong daq(EventTrace.iz* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static unsafe extern int dar(EventTrace.iz* p0, uint p1);
+    internal static unsafe extern ulong dar(EventTrace.iz* p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static unsafe extern ulong das(EventTrace.iz* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static unsafe extern int dat(EventTrace.iz* p0, uint p1);
+    internal static unsafe extern ulong dat(EventTrace.iz* p0, uint p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal static unsafe extern ulong dav(EventTrace.iz* p0);
