@@ -72,5 +72,10 @@ namespace CentralServer
 
             return parameterized;
         }
+
+        public static AuditLogAction DecodeAsAuditLogAction(this Action action)
+        {
+            return Decode<AuditLogAction>(action);
+        }
     }
 }

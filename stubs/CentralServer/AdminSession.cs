@@ -131,6 +131,15 @@ namespace Garvanex.Data
         }
 
         /// <summary>
+        /// The resource types each action type accepts as its target.
+        /// </summary>
+        public IDictionary<ActionTypes, IList<ResourceType>> GetActionTypeMap()
+        {
+            CheckOpen();
+            return ActionTargets.Create();
+        }
+
+        /// <summary>
         /// Whether the server runs on this machine, judged by the host it was reached under.
         /// </summary>
         public bool IsConnectedToLocalServer()

@@ -38,6 +38,8 @@ namespace Garvanex.Data
             Server = DataReader.GetCachedItem<Server>(DataManager.Do(x => x.ServerId));
             User = DataReader.GetCachedItem<User>(DataManager.Do(x => x.UserId));
             AdminPermissions = DataManager.Do(x => x.AdminPermissions);
+            ActionTypeMap = DataManager.Do(x => x.GetActionTypeMap())
+                .ToDictionary(x => x.Key, x => (ISet<ResourceType>)new HashSet<ResourceType>(x.Value));
         }
 
         public GarvanexConnection Connection { get; }
@@ -87,6 +89,11 @@ namespace Garvanex.Data
         /// The folder new resources go into.
         /// </summary>
         public int DefaultFolderId { get; }
+
+        /// <summary>
+        /// The resource types each action type accepts as its target, as the server gives them.
+        /// </summary>
+        public IReadOnlyDictionary<ActionTypes, ISet<ResourceType>> ActionTypeMap { get; }
 
         public bool IsClosed { get; private set; }
 

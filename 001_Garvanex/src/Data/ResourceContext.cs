@@ -28,5 +28,10 @@ namespace Garvanex.Data
         /// The objects the pickers offer, when they come from somewhere other than the server's cache.
         /// </summary>
         public EntitySet DataSet { get; set; }
+
+        /// <summary>
+        /// Whether a new action's type is given by the caller and may not be changed.
+        /// </summary>
+        public bool IsActionTypeFixed { get; set; }
     }
 }

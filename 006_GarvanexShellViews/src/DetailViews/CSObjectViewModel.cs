@@ -12,7 +12,7 @@ namespace Garvanex.Shell.Views.DetailViews
     /// The editor of one object of type T: it opens a new or stored object, has its pages load it,
     /// and on accept saves every loaded page into one update request sent to the server.
     /// </summary>
-    public abstract class CSObjectViewModel<T> : BaseObjectViewModel, ICSObjectViewModel where T : class, ICSObject, new()
+    public abstract class CSObjectViewModel<T> : BaseObjectViewModel, ICSObjectViewModel, IResourceContextProvider where T : class, ICSObject, new()
     {
         protected CSObjectViewModel(DatabaseType databaseType)
         {

@@ -18,5 +18,13 @@ namespace Garvanex.Data.Localization
         {
             return values.Select(x => new LookupEntry<T>(x, x.GetEnumDisplayName()));
         }
+
+        /// <summary>
+        /// The value's display name, as the tables and lookups show it.
+        /// </summary>
+        public static string GetDisplayName(this Enum value)
+        {
+            return value.GetEnumDisplayName();
+        }
     }
 }

@@ -72,7 +72,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             ControlBindings.AddCommandBinding(
                 _actionType.GarvanexIconTextEditButton.SimpleButton,
                 ((ActionViewModel)viewModel.ParentViewModel).SelectActionTypeCommand,
-                BindingOptions.Dynamic);
+                BindingOptions.Enabled);
 
             // The error manager reads validation errors from the ViewModel and shows them next to
             // the bound controls.

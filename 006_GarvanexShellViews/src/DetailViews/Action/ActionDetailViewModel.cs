@@ -125,7 +125,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
                 ExecuteChangeTargetCommand,
                 CanExecuteChangeTargetCommand);
 
-            AddValidationRule(() => ActionType, () => this, x => x.ActionType != ActionTypes.None,
+            AddValidationRule(() => ActionType, () => this, x => x.ActionType != ActionTypes.UnknownAction,
                 x => Resources.ActionDetailViewModel_ActionTypeField_Error);
 
             AddValidationRule(() => Title, () => this, x => !string.IsNullOrWhiteSpace(x.Title),

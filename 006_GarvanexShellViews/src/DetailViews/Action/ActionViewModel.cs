@@ -1,21 +1,13 @@
 using System.Collections.Generic;
 using System.Linq;
 using CentralServer;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Common;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Resources;
-using Garvanex.Shell.Common;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.DetailViews.Action.Bolid;
-using Garvanex.Shell.Views.DetailViews.Action.Channel;
-using Garvanex.Shell.Views.DetailViews.Action.ManageAccessControlDoor;
-using Garvanex.Shell.Views.DetailViews.Action.OpcClient;
-using Garvanex.Shell.Views.DetailViews.AccessControl;
 using Garvanex.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.Action

@@ -27,7 +27,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
     public class ActivatePtzTourActionDetailViewModel : ActionDetailViewModel
     {
         public ActivatePtzTourActionDetailViewModel()
-            : base(ActionTypes.PTZTour, UseOption.Required)
+            : base(ActionTypes.ActivatePtzTourAction, UseOption.Required)
         {
             Validation = ValidationType.FieldValidation | ValidationType.BusinessValidation;
 

@@ -23,7 +23,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 		private string _modeTitle;
 		private string _title;
 
-		public ControlDigitalOutputActionDetailViewModel() : base(ActionTypes.ControlDigitalOutput, UseOption.Show)
+		public ControlDigitalOutputActionDetailViewModel() : base(ActionTypes.ControlDigitalOutputAction, UseOption.Show)
 		{
 			_inputs = new BindingList<DigitalOutputDef>();
 			_modes = new BindingList<DigitalOutputMode>();

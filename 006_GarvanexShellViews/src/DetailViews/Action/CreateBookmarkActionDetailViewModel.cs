@@ -52,7 +52,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         #region Constructors (public)
 
         public CreateBookmarkActionDetailViewModel()
-            : base(ActionTypes.CreateBookmark, UseOption.Optional)
+            : base(ActionTypes.CreateBookmarkAction, UseOption.Optional)
         {
             AddValidationRule<CreateBookmarkActionDetailViewModel, string>(() => BookmarkTitle,
                                                                            () => this,

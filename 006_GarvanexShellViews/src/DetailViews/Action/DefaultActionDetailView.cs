@@ -2,7 +2,6 @@ using System;
 using Garvanex.Data.Localization;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Resources;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 

@@ -31,7 +31,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 		#region Constructors and Finalizer
 
 		public HighlightOnMapActionDetailViewModel()
-			: base(ActionTypes.HighlightOnMap, UseOption.Required)
+			: base(ActionTypes.HighlightOnMapAction, UseOption.Required)
 		{
 			RegisterProperty((HighlightOnMapActionDetailViewModel x) => x.MapTitle);
 			RegisterProperty((HighlightOnMapActionDetailViewModel x) => x.MapImage);

@@ -26,27 +26,27 @@ namespace Garvanex.Shell.Views.DetailViews.Action
     {
         public class AccessControlActionDetailViewModel : ManageAccessControlSecurityItemActionDetailViewModel
         {
-            public AccessControlActionDetailViewModel() : base(ActionTypes.ManageAccessControlSystem, ResourceType.AccessControlSystem) { }
+            public AccessControlActionDetailViewModel() : base(ActionTypes.AccessControlAction, ResourceType.AccessControlSystem) { }
         }
 
         public class ManageAccessControlOutputActionDetailViewModel : ManageAccessControlSecurityItemActionDetailViewModel
         {
-            public ManageAccessControlOutputActionDetailViewModel() : base(ActionTypes.ManageAccessControlOutput, ResourceType.AccessControlOutput) { }
+            public ManageAccessControlOutputActionDetailViewModel() : base(ActionTypes.ManageAccessControlOutputAction, ResourceType.AccessControlOutput) { }
         }
 
         public class ManageAccessControlDoorActionDetailViewModel : ManageAccessControlSecurityItemActionDetailViewModel
         {
-            public ManageAccessControlDoorActionDetailViewModel() : base(ActionTypes.ManageAccessControlDoor, ResourceType.AccessControlDoor) { }
+            public ManageAccessControlDoorActionDetailViewModel() : base(ActionTypes.ManageAccessControlDoorAction, ResourceType.AccessControlDoor) { }
         }
 
         public class ManageAccessControlPartitionActionDetailViewModel : ManageAccessControlSecurityItemActionDetailViewModel
         {
-            public ManageAccessControlPartitionActionDetailViewModel() : base(ActionTypes.ManageAccessControlPartition, ResourceType.AccessControlPartition) { }
+            public ManageAccessControlPartitionActionDetailViewModel() : base(ActionTypes.ManageAccessControlPartitionAction, ResourceType.AccessControlPartition) { }
         }
 
         public class ManageAccessControlZoneActionDetailViewModel : ManageAccessControlSecurityItemActionDetailViewModel
         {
-            public ManageAccessControlZoneActionDetailViewModel() : base(ActionTypes.ManageAccessControlZone, ResourceType.AccessControlZone) { }
+            public ManageAccessControlZoneActionDetailViewModel() : base(ActionTypes.ManageAccessControlZoneAction, ResourceType.AccessControlZone) { }
         }
 
         private readonly ResourceType _resourceType;

@@ -24,7 +24,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         #region Construction
 
         public ModbusClientActionDetailViewModel()
-            : base(ActionTypes.ModbusClient, Infrastructure.Validation.UseOption.Optional)
+            : base(ActionTypes.ModbusClientAction, Infrastructure.Validation.UseOption.Optional)
         {
             // Only these two models are offered for selection, though validation and
             // IsSizeApplicable also treat MultipleHoldingRegisters as a register model.

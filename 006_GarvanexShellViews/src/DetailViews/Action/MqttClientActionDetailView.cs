@@ -96,7 +96,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 		/// Topic and text must not be null, empty or whitespace. QoS has no rule because every enum
 		/// value is a valid choice.
 		/// </summary>
-		public MqttClientActionDetailViewModel() : base(ActionTypes.Mqtt, UseOption.Default)
+		public MqttClientActionDetailViewModel() : base(ActionTypes.MqttClientAction, UseOption.Default)
 		{
 			AddValidationRule(() => Topic, () => this, x => !string.IsNullOrWhiteSpace(x.Topic), x => Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat);
 			AddValidationRule(() => Text, () => this, x => !string.IsNullOrWhiteSpace(x.Text), x => Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat);

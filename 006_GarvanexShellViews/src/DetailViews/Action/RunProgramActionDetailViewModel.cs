@@ -19,7 +19,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         private RunProgramData _data;
 
         public RunProgramActionDetailViewModel()
-            : base(ActionTypes.RunProgram, UseOption.OnlyServer)
+            : base(ActionTypes.RunProgramAction, UseOption.OnlyServer)
         {
             _data = new RunProgramData();
             // A file path that is empty or only whitespace fails validation; parameters and window

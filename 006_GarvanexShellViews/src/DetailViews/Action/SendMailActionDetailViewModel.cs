@@ -19,7 +19,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         private string _to;
 
         public SendMailActionDetailViewModel()
-            : base(ActionTypes.SendMail, UseOption.OnlyServer)
+            : base(ActionTypes.SendMailAction, UseOption.OnlyServer)
         {
             // A recipient that is empty or only whitespace fails validation; subject and body may
             // be empty.

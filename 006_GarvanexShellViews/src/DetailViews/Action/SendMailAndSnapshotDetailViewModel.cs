@@ -56,7 +56,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 
         private readonly List<ILookupEntry<MailAttacmentModes>> _mailAttachmentModes;
 
-        public SendMailAndSnapshotDetailViewModel() : base(ActionTypes.SendMail)
+        public SendMailAndSnapshotDetailViewModel() : base(ActionTypes.SendMailAndSnapshotAction)
         {
             UseOption = (int) Infrastructure.Validation.UseOption.Custom;
 

@@ -23,7 +23,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         #region Init
 
         public SendSmsActionDetailViewModel()
-            : base(ActionTypes.SendSms)
+            : base(ActionTypes.SendSmsAction)
         {
             // Both phone rules run on the same value, so a blank number may show the empty-field
             // error and the invalid-number error together.

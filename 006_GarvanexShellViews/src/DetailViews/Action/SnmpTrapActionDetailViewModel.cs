@@ -19,7 +19,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
     private SnmpTrapData _data;
 
     public SnmpTrapActionDetailViewModel()
-      : base( ActionTypes.SnmpTrap, UseOption.Optional )
+      : base( ActionTypes.SnmpTrapAction, UseOption.Optional )
     {
       _data = new SnmpTrapData();
 

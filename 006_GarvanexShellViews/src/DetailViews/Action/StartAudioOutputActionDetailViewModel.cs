@@ -26,7 +26,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         private uint _repeatCount;
 
         public StartAudioOutputActionDetailViewModel()
-            : this(ActionTypes.StartAudioOutput)
+            : this(ActionTypes.StartAudioOutputAction)
         {
         }
 

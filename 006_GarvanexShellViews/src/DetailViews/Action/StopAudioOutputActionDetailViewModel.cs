@@ -13,7 +13,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
     public class StopAudioOutputActionDetailViewModel : ActionDetailViewModel
     {
         public StopAudioOutputActionDetailViewModel()
-            : this(ActionTypes.StopAudioOutput)
+            : this(ActionTypes.StopAudioOutputAction)
         {
         }
 

@@ -10,7 +10,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
     public class UnknownActionDetailViewModel : ActionDetailViewModel
     {
         public UnknownActionDetailViewModel()
-            : base(ActionTypes.Unknown, UseOption.OnlyServer)
+            : base(ActionTypes.UnknownAction, UseOption.OnlyServer)
         {
         }
     }

@@ -40,7 +40,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         /// Creates a new instance of <see cref="WriteToApplicationLogActionDetailViewModel"/>.
         /// </summary>
         public WriteToApplicationLogActionDetailViewModel()
-            : base(ActionTypes.WriteToApplicationLog, UseOption.Never)
+            : base(ActionTypes.WriteToApplicationLogAction, UseOption.Never)
         {
             AddValidationRule(() => LogMessage, () => this, x => !string.IsNullOrWhiteSpace(x.LogMessage),
                 x => Resources.WriteToApplicationLogActionDetailViewModel_LogMessageField_Error);

@@ -56,7 +56,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 
       // Picking another action type asks for confirmation first, because it replaces this detail
       // view.
-      ControlBindings.AddCommandBinding( _actionType.GarvanexIconTextEditButton.SimpleButton, ( (ActionViewModel) viewModel.ParentViewModel ).SelectActionTypeCommand, BindingOptions.ShowConfirmationDialog );
+      ControlBindings.AddCommandBinding( _actionType.GarvanexIconTextEditButton.SimpleButton, ( (ActionViewModel) viewModel.ParentViewModel ).SelectActionTypeCommand, BindingOptions.Enabled );
 
       ControlBindings.AddBinding(
         _title.TextEdit, x => x.Text,

@@ -17,7 +17,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         private string _logMessage;
 
         public WriteToAuditLogActionDetailViewModel()
-            : base(ActionTypes.WriteToAuditLog, UseOption.Optional)
+            : base(ActionTypes.WriteToAuditLogAction, UseOption.Optional)
         {
             AddValidationRule(
                 () => LogMessage,

@@ -35,7 +35,7 @@ namespace Garvanex.Shell.ViewModels.DetailViews.Action
         #region Constructors (1) 
 
         public ActivatePtzPresetActionDetailViewModel()
-            : base(ActionTypes.ActivatePTZPreset, UseOption.Optional)
+            : base(ActionTypes.ActivatePtzPresetAction, UseOption.Optional)
         {
             var command = new HardCommand(ExecuteLoadServerDataCommand, CanExecuteLoadServerDataCommand);
             LoadServerDataCommand = command;

@@ -1,0 +1,47 @@
+using System.Collections.Generic;
+using System.Linq;
+using CentralServer;
+using Garvanex.Data;
+using Garvanex.Infrastructure.Bindings;
+using Garvanex.Infrastructure.Utililities;
+using Garvanex.Infrastructure.Validation;
+
+namespace Garvanex.Shell.Views.Common
+{
+    public static partial class Utils
+    {
+        /// <summary>
+        /// Lets the user pick the target of an action of the given type among the cached
+        /// resources whose type the session's action type map allows for it; "none" is offered
+        /// unless the target is required. Returns true and the picked target (null for none)
+        /// when the user accepts a choice.
+        /// </summary>
+        public static bool SelectActionTarget(ref IResource target, ActionTypes actionType, UseOption targetUse)
+        {
+            return SelectActionTarget(ref target, actionType, targetUse, Globals.CurrentSession.DataReader.GetCache<Resource>().Values);
+        }
+
+        /// <summary>
+        /// As <see cref="SelectActionTarget(ref IResource, ActionTypes, UseOption)"/>, offering the
+        /// resources of the context's data set instead of the cache.
+        /// </summary>
+        public static bool SelectActionTarget2(ref IResource target, ActionTypes actionType, UseOption targetUse, ResourceContext context)
+        {
+            return SelectActionTarget(ref target, actionType, targetUse, context.DataSet.Items.OfType<IResource>());
+        }
+
+        private static bool SelectActionTarget(ref IResource target, ActionTypes actionType, UseOption targetUse, IEnumerable<IResource> resources)
+        {
+            var types = Globals.CurrentSession.ActionTypeMap.GetValueOrDefault(actionType);
+            var offered = resources.Where(x => types != null && types.Contains(x.Type)).ToList();
+            var id = target?.Id ?? 0;
+            if (!SelectResource(ref id, offered, targetUse != UseOption.Required))
+            {
+                return false;
+            }
+
+            target = offered.FirstOrDefault(x => x.Id == id) ?? new Resource();
+            return true;
+        }
+    }
+}
