@@ -77,5 +77,20 @@ namespace CentralServer
         {
             return Decode<AuditLogAction>(action);
         }
+
+        public static MailData DecodeAsMailData(this Action action)
+        {
+            return Decode<MailData>(action);
+        }
+
+        public static RunProgramData DecodeAsRunProgramData(this Action action)
+        {
+            return Decode<RunProgramData>(action);
+        }
+
+        public static HttpRequestData DecodeAsHttpRequestData(this Action action)
+        {
+            return Decode<HttpRequestData>(action);
+        }
     }
 }

@@ -74,6 +74,102 @@ namespace Garvanex.Tests.Shell
             Assert.Empty(Session.DataReader.GetData<Action>());
         }
 
+        [Fact]
+        public void ANewSendMailActionIsStoredForItsServerWithoutAttachment()
+        {
+            var editor = OpenActionEditor(0, new ResourceContext());
+            editor.ActionType = ActionTypes.SendMailAction;
+            var page = editor.GetViewModel<SendMailActionDetailViewModel>(PageViewType.SendMailAction);
+            page.TargetId = Session.Server.Id;
+            page.To = "guard@example.org";
+            page.Subject = "Alarm";
+            page.Body = "The gate opened.";
+            editor.Close(true);
+
+            var stored = Session.DataManager.LoadObjectEx<Action>(editor.Result.Id);
+            Assert.Equal(Session.Server.Id, stored.TargetId);
+            var data = stored.DecodeAsMailData();
+            Assert.Equal(MailAttacmentModes.None, data.AttacmentMode);
+            var reopened = OpenActionEditor(stored.Id, null).GetViewModel<SendMailActionDetailViewModel>(PageViewType.SendMailAction);
+            Assert.Equal("guard@example.org", reopened.To);
+            Assert.Equal("Alarm", reopened.Subject);
+            Assert.Equal("The gate opened.", reopened.Body);
+        }
+
+        [Fact]
+        public void ASendMailActionWithoutRecipientIsNotSaved()
+        {
+            var editor = OpenActionEditor(0, new ResourceContext());
+            editor.ActionType = ActionTypes.SendMailAction;
+            editor.GetViewModel<SendMailActionDetailViewModel>(PageViewType.SendMailAction).Subject = "Alarm";
+            editor.Close(true);
+
+            Assert.False(editor.Result.IsApplied);
+        }
+
+        [Fact]
+        public void ANewRunProgramActionIsStoredAndTitledAfterTheProgram()
+        {
+            var editor = OpenActionEditor(0, new ResourceContext());
+            editor.ActionType = ActionTypes.RunProgramAction;
+            var page = editor.GetViewModel<RunProgramActionDetailViewModel>(PageViewType.RunProgramAction);
+            page.FilePath = @"C:\Tools\backup.exe";
+            page.Parameters = "--full";
+            page.WindowMode = RunProgramWindowMode.Hidden;
+            Assert.Contains("backup", page.Title);
+            editor.Close(true);
+
+            var reopened = OpenActionEditor(editor.Result.Id, null).GetViewModel<RunProgramActionDetailViewModel>(PageViewType.RunProgramAction);
+            Assert.Equal(@"C:\Tools\backup.exe", reopened.FilePath);
+            Assert.Equal("--full", reopened.Parameters);
+            Assert.Equal(RunProgramWindowMode.Hidden, reopened.WindowMode);
+        }
+
+        [Fact]
+        public void ANewHttpRequestActionIsStoredWithItsPasswordOnlyWhenSet()
+        {
+            var editor = OpenActionEditor(0, new ResourceContext());
+            editor.ActionType = ActionTypes.SendHttpRequestAction;
+            var page = editor.GetViewModel<SendHttpRequestActionDetailViewModel>(PageViewType.SendHttpRequestAction);
+            page.Host = "siren.local";
+            page.Port = 8080;
+            page.Command = "/alarm?on=1";
+            page.User = "operator";
+            page.Password = page.Password2 = "secret";
+            editor.Close(true);
+
+            var stored = Session.DataManager.LoadObjectEx<Action>(editor.Result.Id);
+            Assert.Null(stored.DecodeAsHttpRequestData().Password);
+
+            editor = OpenActionEditor(stored.Id, null);
+            page = editor.GetViewModel<SendHttpRequestActionDetailViewModel>(PageViewType.SendHttpRequestAction);
+            Assert.Equal("siren.local", page.Host);
+            Assert.Equal(8080, page.Port);
+            Assert.Equal("/alarm?on=1", page.Command);
+            page.IsSetPassword = true;
+            page.Password = page.Password2 = "secret";
+            editor.Close(true);
+            Assert.Equal("secret", Session.DataManager.LoadObjectEx<Action>(stored.Id).DecodeAsHttpRequestData().Password);
+        }
+
+        [Theory]
+        [InlineData("", 80, "/on")]
+        [InlineData("siren.local", 0, "/on")]
+        [InlineData("siren.local", 65536, "/on")]
+        [InlineData("siren.local", 80, "/alarm on")]
+        public void AnHttpRequestActionWithoutHostValidPortOrSpacelessPathIsNotSaved(string host, int port, string command)
+        {
+            var editor = OpenActionEditor(0, new ResourceContext());
+            editor.ActionType = ActionTypes.SendHttpRequestAction;
+            var page = editor.GetViewModel<SendHttpRequestActionDetailViewModel>(PageViewType.SendHttpRequestAction);
+            page.Host = host;
+            page.Port = port;
+            page.Command = command;
+            editor.Close(true);
+
+            Assert.False(editor.Result.IsApplied);
+        }
+
         private static ActionViewModel OpenActionEditor(int id, ResourceContext context)
         {
             var editor = new ActionViewModel();
@@ -81,6 +177,9 @@ namespace Garvanex.Tests.Shell
             editor.SetPageViewModel(PageViewType.DefaultAction, new DefaultActionDetailViewModel());
             editor.SetPageViewModel(PageViewType.WriteToApplicationLogAction, new WriteToApplicationLogActionDetailViewModel());
             editor.SetPageViewModel(PageViewType.WriteToAuditLogAction, new WriteToAuditLogActionDetailViewModel());
+            editor.SetPageViewModel(PageViewType.SendMailAction, new SendMailActionDetailViewModel());
+            editor.SetPageViewModel(PageViewType.RunProgramAction, new RunProgramActionDetailViewModel());
+            editor.SetPageViewModel(PageViewType.SendHttpRequestAction, new SendHttpRequestActionDetailViewModel());
             editor.Open(id, context);
             return editor;
         }

@@ -61,7 +61,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             ControlBindings.BindResourceId(_target.GarvanexIconTextEditButton.IconTextEdit, _viewModel, x => x.TargetId);
 
             ControlBindings.AddCommandBinding(_target.GarvanexIconTextEditButton.SimpleButton, _viewModel.ChangeTargetCommand,
-                BindingOptions.LeftButton);
+                BindingOptions.Enabled);
 
             ControlBindings.AddBinding(_title.TextEdit, x => x.Text, _viewModel, x => x.Title);
             ControlBindings.AddBinding(_filePath.TextEdit, x => x.Text, _viewModel, x => x.FilePath);

@@ -5,7 +5,6 @@ using Garvanex.Data.Localization;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Validation;
-using Garvanex.Resources;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.Action

@@ -33,13 +33,13 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             ControlBindings.AddBinding(
                 _actionType.GarvanexIconTextEditButton.IconTextEdit,
                 x => x.EditValue,
-                viewModel.ParentViewModel,
+                (ActionViewModel)viewModel.ParentViewModel,
                 x => x.ActionType,
                 value => value.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
 
             ControlBindings.AddCommandBinding(
                 _actionType.GarvanexIconTextEditButton.SimpleButton,
-                viewModel.ParentViewModel.SelectActionTypeCommand);
+                ((ActionViewModel)viewModel.ParentViewModel).SelectActionTypeCommand);
 
             ControlBindings.AddBinding(
                 _title.TextEdit,

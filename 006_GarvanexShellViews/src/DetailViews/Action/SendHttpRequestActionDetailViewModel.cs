@@ -20,7 +20,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         private string _password2;
 
         public SendHttpRequestActionDetailViewModel()
-            : base(ActionTypes.SendHttpRequestAction, UseOption.None)
+            : base(ActionTypes.SendHttpRequestAction, UseOption.Never)
         {
             AddValidationRule(
                 () => Host,

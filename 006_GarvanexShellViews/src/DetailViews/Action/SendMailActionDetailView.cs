@@ -9,7 +9,6 @@ using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Tools;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Views.Interfaces;
 
 namespace Garvanex.Shell.Views.DetailViews.Action
 {
@@ -49,13 +48,13 @@ namespace Garvanex.Shell.Views.DetailViews.Action
                 (ActionViewModel)emailVm.ParentViewModel, x => x.ActionType,
                 (x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter)));
             this.ControlBindings.AddCommandBinding(this._actionType.GarvanexIconTextEditButton.SimpleButton, ((ActionViewModel)emailVm.ParentViewModel).SelectActionTypeCommand,
-                BindingOptions.DisableOnInvalidValue);
+                BindingOptions.Enabled);
 
             this.ControlBindings.AddBinding(this._title.TextEdit, x => x.Text, emailVm, x => x.Title);
 
             this.ControlBindings.BindResourceId(this._target.GarvanexIconTextEditButton.IconTextEdit, emailVm, x => x.TargetId);
             this.ControlBindings.AddCommandBinding(this._target.GarvanexIconTextEditButton.SimpleButton, emailVm.ChangeTargetCommand,
-                BindingOptions.DisableOnInvalidValue);
+                BindingOptions.Enabled);
 
             // These three bind EditValue rather than Text, so the view model receives the editor's
             // value object. That can be null when a field is empty.

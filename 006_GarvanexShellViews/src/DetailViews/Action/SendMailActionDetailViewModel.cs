@@ -3,7 +3,6 @@ using Garvanex.Data;
 using Garvanex.Data.Localization;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Validation;
-using Garvanex.Resources;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.Action

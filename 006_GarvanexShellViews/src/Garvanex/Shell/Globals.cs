@@ -75,5 +75,10 @@ namespace Garvanex.Shell
         {
             return Application.OpenForms.OfType<MainView>().FirstOrDefault();
         }
+
+        /// <summary>
+        /// The lists the shell's lookup editors offer.
+        /// </summary>
+        public static Lookups Lookups { get; } = new Lookups();
     }
 }

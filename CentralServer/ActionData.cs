@@ -1,0 +1,69 @@
+using System;
+
+namespace CentralServer
+{
+    /// <summary>
+    /// How a mail action attaches a picture.
+    /// </summary>
+    public enum MailAttacmentModes
+    {
+        None = 0,
+    }
+
+    /// <summary>
+    /// The settings of a send-mail action.
+    /// </summary>
+    [Serializable]
+    public class MailData
+    {
+        public string To { get; set; }
+
+        public string Subject { get; set; }
+
+        public string Body { get; set; }
+
+        public MailAttacmentModes AttacmentMode { get; set; }
+    }
+
+    /// <summary>
+    /// The window a run-program action starts the program in.
+    /// </summary>
+    public enum RunProgramWindowMode
+    {
+        Normal,
+        Hidden,
+        Minimized,
+        Maximized,
+    }
+
+    /// <summary>
+    /// The settings of a run-program action: the program, its command line and its window.
+    /// </summary>
+    [Serializable]
+    public class RunProgramData
+    {
+        public string FilePath { get; set; }
+
+        public string Parameters { get; set; }
+
+        public RunProgramWindowMode WindowMode { get; set; }
+    }
+
+    /// <summary>
+    /// The settings of a send-HTTP-request action: the host and port asked, the request path and
+    /// the credentials sent.
+    /// </summary>
+    [Serializable]
+    public class HttpRequestData
+    {
+        public string Host { get; set; }
+
+        public int Port { get; set; }
+
+        public string Path { get; set; }
+
+        public string User { get; set; }
+
+        public string Password { get; set; }
+    }
+}
