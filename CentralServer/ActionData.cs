@@ -66,4 +66,46 @@ namespace CentralServer
 
         public string Password { get; set; }
     }
+
+    /// <summary>
+    /// The settings of a send-SMS action.
+    /// </summary>
+    [Serializable]
+    public class SmsData
+    {
+        public string PhoneNumber { get; set; }
+
+        public string Text { get; set; }
+    }
+
+    /// <summary>
+    /// The settings of an SNMP-trap action: the manager the trap goes to and what it carries.
+    /// </summary>
+    [Serializable]
+    public class SnmpTrapData
+    {
+        public string Host { get; set; }
+
+        public int Port { get; set; }
+
+        public string Community { get; set; }
+
+        public string TrapOid { get; set; }
+
+        public string Message { get; set; }
+    }
+
+    /// <summary>
+    /// The settings of a start-audio-output action: the sound file, how long it plays and how
+    /// often it repeats (0: no limit).
+    /// </summary>
+    [Serializable]
+    public class StartAudioOutput
+    {
+        public string FilePath { get; set; }
+
+        public uint SecondsToPlay { get; set; }
+
+        public uint Loops { get; set; }
+    }
 }

@@ -92,5 +92,20 @@ namespace CentralServer
         {
             return Decode<HttpRequestData>(action);
         }
+
+        public static SmsData DecodeAsSmsData(this Action action)
+        {
+            return Decode<SmsData>(action);
+        }
+
+        public static SnmpTrapData DecodeAsSnmpTrapData(this Action action)
+        {
+            return Decode<SnmpTrapData>(action);
+        }
+
+        public static StartAudioOutput DecodeAsStartAudioOutputData(this Action action)
+        {
+            return Decode<StartAudioOutput>(action);
+        }
     }
 }

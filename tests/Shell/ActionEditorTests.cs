@@ -170,6 +170,83 @@ namespace Garvanex.Tests.Shell
             Assert.False(editor.Result.IsApplied);
         }
 
+        [Fact]
+        public void ANewSendSmsActionIsStoredWithItsNumberAndText()
+        {
+            var editor = OpenActionEditor(0, new ResourceContext());
+            editor.ActionType = ActionTypes.SendSmsAction;
+            var page = editor.GetViewModel<SendSmsActionDetailViewModel>(PageViewType.SendSmsAction);
+            page.PhoneNumber = "+441234567890";
+            page.SmsText = "Gate open";
+            editor.Close(true);
+
+            var reopened = OpenActionEditor(editor.Result.Id, null).GetViewModel<SendSmsActionDetailViewModel>(PageViewType.SendSmsAction);
+            Assert.Equal("+441234567890", reopened.PhoneNumber);
+            Assert.Equal("Gate open", reopened.SmsText);
+        }
+
+        [Theory]
+        [InlineData("", "Gate open")]
+        [InlineData("call me", "Gate open")]
+        [InlineData("+441234567890", " ")]
+        public void ASendSmsActionWithoutValidNumberOrTextIsNotSaved(string phoneNumber, string text)
+        {
+            var editor = OpenActionEditor(0, new ResourceContext());
+            editor.ActionType = ActionTypes.SendSmsAction;
+            var page = editor.GetViewModel<SendSmsActionDetailViewModel>(PageViewType.SendSmsAction);
+            page.PhoneNumber = phoneNumber;
+            page.SmsText = text;
+            editor.Close(true);
+
+            Assert.False(editor.Result.IsApplied);
+        }
+
+        [Fact]
+        public void ANewSnmpTrapActionIsStoredWithItsManagerAndTrap()
+        {
+            var editor = OpenActionEditor(0, new ResourceContext());
+            editor.ActionType = ActionTypes.SnmpTrapAction;
+            var page = editor.GetViewModel<SnmpTrapActionDetailViewModel>(PageViewType.SnmpTrapAction);
+            page.Host = "nms.local";
+            page.Port = 162;
+            page.Community = "public";
+            page.TrapOid = "1.3.6.1.4.1.99.1";
+            page.Message = "Alarm";
+            editor.Close(true);
+
+            var reopened = OpenActionEditor(editor.Result.Id, null).GetViewModel<SnmpTrapActionDetailViewModel>(PageViewType.SnmpTrapAction);
+            Assert.Equal("nms.local", reopened.Host);
+            Assert.Equal(162, reopened.Port);
+            Assert.Equal("public", reopened.Community);
+            Assert.Equal("1.3.6.1.4.1.99.1", reopened.TrapOid);
+            Assert.Equal("Alarm", reopened.Message);
+        }
+
+        [Fact]
+        public void ANewStartAudioOutputActionIsStoredWithItsFileDurationAndRepeats()
+        {
+            var editor = OpenActionEditor(0, new ResourceContext());
+            editor.ActionType = ActionTypes.StartAudioOutputAction;
+            var page = editor.GetViewModel<StartAudioOutputActionDetailViewModel>(PageViewType.StartAudioOutputAction);
+            page.Path = "siren.wav";
+            page.Duration = 30;
+            page.RepeatCount = 0;
+            editor.Close(true);
+
+            var data = Session.DataManager.LoadObjectEx<Action>(editor.Result.Id).DecodeAsStartAudioOutputData();
+            Assert.Equal(30u, data.SecondsToPlay);
+            var reopened = OpenActionEditor(editor.Result.Id, null).GetViewModel<StartAudioOutputActionDetailViewModel>(PageViewType.StartAudioOutputAction);
+            Assert.Equal("siren.wav", reopened.Path);
+            Assert.Equal(30u, reopened.Duration);
+            Assert.Equal(0u, reopened.RepeatCount);
+
+            editor = OpenActionEditor(0, new ResourceContext());
+            editor.ActionType = ActionTypes.StartAudioOutputAction;
+            editor.GetViewModel<StartAudioOutputActionDetailViewModel>(PageViewType.StartAudioOutputAction).Duration = 5;
+            editor.Close(true);
+            Assert.False(editor.Result.IsApplied);
+        }
+
         private static ActionViewModel OpenActionEditor(int id, ResourceContext context)
         {
             var editor = new ActionViewModel();
@@ -180,6 +257,10 @@ namespace Garvanex.Tests.Shell
             editor.SetPageViewModel(PageViewType.SendMailAction, new SendMailActionDetailViewModel());
             editor.SetPageViewModel(PageViewType.RunProgramAction, new RunProgramActionDetailViewModel());
             editor.SetPageViewModel(PageViewType.SendHttpRequestAction, new SendHttpRequestActionDetailViewModel());
+            editor.SetPageViewModel(PageViewType.SendSmsAction, new SendSmsActionDetailViewModel());
+            editor.SetPageViewModel(PageViewType.SnmpTrapAction, new SnmpTrapActionDetailViewModel());
+            editor.SetPageViewModel(PageViewType.StartAudioOutputAction, new StartAudioOutputActionDetailViewModel());
+            editor.SetPageViewModel(PageViewType.StopAudioOutputAction, new StopAudioOutputActionDetailViewModel());
             editor.Open(id, context);
             return editor;
         }

@@ -116,7 +116,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         /// </summary>
         /// <param name="actionType">The ActionType for this ViewModel.</param>
         /// <param name="targetUse">The use option for Target for this ViewModel.</param>
-        protected ActionDetailViewModel(ActionTypes actionType, UseOption targetUse)
+        protected ActionDetailViewModel(ActionTypes actionType, UseOption targetUse = UseOption.Optional)
         {
             MyActionType = actionType;
             _targetUse = targetUse;

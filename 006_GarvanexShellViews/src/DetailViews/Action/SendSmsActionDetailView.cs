@@ -9,7 +9,6 @@ using Garvanex.Data.Localization;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Tools;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Resources;
 using Garvanex.Shell.Helpers;
 using DevExpress.XtraEditors.Repository;
 using CentralServer;
@@ -57,8 +56,8 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 
             // Action type and its command live on the parent view model, so switching type is
             // handled there rather than in this view.
-            ControlBindings.AddBinding(_actionType.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue, viewModel.ParentViewModel, x => x.ActionType,x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter) );
-            ControlBindings.AddCommandBinding(_actionType.GarvanexIconTextEditButton.SimpleButton, viewModel.ParentViewModel.SelectActionTypeCommand);
+            ControlBindings.AddBinding(_actionType.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue, (ActionViewModel)viewModel.ParentViewModel, x => x.ActionType,x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter) );
+            ControlBindings.AddCommandBinding(_actionType.GarvanexIconTextEditButton.SimpleButton, ((ActionViewModel)viewModel.ParentViewModel).SelectActionTypeCommand);
 
             ControlBindings.AddBinding(_title.TextEdit, x => x.Text, viewModel, x => x.Title);
 

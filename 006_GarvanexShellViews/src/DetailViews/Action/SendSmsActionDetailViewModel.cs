@@ -1,20 +1,13 @@
 using System;
 using System.Linq.Expressions;
 using CentralServer;
-using CentralServerClient;
-using CentralServerClient.Data;
 using Garvanex.Data;
 using Garvanex.Data.Localization;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Bindings.Messaging;
-using Garvanex.Infrastructure.Messaging;
 using Garvanex.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.ViewModels;
-using Garvanex.Shell.Views.BaseSelect;
-using Garvanex.WinFormsUI.Forms.ElementSelect;
-using Garvanex.WinFormsUI.Messaging;
 
 namespace Garvanex.Shell.Views.DetailViews.Action
 {

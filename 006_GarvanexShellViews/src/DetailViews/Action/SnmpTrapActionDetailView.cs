@@ -9,9 +9,7 @@ using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Tools;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Infrastructure.ViewModels;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Views.Interfaces;
 
 namespace Garvanex.Shell.Views.DetailViews.Action
 {
@@ -45,13 +43,13 @@ namespace Garvanex.Shell.Views.DetailViews.Action
                 (ActionViewModel)snmpTrapVM.ParentViewModel, x => x.ActionType,
                 (x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter)));
             this.ControlBindings.AddCommandBinding(this._actionType.GarvanexIconTextEditButton.SimpleButton, ((ActionViewModel)snmpTrapVM.ParentViewModel).SelectActionTypeCommand,
-                BindingOptions.DisableOnInvalidValue);
+                BindingOptions.Enabled);
 
             this.ControlBindings.AddBinding(this._title.TextEdit, x => x.Text, snmpTrapVM, x => x.Title);
 
             this.ControlBindings.BindResourceId(this._target.GarvanexIconTextEditButton.IconTextEdit, snmpTrapVM, x => x.TargetId);
             this.ControlBindings.AddCommandBinding(this._target.GarvanexIconTextEditButton.SimpleButton, snmpTrapVM.ChangeTargetCommand,
-                BindingOptions.DisableOnInvalidValue);
+                BindingOptions.Enabled);
 
             // Port is bound as text, so any numeric parsing or range check rests with the view
             // model and shows up through the error manager below.

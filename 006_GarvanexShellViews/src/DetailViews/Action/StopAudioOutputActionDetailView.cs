@@ -32,13 +32,13 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             (
                 _actionType.GarvanexIconTextEditButton.IconTextEdit,
                 x => x.EditValue,
-                viewModel.ParentViewModel,
+                (ActionViewModel)viewModel.ParentViewModel,
                 x => x.ActionType,
                 x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter)
             );
 
             ControlBindings.AddCommandBinding(_actionType.GarvanexIconTextEditButton.SimpleButton,
-                                              viewModel.ParentViewModel.SelectActionTypeCommand);
+                                              ((ActionViewModel)viewModel.ParentViewModel).SelectActionTypeCommand);
 
             ControlBindings.AddBinding(_title.TextEdit, x => x.Text, viewModel, x => x.Title);
 
