@@ -108,4 +108,53 @@ namespace CentralServer
 
         public uint Loops { get; set; }
     }
+
+    /// <summary>
+    /// The quality of service an MQTT message is published with.
+    /// </summary>
+    public enum MqttClientWillQoS
+    {
+        AtMostOnce = 0,
+        AtLeastOnce = 1,
+        ExactlyOnce = 2,
+    }
+
+    /// <summary>
+    /// The settings of an MQTT publish action: the topic, the text and its quality of service.
+    /// </summary>
+    [Serializable]
+    public class MqttClientAction
+    {
+        public string Topic { get; set; }
+
+        public string Text { get; set; }
+
+        public MqttClientWillQoS QoS { get; set; }
+    }
+
+    /// <summary>
+    /// The Modbus table a Modbus write goes to.
+    /// </summary>
+    public enum ModbusDataModel
+    {
+        Coils,
+        IrregularHoldingRegister,
+        MultipleHoldingRegisters,
+    }
+
+    /// <summary>
+    /// The settings of a Modbus write action: the table, the address, the value and, for
+    /// registers, the number of registers written (0 when not applicable).
+    /// </summary>
+    [Serializable]
+    public class ModbusClientAction
+    {
+        public ModbusDataModel DataModel { get; set; }
+
+        public uint Address { get; set; }
+
+        public uint Value { get; set; }
+
+        public uint Size { get; set; }
+    }
 }

@@ -107,5 +107,15 @@ namespace CentralServer
         {
             return Decode<StartAudioOutput>(action);
         }
+
+        public static MqttClientAction DecodeAsMqttClientAction(this Action action)
+        {
+            return Decode<MqttClientAction>(action);
+        }
+
+        public static ModbusClientAction DecodeAsModbusClientAction(this Action action)
+        {
+            return Decode<ModbusClientAction>(action);
+        }
     }
 }

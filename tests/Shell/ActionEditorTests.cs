@@ -247,6 +247,61 @@ namespace Garvanex.Tests.Shell
             Assert.False(editor.Result.IsApplied);
         }
 
+        [Fact]
+        public void ANewMqttPublishActionIsStoredWithItsTopicTextAndQualityOfService()
+        {
+            var editor = OpenActionEditor(0, new ResourceContext());
+            editor.ActionType = ActionTypes.MqttClientAction;
+            var page = editor.GetViewModel<MqttClientActionDetailViewModel>(PageViewType.MqttClientAction);
+            page.Topic = "site/gate";
+            page.Text = "open";
+            page.QoS = MqttClientWillQoS.ExactlyOnce;
+            editor.Close(true);
+
+            var reopened = OpenActionEditor(editor.Result.Id, null).GetViewModel<MqttClientActionDetailViewModel>(PageViewType.MqttClientAction);
+            Assert.Equal("site/gate", reopened.Topic);
+            Assert.Equal("open", reopened.Text);
+            Assert.Equal(MqttClientWillQoS.ExactlyOnce, reopened.QoS);
+        }
+
+        [Fact]
+        public void AModbusWriteStoresItsSizeOnlyForRegistersAndLoadsNoSizeAsOne()
+        {
+            var editor = OpenActionEditor(0, new ResourceContext());
+            editor.ActionType = ActionTypes.ModbusClientAction;
+            var page = editor.GetViewModel<ModbusClientActionDetailViewModel>(PageViewType.ModbusClientAction);
+            page.DataModel = ModbusDataModel.Coils;
+            page.Address = 17;
+            page.Value = 1;
+            page.Size = 2;
+            editor.Close(true);
+
+            var stored = Session.DataManager.LoadObjectEx<Action>(editor.Result.Id).DecodeAsModbusClientAction();
+            Assert.Equal(17u, stored.Address);
+            Assert.Equal(0u, stored.Size);
+            var reopened = OpenActionEditor(editor.Result.Id, null).GetViewModel<ModbusClientActionDetailViewModel>(PageViewType.ModbusClientAction);
+            Assert.Equal(ModbusDataModel.Coils, reopened.DataModel);
+            Assert.Equal(1, reopened.Value);
+            Assert.Equal(1, reopened.Size);
+        }
+
+        [Theory]
+        [InlineData(ModbusDataModel.Coils, 65536, 1)]
+        [InlineData(ModbusDataModel.Coils, -1, 1)]
+        [InlineData(ModbusDataModel.Coils, 1, 2)]
+        public void AModbusWriteOutsideTheAddressRangeOrACoilValueOtherThanABitIsNotSaved(ModbusDataModel dataModel, int address, int value)
+        {
+            var editor = OpenActionEditor(0, new ResourceContext());
+            editor.ActionType = ActionTypes.ModbusClientAction;
+            var page = editor.GetViewModel<ModbusClientActionDetailViewModel>(PageViewType.ModbusClientAction);
+            page.DataModel = dataModel;
+            page.Address = address;
+            page.Value = value;
+            editor.Close(true);
+
+            Assert.False(editor.Result.IsApplied);
+        }
+
         private static ActionViewModel OpenActionEditor(int id, ResourceContext context)
         {
             var editor = new ActionViewModel();
@@ -261,6 +316,8 @@ namespace Garvanex.Tests.Shell
             editor.SetPageViewModel(PageViewType.SnmpTrapAction, new SnmpTrapActionDetailViewModel());
             editor.SetPageViewModel(PageViewType.StartAudioOutputAction, new StartAudioOutputActionDetailViewModel());
             editor.SetPageViewModel(PageViewType.StopAudioOutputAction, new StopAudioOutputActionDetailViewModel());
+            editor.SetPageViewModel(PageViewType.MqttClientAction, new MqttClientActionDetailViewModel());
+            editor.SetPageViewModel(PageViewType.ModbusClientAction, new ModbusClientActionDetailViewModel());
             editor.Open(id, context);
             return editor;
         }

@@ -516,5 +516,6 @@ namespace Garvanex.Shell.Properties
         public static string NetworkPageDetailViewModel_PingDevice_Reply_Format => ResourceManager.GetString(nameof(NetworkPageDetailViewModel_PingDevice_Reply_Format), Culture);
         public static string NetworkPageDetailViewModel_PingDevice_NoReply_Format => ResourceManager.GetString(nameof(NetworkPageDetailViewModel_PingDevice_NoReply_Format), Culture);
         public static string MapViewModel_SetImageData_NotAnImage => ResourceManager.GetString(nameof(MapViewModel_SetImageData_NotAnImage), Culture);
+        public static string RegisterSizeFormatter_Format => ResourceManager.GetString(nameof(RegisterSizeFormatter_Format), Culture);
     }
 }

@@ -10,7 +10,6 @@ using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
-using Garvanex.Shell.Views.DetailViews.Event;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using CentralServer;
@@ -70,16 +69,16 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             var vm = (ModbusClientActionDetailViewModel) ViewModel;
 
             ControlBindings.AddBinding(_actionType.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue,
-                                       vm.ParentViewModel, x => x.ActionType, x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
+                                       (ActionViewModel)vm.ParentViewModel, x => x.ActionType, x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
 
             ControlBindings.AddCommandBinding(_actionType.GarvanexIconTextEditButton.SimpleButton,
-                                              vm.ParentViewModel.SelectActionTypeCommand);
+                                              ((ActionViewModel)vm.ParentViewModel).SelectActionTypeCommand);
             ControlBindings.AddBinding(_title.Edit, x => x.Text, vm, x => x.Title);
             ControlBindings.BindResourceId(_target.GarvanexIconTextEditButton.IconTextEdit, vm, x => x.TargetId);
             ControlBindings.AddCommandBinding(_target.GarvanexIconTextEditButton.SimpleButton, vm.ChangeTargetCommand);
             ControlBindings.AddBinding(_address.Edit, x => x.EditValue, vm, x => x.Address);
             _dataModel.LookUpEdit.Properties.DataSource = vm.DataModels.ToLookupEntryList(Globals.Formatters.EnumDisplayNameFormatter);
-            ControlBindings.Register(new DisposeAction(
+            ControlBindings.Register(new DisposableAction(
                                          () => _dataModel.LookUpEdit.Properties.DataSource = null));
             ControlBindings.AddBinding(_dataModel.Edit, x => x.EditValue, vm, x => x.DataModel);
             ControlBindings.AddBinding(_size.Edit, x => x.EditValue, vm, x => x.Size);

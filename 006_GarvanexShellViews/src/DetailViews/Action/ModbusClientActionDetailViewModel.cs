@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using CentralServer;
-using CentralServer.Data;
 using Garvanex.Data;
 using Garvanex.Data.Localization;
 using Garvanex.Infrastructure.Bindings;

@@ -11,13 +11,9 @@ using Garvanex.Infrastructure.Extensions;
 using Garvanex.Infrastructure.Tools;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Validation;
-using Garvanex.Infrastructure.Visual;
 using Garvanex.Shell.Properties;
 using System.Windows.Forms;
-using Garvanex.Shell.Tools;
 using Garvanex.Shell.ViewModels;
-using DevExpress.XtraPdfViewer.Commands;
-using Globals = Garvanex.Controls.Globals;
 
 namespace Garvanex.Shell.Views.DetailViews.Action
 {
@@ -60,13 +56,13 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 			ControlBindings.AddBinding(_actionType.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue, (ActionViewModel)((MqttClientActionDetailViewModel)ViewModel).ParentViewModel, y => y.ActionType,
 			                           x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter), null);
 
-			ControlBindings.AddCommandBinding(_actionType.GarvanexIconTextEditButton.SimpleButton, ((ActionViewModel)((MqttClientActionDetailViewModel)ViewModel).ParentViewModel).SelectActionTypeCommand, Garvanex.Infrastructure.Bindings.Commands.BindingOptions.FormatControlText);
+			ControlBindings.AddCommandBinding(_actionType.GarvanexIconTextEditButton.SimpleButton, ((ActionViewModel)((MqttClientActionDetailViewModel)ViewModel).ParentViewModel).SelectActionTypeCommand, Garvanex.Infrastructure.Bindings.Commands.BindingOptions.Enabled);
 
 			ControlBindings.AddBinding(_title.TextEdit, x => x.Text, vm, y => y.Title);
 
 			ControlBindings.BindResourceId(_target.GarvanexIconTextEditButton.IconTextEdit, vm, x => x.TargetId);
 
-			ControlBindings.AddCommandBinding(_target.GarvanexIconTextEditButton.SimpleButton, vm.ChangeTargetCommand, Garvanex.Infrastructure.Bindings.Commands.BindingOptions.FormatControlText);
+			ControlBindings.AddCommandBinding(_target.GarvanexIconTextEditButton.SimpleButton, vm.ChangeTargetCommand, Garvanex.Infrastructure.Bindings.Commands.BindingOptions.Enabled);
 
 			ControlBindings.AddBinding(_topic.TextEdit, x => x.EditValue, vm, y => y.Topic);
 			ControlBindings.AddBinding(_text.MemoEdit, x => x.EditValue, vm, y => y.Text);
@@ -96,7 +92,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 		/// Topic and text must not be null, empty or whitespace. QoS has no rule because every enum
 		/// value is a valid choice.
 		/// </summary>
-		public MqttClientActionDetailViewModel() : base(ActionTypes.MqttClientAction, UseOption.Default)
+		public MqttClientActionDetailViewModel() : base(ActionTypes.MqttClientAction, UseOption.Optional)
 		{
 			AddValidationRule(() => Topic, () => this, x => !string.IsNullOrWhiteSpace(x.Topic), x => Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat);
 			AddValidationRule(() => Text, () => this, x => !string.IsNullOrWhiteSpace(x.Text), x => Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat);
