@@ -26,6 +26,11 @@ namespace CentralServer
         /// (see <see cref="ParameterHelper"/>).
         /// </summary>
         public string Parameters { get; set; }
+
+        /// <summary>
+        /// A further resource the action's type uses, e.g. the map a highlight-on-map action shows.
+        /// </summary>
+        public int ResourceParameterId { get; set; }
     }
 
     /// <summary>

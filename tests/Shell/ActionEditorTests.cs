@@ -17,6 +17,10 @@ namespace Garvanex.Tests.Shell
         public ActionEditorTests()
         {
             Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
+            if (Garvanex.Controls.UiGlobals.ImageStore16 == null)
+            {
+                Program.LoadImageStores();
+            }
         }
 
         [Fact]
@@ -302,6 +306,36 @@ namespace Garvanex.Tests.Shell
             Assert.False(editor.Result.IsApplied);
         }
 
+        [Fact]
+        public void AHighlightOnMapActionAppliedToAChannelKeepsItAsTargetAndStoresTheMap()
+        {
+            var channel = Add(new DeviceChannel { Title = "Gate" });
+            var map = Add(new Map { Title = "Site plan" });
+            var editor = OpenActionEditor(0, new ResourceContext { ApplyTo = channel });
+            editor.ActionType = ActionTypes.HighlightOnMapAction;
+            var page = editor.GetViewModel<HighlightOnMapActionDetailViewModel>(PageViewType.HighlightOnMapAction);
+            Assert.Equal(channel.Id, page.TargetId);
+            Assert.Equal(0, page.Map.Id);
+            page.Map = map;
+            editor.Close(true);
+
+            var stored = Session.DataManager.LoadObjectEx<Action>(editor.Result.Id);
+            Assert.Equal(channel.Id, stored.TargetId);
+            Assert.Equal(map.Id, stored.ResourceParameterId);
+            var reopened = OpenActionEditor(stored.Id, null).GetViewModel<HighlightOnMapActionDetailViewModel>(PageViewType.HighlightOnMapAction);
+            Assert.Equal(map.Id, reopened.Map.Id);
+        }
+
+        [Fact]
+        public void AHighlightOnMapActionWithoutChannelIsNotSaved()
+        {
+            var editor = OpenActionEditor(0, new ResourceContext());
+            editor.ActionType = ActionTypes.HighlightOnMapAction;
+            editor.Close(true);
+
+            Assert.False(editor.Result.IsApplied);
+        }
+
         private static ActionViewModel OpenActionEditor(int id, ResourceContext context)
         {
             var editor = new ActionViewModel();
@@ -318,6 +352,7 @@ namespace Garvanex.Tests.Shell
             editor.SetPageViewModel(PageViewType.StopAudioOutputAction, new StopAudioOutputActionDetailViewModel());
             editor.SetPageViewModel(PageViewType.MqttClientAction, new MqttClientActionDetailViewModel());
             editor.SetPageViewModel(PageViewType.ModbusClientAction, new ModbusClientActionDetailViewModel());
+            editor.SetPageViewModel(PageViewType.HighlightOnMapAction, new HighlightOnMapActionDetailViewModel());
             editor.Open(id, context);
             return editor;
         }

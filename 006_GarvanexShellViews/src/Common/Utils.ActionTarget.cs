@@ -30,6 +30,23 @@ namespace Garvanex.Shell.Views.Common
             return SelectActionTarget(ref target, actionType, targetUse, context.DataSet.Items.OfType<IResource>());
         }
 
+        /// <summary>
+        /// Lets the user pick the map a highlight-on-map action shows: one of the maps, or the
+        /// given "all maps" entry. Returns true and the picked map when the user accepts a choice.
+        /// </summary>
+        public static bool SelectMapForHighlighOnMapAction(ref IResource map, IResource allMaps)
+        {
+            var maps = new[] { allMaps }.Concat(Globals.CurrentSession.DataReader.GetCache<Map>().Values.OrderBy(x => x.Title)).ToList();
+            var id = map?.Id ?? 0;
+            if (!SelectResource(ref id, maps))
+            {
+                return false;
+            }
+
+            map = maps.First(x => x.Id == id);
+            return true;
+        }
+
         private static bool SelectActionTarget(ref IResource target, ActionTypes actionType, UseOption targetUse, IEnumerable<IResource> resources)
         {
             var types = Globals.CurrentSession.ActionTypeMap.GetValueOrDefault(actionType);

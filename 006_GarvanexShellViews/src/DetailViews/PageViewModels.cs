@@ -99,5 +99,26 @@ namespace Garvanex.Shell.Views.DetailViews
         public virtual void FillObjectRequest(ObjectRequestEx request)
         {
         }
+
+        /// <summary>
+        /// Makes every update of the page raise PropertyChanged for a computed property whose
+        /// value changed since the last update.
+        /// </summary>
+        protected void RegisterProperty<TViewModel, TProperty>(System.Linq.Expressions.Expression<System.Func<TViewModel, TProperty>> selector)
+            where TViewModel : GarvanexPageViewModel
+        {
+            var name = ((System.Linq.Expressions.MemberExpression)selector.Body).Member.Name;
+            var getter = selector.Compile();
+            var last = getter((TViewModel)this);
+            Updating += (sender, e) =>
+            {
+                var value = getter((TViewModel)this);
+                if (!Equals(value, last))
+                {
+                    last = value;
+                    OnPropertyChanged(name);
+                }
+            };
+        }
     }
 }

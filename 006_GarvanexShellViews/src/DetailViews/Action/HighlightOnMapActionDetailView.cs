@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.ViewModels.DetailViewModels.Action;
 
 namespace Garvanex.Shell.Views.DetailViews.Action
 {
@@ -28,7 +27,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         {
             // OnPropertyChanged pushes each keystroke into Title instead of waiting for the editor
             // to lose focus.
-            ControlBindings.AddBinding(_title.TextEdit, x => x.EditValue, _viewModel, x => x.Title, updateMode: DataSourceUpdateMode.OnPropertyChanged);
+            ControlBindings.AddBinding(_title.TextEdit, x => x.EditValue, _viewModel, x => x.Title, dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
             ControlBindings.BindResourceId(_target.GarvanexIconTextEditButton.IconTextEdit, _viewModel, x => x.TargetId);
             ControlBindings.AddCommandBinding(_target.GarvanexIconTextEditButton.SimpleButton, _viewModel.ChangeTargetCommand);
             // Map text and image are one-way: the map is changed only through
