@@ -1,3 +1,4 @@
+using System.Linq;
 using CentralServer;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Tools.Formatters;
@@ -44,6 +45,33 @@ namespace Garvanex.Tests.Shell
             var reopenedPage = reopened.GetViewModel<WriteToApplicationLogActionDetailViewModel>(PageViewType.WriteToApplicationLogAction);
             Assert.Equal("Motion seen at the gate", reopenedPage.LogMessage);
             Assert.Equal("Log the gate", reopenedPage.Title);
+        }
+
+        [Fact]
+        public void TheTypePickerOffersNoTypeTheLicenceLacksSortedByNameAndANewActionStartsWithTheFirst()
+        {
+            var editor = OpenActionEditor(0, new ResourceContext());
+
+            Assert.DoesNotContain(ActionTypes.PopupObjectAction, editor.KnownNewActionTypes);
+            Assert.DoesNotContain(ActionTypes.ManageAccessControlDoorAction, editor.KnownNewActionTypes);
+            Assert.DoesNotContain(ActionTypes.OpcClientAction, editor.KnownNewActionTypes);
+            Assert.Contains(ActionTypes.SendMailAction, editor.KnownNewActionTypes);
+            var names = editor.KnownNewActionTypes.Select(x => x.GetEnumDisplayName()).ToList();
+            Assert.Equal(names.OrderBy(x => x, System.StringComparer.CurrentCultureIgnoreCase), names);
+            Assert.Equal(editor.KnownNewActionTypes[0], editor.ActionType);
+        }
+
+        [Fact]
+        public void AnActionOfATypeWithoutPageOpensOnTheDefaultPageWithItsTargetLocked()
+        {
+            var stored = Add(new Action { Title = "Record the gate", ActionType = ActionTypes.Record });
+            var editor = OpenActionEditor(stored.Id, null);
+
+            var page = editor.GetViewModel<DefaultActionDetailViewModel>(PageViewType.DefaultAction);
+            Assert.True(page.IsLoaded);
+            Assert.Equal("Record the gate", page.Title);
+            Assert.False(page.ChangeTargetCommand.CanExecute(null));
+            Assert.False(editor.GetViewModel<WriteToApplicationLogActionDetailViewModel>(PageViewType.WriteToApplicationLogAction).IsLoaded);
         }
 
         [Fact]
