@@ -72,5 +72,50 @@ namespace CentralServer
 
             return parameterized;
         }
+
+        public static AuditLogAction DecodeAsAuditLogAction(this Action action)
+        {
+            return Decode<AuditLogAction>(action);
+        }
+
+        public static MailData DecodeAsMailData(this Action action)
+        {
+            return Decode<MailData>(action);
+        }
+
+        public static RunProgramData DecodeAsRunProgramData(this Action action)
+        {
+            return Decode<RunProgramData>(action);
+        }
+
+        public static HttpRequestData DecodeAsHttpRequestData(this Action action)
+        {
+            return Decode<HttpRequestData>(action);
+        }
+
+        public static SmsData DecodeAsSmsData(this Action action)
+        {
+            return Decode<SmsData>(action);
+        }
+
+        public static SnmpTrapData DecodeAsSnmpTrapData(this Action action)
+        {
+            return Decode<SnmpTrapData>(action);
+        }
+
+        public static StartAudioOutput DecodeAsStartAudioOutputData(this Action action)
+        {
+            return Decode<StartAudioOutput>(action);
+        }
+
+        public static MqttClientAction DecodeAsMqttClientAction(this Action action)
+        {
+            return Decode<MqttClientAction>(action);
+        }
+
+        public static ModbusClientAction DecodeAsModbusClientAction(this Action action)
+        {
+            return Decode<ModbusClientAction>(action);
+        }
     }
 }

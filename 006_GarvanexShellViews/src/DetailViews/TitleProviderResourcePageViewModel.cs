@@ -1,11 +1,12 @@
+using System;
 using Garvanex.Infrastructure.Bindings;
 
 namespace Garvanex.Shell.Views.DetailViews
 {
     /// <summary>
-    /// A page that gives its editor's title. While the title is automatic (a new event or action)
-    /// every update regenerates it from the page's values; once the user types a title it stays as
-    /// typed.
+    /// A page that gives its editor's title. While <see cref="IsAutoTitle"/> is on (a new object
+    /// whose title the user has not typed), every update of the page writes the title that
+    /// <see cref="GenerateTitle"/> builds from the page's fields; typing a title turns it off.
     /// </summary>
     public abstract class TitleProviderResourcePageViewModel : GarvanexPageViewModel, ITitleProvider
     {
@@ -13,23 +14,17 @@ namespace Garvanex.Shell.Views.DetailViews
 
         protected TitleProviderResourcePageViewModel()
         {
-            Updating += (sender, e) =>
-            {
-                if (IsAutoTitle)
-                {
-                    _title = GenerateTitle();
-                }
-            };
+            Updating += TitleProviderResourcePageViewModel_Updating;
         }
 
         /// <summary>
-        /// Whether the title follows the page's values.
+        /// Whether the title follows the page's fields.
         /// </summary>
         [NotifyPropertyChanged(false)]
         public bool IsAutoTitle { get; set; }
 
         /// <summary>
-        /// The title as the user edits it: a typed title ends the automatic one.
+        /// The title as the user edits it; setting a different title stops the automatic one.
         /// </summary>
         [TrackChanges]
         public string Title
@@ -37,32 +32,39 @@ namespace Garvanex.Shell.Views.DetailViews
             get { return _title; }
             set
             {
-                if (value == _title)
+                if (_title != value)
                 {
-                    return;
+                    IsAutoTitle = false;
                 }
 
-                IsAutoTitle = false;
-                SetField2(ref _title, value);
+                SetProperty2(ref _title, value);
             }
         }
 
         /// <summary>
-        /// The title as the page sets it (the stored one on load); it leaves IsAutoTitle as it is.
+        /// The title as loaded or generated, set without touching <see cref="IsAutoTitle"/>.
         /// </summary>
         [NotifyPropertyChanged(false)]
         public string ViewTitle
         {
             get { return _title; }
-            set { SetField2(ref _title, value); }
+            set { SetProperty2(ref _title, value, nameof(Title)); }
         }
 
         /// <summary>
-        /// The automatic title made from the page's values; by default the title stays as it is.
+        /// The title built from the page's fields; the current title by default.
         /// </summary>
         protected virtual string GenerateTitle()
         {
             return _title;
+        }
+
+        private void TitleProviderResourcePageViewModel_Updating(object sender, EventArgs e)
+        {
+            if (IsAutoTitle)
+            {
+                _title = GenerateTitle();
+            }
         }
     }
 }

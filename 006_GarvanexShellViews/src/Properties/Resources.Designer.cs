@@ -528,5 +528,6 @@ namespace Garvanex.Shell.Properties
         public static string ScheduledEventDetailView_Remove_Text => ResourceManager.GetString(nameof(ScheduledEventDetailView_Remove_Text), Culture);
         public static string ScheduledEventItemView_Day_Caption => ResourceManager.GetString(nameof(ScheduledEventItemView_Day_Caption), Culture);
         public static string ScheduledEventItemView_Time_Caption => ResourceManager.GetString(nameof(ScheduledEventItemView_Time_Caption), Culture);
+        public static string RegisterSizeFormatter_Format => ResourceManager.GetString(nameof(RegisterSizeFormatter_Format), Culture);
     }
 }

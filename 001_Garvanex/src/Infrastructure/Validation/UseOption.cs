@@ -1,24 +1,29 @@
 namespace Garvanex.Infrastructure.Validation
 {
     /// <summary>
-    /// Whether an object's related resource (an event's source, an action's target) is used, and
-    /// whether it must be set.
+    /// Whether an editor's optional field (an action's target, an event's source) is used, and
+    /// how it must be filled.
     /// </summary>
     public enum UseOption
     {
         /// <summary>
-        /// The resource is not used: it stays 0 whatever is assigned.
+        /// The field is not used; it stays empty.
         /// </summary>
         Never,
 
         /// <summary>
-        /// The resource may be set or left 0.
+        /// The field may be left empty.
         /// </summary>
         Optional,
 
         /// <summary>
-        /// The resource must be set (non-zero).
+        /// The field must be filled.
         /// </summary>
-        Required
+        Required,
+
+        /// <summary>
+        /// The field may hold only a server.
+        /// </summary>
+        OnlyServer,
     }
 }

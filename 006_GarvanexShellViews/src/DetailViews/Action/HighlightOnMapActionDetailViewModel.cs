@@ -2,9 +2,7 @@ using System;
 using System.Drawing;
 using CentralServer;
 using Garvanex.Data;
-using Garvanex.Data.Extensions;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Mvvm;
 using Garvanex.Infrastructure.Validation;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
@@ -31,7 +29,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 		#region Constructors and Finalizer
 
 		public HighlightOnMapActionDetailViewModel()
-			: base(ActionTypes.HighlightOnMap, UseOption.Required)
+			: base(ActionTypes.HighlightOnMapAction, UseOption.Required)
 		{
 			RegisterProperty((HighlightOnMapActionDetailViewModel x) => x.MapTitle);
 			RegisterProperty((HighlightOnMapActionDetailViewModel x) => x.MapImage);

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using CentralServer;
-using CentralServer.Data;
 using Garvanex.Data;
 using Garvanex.Data.Localization;
 using Garvanex.Infrastructure.Bindings;
@@ -24,7 +23,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         #region Construction
 
         public ModbusClientActionDetailViewModel()
-            : base(ActionTypes.ModbusClient, Infrastructure.Validation.UseOption.Optional)
+            : base(ActionTypes.ModbusClientAction, Infrastructure.Validation.UseOption.Optional)
         {
             // Only these two models are offered for selection, though validation and
             // IsSizeApplicable also treat MultipleHoldingRegisters as a register model.

@@ -5,7 +5,6 @@ using Garvanex.Data.Localization;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Validation;
-using Garvanex.Resources;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.Action
@@ -19,7 +18,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         private RunProgramData _data;
 
         public RunProgramActionDetailViewModel()
-            : base(ActionTypes.RunProgram, UseOption.OnlyServer)
+            : base(ActionTypes.RunProgramAction, UseOption.OnlyServer)
         {
             _data = new RunProgramData();
             // A file path that is empty or only whitespace fails validation; parameters and window

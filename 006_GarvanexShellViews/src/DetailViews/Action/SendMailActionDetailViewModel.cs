@@ -3,7 +3,6 @@ using Garvanex.Data;
 using Garvanex.Data.Localization;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Validation;
-using Garvanex.Resources;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.Action
@@ -19,7 +18,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         private string _to;
 
         public SendMailActionDetailViewModel()
-            : base(ActionTypes.SendMail, UseOption.OnlyServer)
+            : base(ActionTypes.SendMailAction, UseOption.OnlyServer)
         {
             // A recipient that is empty or only whitespace fails validation; subject and body may
             // be empty.

@@ -1,20 +1,13 @@
 using System;
 using System.Linq.Expressions;
 using CentralServer;
-using CentralServerClient;
-using CentralServerClient.Data;
 using Garvanex.Data;
 using Garvanex.Data.Localization;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Bindings.Messaging;
-using Garvanex.Infrastructure.Messaging;
 using Garvanex.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.ViewModels;
-using Garvanex.Shell.Views.BaseSelect;
-using Garvanex.WinFormsUI.Forms.ElementSelect;
-using Garvanex.WinFormsUI.Messaging;
 
 namespace Garvanex.Shell.Views.DetailViews.Action
 {
@@ -23,7 +16,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         #region Init
 
         public SendSmsActionDetailViewModel()
-            : base(ActionTypes.SendSms)
+            : base(ActionTypes.SendSmsAction)
         {
             // Both phone rules run on the same value, so a blank number may show the empty-field
             // error and the invalid-number error together.

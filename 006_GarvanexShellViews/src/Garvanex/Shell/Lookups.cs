@@ -19,5 +19,13 @@ namespace Garvanex.Shell
         {
             get { return Enum.GetValues(typeof(ServerSyncMode)).Cast<ServerSyncMode>().ToLookupEntries().ToList(); }
         }
+
+        /// <summary>
+        /// The window modes a run-program action starts its program in.
+        /// </summary>
+        public IList<LookupEntry<RunProgramWindowMode>> RunProgramWindowModes
+        {
+            get { return Enum.GetValues(typeof(RunProgramWindowMode)).Cast<RunProgramWindowMode>().ToLookupEntries().ToList(); }
+        }
     }
 }
