@@ -2554,26 +2554,26 @@ namespace Garvanex.Data.AuditRecords
             /// </summary>
             public static readonly FieldFormat UserProfileAdministrationPermissionsNew =
                 new FieldFormat(Properties.Resources.AuditFieldFormats_NewPermissions,
-                    Garvanex.Data.AuditRecords.FormatType.EnumFlag, typeof(AdminPermissions));
+                    Garvanex.Data.AuditRecords.FormatType.EnumFlags, typeof(AdminPermissions));
             /// <summary>
             /// UserProfileAdministrationPermissionsOld
             /// </summary>
             public static readonly FieldFormat UserProfileAdministrationPermissionsOld =
                 new FieldFormat(Properties.Resources.AuditFieldFormats_OldPermissions,
-                    Garvanex.Data.AuditRecords.FormatType.EnumFlag, typeof(AdminPermissions));
+                    Garvanex.Data.AuditRecords.FormatType.EnumFlags, typeof(AdminPermissions));
 
             /// <summary>
             /// UserProfileClientPermissionsNew
             /// </summary>
             public static readonly FieldFormat UserProfileClientPermissionsNew =
                 new FieldFormat(Properties.Resources.AuditFieldFormats_NewPermissions,
-                    Garvanex.Data.AuditRecords.FormatType.EnumFlag, typeof(GlobalUserPermissions));
+                    Garvanex.Data.AuditRecords.FormatType.EnumFlags, typeof(GlobalUserPermissions));
             /// <summary>
             /// UserProfileClientPermissionsOld
             /// </summary>
             public static readonly FieldFormat UserProfileClientPermissionsOld =
                 new FieldFormat(Properties.Resources.AuditFieldFormats_OldPermissions,
-                    Garvanex.Data.AuditRecords.FormatType.EnumFlag, typeof(GlobalUserPermissions));
+                    Garvanex.Data.AuditRecords.FormatType.EnumFlags, typeof(GlobalUserPermissions));
 
             /// <summary>
             /// Version
