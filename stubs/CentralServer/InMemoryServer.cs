@@ -234,7 +234,11 @@ namespace Garvanex.Data
             {
                 return _auditRecords.Select(x => new AuditRecord
                 {
-                    Id = x.Id, Timestamp = x.Timestamp, ServerId = x.ServerId, UserId = x.UserId, UserName = x.UserName, Result = x.Result
+                    Id = x.Id, Timestamp = x.Timestamp, ServerId = x.ServerId, UserId = x.UserId, UserName = x.UserName, Result = x.Result,
+                    EventId = x.EventId, ResourceId1 = x.ResourceId1, ResourceTitle1 = x.ResourceTitle1, ResourceId2 = x.ResourceId2,
+                    ResourceTitle2 = x.ResourceTitle2, Text1 = x.Text1, Text2 = x.Text2, Text3 = x.Text3, Number1 = x.Number1,
+                    Number2 = x.Number2, Number3 = x.Number3, Date1 = x.Date1, Date2 = x.Date2, Date3 = x.Date3,
+                    RemoteAddress = x.RemoteAddress, ConnectionType = x.ConnectionType, ConnectionId = x.ConnectionId
                 }).ToList();
             }
         }
@@ -254,14 +258,18 @@ namespace Garvanex.Data
         }
 
         /// <summary>
-        /// Adds a record of the built-in central server to the audit journal.
+        /// Adds a login record of the built-in central server to the audit journal; its start
+        /// time (Date1) is the time of the login.
         /// </summary>
         private void WriteAuditRecord(int userId, string userName, Error result)
         {
+            double now = DateTime.UtcNow.ToOADate();
             _auditRecords.Add(new AuditRecord
             {
                 Id = _auditRecords.Count + 1,
-                Timestamp = DateTime.UtcNow.ToOADate(),
+                EventId = EventType.ClientLogin,
+                Date1 = now,
+                Timestamp = now,
                 ServerId = SystemId.BuiltInCentralServerId,
                 UserId = userId,
                 UserName = userName,

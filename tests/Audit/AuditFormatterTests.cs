@@ -7,6 +7,7 @@ using Garvanex.Data;
 using Garvanex.Data.AuditRecords;
 using Garvanex.Shell;
 using Garvanex.Shell.Views.TableViews.Audit;
+using Garvanex.Tests.Shell;
 using Xunit;
 
 namespace Garvanex.Tests.Audit
@@ -15,24 +16,16 @@ namespace Garvanex.Tests.Audit
     /// 002's audit record formatter: the layout of each event kind, its labels, and its values as
     /// the shell's audit helper shows them.
     /// </summary>
-    public class AuditFormatterTests : IDisposable
+    public class AuditFormatterTests : StandInSessionTest
     {
         private static readonly IAuditRecordFormatter Formatter = AuditRecordFormatter.Default;
 
-        private readonly GarvanexSession _previous = Globals.CurrentSession;
-
         /// <summary>
-        /// Resource ids show as names from the session's cache, as in the program.
+        /// Resource ids show as names from the signed-in session's cache, as in the program.
         /// </summary>
         public AuditFormatterTests()
         {
-            Globals.CurrentSession = GarvanexSession.Open(new GarvanexConnection("audit-formatter-test", "admin", "garvanex"));
             Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
-        }
-
-        public void Dispose()
-        {
-            Globals.CurrentSession = _previous;
         }
 
         private static IDictionary<AuditRecordFieldType, string> Values(AuditRecord record)
@@ -45,7 +38,7 @@ namespace Garvanex.Tests.Audit
         {
             var record = new AuditRecord
             {
-                EventId = EventType.CameraPlayStart, UserId = Globals.CurrentSession.User.Id, UserName = "admin", ResourceId1 = 987654,
+                EventId = EventType.CameraPlayStart, UserId = Session.User.Id, UserName = "admin", ResourceId1 = 987654,
                 ResourceTitle1 = "Gate", RemoteAddress = "client-host", ConnectionType = 2, ConnectionId = 41, Text1 = "not shown"
             };
 

@@ -529,5 +529,7 @@ namespace Garvanex.Shell.Properties
         public static string ScheduledEventItemView_Day_Caption => ResourceManager.GetString(nameof(ScheduledEventItemView_Day_Caption), Culture);
         public static string ScheduledEventItemView_Time_Caption => ResourceManager.GetString(nameof(ScheduledEventItemView_Time_Caption), Culture);
         public static string RegisterSizeFormatter_Format => ResourceManager.GetString(nameof(RegisterSizeFormatter_Format), Culture);
+        public static string AuditJournalTableView_EventColumn_Caption => ResourceManager.GetString(nameof(AuditJournalTableView_EventColumn_Caption), Culture);
+        public static string AuditJournalTableView_DetailsColumn_Caption => ResourceManager.GetString(nameof(AuditJournalTableView_DetailsColumn_Caption), Culture);
     }
 }

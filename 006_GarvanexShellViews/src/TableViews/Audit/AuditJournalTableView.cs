@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using CentralServer.Audit;
 using Garvanex.Controls;
 using Garvanex.Controls.Grids.Helpers;
+using Garvanex.Data.AuditRecords;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.ViewModels;
@@ -14,7 +15,8 @@ using DevExpress.XtraGrid;
 namespace Garvanex.Shell.Views.TableViews.Audit
 {
     /// <summary>
-    /// A row of an audit journal table: one record of the server's journal.
+    /// A row of an audit journal table: one record of the server's journal, with the fields its
+    /// event shows formatted by the audit record formatter.
     /// </summary>
     public class AuditRecordTableItem
     {
@@ -22,11 +24,22 @@ namespace Garvanex.Shell.Views.TableViews.Audit
         {
             Record = record;
             Time = ConversionHelpers.DoubleToDate(record.Timestamp).FromServerToUiTime();
+            var names = AuditRecordFormatter.Default.FormatNames(record);
+            var values = AuditRecordFormatter.Default.FormatValues(record, Globals.Formatters.AuditRecordFormatterHelper);
+            // "Label: value" of each field the event shows, in the event's order; empty values are left out.
+            Details = string.Join("; ", names.Where(x => !string.IsNullOrEmpty(values[x.Key])).Select(x => x.Value + ": " + values[x.Key]));
         }
 
         public AuditRecord Record { get; }
 
         public DateTime Time { get; }
+
+        public EventType EventId => Record.EventId;
+
+        /// <summary>
+        /// The fields of the record's event, each as "label: value".
+        /// </summary>
+        public string Details { get; }
 
         public int ServerId => Record.ServerId;
 
@@ -60,7 +73,7 @@ namespace Garvanex.Shell.Views.TableViews.Audit
     }
 
     /// <summary>
-    /// Renders an audit journal table: the record's time, server, user and result.
+    /// Renders an audit journal table: the record's time, event, server, user, result and details.
     /// </summary>
     public abstract class AuditJournalTableView<TViewModel> : TableView<AuditRecordTableItem, TViewModel>
         where TViewModel : AuditJournalTableViewModel
@@ -70,12 +83,15 @@ namespace Garvanex.Shell.Views.TableViews.Audit
             GridViewBinder
                 .AddColumn(c => c.NewTextColumn<AuditRecordTableItem, DateTime>(Resources.AuditJournalTableView_TimeColumn_Caption, 150, x => x.Time)
                                  .FormatWith(Globals.Formatters.GeneralDateTimeFormatter))
+                .AddColumn(c => c.NewColumn<AuditRecordTableItem, EventType>(Resources.AuditJournalTableView_EventColumn_Caption, 150, x => x.EventId)
+                                 .FormatWith(Globals.Formatters.EnumDisplayNameFormatter))
                 .AddColumn(c => c.NewColumn<AuditRecordTableItem, int>(Resources.AuditJournalTableView_ServerColumn_Caption, 150, x => x.ServerId)
                                  .FormatWith(Globals.Formatters.ResourceDisplayNameFormatter))
                 .AddColumn(c => c.NewColumn<AuditRecordTableItem, string>(Resources.AuditJournalTableView_UserColumn_Caption, 150, x => x.UserName)
                                  .CompareWith(UiGlobals.Comparers.DefaultStringComparer, ColumnSortMode.DisplayText))
                 .AddColumn(c => c.NewColumn<AuditRecordTableItem, int>(Resources.AuditJournalTableView_ResultColumn_Caption, 200, x => x.Result)
-                                 .FormatWith(Globals.Formatters.ResultFormatter));
+                                 .FormatWith(Globals.Formatters.ResultFormatter))
+                .AddColumn(c => c.NewTextColumn<AuditRecordTableItem, string>(Resources.AuditJournalTableView_DetailsColumn_Caption, 400, x => x.Details));
         }
     }
 }
