@@ -8,6 +8,9 @@ namespace CentralServer
     public enum MailAttacmentModes
     {
         None = 0,
+
+        /// <summary>A snapshot of the target channel is attached.</summary>
+        RSS,
     }
 
     /// <summary>
@@ -23,6 +26,28 @@ namespace CentralServer
         public string Body { get; set; }
 
         public MailAttacmentModes AttacmentMode { get; set; }
+
+        /// <summary>File name the attached snapshot gets.</summary>
+        public string AttachmentTitle { get; set; }
+
+        /// <summary>Text drawn over the snapshot; null when there is none.</summary>
+        public string OverlayText { get; set; }
+
+        public MailAttacmentOverlayPositionType OverlayPosition { get; set; }
+
+        /// <summary>Colours of the overlay text, as RGBA bits in a signed int.</summary>
+        public int OverlayBackground { get; set; }
+
+        public int OverlayForeground { get; set; }
+
+        public int OverlayShadow { get; set; }
+
+        public string OverlayFont { get; set; }
+
+        /// <summary>Font size in whole points.</summary>
+        public int OverlayFontSize { get; set; }
+
+        public ExportSnapshotFlags Flags { get; set; }
     }
 
     /// <summary>

@@ -52,5 +52,38 @@ namespace Garvanex.Infrastructure.Utililities
             int Over(int channel) => (int)Math.Round(channel * alpha + 255 * (1 - alpha));
             return Color.FromArgb(Over(color.R), Over(color.G), Over(color.B));
         }
+
+        /// <summary>
+        /// The colour whose bits are RGBA: red in the highest byte, alpha in the lowest.
+        /// </summary>
+        public static Color FromRgba(uint rgba)
+        {
+            return Color.FromArgb((int)(rgba & 0xFF), (int)(rgba >> 24), (int)((rgba >> 16) & 0xFF), (int)((rgba >> 8) & 0xFF));
+        }
+
+        /// <summary>
+        /// The colour as RGBA bits, the reverse of <see cref="FromRgba"/>.
+        /// </summary>
+        public static uint ToRgba(this Color color)
+        {
+            return ((uint)color.R << 24) | ((uint)color.G << 16) | ((uint)color.B << 8) | color.A;
+        }
+
+        /// <summary>
+        /// The named colour (not a system colour) with the same value, so an editor shows its
+        /// name; the colour itself when none matches.
+        /// </summary>
+        public static Color ToNamedColor(this Color color)
+        {
+            foreach (KnownColor known in Enum.GetValues(typeof(KnownColor)))
+            {
+                var named = Color.FromKnownColor(known);
+                if (!named.IsSystemColor && named.ToArgb() == color.ToArgb())
+                {
+                    return named;
+                }
+            }
+            return color;
+        }
     }
 }

@@ -14,7 +14,7 @@ namespace Garvanex.Infrastructure.Utililities
     /// <summary>
     /// A lookup record whose value is of type T.
     /// </summary>
-    public class LookupEntry<T> : ILookupEntry
+    public class LookupEntry<T> : ILookupEntry<T>
     {
         public LookupEntry(T key, string text)
         {

@@ -58,7 +58,6 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 
         public SendMailAndSnapshotDetailViewModel() : base(ActionTypes.SendMailAndSnapshotAction)
         {
-            UseOption = (int) Infrastructure.Validation.UseOption.Custom;
 
             // Only non-negative enum values are offered as attachment modes.
             _mailAttachmentModes =
@@ -84,7 +83,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             get { return _attachmentFilename; }
             set
             {
-                if ( !this.SetField( ref _attachmentFilename, value ) )
+                if ( !PropertyChangedNotifier.SetField( ref _attachmentFilename, value ) )
                     return;
 
                 Update();
@@ -99,7 +98,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             get { return _body; }
             set
             {
-                if ( !this.SetField( ref _body, value ) )
+                if ( !PropertyChangedNotifier.SetField( ref _body, value ) )
                     return;
 
                 Update();
@@ -114,7 +113,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             get { return _isExternalDataOverlayEnabled; }
             set
             {
-                if ( !this.SetField( ref _isExternalDataOverlayEnabled, value ) )
+                if ( !PropertyChangedNotifier.SetField( ref _isExternalDataOverlayEnabled, value ) )
                     return;
 
                 Update();
@@ -129,7 +128,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             get { return _isSubtitlesEnabled; }
             set
             {
-                if ( !this.SetField( ref _isSubtitlesEnabled, value ) )
+                if ( !PropertyChangedNotifier.SetField( ref _isSubtitlesEnabled, value ) )
                     return;
 
                 Update();
@@ -144,7 +143,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             get { return _isVcaObjectsOverlayEnabled; }
             set
             {
-                if ( !this.SetField( ref _isVcaObjectsOverlayEnabled, value ) )
+                if ( !PropertyChangedNotifier.SetField( ref _isVcaObjectsOverlayEnabled, value ) )
                     return;
 
                 Update();
@@ -159,7 +158,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             get { return _attachmentMode; }
             set
             {
-                if ( !this.SetField( ref _attachmentMode, value ) )
+                if ( !PropertyChangedNotifier.SetField( ref _attachmentMode, value ) )
                     return;
 
                 Update();
@@ -179,7 +178,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             get { return _subject; }
             set
             {
-                if ( !this.SetField( ref _subject, value ) )
+                if ( !PropertyChangedNotifier.SetField( ref _subject, value ) )
                     return;
 
                 Update();
@@ -194,7 +193,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             get { return _subtitlesBackgroundColor; }
             set
             {
-                if ( !this.SetField( ref _subtitlesBackgroundColor, value ) )
+                if ( !PropertyChangedNotifier.SetField( ref _subtitlesBackgroundColor, value ) )
                     return;
 
                 Update();
@@ -214,7 +213,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             get { return _subtitlesFont; }
             set
             {
-                if ( !this.SetField( ref _subtitlesFont, value ) )
+                if ( !PropertyChangedNotifier.SetField( ref _subtitlesFont, value ) )
                     return;
 
                 Update();
@@ -229,7 +228,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             get { return _subtitlesForegroundColor; }
             set
             {
-                if ( !this.SetField( ref _subtitlesForegroundColor, value ) )
+                if ( !PropertyChangedNotifier.SetField( ref _subtitlesForegroundColor, value ) )
                     return;
 
                 Update();
@@ -244,7 +243,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             get { return _subtitlesPosition; }
             set
             {
-                if ( !this.SetField( ref _subtitlesPosition, value ) )
+                if ( !PropertyChangedNotifier.SetField( ref _subtitlesPosition, value ) )
                     return;
 
                 Update();
@@ -259,7 +258,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             get { return _subtitlesShadowColor; }
             set
             {
-                if ( !this.SetField( ref _subtitlesShadowColor, value ) )
+                if ( !PropertyChangedNotifier.SetField( ref _subtitlesShadowColor, value ) )
                     return;
 
                 Update();
@@ -274,7 +273,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             get { return _subtitlesText; }
             set
             {
-                if ( !this.SetField( ref _subtitlesText, value ) )
+                if ( !PropertyChangedNotifier.SetField( ref _subtitlesText, value ) )
                     return;
 
                 Update();
@@ -289,7 +288,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             get { return _to; }
             set
             {
-                if ( !this.SetField( ref _to, value ) )
+                if ( !PropertyChangedNotifier.SetField( ref _to, value ) )
                     return;
 
                 Update();
@@ -314,7 +313,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             // Without a font name or a positive size, the Font built at 326 would have nothing to
             // use, so the default control font at 12 pt fills the gap.
             if ( string.IsNullOrEmpty( mailData.OverlayFont ) )
-                mailData.OverlayFont = ControlStyles.DefaultFont.Name;
+                mailData.OverlayFont = System.Windows.Forms.Control.DefaultFont.Name;
 
             if ( mailData.OverlayFontSize <= 0 )
                 mailData.OverlayFontSize = 12;
