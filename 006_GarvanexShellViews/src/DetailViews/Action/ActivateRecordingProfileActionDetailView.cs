@@ -6,7 +6,6 @@ namespace Garvanex.Shell.Views.DetailViews.Action
     using Garvanex.Controls.UserControls;
     using Garvanex.Infrastructure.Bindings.Commands;
     using Garvanex.Shell.Helpers;
-    using Garvanex.Shell.ViewModels.DetailViewModels.Action;
 
     #endregion
 
@@ -69,7 +68,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             ControlBindings.AddCommandBinding(
                 _target.GarvanexIconTextEditButton.SimpleButton,
                 _viewModel.ChangeTargetCommand,
-                BindingOptions.PreserveNonReadOnlyControls);
+                BindingOptions.Enabled);
 
             // Recording Profile
             ControlBindings.AddOneWayBinding(
@@ -89,7 +88,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             ControlBindings.AddCommandBinding(
                 _recordingProfile.GarvanexIconTextEditButton.SimpleButton,
                 _viewModel.ChangeRecordingProfileCommand,
-                BindingOptions.PreserveNonReadOnlyControls);
+                BindingOptions.Enabled);
         }
     }
 }
