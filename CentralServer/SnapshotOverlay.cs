@@ -4,10 +4,11 @@ namespace CentralServer
 {
     /// <summary>
     /// Where a mailed snapshot's overlay text is drawn. Its callers name no position, so only the
-    /// default (0) exists.
+    /// default (0) exists, named so the mail settings serialise.
     /// </summary>
     public enum MailAttacmentOverlayPositionType
     {
+        Default = 0,
     }
 
     /// <summary>

@@ -364,6 +364,27 @@ namespace Garvanex.Tests.Shell
             Assert.False(editor.Result.IsApplied);
         }
 
+        [Fact]
+        public void AnActivateRecordingProfileActionIsStoredWithItsProfileAndNotSavedWithout()
+        {
+            var channel = Add(new DeviceChannel { Title = "Gate" });
+            var profile = Add(new RecordingProfile { Title = "Night" });
+            var editor = OpenActionEditor(0, new ResourceContext { ApplyTo = channel });
+            editor.ActionType = ActionTypes.ActivateSubstreamRecordingProfileAction;
+            var page = editor.GetViewModel<ActivateRecordingProfileActionDetailViewModel>(PageViewType.ActivateSubstreamRecordingProfileAction);
+            editor.Close(true);
+            Assert.False(editor.Result.IsApplied);
+
+            page.RecordingProfile = profile;
+            editor.Close(true);
+
+            var stored = Session.DataManager.LoadObjectEx<Action>(editor.Result.Id);
+            Assert.Equal(ActionTypes.ActivateSubstreamRecordingProfileAction, stored.ActionType);
+            Assert.Equal(profile.Id, stored.ResourceParameterId);
+            var reopened = OpenActionEditor(stored.Id, null).GetViewModel<ActivateRecordingProfileActionDetailViewModel>(PageViewType.ActivateSubstreamRecordingProfileAction);
+            Assert.Equal("Night", reopened.RecordingProfileTitle);
+        }
+
         private static ActionViewModel OpenActionEditor(int id, ResourceContext context)
         {
             var editor = new ActionViewModel();
@@ -381,6 +402,7 @@ namespace Garvanex.Tests.Shell
             editor.SetPageViewModel(PageViewType.MqttClientAction, new MqttClientActionDetailViewModel());
             editor.SetPageViewModel(PageViewType.ModbusClientAction, new ModbusClientActionDetailViewModel());
             editor.SetPageViewModel(PageViewType.HighlightOnMapAction, new HighlightOnMapActionDetailViewModel());
+            editor.SetPageViewModel(PageViewType.ActivateSubstreamRecordingProfileAction, new ActivateRecordingProfileActionDetailViewModel(ActionTypes.ActivateSubstreamRecordingProfileAction));
             editor.Open(id, context);
             return editor;
         }
