@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 
 namespace Garvanex.Infrastructure.Utililities
@@ -21,6 +22,17 @@ namespace Garvanex.Infrastructure.Utililities
                     list.ResetBindings();
                 }
             });
+        }
+
+        /// <summary>
+        /// Adds the items in order, each raising its own ItemAdded unless events are suspended.
+        /// </summary>
+        public static void AddRange<T>(this BindingList<T> list, IEnumerable<T> items)
+        {
+            foreach (var item in items)
+            {
+                list.Add(item);
+            }
         }
     }
 }

@@ -22,7 +22,6 @@ using DevExpress.XtraTreeList.Columns.ColumnPanelHelpers;
 using DevExpress.XtraTreeList.Menu;
 using DevExpress.XtraTreeList.Nodes;
 
-using Garvanex.Controls.Helpers.Globals;
 
 namespace Garvanex.Shell.Views.Common.Log
 {

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Linq;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Logging;
+using Garvanex.Infrastructure.Utililities;
 
 namespace Garvanex.Shell.Views.Common.Log
 	{

@@ -13,6 +13,7 @@ using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.ViewModels;
 using Garvanex.Shell.Views;
+using Garvanex.Shell.Views.Common.Log;
 using Garvanex.Shell.Views.TableViews;
 
 namespace Garvanex.Shell
@@ -28,6 +29,7 @@ namespace Garvanex.Shell
         private readonly GarvanexNavBarControl _navBar;
         private readonly GarvanexNavBarManager _navBarManager;
         private readonly Panel _content;
+        private readonly MenuStrip _menu;
 
         public MainView(AppViewModel viewModel)
         {
@@ -39,6 +41,12 @@ namespace Garvanex.Shell
             _navBar = new GarvanexNavBarControl { Name = "_navBar", Dock = DockStyle.Left, Width = 230 };
             Controls.Add(_content);
             Controls.Add(_navBar);
+            _menu = new MenuStrip { Name = "_menu" };
+            var tools = new ToolStripMenuItem("Tools") { Name = "_toolsMenuItem" };
+            tools.DropDownItems.Add(new ToolStripMenuItem("Log", null, (s, e) => ShowLog()) { Name = "_logMenuItem" });
+            _menu.Items.Add(tools);
+            Controls.Add(_menu);
+            MainMenuStrip = _menu;
             _navBarManager = new GarvanexNavBarManager(_navBar);
             FillNavigation();
             _navBarManager.PropertyChanged += NavBarManager_PropertyChanged;
@@ -55,6 +63,12 @@ namespace Garvanex.Shell
         public Control CurrentView => _content.Controls.Cast<Control>().FirstOrDefault();
 
         public GarvanexNavBarManager NavBarManager => _navBarManager;
+
+        /// <summary>
+        /// The log the Tools menu's log window shows; it lives as long as the main window, so the
+        /// lines stay between openings.
+        /// </summary>
+        public LogViewModel LogViewModel { get; } = new LogViewModel();
 
         /// <summary>
         /// Whether the user's permissions and the licence let the view be listed, and whether it
@@ -134,6 +148,14 @@ namespace Garvanex.Shell
 
             var context = (view.ViewModel as BaseTableViewModel)?.Context ?? new TableViewContext();
             Globals.Events.OnViewChanged(new Events.ViewChangedEventArgs(viewType, context));
+        }
+
+        /// <summary>
+        /// Shows the log window over the main window until the user closes it.
+        /// </summary>
+        public void ShowLog()
+        {
+            DialogUtils.ShowDialogView(new LogView { ViewModel = LogViewModel });
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
