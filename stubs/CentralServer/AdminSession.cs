@@ -282,6 +282,24 @@ namespace Garvanex.Data
             }
         }
 
+        /// <summary>
+        /// The installation files the server keeps for the system upgrade, by package.
+        /// </summary>
+        public Dictionary<InstallationPackages, InstallationPackageData> GetInstallationPackages()
+        {
+            CheckOpen();
+            return _server.GetInstallationPackages();
+        }
+
+        /// <summary>
+        /// Stores the installation files for the system upgrade in place of the former ones.
+        /// </summary>
+        public void SetInstallationPackages(IDictionary<InstallationPackages, InstallationPackageData> packages)
+        {
+            CheckOpen();
+            _server.SetInstallationPackages(packages);
+        }
+
         private void CheckOpen()
         {
             if (_isClosed)

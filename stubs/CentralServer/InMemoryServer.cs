@@ -329,5 +329,36 @@ namespace Garvanex.Data
                 return Convert.ToBase64String(sha.ComputeHash(Encoding.UTF8.GetBytes(userId + ":" + password)));
             }
         }
+
+        /// <summary>
+        /// The installation files stored for the system upgrade, copied so callers can't change
+        /// the store.
+        /// </summary>
+        public Dictionary<InstallationPackages, InstallationPackageData> GetInstallationPackages()
+        {
+            lock (_lock)
+            {
+                return _installationPackages.ToDictionary(x => x.Key, x => CopyPackage(x.Value));
+            }
+        }
+
+        /// <summary>
+        /// Replaces the stored installation files; a null entry (a package the licence doesn't
+        /// offer) stores nothing.
+        /// </summary>
+        public void SetInstallationPackages(IDictionary<InstallationPackages, InstallationPackageData> packages)
+        {
+            lock (_lock)
+            {
+                _installationPackages = packages.Where(x => x.Value != null).ToDictionary(x => x.Key, x => CopyPackage(x.Value));
+            }
+        }
+
+        private static InstallationPackageData CopyPackage(InstallationPackageData data)
+        {
+            return new InstallationPackageData { Path = data.Path, Md5 = data.Md5, Version = data.Version, OriginalFileName = data.OriginalFileName };
+        }
+
+        private Dictionary<InstallationPackages, InstallationPackageData> _installationPackages = new Dictionary<InstallationPackages, InstallationPackageData>();
     }
 }

@@ -63,5 +63,13 @@ namespace Garvanex.Data
             Updated?.Invoke(request, result);
             return result;
         }
+
+        /// <summary>
+        /// Runs a call that answers nothing on the server session.
+        /// </summary>
+        public void Do(Action<AdminSession> action)
+        {
+            action(_connection.GetAdminSession());
+        }
     }
 }

@@ -1,3 +1,4 @@
+using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Views;
 
 namespace Garvanex.Infrastructure.Bindings
@@ -11,7 +12,19 @@ namespace Garvanex.Infrastructure.Bindings
         public MultiPageDialogViewModel()
         {
             RegisterGetIsChangedDelegate(() => MultiPageViewModel?.IsChanged ?? false);
+            this.SetCommand(x => x.CancelCommand, (ICommand)new HardCommand(() => Close(false)));
+            this.SetCommand(x => x.ApplyCommand, (ICommand)new HardCommand(Apply));
         }
+
+        /// <summary>
+        /// Closes without saving; a dialog that sets it to null offers no cancel.
+        /// </summary>
+        public ICommand CancelCommand { get; private set; }
+
+        /// <summary>
+        /// Saves the content and stays open; a dialog that sets it to null offers no apply.
+        /// </summary>
+        public ICommand ApplyCommand { get; private set; }
 
         public MultiPageViewModel MultiPageViewModel { get; set; }
 
@@ -31,6 +44,14 @@ namespace Garvanex.Infrastructure.Bindings
             }
 
             Close(true);
+        }
+
+        private void Apply()
+        {
+            if (MultiPageViewModel != null && MultiPageViewModel.Validate())
+            {
+                MultiPageViewModel.Save();
+            }
         }
     }
 }

@@ -17,6 +17,15 @@ namespace Garvanex.Infrastructure.Utililities
             }
         }
 
+        public static string GetMd5HashFromFile(string path)
+        {
+            using (var stream = File.OpenRead(path))
+            using (var md5 = MD5.Create())
+            {
+                return ToHex(md5.ComputeHash(stream));
+            }
+        }
+
         /// <summary>
         /// A hash as lower-case hex text.
         /// </summary>

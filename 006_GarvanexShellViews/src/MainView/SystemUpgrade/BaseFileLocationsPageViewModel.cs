@@ -3,7 +3,6 @@ namespace Garvanex.Shell.Views.MainView.SystemUpgrade
     using System;
     using Garvanex.Infrastructure.Bindings;
     using Garvanex.Infrastructure.Bindings.Commands;
-    using Garvanex.Infrastructure.Bindings.Commands.Generic;
     using Garvanex.Infrastructure.Utililities;
     using Garvanex.Infrastructure.Validation;
     using Garvanex.Shell.Helpers;

@@ -177,7 +177,7 @@ namespace Garvanex.Shell.Helpers
                     : string.Format(Resources.MessageHelper_DeviceNoLicenseMessage, licenseName));
         }
 
-        public static string GetPackageName(InstallationPackages package)
+        public static string GetPackageName(this InstallationPackages package)
         {
             switch (package)
             {
