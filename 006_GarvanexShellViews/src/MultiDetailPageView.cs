@@ -53,6 +53,11 @@ namespace Garvanex.Shell.Views
 
         public IButtonControl CancelButton { get; set; }
 
+        /// <summary>
+        /// The view of the page whose tab is shown.
+        /// </summary>
+        protected Control SelectedPageView => _pages.SelectedTab?.Controls.Cast<Control>().FirstOrDefault();
+
         protected override void BindViewModel()
         {
             _pages.TabPages.Clear();

@@ -84,6 +84,16 @@ namespace Garvanex.Tests.Shell
             var stored = Globals.CurrentSession.DataManager.Do(x => x.GetInstallationPackages());
             Assert.Null(stored[InstallationPackages.Console32].Path);
             Assert.Equal(existing, stored[InstallationPackages.Monitor64].Path);
+
+            // The upgrade dialog shows the stored files.
+            var upgrade = new SystemUpgradeViewModel();
+            upgrade.Load();
+            using (var form = new Form())
+            {
+                form.Controls.Add(new SystemUpgradeView { ViewModel = new SystemUpgradeDialogViewModel { MultiPageViewModel = upgrade } });
+                form.Show();
+                Assert.Equal(existing, form.Controls.Find("Monitor64Path", true).Single().Text);
+            }
             File.Delete(existing);
         }
     }

@@ -14,6 +14,7 @@ using Garvanex.Shell.Helpers;
 using Garvanex.Shell.ViewModels;
 using Garvanex.Shell.Views;
 using Garvanex.Shell.Views.Common.Log;
+using Garvanex.Shell.Views.MainView.SystemUpgrade;
 using Garvanex.Shell.Views.TableViews;
 
 namespace Garvanex.Shell
@@ -44,6 +45,7 @@ namespace Garvanex.Shell
             _menu = new MenuStrip { Name = "_menu" };
             var tools = new ToolStripMenuItem("Tools") { Name = "_toolsMenuItem" };
             tools.DropDownItems.Add(new ToolStripMenuItem("Log", null, (s, e) => ShowLog()) { Name = "_logMenuItem" });
+            tools.DropDownItems.Add(new ToolStripMenuItem("System upgrade", null, (s, e) => ShowSystemUpgrade()) { Name = "_systemUpgradeMenuItem" });
             _menu.Items.Add(tools);
             Controls.Add(_menu);
             MainMenuStrip = _menu;
@@ -156,6 +158,17 @@ namespace Garvanex.Shell
         public void ShowLog()
         {
             DialogUtils.ShowDialogView(new LogView { ViewModel = LogViewModel });
+        }
+
+        /// <summary>
+        /// Shows the installation files the server keeps for the system upgrade, loaded from the
+        /// server, until the user closes the dialog.
+        /// </summary>
+        public void ShowSystemUpgrade()
+        {
+            var content = new SystemUpgradeViewModel();
+            content.Load();
+            DialogUtils.ShowDialogView(new SystemUpgradeView { ViewModel = new SystemUpgradeDialogViewModel { MultiPageViewModel = content } });
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)

@@ -36,10 +36,6 @@ namespace Garvanex.Shell.Views.MainView.SystemUpgrade
             // 
             this.LeftCommandPanel.Size = new System.Drawing.Size(720, 60);
             // 
-            // _multiPageView
-            // 
-            this._multiPageView.Size = new System.Drawing.Size(1080, 539);
-            // 
             // _timer
             // 
             this._timer.Interval = 5000;

@@ -8,7 +8,7 @@ namespace Garvanex.Shell.Views.MainView.SystemUpgrade
     /// <summary>
     /// Implements proper bindings, keyboard and mouse event handling for SystemUpgradeView
     /// </summary>
-    public partial class SystemUpgradeView : MultiPageDialogView, IInputEventPerformer
+    public partial class SystemUpgradeView : MultiDetailPageView, IInputEventPerformer
     {
         /// <summary>
         /// Only the OK button is shown. The cancel button is hidden.
@@ -31,7 +31,7 @@ namespace Garvanex.Shell.Views.MainView.SystemUpgrade
         /// <param name="e">The <see cref = "System.Windows.Forms.KeyEventArgs" /> instance containing the event data.</param>
         public void PerformOnKeyDown(KeyEventArgs e)
         {
-            (_multiPageView.NavigatableViews.ViewCollection.SelectedControl as IInputEventPerformer)?.PerformOnKeyDown(e);
+            (SelectedPageView as IInputEventPerformer)?.PerformOnKeyDown(e);
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace Garvanex.Shell.Views.MainView.SystemUpgrade
         public bool CanPerformOnKeyDown(KeyEventArgs e)
         {
             // Keys go to the selected page. Returns false when that page does not handle input.
-            var performer = _multiPageView.NavigatableViews.ViewCollection.SelectedControl as IInputEventPerformer;
+            var performer = SelectedPageView as IInputEventPerformer;
             if (performer == null)
             {
                 return false;
