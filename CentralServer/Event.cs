@@ -19,6 +19,10 @@ namespace CentralServer
         SmsMessageReceivedEvent = 5,
         BolidOrion = 6,
         GenericEvent11 = 7,
+        /// <summary>
+        /// Raised when a message arrives on an MQTT topic.
+        /// </summary>
+        MqttClientEvent = 8,
     }
 
     /// <summary>

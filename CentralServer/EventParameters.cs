@@ -39,5 +39,26 @@ namespace CentralServer
         {
             return ParameterHelper.Decode<SmsMessageReceivedEvent>(ev);
         }
+
+        public static MqttClientEvent DecodeAsMqttClientEvent(this Event ev)
+        {
+            return ParameterHelper.Decode<MqttClientEvent>(ev);
+        }
+    }
+
+    /// <summary>
+    /// The settings of an MQTT message event: the topic, the text the message must match
+    /// (literally or as a regular expression) and the quality of service of the subscription.
+    /// </summary>
+    [Serializable]
+    public class MqttClientEvent
+    {
+        public string Topic { get; set; }
+
+        public string Text { get; set; }
+
+        public bool IsRegularExpression { get; set; }
+
+        public MqttClientWillQoS QoS { get; set; }
     }
 }

@@ -257,5 +257,35 @@ namespace Garvanex.Tests.Shell
             reopened.Open(editor.Result.Id);
             Assert.Equal("Fire alarm", reopened.GetViewModel<GlobalEventDetailViewModel>(PageViewType.Details).Title);
         }
+
+        [Fact]
+        public void AnMqttEventNeedsATopicAndIsSavedWithItsTopicTextAndQualityOfService()
+        {
+            // The page fills its quality of service list with display names when it is made.
+            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
+            var view = OpenEventView(0, EventTypes.MqttClientEvent, PageViewType.MqttClientEvent,
+                () => new ViewWrapper { View = new MqttClientEventDetailView { ViewModel = new MqttClientEventDetailViewModel() } });
+            var editor = (EventViewModel)view.ViewModel;
+            Accept(view, form =>
+            {
+                var page = editor.GetViewModel<MqttClientEventDetailViewModel>(PageViewType.MqttClientEvent);
+                Find<GarvanexTextBox>(form, "_title").Edit.EditValue = "Door sensor";
+                Assert.NotEmpty(ErrorOf(page, nameof(page.Topic)));
+                Find<GarvanexTextBox>(form, "_topic").Edit.EditValue = "site/door/1";
+                Assert.Empty(ErrorOf(page, nameof(page.Topic)));
+                Find<GarvanexTextBox>(form, "_text").Edit.EditValue = "open";
+                page.QoS = MqttClientWillQoS.ExactlyOnce;
+            });
+
+            Assert.True(editor.Result.IsApplied);
+            var stored = Session.DataManager.LoadObjectEx<Event>(editor.Result.Id);
+            Assert.Equal(EventTypes.MqttClientEvent, stored.EventType);
+            Assert.Equal("Door sensor", stored.Title);
+            var shown = OpenEvent<MqttClientEventDetailViewModel>(PageViewType.MqttClientEvent, stored.Id)
+                .GetViewModel<MqttClientEventDetailViewModel>(PageViewType.MqttClientEvent);
+            Assert.Equal("site/door/1", shown.Topic);
+            Assert.Equal("open", shown.Text);
+            Assert.Equal(MqttClientWillQoS.ExactlyOnce, shown.QoS);
+        }
     }
 }

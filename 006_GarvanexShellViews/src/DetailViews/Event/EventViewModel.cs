@@ -28,6 +28,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             { EventTypes.SmsMessageReceivedEvent, PageViewType.SmsMessageReceivedEvent },
             { EventTypes.BolidOrion, PageViewType.BolidOrionEvent },
             { EventTypes.GenericEvent11, PageViewType.VideoWallEvent },
+            { EventTypes.MqttClientEvent, PageViewType.MqttClientEvent },
         };
 
         private EventTypes _eventType;

@@ -1,16 +1,12 @@
 using System.Linq;
 using System.Windows.Forms;
-using Garvanex.Controls.Aspects.Actions;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.Providers;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Extensions;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Infrastructure.ViewModels;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Providers;
 using CentralServer;
 using Globals = Garvanex.Shell.Globals;
 
@@ -50,37 +46,36 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             MqttClientEventDetailViewModel viewModel = (MqttClientEventDetailViewModel)ViewModel;
 
             // Bind view
-            ControlBindings
-                .AddBinding(
+            ControlBindings.AddBinding(
                     _eventType.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue,
-                    (EventViewModel)viewModel.ParentViewModel, x => x.EventType, x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter), null, DataSourceUpdateMode.OnPropertyChanged)
-                .AddCommandBinding(_eventType.GarvanexIconTextEditButton.SimpleButton, ((EventViewModel)viewModel.ParentViewModel).SelectEventTypeCommand)
+                    (EventViewModel)viewModel.ParentViewModel, x => x.EventType, x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter), null, DataSourceUpdateMode.OnPropertyChanged);
+            ControlBindings.AddCommandBinding(_eventType.GarvanexIconTextEditButton.SimpleButton, ((EventViewModel)viewModel.ParentViewModel).SelectEventTypeCommand);
 
-                .AddBinding(
+            ControlBindings.AddBinding(
                     _title.TextEdit, x => x.EditValue, 
-                    viewModel, x => x.Title, null, null, DataSourceUpdateMode.OnPropertyChanged)
+                    viewModel, x => x.Title, null, null, DataSourceUpdateMode.OnPropertyChanged);
 
-                .AddOneWayBinding(
+            ControlBindings.AddOneWayBinding(
                     _source.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue,
-                    viewModel, x => x.SourceId, x => x == 0 ? Resources.EventDetailViewModel_SourcetTitle_Empty : x.FormatWith(Globals.Formatters.ResourceDisplayNameFormatter))
-                .AddOneWayNotifyPropertyChangedBinding(
+                    viewModel, x => x.SourceId, x => x == 0 ? Resources.EventDetailViewModel_SourcetTitle_Empty : x.FormatWith(Globals.Formatters.ResourceDisplayNameFormatter));
+            ControlBindings.AddOneWayNotifyPropertyChangedBinding(
                     _source.GarvanexIconTextEditButton.IconTextEdit, x => x.Image,
-                    viewModel, x => x.SourceId, x => x == 0 ? null : CsObjectHelpers.GetResourceImageType(x, Garvanex.Shell.Globals.CurrentSession.DataReader.Cache).GetImage16())
-                .AddCommandBinding(_source.GarvanexIconTextEditButton.SimpleButton, viewModel.ChangeSourceCommand)
+                    viewModel, x => x.SourceId, x => x == 0 ? null : ImageHelper.GetImage16(CsObjectHelpers.GetResourceImageType(x, Garvanex.Shell.Globals.CurrentSession.DataReader.Cache)));
+            ControlBindings.AddCommandBinding(_source.GarvanexIconTextEditButton.SimpleButton, viewModel.ChangeSourceCommand);
 
-                .AddBinding(
+            ControlBindings.AddBinding(
                     _topic.TextEdit, x => x.EditValue,
-                    viewModel, x => x.Topic, null, null, DataSourceUpdateMode.OnPropertyChanged)
+                    viewModel, x => x.Topic, null, null, DataSourceUpdateMode.OnPropertyChanged);
             
-                .AddBinding(
+            ControlBindings.AddBinding(
                     _text.TextEdit, x => x.EditValue,
-                    viewModel, x => x.Text, null, null, DataSourceUpdateMode.OnPropertyChanged)
+                    viewModel, x => x.Text, null, null, DataSourceUpdateMode.OnPropertyChanged);
                 
-                .AddBinding(
+            ControlBindings.AddBinding(
                     _isRegExp.CheckEdit, x => x.EditValue,
-                    viewModel, x => x.IsRegExp, null, null, DataSourceUpdateMode.OnPropertyChanged)
+                    viewModel, x => x.IsRegExp, null, null, DataSourceUpdateMode.OnPropertyChanged);
                 
-                .AddBinding(
+            ControlBindings.AddBinding(
                     _qoS.LookUpEdit, x => x.EditValue,
                     viewModel, x => x.QoS, null, null, DataSourceUpdateMode.OnPropertyChanged);
 
