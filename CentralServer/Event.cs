@@ -23,6 +23,10 @@ namespace CentralServer
         /// Raised when a message arrives on an MQTT topic.
         /// </summary>
         MqttClientEvent = 8,
+        /// <summary>
+        /// Raised when an outside program reports an event by its id.
+        /// </summary>
+        ExternalEvent = 9,
     }
 
     /// <summary>

@@ -44,6 +44,11 @@ namespace CentralServer
         {
             return ParameterHelper.Decode<MqttClientEvent>(ev);
         }
+
+        public static ExternalEventData DecodeAsExternalEventData(this Event ev)
+        {
+            return ParameterHelper.Decode<ExternalEventData>(ev);
+        }
     }
 
     /// <summary>
@@ -60,5 +65,14 @@ namespace CentralServer
         public bool IsRegularExpression { get; set; }
 
         public MqttClientWillQoS QoS { get; set; }
+    }
+
+    /// <summary>
+    /// The settings of an external event: the id an outside program reports it by.
+    /// </summary>
+    [Serializable]
+    public class ExternalEventData
+    {
+        public string EventId { get; set; }
     }
 }

@@ -287,5 +287,28 @@ namespace Garvanex.Tests.Shell
             Assert.Equal("open", shown.Text);
             Assert.Equal(MqttClientWillQoS.ExactlyOnce, shown.QoS);
         }
+
+        [Fact]
+        public void AnExternalEventNeedsAnIdAndIsSavedWithIt()
+        {
+            var view = OpenEventView(0, EventTypes.ExternalEvent, PageViewType.ExternalEvent,
+                () => new ViewWrapper { View = new ExternalEventDetailView { ViewModel = new ExternalEventDetailViewModel() } });
+            var editor = (EventViewModel)view.ViewModel;
+            Accept(view, form =>
+            {
+                var page = editor.GetViewModel<ExternalEventDetailViewModel>(PageViewType.ExternalEvent);
+                Find<GarvanexTextBox>(form, "_title").Edit.EditValue = "Gate opened";
+                Assert.NotEmpty(ErrorOf(page, nameof(page.EventId)));
+                Find<GarvanexTextBox>(form, "_eventId").Edit.EditValue = "gate-1-open";
+                Assert.Empty(ErrorOf(page, nameof(page.EventId)));
+            });
+
+            Assert.True(editor.Result.IsApplied);
+            var stored = Session.DataManager.LoadObjectEx<Event>(editor.Result.Id);
+            Assert.Equal(EventTypes.ExternalEvent, stored.EventType);
+            Assert.Equal("Gate opened", stored.Title);
+            Assert.Equal("gate-1-open", OpenEvent<ExternalEventDetailViewModel>(PageViewType.ExternalEvent, stored.Id)
+                .GetViewModel<ExternalEventDetailViewModel>(PageViewType.ExternalEvent).EventId);
+        }
     }
 }

@@ -29,6 +29,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             { EventTypes.BolidOrion, PageViewType.BolidOrionEvent },
             { EventTypes.GenericEvent11, PageViewType.VideoWallEvent },
             { EventTypes.MqttClientEvent, PageViewType.MqttClientEvent },
+            { EventTypes.ExternalEvent, PageViewType.ExternalEvent },
         };
 
         private EventTypes _eventType;

@@ -32,13 +32,13 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 			// every change rather than when the field is left.
 			this.ControlBindings.AddBinding<Controls.Controls.GarvanexIconTextEdit, object, EventViewModel, CentralServer.EventTypes>(
 				this._eventType.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue, viewModel.ParentViewModel, x => x.EventType,
-				customConvert: x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter),
+				format: x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter),
 				dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
 
 			this.ControlBindings.AddCommandBinding(
 				this._eventType.GarvanexIconTextEditButton.SimpleButton,
 				viewModel.ParentViewModel.SelectEventTypeCommand,
-				BindingOptions.OneWay);
+				BindingOptions.Enabled);
 
 			this.ControlBindings.AddBinding<Controls.Controls.GarvanexTextEdit, object, ExternalEventDetailViewModel, string>(
 				this._title.TextEdit, x => x.EditValue, viewModel, x => x.Title, dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
@@ -47,14 +47,14 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 			// empty-source text and no icon.
 			this.ControlBindings.AddOneWayBinding<Controls.Controls.GarvanexIconTextEdit, object, ExternalEventDetailViewModel, int>(
 				this._source.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue, viewModel, x => x.SourceId,
-				customConvert: x => x == 0 ? Resources.EventDetailViewModel_SourcetTitle_Empty : x.FormatWith(Globals.Formatters.ResourceDisplayNameFormatter));
+				format: x => x == 0 ? Resources.EventDetailViewModel_SourcetTitle_Empty : x.FormatWith(Globals.Formatters.ResourceDisplayNameFormatter));
 
 			this.ControlBindings.AddOneWayNotifyPropertyChangedBinding<Controls.Controls.GarvanexIconTextEdit, object, ExternalEventDetailViewModel, int>(
 				this._source.GarvanexIconTextEditButton.IconTextEdit, x => x.Image, viewModel, x => x.SourceId,
-				customConvert: x => x == 0 ? null : ImageHelper.GetImage16(x.GetResourceImageType(Globals.CurrentSession.DataReader.Cache)));
+				format: x => x == 0 ? null : ImageHelper.GetImage16(x.GetResourceImageType(Globals.CurrentSession.DataReader.Cache)));
 
 			this.ControlBindings.AddCommandBinding(
-				this._source.GarvanexIconTextEditButton.SimpleButton, viewModel.ChangeSourceCommand, BindingOptions.OneWay);
+				this._source.GarvanexIconTextEditButton.SimpleButton, viewModel.ChangeSourceCommand, BindingOptions.Enabled);
 
 			this.ControlBindings.AddBinding<Controls.Controls.GarvanexTextEdit, object, ExternalEventDetailViewModel, string>(
 				this._eventId.TextEdit, x => x.EditValue, viewModel, x => x.EventId, dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
