@@ -19,6 +19,14 @@ namespace CentralServer
         SmsMessageReceivedEvent = 5,
         BolidOrion = 6,
         GenericEvent11 = 7,
+        /// <summary>
+        /// Raised when a message arrives on an MQTT topic.
+        /// </summary>
+        MqttClientEvent = 8,
+        /// <summary>
+        /// Raised when an outside program reports an event by its id.
+        /// </summary>
+        ExternalEvent = 9,
     }
 
     /// <summary>

@@ -39,5 +39,40 @@ namespace CentralServer
         {
             return ParameterHelper.Decode<SmsMessageReceivedEvent>(ev);
         }
+
+        public static MqttClientEvent DecodeAsMqttClientEvent(this Event ev)
+        {
+            return ParameterHelper.Decode<MqttClientEvent>(ev);
+        }
+
+        public static ExternalEventData DecodeAsExternalEventData(this Event ev)
+        {
+            return ParameterHelper.Decode<ExternalEventData>(ev);
+        }
+    }
+
+    /// <summary>
+    /// The settings of an MQTT message event: the topic, the text the message must match
+    /// (literally or as a regular expression) and the quality of service of the subscription.
+    /// </summary>
+    [Serializable]
+    public class MqttClientEvent
+    {
+        public string Topic { get; set; }
+
+        public string Text { get; set; }
+
+        public bool IsRegularExpression { get; set; }
+
+        public MqttClientWillQoS QoS { get; set; }
+    }
+
+    /// <summary>
+    /// The settings of an external event: the id an outside program reports it by.
+    /// </summary>
+    [Serializable]
+    public class ExternalEventData
+    {
+        public string EventId { get; set; }
     }
 }
