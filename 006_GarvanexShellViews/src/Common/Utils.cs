@@ -31,6 +31,7 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.VisualGroup, () => new DetailViews.GenericGroup.GenericGroupView<VisualGroup>() },
             { CSObjectTypes.Device, () => new DetailViews.Device.DeviceView() },
             { CSObjectTypes.GlobalEvent, () => new DetailViews.GlobalEvent.GlobalEventView() },
+            { CSObjectTypes.UserButton, () => new DetailViews.UserButton.UserButtonView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)

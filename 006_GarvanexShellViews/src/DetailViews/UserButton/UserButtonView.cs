@@ -13,7 +13,7 @@ using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Views;
 using ICommand = Garvanex.Infrastructure.Bindings.Commands.ICommand;
-using Globals = Garvanex.Shell.Common.Globals;
+using Globals = Garvanex.Shell.Globals;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.UserButton
@@ -31,7 +31,7 @@ namespace Garvanex.Shell.Views.DetailViews.UserButton
 
 		public UserButtonDetailViewModel()
 		{
-			this.AddValidationRule(_ => Title, x => this, x => !string.IsNullOrWhiteSpace(x.Title), x => Garvanex.Shell.Properties.Resources.UserButtonDetailViewModel_TitleField_Error, Garvanex.Infrastructure.Validation.ValidationSeverity.Error);
+			this.AddValidationRule(() => Title, () => this, x => !string.IsNullOrWhiteSpace(x.Title), x => Garvanex.Shell.Properties.Resources.UserButtonDetailViewModel_TitleField_Error, Garvanex.Infrastructure.Validation.ValidationSeverity.Error);
 			var selectIconCommand = new HardCommand(ExecuteSelectIconCommand, CanExecuteSelectIconCommand);
 			ICommand comSelectIcon = selectIconCommand;
 			SelectIconCommand = selectIconCommand;
@@ -79,7 +79,7 @@ namespace Garvanex.Shell.Views.DetailViews.UserButton
 				{
 					// No icon was loaded, so a new one is created with a fresh id and tied to this
 					// button.
-					iconObj = new ResourceIcon { Id = Garvanex.Shell.Common.Globals.CurrentSession.IdGenerator.GetNextId(), ResourceId = _resource.Id };
+					iconObj = new ResourceIcon { Id = Garvanex.Shell.Globals.CurrentSession.IdGenerator.GetNextId(), ResourceId = _resource.Id };
 				}
 				iconObj.IconData = IconId;
 				// The operation is Add when no icon existed or the copy is still new. Otherwise it
