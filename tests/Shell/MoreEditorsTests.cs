@@ -1,5 +1,8 @@
+using System.Linq;
 using CentralServer;
+using Garvanex.Data;
 using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.Counter;
 using Garvanex.Shell.Views.DetailViews.UserButton;
 using Xunit;
 
@@ -22,6 +25,27 @@ namespace Garvanex.Tests.Shell
             editor.Close(true);
 
             Assert.Equal("Main gate", Session.DataManager.LoadObjectEx<UserButton>(button.Id).Title);
+        }
+
+        [Fact]
+        public void ACountersNewTitleIsStoredWithItsOtherValuesKept()
+        {
+            // Counters live in their own database.
+            var counter = new SoftwareCounter { Id = Session.IdGenerator.GetNextId(), Title = "Visitors", ServerId = SystemId.BuiltInCentralServerId, ResetValue = 5, CounterFlags = SoftwareCounter.Flags.SC_CF_ENABLE_AUTO_RESET };
+            var request = new UpdateRequest { DatabaseType = DatabaseType.CS_DIR_COUNTERS };
+            request.UpdateRequestObjects.Add(counter.ToUpdateRequestObject());
+            counter.Id = Session.DataManager.Update(request).GetId(counter.Id);
+            var editor = OpenEditor<CounterViewModel, SoftwareCounterDetailViewModel>(counter.Id);
+            var page = editor.GetViewModel<SoftwareCounterDetailViewModel>(PageViewType.Details);
+            Assert.Equal("Visitors", page.Title);
+            Assert.True(page.IsEnableAutoResetFlagSet);
+            page.Title = "Guests";
+            editor.Close(true);
+
+            var read = new ObjectRequestEx { DatabaseType = DatabaseType.CS_DIR_COUNTERS, Resources = { new SoftwareCounter { Id = counter.Id } } };
+            var stored = Session.DataManager.GetObjects(read).GetCsObjects<SoftwareCounter>().Single(x => x.Id == counter.Id);
+            Assert.Equal("Guests", stored.Title);
+            Assert.Equal(5, stored.ResetValue);
         }
     }
 }

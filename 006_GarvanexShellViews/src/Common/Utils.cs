@@ -32,6 +32,7 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.Device, () => new DetailViews.Device.DeviceView() },
             { CSObjectTypes.GlobalEvent, () => new DetailViews.GlobalEvent.GlobalEventView() },
             { CSObjectTypes.UserButton, () => new DetailViews.UserButton.UserButtonView() },
+            { CSObjectTypes.SoftwareCounter, () => new DetailViews.Counter.CounterView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)

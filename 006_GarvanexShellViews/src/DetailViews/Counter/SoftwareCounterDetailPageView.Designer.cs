@@ -1,7 +1,6 @@
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using DevExpress.XtraEditors;
-using Garvanex.Resources;
 
 namespace Garvanex.Shell.Views.DetailViews.Counter
 {

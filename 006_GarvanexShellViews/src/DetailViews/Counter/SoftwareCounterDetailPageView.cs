@@ -35,7 +35,7 @@ namespace Garvanex.Shell.Views.DetailViews.Counter
             // The server box is read-only. Its value changes only through SelectServerIdCommand,
             // bound one way to the button below.
             ControlBindings.BindResourceId(_server.GarvanexIconTextEditButton.IconTextEdit, viewModel, x => x.ServerId);
-            ControlBindings.AddCommandBinding(_server.GarvanexIconTextEditButton.SimpleButton, viewModel.SelectServerIdCommand, BindingOptions.OneWay);
+            ControlBindings.AddCommandBinding(_server.GarvanexIconTextEditButton.SimpleButton, viewModel.SelectServerIdCommand, BindingOptions.Enabled);
             ControlBindings.AddBinding(_resetValue.Edit, x => x.EditValue, viewModel, x => x.ResetValue);
             ControlBindings.AddBinding(_autoResetValueLimit.Edit, x => x.EditValue, viewModel, x => x.AutoResetValueLimit);
             ControlBindings.AddBinding(_enableAutoReset.Edit, x => x.EditValue, viewModel, x => x.IsEnableAutoResetFlagSet);

@@ -6,13 +6,8 @@ using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Extensions;
-using Garvanex.Infrastructure.Validation.ClassAssertions;
-using Garvanex.Logging;
-using Garvanex.Shell.Hosts;
-using Garvanex.Shell.PageViewModels.RemoteUpdates;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
-using Property = Garvanex.Logging.Property;
 
 namespace Garvanex.Shell.Views.DetailViews.Counter
 {
