@@ -50,6 +50,24 @@ namespace Garvanex.Shell.Views.Common
                 items.Insert(0, new ResourceItem(0, Properties.Resources.None));
             }
 
+            return ShowPicker(ref id, items);
+        }
+
+        /// <summary>
+        /// Lets the user pick one of the resources, by title, in the order given, starting at the
+        /// given one. Returns true and the picked id when the user accepts a choice.
+        /// </summary>
+        public static bool SelectResource(ref int id, IEnumerable<IResource> resources)
+        {
+            return ShowPicker(ref id, resources.Select(x => new ResourceItem(x.Id, x.Title)).ToList());
+        }
+
+        /// <summary>
+        /// The picker dialog: a list of the items' titles, in the order given, with the item of
+        /// the given id selected. Returns true and the picked id when the user accepts a choice.
+        /// </summary>
+        internal static bool ShowPicker(ref int id, List<ResourceItem> items)
+        {
             using (var list = new ListBox { Dock = DockStyle.Fill, Width = 300, Height = 300, DataSource = items, DisplayMember = nameof(ResourceItem.Title) })
             {
                 var current = id;
@@ -64,7 +82,7 @@ namespace Garvanex.Shell.Views.Common
             }
         }
 
-        private sealed class ResourceItem
+        internal sealed class ResourceItem
         {
             public ResourceItem(int id, string title)
             {

@@ -1,8 +1,6 @@
 using System.Linq;
-using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Data;
-using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.Common
@@ -38,33 +36,29 @@ namespace Garvanex.Shell.Views.Common
         {
             var items = Globals.CurrentSession.DataReader.GetCache<T>(DatabaseType.Configuration).Values
                 .OrderBy(x => x.Title)
-                .Select(x => new SelectionItem(x.Id, x.Title))
+                .Select(x => new ResourceItem(x.Id, x.Title))
                 .ToList();
             if (allowNone)
             {
-                items.Insert(0, new SelectionItem(0, Resources.None));
+                items.Insert(0, new ResourceItem(0, Resources.None));
             }
 
-            var create = new SelectionItem(-1, newText);
+            var create = new ResourceItem(-1, newText);
             if (allowCreate && HasEditor(CSObject.GetObjectType(typeof(T))))
             {
                 items.Add(create);
             }
 
-            using (var list = new ListBox { Dock = DockStyle.Fill, Width = 300, Height = 300, DataSource = items, DisplayMember = nameof(SelectionItem.Title) })
+            var picked = id;
+            if (!ShowPicker(ref picked, items))
             {
-                var current = id;
-                list.HandleCreated += (s, e) => list.SelectedItem = items.FirstOrDefault(x => x.Id == current);
-                if (!DialogUtils.ShowDialogView(list) || !(list.SelectedItem is SelectionItem selected))
-                {
-                    return false;
-                }
+                return false;
+            }
 
-                if (!ReferenceEquals(selected, create))
-                {
-                    id = selected.Id;
-                    return true;
-                }
+            if (picked != create.Id)
+            {
+                id = picked;
+                return true;
             }
 
             var result = CreateResource<T>(context);
@@ -75,22 +69,6 @@ namespace Garvanex.Shell.Views.Common
 
             id = result.Id;
             return true;
-        }
-
-        /// <summary>
-        /// An object offered in a selection list.
-        /// </summary>
-        private sealed class SelectionItem
-        {
-            public SelectionItem(int id, string title)
-            {
-                Id = id;
-                Title = title;
-            }
-
-            public int Id { get; }
-
-            public string Title { get; }
         }
     }
 }

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows.Forms;
-using Garvanex.Infrastructure.Bindings;
 
 namespace Garvanex.Shell.Views.Common.Folders
 {
@@ -51,7 +49,7 @@ namespace Garvanex.Shell.Views.Common.Folders
         public static bool SelectFolder(ref int folderId, IEnumerable<CentralServer.Folder> folders)
         {
             var all = Globals.CurrentSession.DataReader.Cache.GetReadOnlyEntityMap<CentralServer.Folder>();
-            return Select(ref folderId, folders.Select(x => new PickItem(x.Id, GetPath(x, all))));
+            return Utils.ShowPicker(ref folderId, folders.Select(x => new Utils.ResourceItem(x.Id, GetPath(x, all))).OrderBy(x => x.Title).ToList());
         }
 
         /// <summary>
@@ -59,37 +57,7 @@ namespace Garvanex.Shell.Views.Common.Folders
         /// </summary>
         public static bool SelectResource(ref int resourceId, IEnumerable<CentralServer.IResource> resources)
         {
-            return Select(ref resourceId, resources.Select(x => new PickItem(x.Id, x.Title)));
-        }
-
-        private static bool Select(ref int id, IEnumerable<PickItem> choices)
-        {
-            var items = choices.OrderBy(x => x.Text).ToList();
-            using (var list = new ListBox { Dock = DockStyle.Fill, Width = 300, Height = 300, DataSource = items, DisplayMember = nameof(PickItem.Text) })
-            {
-                var current = id;
-                list.HandleCreated += (s, e) => list.SelectedItem = items.FirstOrDefault(x => x.Id == current);
-                if (!DialogUtils.ShowDialogView(list) || !(list.SelectedItem is PickItem selected))
-                {
-                    return false;
-                }
-
-                id = selected.Id;
-                return true;
-            }
-        }
-
-        private sealed class PickItem
-        {
-            public PickItem(int id, string text)
-            {
-                Id = id;
-                Text = text;
-            }
-
-            public int Id { get; }
-
-            public string Text { get; }
+            return Utils.ShowPicker(ref resourceId, resources.Select(x => new Utils.ResourceItem(x.Id, x.Title)).OrderBy(x => x.Title).ToList());
         }
     }
 }
