@@ -1,6 +1,4 @@
 using NLog;
-using Ri.Rpc;
-using Ri.Rpc.Attributes;
 using System;
 using System.Collections.Generic;
 using System.Linq;
