@@ -21,9 +21,14 @@ namespace OnvifServer
             return CreateFaultMessage(fault, messageVersion);
         }
 
+        /// <summary>
+        /// Without WS-Addressing (plain SOAP 1.2, as ONVIF uses) the message carries no action
+        /// header: a client would have to understand it.
+        /// </summary>
         public static Message CreateFaultMessage(MessageFault fault, MessageVersion messageVersion)
         {
-            return Message.CreateMessage(messageVersion, fault, FaultAction);
+            var action = messageVersion.Addressing == AddressingVersion.None ? null : FaultAction;
+            return Message.CreateMessage(messageVersion, fault, action);
         }
     }
 
