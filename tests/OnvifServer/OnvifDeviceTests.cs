@@ -62,7 +62,7 @@ namespace Garvanex.Tests.OnvifServer
             _client.Dispose();
         }
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using OnvifServer;
 using Xunit;
@@ -30,11 +28,7 @@ namespace Garvanex.Tests.OnvifServer
 
         private static ServerConfiguration Server(int id, string productVersion)
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return new ServerConfiguration { ResourceId = id, ProductVersion = productVersion, ListeningAddressIPv4 = "127.0.0.1", ListenPort = port, UserName = "admin", Password = "secret" };
+            return new ServerConfiguration { ResourceId = id, ProductVersion = productVersion, ListeningAddressIPv4 = "127.0.0.1", ListenPort = OnvifDeviceTests.FreePort(), UserName = "admin", Password = "secret" };
         }
 
         [Fact]

@@ -63,7 +63,7 @@ namespace OnvifServer.Media2
     public class ConfigurationSet
     {
         public VideoSourceConfiguration VideoSource { get; set; }
-        public VideoEncoder2Configuration VideoEncoder { get; set; }
+        public VideoEncoderConfiguration VideoEncoder { get; set; }
     }
 
     [XmlRoot("GetVideoEncoderConfigurationOptions", Namespace = OnvifNamespaces.Media2), XmlType(Namespace = OnvifNamespaces.Media2)]

@@ -157,6 +157,7 @@ namespace OnvifServer.Schema
         public int Height { get; set; }
     }
 
+    /// <summary>Media2 answers the same elements as its VideoEncoder2Configuration.</summary>
     [XmlType(Namespace = OnvifNamespaces.Schema)]
     public class VideoEncoderConfiguration
     {
@@ -199,18 +200,6 @@ namespace OnvifServer.Schema
         public bool InvalidAfterConnect { get; set; }
         public bool InvalidAfterReboot { get; set; }
         public string Timeout { get; set; } = "PT0S";
-    }
-
-    [XmlType(Namespace = OnvifNamespaces.Schema)]
-    public class VideoEncoder2Configuration
-    {
-        [XmlAttribute("token")]
-        public string Token { get; set; }
-        public string Name { get; set; }
-        public int UseCount { get; set; }
-        public string Encoding { get; set; }
-        public VideoResolution Resolution { get; set; }
-        public VideoRateControl RateControl { get; set; }
     }
 
     [XmlType(Namespace = OnvifNamespaces.Schema)]

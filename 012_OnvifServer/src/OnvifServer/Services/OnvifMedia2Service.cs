@@ -53,7 +53,7 @@ namespace OnvifServer
                     Configurations = new ConfigurationSet
                     {
                         VideoSource = Wanted("VideoSource") ? MediaConfigurations.VideoSourceConfiguration(_streams, stream) : null,
-                        VideoEncoder = Wanted("VideoEncoder") ? MediaConfigurations.VideoEncoder2Configuration(_streams, stream) : null
+                        VideoEncoder = Wanted("VideoEncoder") ? MediaConfigurations.VideoEncoderConfiguration(_streams, stream) : null
                     }
                 };
             });

@@ -155,19 +155,5 @@ namespace OnvifServer
                 RateControl = new VideoRateControl { FrameRateLimit = parameters?.Framerate ?? 0 }
             };
         }
-
-        public static VideoEncoder2Configuration VideoEncoder2Configuration(StreamCollection streams, MediaStream stream)
-        {
-            var configuration = VideoEncoderConfiguration(streams, stream);
-            return new VideoEncoder2Configuration
-            {
-                Token = configuration.Token,
-                Name = configuration.Name,
-                UseCount = configuration.UseCount,
-                Encoding = configuration.Encoding,
-                Resolution = configuration.Resolution,
-                RateControl = configuration.RateControl
-            };
-        }
     }
 }
