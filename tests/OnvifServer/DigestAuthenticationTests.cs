@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Security.Cryptography;
-using System.Text;
 using OnvifServer;
 using OnvifServer.Digest;
 using Xunit;
@@ -22,17 +19,9 @@ namespace Garvanex.Tests.OnvifServer
             _manager.SetUsers(new Users(new Dictionary<string, string> { { "admin", "secret" } }));
         }
 
-        private static string Md5(string text)
-        {
-            using (var md5 = MD5.Create())
-            {
-                return string.Concat(md5.ComputeHash(Encoding.UTF8.GetBytes(text)).Select(b => b.ToString("x2")));
-            }
-        }
-
         private static string Answer(string nonce, string password)
         {
-            var response = Md5(Md5("admin:" + DigestAuthenticationManager.Realm + ":" + password) + ":" + nonce + ":00000001:c1:auth:" + Md5("POST:/onvif/device_service"));
+            var response = OnvifDeviceTests.Md5(OnvifDeviceTests.Md5("admin:" + DigestAuthenticationManager.Realm + ":" + password) + ":" + nonce + ":00000001:c1:auth:" + OnvifDeviceTests.Md5("POST:/onvif/device_service"));
             return $"username=\"admin\", realm=\"{DigestAuthenticationManager.Realm}\", nonce=\"{nonce}\", uri=\"/onvif/device_service\", qop=auth, nc=00000001, cnonce=\"c1\", response=\"{response}\"";
         }
 

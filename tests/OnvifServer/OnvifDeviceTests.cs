@@ -102,7 +102,7 @@ namespace Garvanex.Tests.OnvifServer
             }
         }
 
-        private static string Md5(string text)
+        internal static string Md5(string text)
         {
             using (var md5 = MD5.Create())
             {
