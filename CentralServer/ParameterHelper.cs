@@ -117,5 +117,69 @@ namespace CentralServer
         {
             return Decode<ModbusClientAction>(action);
         }
+
+        public static AccessControlLegacyConfig DecodeAsAccessControlLegacyConfig(this AccessControlConfig config)
+        {
+            return Decode<AccessControlLegacyConfig>(config);
+        }
+
+        public static AccessControlNedapConfig DecodeAsAccessControlNedapConfig(this AccessControlConfig config)
+        {
+            return Decode<AccessControlNedapConfig>(config);
+        }
+
+        public static AccessControlInnerRangeConfig DecodeAsAccessControlInnerRangeConfig(this AccessControlConfig config)
+        {
+            return Decode<AccessControlInnerRangeConfig>(config);
+        }
+
+        public static AccessControlEntraPassConfig DecodeAsAccessControlEntraPassConfig(this AccessControlConfig config)
+        {
+            return Decode<AccessControlEntraPassConfig>(config);
+        }
+
+        public static AccessControlSatelConfig DecodeAsAccessControlSatelConfig(this AccessControlConfig config)
+        {
+            return Decode<AccessControlSatelConfig>(config);
+        }
+
+        public static AccessControlRiscoLightSysConfig DecodeAsAccessControlRiscoLightSysConfig(this AccessControlConfig config)
+        {
+            return Decode<AccessControlRiscoLightSysConfig>(config);
+        }
+
+        public static AccessControlGenericAdapterConfig DecodeAsAccessControlGenericAdapterConfig(this AccessControlConfig config)
+        {
+            return Decode<AccessControlGenericAdapterConfig>(config);
+        }
+
+        public static Data.AccessControlSystemActionData DecodeAsAccessControlSystemActionData(this Action action)
+        {
+            return Decode<Data.AccessControlSystemActionData>(action);
+        }
+
+        /// <summary>
+        /// The definitions an access control configuration keeps as text; empty ones for no text.
+        /// </summary>
+        public static Data.SecurityDefinitions DecodeAsSecurityDefinitions(string definitions)
+        {
+            if (string.IsNullOrEmpty(definitions))
+            {
+                return new Data.SecurityDefinitions();
+            }
+
+            using (var reader = new StringReader(definitions))
+            {
+                return (Data.SecurityDefinitions)new XmlSerializer(typeof(Data.SecurityDefinitions)).Deserialize(reader);
+            }
+        }
+
+        /// <summary>
+        /// The text an access control configuration keeps its definitions in.
+        /// </summary>
+        public static string EncodeSecurityDefinitions(Data.SecurityDefinitions definitions)
+        {
+            return Serialize(definitions);
+        }
     }
 }

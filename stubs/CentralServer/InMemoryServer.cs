@@ -190,6 +190,14 @@ namespace Garvanex.Data
                         user.Password = null;
                     }
 
+                    // The server keeps an access control system's password to connect with and
+                    // tells the client only that one is set.
+                    var accessControl = csObject as AccessControlConfig;
+                    if (accessControl?.Password != null)
+                    {
+                        accessControl.IsPasswordSet = true;
+                    }
+
                     database.SetItem(csObject);
                 }
 

@@ -150,6 +150,52 @@ namespace Garvanex.Infrastructure.Bindings
             return MessageBox.Show(GetActiveForm(), message, caption ?? Application.ProductName, buttons, icon);
         }
 
+        /// <summary>
+        /// A message box whose buttons may carry other captions (r: the caption of each result
+        /// whose button is renamed); id names the box's window. The icon is not drawn. Returns the
+        /// button clicked.
+        /// </summary>
+        public static DialogResult ShowMessageBox(string caption, string text, string details, MessageBoxButtons buttons, MessageBoxIcon icon,
+            MessageBoxDefaultButton defaultButton, System.Collections.Generic.IDictionary<DialogResult, string> r = null, string id = null)
+        {
+            DialogResult[] results;
+            switch (buttons)
+            {
+                case MessageBoxButtons.OKCancel: results = new[] { DialogResult.OK, DialogResult.Cancel }; break;
+                case MessageBoxButtons.YesNo: results = new[] { DialogResult.Yes, DialogResult.No }; break;
+                case MessageBoxButtons.YesNoCancel: results = new[] { DialogResult.Yes, DialogResult.No, DialogResult.Cancel }; break;
+                case MessageBoxButtons.RetryCancel: results = new[] { DialogResult.Retry, DialogResult.Cancel }; break;
+                case MessageBoxButtons.AbortRetryIgnore: results = new[] { DialogResult.Abort, DialogResult.Retry, DialogResult.Ignore }; break;
+                default: results = new[] { DialogResult.OK }; break;
+            }
+
+            using (var form = new Form { Name = id ?? "MessageBox", Text = caption ?? Application.ProductName, FormBorderStyle = FormBorderStyle.FixedDialog, MinimizeBox = false,
+                MaximizeBox = false, ShowInTaskbar = false, StartPosition = FormStartPosition.CenterParent, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Padding = new Padding(10) })
+            {
+                var message = string.IsNullOrEmpty(details) ? text : text + Environment.NewLine + Environment.NewLine + details;
+                var layout = new TableLayoutPanel { AutoSize = true, ColumnCount = 1, Dock = DockStyle.Fill };
+                layout.Controls.Add(new Label { Text = message, AutoSize = true, MaximumSize = new System.Drawing.Size(400, 0), Margin = new Padding(0, 0, 0, 10) });
+                var buttonPanel = new FlowLayoutPanel { AutoSize = true, Anchor = AnchorStyles.Right, FlowDirection = FlowDirection.LeftToRight };
+                foreach (var result in results)
+                {
+                    string text2;
+                    var button = new Button { DialogResult = result, AutoSize = true, Text = r != null && r.TryGetValue(result, out text2) ? text2 : result.ToString() };
+                    buttonPanel.Controls.Add(button);
+                }
+
+                layout.Controls.Add(buttonPanel);
+                form.Controls.Add(layout);
+                var index = defaultButton == MessageBoxDefaultButton.Button3 ? 2 : defaultButton == MessageBoxDefaultButton.Button2 ? 1 : 0;
+                form.AcceptButton = (IButtonControl)buttonPanel.Controls[Math.Min(index, results.Length - 1)];
+                if (results.Contains(DialogResult.Cancel))
+                {
+                    form.CancelButton = (IButtonControl)buttonPanel.Controls[Array.IndexOf(results, DialogResult.Cancel)];
+                }
+
+                return form.ShowDialog(GetActiveForm());
+            }
+        }
+
         private sealed class ProgressForm : Form
         {
             public ProgressForm(string caption, string text, CancellationTokenSource cancellation)

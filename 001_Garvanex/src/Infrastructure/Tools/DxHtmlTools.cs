@@ -22,5 +22,13 @@ namespace Garvanex.Infrastructure.Tools
         {
             return "<color=" + color.A + "," + color.R + "," + color.G + "," + color.B + ">" + text + "</color>";
         }
+
+        /// <summary>
+        /// The text with its markup characters written as entities, so it draws as typed.
+        /// </summary>
+        public static string EscapeHtmlTags(string text)
+        {
+            return text?.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
+        }
     }
 }

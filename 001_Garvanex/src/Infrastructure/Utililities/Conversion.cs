@@ -20,5 +20,14 @@ namespace Garvanex.Infrastructure.Utililities
         {
             return formatter.Format(format, value, CultureInfo.CurrentCulture);
         }
+
+        /// <summary>
+        /// The name of the member the expression reads, e.g. "Title" for x => x.Title.
+        /// </summary>
+        public static string GetMemberName<T>(System.Linq.Expressions.Expression<System.Func<T, object>> selector)
+        {
+            var body = selector.Body is System.Linq.Expressions.UnaryExpression unary ? unary.Operand : selector.Body;
+            return ((System.Linq.Expressions.MemberExpression)body).Member.Name;
+        }
     }
 }

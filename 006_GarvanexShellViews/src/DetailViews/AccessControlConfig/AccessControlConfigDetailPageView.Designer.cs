@@ -56,7 +56,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig
             resources.ApplyResources(this.Header.ControlPanel, "Header.Panel");
             this.Header.ControlPanel.Name = "Panel";
             this.Header.DrawLine = true;
-            this.Header.HeaderMode = Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Edit;
+            this.Header.HeaderMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Edit;
             this.Header.IsFormHeader = true;
             this.Header.Name = "Header";
             // 

@@ -6,7 +6,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig
     using System.Windows.Forms;
 
     using Garvanex.Data;
-    using Garvanex.Images;
+    using static Garvanex.Images;
     using Garvanex.Infrastructure.Bindings;
     using Garvanex.Infrastructure.Extensions;
     using Garvanex.Infrastructure.Tools;
@@ -14,7 +14,6 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig
     using Garvanex.Infrastructure.Validation;
     using Garvanex.Infrastructure.Annotations;
     using Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions;
-    using GarvanexSchema;
 
     using Properties;
 
@@ -266,7 +265,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig
                     // These six types share the legacy model, which is told which type it serves.
                     return new Legacy.LegacyConfigViewModel(accessControlType);
                 case AccessControlTypes.Nedap:
-                    return new Nedap.NedapConfigViewModel();
+                    return new Garvanex.Shell.ViewModels.DetailViewModels.AccessControlConfig.Nedap.NedapConfigViewModel();
                 case AccessControlTypes.InnerRangeIntegriti:
                     return new InnerRangeIntegriti.InnerRangeIntegritiConfigViewModel();
                 case AccessControlTypes.EntraPassKantech:

@@ -112,7 +112,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.EntraPassKantech
         x => string.Format(Resources.GenericValidation_FieldOutOfRange_ErrorFormat));
     }
 
-    public void ReadConfig(AccessControlConfig resource)
+    public void ReadConfig(CentralServer.AccessControlConfig resource)
     {
       Host = resource.Host;
       Port = resource.Port;
@@ -142,9 +142,9 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.EntraPassKantech
       UpdateState();
     }
 
-    public void SaveConfig(AccessControlConfig resource)
+    public void SaveConfig(CentralServer.AccessControlConfig resource)
     {
-      resource.AccessControlType = AccessControlTypes.ACT_EntraPass;
+      resource.AccessControlType = AccessControlTypes.EntraPassKantech;
       resource.Host = Host;
       resource.Port = Port;
       resource.User = Username;

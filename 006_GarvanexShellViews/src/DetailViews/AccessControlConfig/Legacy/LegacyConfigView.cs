@@ -77,19 +77,19 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Legacy
                     switch (value)
                     {
                         // Paxton and Gallagher Command Centre need the same fields.
-                        case AccessControlTypes.Paxton:
-                        case AccessControlTypes.GallagherCommandCentre:
+                        case AccessControlTypes.VelocityAccessControl:
+                        case AccessControlTypes.Innerrange:
                             _host.Visible = true;
                             _port.Visible = true;
                             _username.Visible = true;
                             _password.Visible = true;
                             break;
-                        case AccessControlTypes.Corby:
+                        case AccessControlTypes.Make:
                             _instance.Visible = true;
                             _username.Visible = true;
                             _password.Visible = true;
                             break;
-                        case AccessControlTypes.Gallagher:
+                        case AccessControlTypes.AccessControlGallaher:
                             _host.Visible = true;
                             _port.Visible = true;
                             // Gallagher and GSF share the API key field, so its description is set
@@ -99,7 +99,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Legacy
                             _gallagherClientCerificateThumbprint.Visible = true;
                             _integrationLicense.Visible = true;
                             break;
-                        case AccessControlTypes.GSF:
+                        case AccessControlTypes.Pelco:
                             _host.Visible = true;
                             _port.Visible = true;
                             _apiKey.Description =
@@ -107,7 +107,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Legacy
                             _apiKey.Visible = true;
 
                             break;
-                        case AccessControlTypes.NGAAC:
+                        case AccessControlTypes.Moxa:
                             _host.Visible = true;
                             _port.Visible = true;
                             _username.Visible = true;

@@ -4,8 +4,6 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
-using Garvanex.Resources;
-using Garvanex.Resources.Infrastructure;
 
 namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Nedap
 {

@@ -140,7 +140,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.SatelIntegra
         public void SaveConfig(CentralServer.AccessControlConfig resource)
         {
             // The type is stamped on every save.
-            resource.AccessControlType = AccessControlTypes.SATEL_INTEGRA;
+            resource.AccessControlType = AccessControlTypes.SatelIntegra;
             resource.Host = Host;
             resource.Port = Port;
             resource.User = Username;

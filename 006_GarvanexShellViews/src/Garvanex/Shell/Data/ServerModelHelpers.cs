@@ -173,5 +173,13 @@ namespace Garvanex.Shell.Data
         /// properties, as the pages compare what they loaded with what the user edited.
         /// </summary>
         public static readonly Garvanex.Infrastructure.Utililities.EqualityComparer Comparer = new Garvanex.Infrastructure.Utililities.EqualityComparer();
+
+        /// <summary>
+        /// The description of the object type the resources of this type are.
+        /// </summary>
+        public static CsObjectInfo GetCsObjectInfo(this ResourceType resourceType)
+        {
+            return resourceType.ToCSObjectTypes().GetCsObjectInfo();
+        }
     }
 }

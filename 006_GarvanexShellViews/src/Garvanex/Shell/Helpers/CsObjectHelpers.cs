@@ -189,5 +189,13 @@ namespace Garvanex.Shell.Helpers
         {
             return csObjectType.GetCsObjectInfo().ImageType;
         }
+
+        /// <summary>
+        /// A title drawn after its image (markup text, as the controls that allow HTML draw it).
+        /// </summary>
+        public static string CombineImageTitle(string imageTag, string title)
+        {
+            return imageTag + " " + title;
+        }
     }
 }

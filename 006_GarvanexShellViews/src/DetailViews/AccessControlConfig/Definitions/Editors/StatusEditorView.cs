@@ -8,6 +8,7 @@ using Garvanex.Controls.Editors;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Tools;
+using Garvanex.Infrastructure.Extensions;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Data;
 using Garvanex.Shell.Helpers;

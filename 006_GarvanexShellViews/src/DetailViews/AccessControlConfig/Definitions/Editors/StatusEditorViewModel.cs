@@ -16,12 +16,12 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions.Edito
         private string _displayName;
         private bool _isVisibleInMonitor;
         private Item.StatusItem _item;
-        private AccessControlSeverities _severity;
+        private Severity _severity;
 
         public StatusEditorViewModel(DefinitionsPageViewModel parent)
         {
             Parent      = parent;
-            Validation  = ValidationType.Exception | ValidationType.DataError;
+            Validation  = ValidationType.ValidateOnUpdate;
 
             ICommand command = ApplyCommand = new HardCommand(ExecuteApplyCommand, CanExecuteApplyCommand);
             RegisterCommand(command);
@@ -47,7 +47,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions.Edito
         public bool IsNew { get; }
 
         [NotifyPropertyChanged(false), TrackChanges]
-        public AccessControlSeverities Severity
+        public Severity Severity
         {
             get
             {

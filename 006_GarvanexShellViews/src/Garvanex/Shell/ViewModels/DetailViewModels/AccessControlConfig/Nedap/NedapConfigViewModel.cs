@@ -111,7 +111,7 @@ namespace Garvanex.Shell.ViewModels.DetailViewModels.AccessControlConfig.Nedap
         }
 
       
-        public void ReadConfig(AccessControlConfig resource)
+        public void ReadConfig(CentralServer.AccessControlConfig resource)
         {
             Host = resource.Host;  
             Port = resource.Port; 
@@ -142,7 +142,7 @@ namespace Garvanex.Shell.ViewModels.DetailViewModels.AccessControlConfig.Nedap
             UpdateState();
         }
 
-        public void SaveConfig(AccessControlConfig resource)
+        public void SaveConfig(CentralServer.AccessControlConfig resource)
         {
             resource.AccessControlType = AccessControlTypes.Nedap;
             resource.Host = Host;           
