@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Xml.Serialization;
 using CentralServer.Serialization;
 
 namespace CentralServer.Data
@@ -32,7 +33,17 @@ namespace CentralServer.Data
 
         public SecurityStatusFlags Flags { get; set; }
 
-        public Severity Severity { get; set; }
+        [XmlIgnore]
+        public Severity Severity
+        {
+            get { return (Severity)SeverityLevel; }
+            set { SeverityLevel = (int)value; }
+        }
+
+        /// <summary>
+        /// The severity as its number, as the definitions are stored (the levels have no names).
+        /// </summary>
+        public int SeverityLevel { get; set; }
     }
 
     /// <summary>

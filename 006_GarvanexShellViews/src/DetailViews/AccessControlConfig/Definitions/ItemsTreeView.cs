@@ -2,23 +2,19 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Views.Grids;
-using Garvanex.Infrastructure.Utililities;
 using Quanelin.DomainResources.AccessControls;
 
 namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions
 {
     /// <summary>
-    /// The entries of an access control system's definitions: one row each, with its title and,
-    /// for a status, the item type that reports it and its severity. The focused row is the one
-    /// the page edits.
+    /// The entries of an access control system's definitions: one row each, by title. The focused row
+    /// is the one the page edits.
     /// </summary>
     public class ItemsTreeView : TableView
     {
         public ItemsTreeView()
         {
-            GridViewBinder
-                .AddColumn(c => c.NewColumn<Item, string>(Resources.TitleColumn_Caption, 200, x => x.Title))
-                .AddColumn(c => c.NewColumn<Item, string>(Resources.TableColumn_Status, 120, x => GetDetails(x)));
+            GridViewBinder.AddColumn(c => c.NewColumn<Item, string>(Resources.TitleColumn_Caption, 200, x => x.Title));
             _gridView.SingleSelect().Readonly();
 
             // Carries whether the system's current definitions are saved; its error shows on the
@@ -31,11 +27,5 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions
         /// The hidden editor the page binds the saved state of the definitions to.
         /// </summary>
         public GarvanexCheckEdit ItemsErrorHolder { get; }
-
-        private static string GetDetails(Item item)
-        {
-            var status = (item as Item.StatusItem)?.Status;
-            return status == null ? null : status.Type.FormatWith(Globals.Formatters.EnumDisplayNameFormatter) + ", " + status.Severity.FormatWith(Globals.Formatters.EnumDisplayNameFormatter);
-        }
     }
 }

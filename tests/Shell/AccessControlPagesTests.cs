@@ -1,0 +1,137 @@
+using System.Linq;
+using System.Windows.Forms;
+using CentralServer;
+using CentralServer.Data;
+using CentralServer.Serialization;
+using Garvanex.Shell;
+using Garvanex.Shell.ViewModels.DetailViewModels.AccessControlConfig.Nedap;
+using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.AccessControlConfig;
+using Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions;
+using Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions.Editors;
+using Garvanex.Shell.Views.DetailViews.AccessControlConfig.Legacy;
+using Quanelin.DomainResources.AccessControls;
+using Xunit;
+
+namespace Garvanex.Tests.Shell
+{
+    /// <summary>
+    /// The access-control configuration editor, with its type pages and definitions page, over
+    /// the stand-in server.
+    /// </summary>
+    public class AccessControlPagesTests : StandInSessionTest
+    {
+        public AccessControlPagesTests()
+        {
+            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
+            if (Garvanex.Controls.UiGlobals.ImageStore16 == null)
+            {
+                Program.LoadImageStores();
+            }
+        }
+
+        /// <summary>
+        /// The editor as the tables open it (0: a new configuration), shown in a window so its
+        /// pages bind; the test works in it and the window closes after.
+        /// </summary>
+        private static void InEditor(int id, System.Action<AccessControlConfigView, AccessControlConfigViewModel> work)
+        {
+            var view = new AccessControlConfigView();
+            view.CreatePages();
+            var viewModel = (AccessControlConfigViewModel)view.ViewModel;
+            viewModel.Open(id);
+            using (var form = new Form())
+            {
+                view.Dock = DockStyle.Fill;
+                form.Controls.Add(view);
+                form.Show();
+                Application.DoEvents();
+                work(view, viewModel);
+            }
+        }
+
+        [Fact]
+        public void ANewNedapConfigurationIsSavedAndReopensWithItsSettings()
+        {
+            int id = 0;
+            InEditor(0, (view, viewModel) =>
+            {
+                // A new configuration starts as the first legacy type.
+                Assert.Equal(AccessControlTypes.VelocityAccessControl, viewModel.AccessControlType);
+                Assert.IsType<LegacyConfigViewModel>(viewModel.ConfigModel);
+                viewModel.Title = "Doors";
+                viewModel.AccessControlType = AccessControlTypes.Nedap;
+                var nedap = (NedapConfigViewModel)viewModel.ConfigModel;
+                Assert.Equal(8035, nedap.Port);
+                nedap.Host = "acs.example";
+                nedap.Username = "operator";
+                nedap.SoapPort = 9443;
+                nedap.PasswordBlock.IsPasswordSet.Value = true;
+                nedap.PasswordBlock.Password1.Value = "secret";
+                Assert.True(viewModel.Save());
+                id = viewModel.Result.Id;
+            });
+
+            var stored = Session.DataManager.LoadObjectEx<global::CentralServer.AccessControlConfig>(id);
+            Assert.Equal("secret", stored.Password);
+            InEditor(id, (view, viewModel) =>
+            {
+                Assert.Equal("Doors", viewModel.Title);
+                Assert.Equal(AccessControlTypes.Nedap, viewModel.AccessControlType);
+                var nedap = (NedapConfigViewModel)viewModel.ConfigModel;
+                Assert.Equal("acs.example", nedap.Host);
+                Assert.Equal(8035, nedap.Port);
+                Assert.Equal(9443, nedap.SoapPort);
+                Assert.Equal("operator", nedap.Username);
+                Assert.Equal(true, nedap.PasswordBlock.IsPasswordSet.Value);
+                // The stored password is never read back: the box stays empty.
+                Assert.Equal("", System.Convert.ToString(nedap.PasswordBlock.Password1.Value));
+            });
+        }
+
+        [Fact]
+        public void AnInvalidHostKeepsTheConfigurationFromBeingSaved()
+        {
+            InEditor(0, (view, viewModel) =>
+            {
+                viewModel.Title = "Panel";
+                var legacy = (LegacyConfigViewModel)viewModel.ConfigModel;
+                legacy.Host = "not a host";
+                legacy.Port = 80;
+                Assert.False(viewModel.Save());
+                var info = new DevExpress.XtraEditors.DXErrorProvider.ErrorInfo();
+                legacy.GetPropertyError(nameof(legacy.Host), info);
+                Assert.False(string.IsNullOrEmpty(info.ErrorText));
+                Assert.Empty(Session.DataManager.GetObjects(new ObjectRequestEx { ObjectTypes = { CSObjectTypes.AccessControlConfig } })
+                    .GetCsObjects<global::CentralServer.AccessControlConfig>());
+            });
+        }
+
+        [Fact]
+        public void AStatusShownInTheMonitorIsSavedIntoTheDefinitions()
+        {
+            var definitions = new SecurityDefinitions();
+            definitions.Statuses.Add(new SecurityStatus { Type = ResourceType.AccessControlDoor, Token = "open", Title = "Open" });
+            var config = Add(new global::CentralServer.AccessControlConfig
+            {
+                Title = "Doors", AccessControlType = AccessControlTypes.Make, Definitions = ParameterHelper.EncodeSecurityDefinitions(definitions)
+            });
+
+            InEditor(config.Id, (view, viewModel) =>
+            {
+                var page = viewModel.DefinitionsPageViewModel;
+                Assert.True(page.IsActualConfigurationSaved);
+                var item = (Item.StatusItem)page.ItemsTable.Items.Single();
+                page.ItemsTable.Current = item;
+                var editor = (StatusEditorViewModel)page.EditorViewModel;
+                Assert.Equal("Open", editor.DisplayName);
+                editor.IsVisibleInMonitor = true;
+                Assert.True(viewModel.Save());
+            });
+
+            var stored = Session.DataManager.LoadObjectEx<global::CentralServer.AccessControlConfig>(config.Id);
+            var status = ParameterHelper.DecodeAsSecurityDefinitions(stored.Definitions).Statuses.Single();
+            Assert.True(status.Flags.HasFlag(SecurityStatusFlags.IsVisibleInMonitorally));
+        }
+    }
+}
