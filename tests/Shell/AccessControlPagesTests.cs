@@ -6,6 +6,7 @@ using CentralServer.Serialization;
 using Garvanex.Shell;
 using Garvanex.Shell.ViewModels.DetailViewModels.AccessControlConfig.Nedap;
 using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.Action;
 using Garvanex.Shell.Views.DetailViews.AccessControlConfig;
 using Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions;
 using Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions.Editors;
@@ -132,6 +133,45 @@ namespace Garvanex.Tests.Shell
             var stored = Session.DataManager.LoadObjectEx<global::CentralServer.AccessControlConfig>(config.Id);
             var status = ParameterHelper.DecodeAsSecurityDefinitions(stored.Definitions).Statuses.Single();
             Assert.True(status.Flags.HasFlag(SecurityStatusFlags.IsVisibleInMonitorally));
+        }
+
+        [Fact]
+        public void AnAccessControlActionReopensWithItsActionAndSavesIt()
+        {
+            var definitions = new SecurityDefinitions();
+            definitions.Actions.Add(new SecurityAction { Type = ResourceType.AccessControlSystem, Token = "lockdown", Title = "Lock all doors" });
+            definitions.Actions.Add(new SecurityAction { Type = ResourceType.AccessControlDoor, Token = "open", Title = "Open" });
+            var config = Add(new global::CentralServer.AccessControlConfig { Title = "Doors", Definitions = ParameterHelper.EncodeSecurityDefinitions(definitions) });
+            var action = new global::CentralServer.Action { Title = "Lock down", ActionType = ActionTypes.AccessControlAction, TargetId = config.Id };
+            new AccessControlSystemActionData { ActionToken = "lockdown" }.Encode(action);
+            action = Add(action);
+
+            var editor = new ActionViewModel();
+            var page = new ManageAccessControlSecurityItemActionDetailViewModel.AccessControlActionDetailViewModel();
+            editor.SetPageViewModel(PageViewType.AccessControlAction, page);
+            editor.Open(action.Id);
+            using (var form = new Form())
+            {
+                var view = new AccessControlActionDetailView { ViewModel = page, Dock = DockStyle.Fill };
+                form.Controls.Add(view);
+                form.Show();
+                // The page reads the actions the system's definitions offer its target type.
+                for (var i = 0; i < 100 && (page.ActionDictionary == null || page.ActionDictionary.Count == 0); i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+
+                Assert.Equal("lockdown", page.ActionId);
+                Assert.Equal(new[] { "lockdown" }, page.ActionDictionary.Keys.ToArray());
+                Assert.True(page.Validate());
+                page.Title = "Lock every door";
+                editor.Close(true);
+            }
+
+            var stored = Session.DataManager.LoadObjectEx<global::CentralServer.Action>(action.Id);
+            Assert.Equal("Lock every door", stored.Title);
+            Assert.Equal("lockdown", stored.DecodeAsAccessControlSystemActionData().ActionToken);
         }
     }
 }

@@ -32,11 +32,11 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 
             // ActionType binding
             ControlBindings.AddBinding(
-                _actionType.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue, vm.ParentViewModel, x => x.ActionType,
+                _actionType.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue, (ActionViewModel)vm.ParentViewModel, x => x.ActionType,
                 x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
             // The action type lives on the parent view model, not on vm.
             ControlBindings.AddCommandBinding(_actionType.GarvanexIconTextEditButton.SimpleButton,
-                vm.ParentViewModel.SelectActionTypeCommand);
+                ((ActionViewModel)vm.ParentViewModel).SelectActionTypeCommand);
 
             // Title
             ControlBindings.AddBinding(_title.TextEdit, x => x.Text, vm, x => x.Title);

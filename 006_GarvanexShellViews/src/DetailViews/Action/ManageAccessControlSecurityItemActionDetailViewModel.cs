@@ -55,7 +55,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 
         public ManageAccessControlSecurityItemActionDetailViewModel(ActionTypes actionType, ResourceType resourceType) : base(actionType, UseOption.Optional)
         {
-            Validation = ValidationType.Complex;
+            Validation = ValidationType.ValidateOnUpdate;
             _resourceType = resourceType;
 
             AddValidationRule(
@@ -179,7 +179,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
                 ActionDictionary = new Dictionary<string, SecurityAction>();
                
                 await Globals.CurrentSession.DataReader.RefreshAsync(new[] { CSObjectTypes.AccessControlConfig });
-                var accessControl = Globals.CurrentSession.DataReader.Cache.GetItemOrDefault<AccessControlConfig>(TargetId);
+                var accessControl = Globals.CurrentSession.DataReader.Cache.GetItemOrDefault<CentralServer.AccessControlConfig>(TargetId);
                 if (accessControl?.Definitions != null)
                 {
                     var definitions = ParameterHelper.DecodeAsSecurityDefinitions(accessControl.Definitions);
@@ -207,7 +207,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         {
             var action = string.IsNullOrEmpty(ActionId) ? null : _actions?.FirstOrDefault(x => x.Token == ActionId);
             // Before the first load the list is null, so the selector opens empty.
-            var selector = new SingleItemSelectorViewModel<SecurityAction>(_actions ?? new List<SecurityAction>());
+            var selector = new SingleItemSelectorViewModel<SecurityAction>(() => _actions ?? new List<SecurityAction>());
             selector.Current = action;
 
             // ActionId changes only on OK with an item chosen; cancelling keeps the previous
@@ -228,7 +228,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         {
             public AccessControlActionGridSelectorView()
             {
-                GridViewBinder.AddColumn(c => c.NewColumn<TitleIdPair, string>(GridColumnType.DisplayValue, Properties.Resources.TitleColumn_Caption,
+                GridViewBinder.AddColumn(c => c.NewColumn<SecurityAction, string>(GridColumnType.DisplayValue, Properties.Resources.TitleColumn_Caption,
                     width: 200,
                     expression: x => x.Title));
                 // At most one action can be chosen.
