@@ -27,6 +27,18 @@ namespace CentralServer
         /// Raised when an outside program reports an event by its id.
         /// </summary>
         ExternalEvent = 9,
+        /// <summary>
+        /// Raised when a zone of an access control system reports a status code.
+        /// </summary>
+        AccessControlSecurityZoneEvent = 200,
+        /// <summary>
+        /// Raised when a partition of an access control system reports a status code.
+        /// </summary>
+        AccessControlSecurityPartitionEvent = 201,
+        /// <summary>
+        /// Raised when an output of an access control system reports a status code.
+        /// </summary>
+        AccessControlSecurityOutputEvent = 202,
     }
 
     /// <summary>

@@ -181,5 +181,10 @@ namespace CentralServer
         {
             return Serialize(definitions);
         }
+
+        public static Data.AccessControlEventData DecodeAsAccessControlEventData(this Event ev)
+        {
+            return Decode<Data.AccessControlEventData>(ev);
+        }
     }
 }

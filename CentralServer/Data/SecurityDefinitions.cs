@@ -67,4 +67,14 @@ namespace CentralServer.Data
     {
         public string ActionToken { get; set; }
     }
+
+    /// <summary>
+    /// The settings of an access-control item event: the status code of the source item that
+    /// raises it.
+    /// </summary>
+    [Serializable]
+    public class AccessControlEventData
+    {
+        public string Code { get; set; }
+    }
 }

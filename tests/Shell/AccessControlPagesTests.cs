@@ -7,6 +7,7 @@ using Garvanex.Shell;
 using Garvanex.Shell.ViewModels.DetailViewModels.AccessControlConfig.Nedap;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.Action;
+using Garvanex.Shell.Views.DetailViews.Event;
 using Garvanex.Shell.Views.DetailViews.AccessControlConfig;
 using Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions;
 using Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions.Editors;
@@ -172,6 +173,40 @@ namespace Garvanex.Tests.Shell
             var stored = Session.DataManager.LoadObjectEx<global::CentralServer.Action>(action.Id);
             Assert.Equal("Lock every door", stored.Title);
             Assert.Equal("lockdown", stored.DecodeAsAccessControlSystemActionData().ActionToken);
+        }
+
+        [Fact]
+        public void AZoneEventReopensWithItsCodeAndSavesIt()
+        {
+            var definitions = new SecurityDefinitions();
+            definitions.Statuses.Add(new SecurityStatus { Type = ResourceType.Zone, Token = "alarm", Title = "Zone in alarm" });
+            definitions.Statuses.Add(new SecurityStatus { Type = ResourceType.Output, Token = "on", Title = "Output on" });
+            Add(new global::CentralServer.AccessControlConfig { Title = "Panel", Definitions = ParameterHelper.EncodeSecurityDefinitions(definitions) });
+            var zone = Add(new Resource { Title = "Hall" });
+            var ev = new global::CentralServer.Event { Title = "Hall alarm", EventType = EventTypes.AccessControlSecurityZoneEvent, SourceId = zone.Id };
+            new AccessControlEventData { Code = "alarm" }.Encode(ev);
+            ev = Add(ev);
+
+            var editor = new EventViewModel();
+            var page = new AccessControlSecurityItemEventDetailViewModel.AccessControlSecurityZoneEventDetailViewModel();
+            editor.SetPageViewModel(PageViewType.AccessControlSecurityZoneEvent, page);
+            editor.Open(ev.Id);
+            using (var form = new Form())
+            {
+                form.Controls.Add(new AccessControlSecurityItemEventDetailView { ViewModel = page, Dock = DockStyle.Fill });
+                form.Show();
+                Application.DoEvents();
+                Assert.True(page.IsLoaded);
+                Assert.Equal("alarm", page.AccessControlEvent.CodeString);
+                Assert.Equal("Zone in alarm", page.AccessControlEvent.Description);
+                Assert.Equal(zone.Id, page.SourceId);
+                page.Title = "Hall in alarm";
+                editor.Close(true);
+            }
+
+            var stored = Session.DataManager.LoadObjectEx<global::CentralServer.Event>(ev.Id);
+            Assert.Equal("Hall in alarm", stored.Title);
+            Assert.Equal("alarm", stored.DecodeAsAccessControlEventData().Code);
         }
     }
 }

@@ -11,13 +11,11 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Editors.CustomIconTextEdit;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.IDE;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Models;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
@@ -113,8 +111,8 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
             // The event type and its selection command live on the parent EventViewModel, not on
             // this view model, so the parent must be an EventViewModel.
-            ControlBindings.AddBinding((EventViewModel)viewModel.ParentViewModel, x => x.EventType, _eventType.GarvanexIconTextEditButton.IconTextEdit,
-                                       x => x.EditValue, x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
+            ControlBindings.AddBinding(_eventType.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue, (EventViewModel)viewModel.ParentViewModel, x => x.EventType,
+                                       x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
             ControlBindings.AddCommandBinding(_eventType.GarvanexIconTextEditButton.SimpleButton, ((EventViewModel)viewModel.ParentViewModel).SelectEventTypeCommand);
             ControlBindings.AddBinding(_title.TextEdit, x => x.EditValue, viewModel, x => x.Title);            
 
@@ -130,7 +128,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             ControlBindings.AddCommandBinding(_source.GarvanexIconTextEditButton.SimpleButton, viewModel.ChangeSourceCommand);
             // A null AccessControlEvent leaves the code editor blank.
             ControlBindings.AddOneWayBinding(_code.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue, viewModel, x => x.AccessControlEvent, x => x?.Description);
-            ControlBindings.AddCommandBinding(_code.GarvanexIconTextEditButton.SimpleButton, viewModel, x => x.SelectAccessControlCodeCommand, BindingOptions.ReadBindingValue);
+            ControlBindings.AddCommandBinding(_code.GarvanexIconTextEditButton.SimpleButton, viewModel, x => x.SelectAccessControlCodeCommand, BindingOptions.Visible);
 
             // Validation messages about AccessControlEvent name the field with the code editor's
             // caption.

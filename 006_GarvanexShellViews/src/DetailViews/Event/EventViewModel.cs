@@ -30,6 +30,9 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             { EventTypes.GenericEvent11, PageViewType.VideoWallEvent },
             { EventTypes.MqttClientEvent, PageViewType.MqttClientEvent },
             { EventTypes.ExternalEvent, PageViewType.ExternalEvent },
+            { EventTypes.AccessControlSecurityZoneEvent, PageViewType.AccessControlSecurityZoneEvent },
+            { EventTypes.AccessControlSecurityPartitionEvent, PageViewType.AccessControlSecurityPartitionEvent },
+            { EventTypes.AccessControlSecurityOutputEvent, PageViewType.AccessControlSecurityOutputEvent },
         };
 
         private EventTypes _eventType;
