@@ -42,13 +42,21 @@ namespace Garvanex.Tests.Shell
             view.CreatePages();
             var viewModel = (AccessControlConfigViewModel)view.ViewModel;
             viewModel.Open(id);
+            Shown(view, () => work(view, viewModel));
+        }
+
+        /// <summary>
+        /// Shows the view in a window, so it binds its view model, while the test works in it.
+        /// </summary>
+        private static void Shown(Control view, System.Action work)
+        {
             using (var form = new Form())
             {
                 view.Dock = DockStyle.Fill;
                 form.Controls.Add(view);
                 form.Show();
                 Application.DoEvents();
-                work(view, viewModel);
+                work();
             }
         }
 
@@ -151,11 +159,8 @@ namespace Garvanex.Tests.Shell
             var page = new ManageAccessControlSecurityItemActionDetailViewModel.AccessControlActionDetailViewModel();
             editor.SetPageViewModel(PageViewType.AccessControlAction, page);
             editor.Open(action.Id);
-            using (var form = new Form())
+            Shown(new AccessControlActionDetailView { ViewModel = page }, () =>
             {
-                var view = new AccessControlActionDetailView { ViewModel = page, Dock = DockStyle.Fill };
-                form.Controls.Add(view);
-                form.Show();
                 // The page reads the actions the system's definitions offer its target type.
                 for (var i = 0; i < 100 && (page.ActionDictionary == null || page.ActionDictionary.Count == 0); i++)
                 {
@@ -168,7 +173,7 @@ namespace Garvanex.Tests.Shell
                 Assert.True(page.Validate());
                 page.Title = "Lock every door";
                 editor.Close(true);
-            }
+            });
 
             var stored = Session.DataManager.LoadObjectEx<global::CentralServer.Action>(action.Id);
             Assert.Equal("Lock every door", stored.Title);
@@ -191,18 +196,15 @@ namespace Garvanex.Tests.Shell
             var page = new AccessControlSecurityItemEventDetailViewModel.AccessControlSecurityZoneEventDetailViewModel();
             editor.SetPageViewModel(PageViewType.AccessControlSecurityZoneEvent, page);
             editor.Open(ev.Id);
-            using (var form = new Form())
+            Shown(new AccessControlSecurityItemEventDetailView { ViewModel = page }, () =>
             {
-                form.Controls.Add(new AccessControlSecurityItemEventDetailView { ViewModel = page, Dock = DockStyle.Fill });
-                form.Show();
-                Application.DoEvents();
                 Assert.True(page.IsLoaded);
                 Assert.Equal("alarm", page.AccessControlEvent.CodeString);
                 Assert.Equal("Zone in alarm", page.AccessControlEvent.Description);
                 Assert.Equal(zone.Id, page.SourceId);
                 page.Title = "Hall in alarm";
                 editor.Close(true);
-            }
+            });
 
             var stored = Session.DataManager.LoadObjectEx<global::CentralServer.Event>(ev.Id);
             Assert.Equal("Hall in alarm", stored.Title);
