@@ -28,7 +28,7 @@ namespace Garvanex.Maps
             {
                 // Each branch hands the map data to an overridable creator; a subclass can replace
                 // a single item kind without touching this switch.
-                case MapItemType.CAMERA:
+                case MapItemType.Camera:
                     return this.CreateCamera(data);
                 case MapItemType.MAP_LINK:
                     return this.CreateMapLink(data);

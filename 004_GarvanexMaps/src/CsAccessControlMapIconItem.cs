@@ -6,7 +6,6 @@ using System.Windows.Media.Effects;
 using CentralServer;
 using Garvanex.D2D;
 using Garvanex.D2D.Maps;
-using Garvanex.D2D.Shapes;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Ui;
 using Garvanex.Helpers;

@@ -72,8 +72,9 @@ namespace Garvanex.Maps
             IResource resource = resources.GetValueOrDefault(mapItem.LinkedResourceId);
             this.MapItem = mapItem;
             this.LinkedResource = resource;
-            // The number counts cameras already in the map; with 2 present, this becomes camera 3.
-            this.Title = resource != null ? resource.Title : String.Format(Properties.Resources.Camera_DefaultTitle_Format, data.GetAllItems().OfType<Camera>().Count() + 1);
+            // The kind's name and a number counting cameras already in the map; with 2 present,
+            // this becomes camera 3.
+            this.Title = resource != null ? resource.Title : String.Format(Properties.Resources.Camera_DefaultTitle_Format, (MapItemType)mapItem.Type, data.GetAllItems().OfType<Camera>().Count() + 1);
 
             // The tracking flag is set before the saved display settings are applied.
             this.IsLocationTrackable = mapItem.Trackable;

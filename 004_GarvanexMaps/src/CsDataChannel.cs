@@ -5,6 +5,7 @@ using CentralServer;
 using Garvanex.D2D.Maps;
 using Garvanex.Infrastructure.Utililities;
 using MapItem = CentralServer.MapItem;
+using DataChannel = Garvanex.D2D.Maps.DataChannel;
 
 namespace Garvanex.Maps
 {

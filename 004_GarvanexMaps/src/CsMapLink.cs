@@ -70,8 +70,9 @@ namespace Garvanex.Maps
             IResource resource = resources.GetValueOrDefault(mapItem.LinkedResourceId);
             this.MapItem = mapItem;
             this.LinkedResource = resource;
-            // The number counts map links already in the map plus one.
-            this.Title = resource != null ? resource.Title : String.Format(Properties.Resources.MapLink_DefaultTitle_Format, data.GetAllItems().OfType<MapLink>().Count() + 1);
+            // The number counts map links already in the map plus one; then the id of the map the
+            // link leads to, the one thing known of it.
+            this.Title = resource != null ? resource.Title : String.Format(Properties.Resources.MapLink_DefaultTitle_Format, data.GetAllItems().OfType<MapLink>().Count() + 1, mapItem.LinkedResourceId);
 
             // Returns true only when non-blank saved settings are applied.
             if (!string.IsNullOrWhiteSpace(mapItem.UIData) && this.SetUiData(data, mapItem.UIData))

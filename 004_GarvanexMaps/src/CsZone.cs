@@ -71,9 +71,8 @@ namespace Garvanex.Maps
             IResource resource2 = resources.GetValueOrDefault(mapItem.LinkedResourceId2);
             this.LinkedResource = resource;
             this.LinkedResource2 = resource2;
-            // The number counts zones already in the map plus one, but it is formatted with the
-            // indicator title format.
-            this.Title = resource != null ? resource.Title : String.Format(Properties.Resources.Indicator_DefaultTitle_Format, data.GetAllItems().OfType<Zone>().Count() + 1);
+            // The number counts zones already in the map plus one.
+            this.Title = resource != null ? resource.Title : String.Format(Properties.Resources.Zone_DefaultTitle_Format, data.GetAllItems().OfType<Zone>().Count() + 1);
 
             // Returns true only when non-blank saved settings are applied.
             if (!string.IsNullOrWhiteSpace(mapItem.UIData) && this.SetUiData(data, mapItem.UIData))

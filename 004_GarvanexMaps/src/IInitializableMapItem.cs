@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using CentralServer;
 using Garvanex.D2D.Maps;
-using Clt=CentralServer.GarvanexClient;
+using MapItem = CentralServer.MapItem;
 
 namespace Garvanex.Maps
     {

@@ -9,7 +9,7 @@ using Clt.DomainResources;
 using Clt.Helpers;
 using CentralServer;
 using Garvanex.D2D;
-using Garvanex.D2D.BruTile;
+using Garvanex.D2D.Maps.GeoMap;
 using Garvanex.D2D.Maps;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Ui;
@@ -22,6 +22,7 @@ using Rect2 = System.Windows.Rect;
 using RenderTarget2D2D = SharpDX.Direct2D1.RenderTarget;
 using Map = CentralServer.Map;
 using MapItem = Garvanex.D2D.Maps.MapItem;
+using Indicator = Garvanex.D2D.Maps.Indicator;
 
 namespace Garvanex.Maps
 {
@@ -293,8 +294,9 @@ namespace Garvanex.Maps
 
                 CheckDisposed();
 
+                // Empty space hits no item.
                 var mapItem = Controller.GetItemsByHitPoint(point.X, point.Y);
-                return mapItem.Clone() as ICsMapItem;
+                return mapItem?.Clone() as ICsMapItem;
             }
         }
 

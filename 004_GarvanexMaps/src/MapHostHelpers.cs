@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Garvanex.D2D;
-using Garvanex.D2D.Scenes;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Metrics;
-using Clt=CentralServer.GarvanexClient;
 using Dx = SharpDX;
 
 namespace Garvanex.Maps

@@ -5,13 +5,11 @@ using System.Windows;
 using CentralServer;
 using Garvanex.D2D;
 using Garvanex.D2D.Maps;
+using MapItem=CentralServer.MapItem;
 using Garvanex.D2D.Maps.GeoMap;
 using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Serialization;
 using Garvanex.Infrastructure.Ui;
-using Clt=CentralServer.GarvanexClient;
-using Csp=Garvanex.Csp.Data.Entities;
-using Csp23=Garvanex.Csp.Data.Entities.Csp22;
 
 namespace Garvanex.Maps.GeoMap
 	{

@@ -5,14 +5,12 @@ using System.Linq;
 using CentralServer;
 using Garvanex.D2D;
 using Garvanex.D2D.Maps;
+using MapItem=CentralServer.MapItem;
 using Garvanex.D2D.Maps.ImageMap;
 using Garvanex.Infrastructure.Serialization;
-using Clt=CentralServer.GarvanexClient;
-using Csp=Garvanex.Csp.Data.Entities;
 using SD=SharpDX;
 using DrawingPointF=System.Drawing.PointF;
 using DrawingSizeF=System.Drawing.SizeF;
-using Csp23=Garvanex.Csp.Data.Entities.Csp22;
 
 namespace Garvanex.Maps.ImageMap
 	{

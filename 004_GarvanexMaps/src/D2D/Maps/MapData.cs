@@ -31,6 +31,11 @@ namespace Garvanex.D2D.Maps
         /// </summary>
         public Collection<MapItem> Items { get; }
 
+        /// <summary>
+        /// The scene's extent in its units; items outside it are off the map.
+        /// </summary>
+        public abstract System.Windows.Rect Bounds { get; }
+
         public IEnumerable<MapItem> GetAllItems()
         {
             return Items;

@@ -21,6 +21,7 @@ namespace Garvanex.D2D.Maps
         {
             Title = other.Title;
             Location = other.Location;
+            Statuses = other.Statuses;
         }
 
         public string Title { get; set; }
@@ -61,6 +62,24 @@ namespace Garvanex.D2D.Maps
         public virtual object Clone()
         {
             return new MapItem(this);
+        }
+
+        /// <summary>
+        /// The states the item is drawn in (hidden, selected, blinking, highlighted).
+        /// </summary>
+        public ItemStatuses Statuses { get; private set; }
+
+        public void SetStatusFlag(ItemStatuses flag, bool value)
+        {
+            Statuses = value ? Statuses | flag : Statuses & ~flag;
+        }
+
+        /// <summary>
+        /// The point the item is drawn around, in scene units.
+        /// </summary>
+        public virtual Point GetCenterPoint()
+        {
+            return Location;
         }
     }
 

@@ -16,5 +16,14 @@ namespace Garvanex.D2D.Maps
         SoftwareTrigger = 9,
         FireZone = 10,
         ScreenRecorder = 11,
+        MAP_LINK = 12,
+        USER_BUTTON = 13,
+        SHARED_LAYOUT = 14,
+        DOOR = 15,
+        INDICATOR = 16,
+        WEBPAGE = 17,
+        DATA_CHANNEL = 18,
+        ZONE = 19,
+        ACCESS_CONTROL_MAP_ICON_ITEM = 20,
     }
 }

@@ -7,7 +7,7 @@ namespace Garvanex.D2D.Maps
     /// What the renderer draws a scene with, made anew by the host each time its resources are
     /// recreated: images by name, the tile source and the laid-out attribution text.
     /// </summary>
-    public class MapResources
+    public class MapResources : System.IDisposable
     {
         public MapResources()
         {
@@ -22,5 +22,34 @@ namespace Garvanex.D2D.Maps
         public OsmData SlippyMapData { get; set; }
 
         public TextLayout AttributionTextLayout { get; set; }
+
+        /// <summary>
+        /// The colour the view is cleared with; null leaves the target as it is.
+        /// </summary>
+        public SharpDX.Color? BackColor { get; set; }
+
+        /// <summary>
+        /// The render target and text factory the resources were made for; null until initialized
+        /// and after disposal.
+        /// </summary>
+        public SharpDX.Direct2D1.RenderTarget RenderTarget { get; private set; }
+
+        public SharpDX.DirectWrite.Factory DirectWriteFactory { get; private set; }
+
+        /// <summary>
+        /// Makes the resources for a render target: they are drawn with on it only.
+        /// </summary>
+        public virtual void Initialize(SharpDX.Direct2D1.RenderTarget renderTarget, SharpDX.DirectWrite.Factory directWriteFactory)
+        {
+            RenderTarget = renderTarget;
+            DirectWriteFactory = directWriteFactory;
+        }
+
+        public virtual void Dispose()
+        {
+            RenderTarget = null;
+            DirectWriteFactory = null;
+            AttributionTextLayout = null;
+        }
     }
 }

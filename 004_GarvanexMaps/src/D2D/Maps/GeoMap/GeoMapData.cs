@@ -27,7 +27,7 @@ namespace Garvanex.D2D.Maps.GeoMap
             Attribution = other.Attribution;
         }
 
-        public Rect Bounds { get; }
+        public override Rect Bounds { get; }
 
         /// <summary>
         /// Where the map opens; null until one is saved.

@@ -10,6 +10,7 @@ namespace Garvanex.D2D.Maps.ImageMap
         protected ImageMapData()
         {
             ScaleVector = new Vector(1, 1);
+            Background = new MapBackground();
         }
 
         protected ImageMapData(ImageMapData other)
@@ -18,6 +19,12 @@ namespace Garvanex.D2D.Maps.ImageMap
             Size = other.Size;
             ViewPort = other.ViewPort;
             ScaleVector = other.ScaleVector;
+            Background = new MapBackground
+            {
+                Color = other.Background.Color,
+                Location = other.Background.Location,
+                Size = other.Background.Size,
+            };
         }
 
         /// <summary>
@@ -35,5 +42,21 @@ namespace Garvanex.D2D.Maps.ImageMap
         /// The scale the user zoomed to, kept with the view port.
         /// </summary>
         public Vector ScaleVector { get; set; }
+
+        public override Rect Bounds => new Rect(new Point(), Size);
+
+        /// <summary>
+        /// The background image's place in the scene and the colour around it.
+        /// </summary>
+        public MapBackground Background { get; }
+    }
+
+    public class MapBackground
+    {
+        public SharpDX.Color Color { get; set; }
+
+        public Point Location { get; set; }
+
+        public Size Size { get; set; }
     }
 }
