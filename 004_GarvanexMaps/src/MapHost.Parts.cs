@@ -14,8 +14,8 @@ namespace Garvanex.Maps
     {
         /// <summary>
         /// The state a host starts with: empty status caches, the map data factory of the map
-        /// type (a geo map also follows its tile source), and the controller and renderer, whose
-        /// user events the host turns into its own.
+        /// type (a geo map also follows its tile source), no render transform yet, and the
+        /// controller and renderer, whose user events the host turns into its own.
         /// </summary>
         private MapHost(ResourceType resourceType)
         {
@@ -27,6 +27,9 @@ namespace Garvanex.Maps
             _event = new AutoResetEvent(false);
             _renderLock = new Object();
             _renderParameters = new RenderParameters();
+
+            // Until the renderer reports its target's transform, the scene is drawn untransformed.
+            _renderTransform = SharpDX.Matrix3x2.Identity;
 
             if (resourceType == ResourceType.GeoMap)
             {

@@ -61,6 +61,7 @@ namespace Garvanex.D2D.Maps
                     _uiEventSource.MouseUp -= UiEventSource_MouseUp;
                     _uiEventSource.MouseWheel -= UiEventSource_MouseWheel;
                     _uiEventSource.MouseLeave -= UiEventSource_MouseLeave;
+                    _uiEventSource.Resize -= UiEventSource_Resize;
                 }
 
                 _uiEventSource = value;
@@ -71,6 +72,8 @@ namespace Garvanex.D2D.Maps
                     value.MouseUp += UiEventSource_MouseUp;
                     value.MouseWheel += UiEventSource_MouseWheel;
                     value.MouseLeave += UiEventSource_MouseLeave;
+                    value.Resize += UiEventSource_Resize;
+                    UiEventSource_Resize(value, EventArgs.Empty);
                 }
             }
         }
@@ -441,6 +444,23 @@ namespace Garvanex.D2D.Maps
             }
 
             OnViewChanged();
+        }
+
+        /// <summary>
+        /// The view takes the control's size until a renderer reports its target's.
+        /// </summary>
+        private void UiEventSource_Resize(object sender, EventArgs e)
+        {
+            System.Drawing.Size size = _uiEventSource.ClientSize;
+            if (size.Width > 0 && size.Height > 0)
+            {
+                using (Lock())
+                {
+                    _data.ClientSize = new Size(size.Width, size.Height);
+                }
+
+                RequestUpdate();
+            }
         }
 
         private void UiEventSource_MouseLeave(object sender, EventArgs e)
