@@ -1,0 +1,123 @@
+using System.Linq;
+using System.Windows.Forms;
+using CentralServer;
+using Clt.Serialization.ClientWebPages;
+using Garvanex.D2D.Maps;
+using Garvanex.D2D.WfHost;
+using Garvanex.Infrastructure.Serialization;
+using Garvanex.Shell;
+using Garvanex.Shell.Views.Common;
+using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.Map;
+using Garvanex.Shell.Views.DetailViews.WebPage;
+using Garvanex.Views;
+using Xunit;
+using MapItem = Garvanex.D2D.Maps.MapItem;
+using WPoint = System.Windows.Point;
+
+namespace Garvanex.Tests.Shell
+{
+    /// <summary>
+    /// The map and resource editors the Editors table opens, shown in a window as the table shows
+    /// them: an object is created, filled, saved and opened again.
+    /// </summary>
+    public class MapResourcePagesTests : StandInSessionTest
+    {
+        public MapResourcePagesTests()
+        {
+            if (Garvanex.Controls.UiGlobals.ImageStore16 == null)
+            {
+                Program.LoadImageStores();
+            }
+
+            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
+        }
+
+        /// <summary>
+        /// Shows the editor in a window on the object (0: a new one), on its first page, runs the
+        /// user's steps and accepts.
+        /// </summary>
+        private static BaseObjectViewModel Edit(BaseObjectView view, int id, System.Action<BaseObjectView> steps)
+        {
+            var editor = (BaseObjectViewModel)view.ViewModel;
+            view.CreatePages();
+            ((ICSObjectViewModel)editor).Open(id, null);
+            var wrapper = new ViewWrapper { View = view, ViewHeaderControlMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons };
+            using (var form = new Form { ClientSize = new System.Drawing.Size(700, 500) })
+            {
+                form.Controls.Add(wrapper);
+                form.Show();
+                ((ListBox)view.Controls.Find("_pageList", true).Single()).SelectedIndex = 0;
+                Application.DoEvents();
+                steps(view);
+                ((Button)wrapper.AcceptButton).PerformClick();
+            }
+
+            return editor;
+        }
+
+        [Fact]
+        public void AWebPageIsCreatedFilledSavedAndReopenedInItsEditor()
+        {
+            Assert.True(Utils.HasEditor(CSObjectTypes.ClientUnit));
+            var editor = (WebPageViewModel)Edit(new WebPageView(), 0, view =>
+            {
+                var page = ((WebPageViewModel)view.ViewModel).GetViewModel<WebPageDetailViewModel>(PageViewType.Details);
+                page.Title = "Intranet";
+                page.Address = "http://intranet";
+                page.AllowDownloads = true;
+            });
+
+            Assert.True(editor.Result.IsApplied);
+            int id = editor.Result.Id;
+            Assert.Equal("Intranet", Session.DataManager.LoadObjectEx<ClientUnit>(id).Title);
+
+            Edit(new WebPageView(), id, view =>
+            {
+                var page = ((WebPageViewModel)view.ViewModel).GetViewModel<WebPageDetailViewModel>(PageViewType.Details);
+                Assert.Equal("http://intranet", page.Address);
+                Assert.True(page.AllowDownloads);
+                page.Address = "http://portal";
+            });
+
+            var stored = ClientWebPageConfiguration.Deserialize(Session.DataManager.LoadObjectEx<ClientUnit>(id).Configuration);
+            Assert.Equal("http://portal", stored.Address);
+            Assert.True(stored.AllowDownloads);
+        }
+
+        [Fact]
+        public void TwoItemsPlacedOnAMapOneMovedAreStoredAndShownWhereTheyWereLeft()
+        {
+            var map = Add(new global::CentralServer.Map { Title = "Floor 1", UIData = new Garvanex.Maps.ImageMap.CsMapUiData { Size = new System.Drawing.SizeF(200, 100) }.SerializeXml() });
+            WPoint first = default, moved = default;
+
+            Edit(new MapView(), map.Id, view =>
+            {
+                // The marking page is opened from the page list.
+                var pages = (ListBox)view.Controls.Find("_pageList", true).Single();
+                for (int i = 0; i < pages.Items.Count && view.Controls.Find("_mapWfHost", true).Length == 0; i++)
+                {
+                    pages.SelectedIndex = i;
+                    Application.DoEvents();
+                }
+
+                MapEditorController controller = ((MapWfHost)view.Controls.Find("_mapWfHost", true).Single()).Controller;
+                MapItem a = controller.AddItem(MapItemType.Camera, new WPoint(40, 40));
+                MapItem b = controller.AddItem(MapItemType.Entrance, new WPoint(120, 60));
+                controller.MoveItem(b, new WPoint(150, 90));
+                first = a.Location;
+                moved = b.Location;
+            });
+
+            var items = Session.DataManager.GetObjects(new ObjectRequestEx { Resources = { map }, ObjectTypes = { CSObjectTypes.ConfigurationMapObject } })
+                .GetCsObjects<global::CentralServer.MapItem>().OrderBy(x => x.Type).ToList();
+            Assert.Equal(new[] { (int)MapItemType.Camera, (int)MapItemType.Entrance }, items.Select(x => x.Type));
+
+            var reopened = new MapView();
+            reopened.CreatePages();
+            ((ICSObjectViewModel)reopened.ViewModel).Open(map.Id, null);
+            var scene = ((MapViewModel)reopened.ViewModel).GetViewModel<MapMarkingDetailViewModel>(PageViewType.MapMarking).ImageMapScene;
+            Assert.Equal(new[] { first, moved }.OrderBy(x => x.X), scene.Items.Select(x => x.Location).OrderBy(x => x.X));
+        }
+    }
+}
