@@ -9,5 +9,9 @@ namespace CentralServer
     [CSObjectType(CSObjectTypes.QuickAccessItem)]
     public class QuickAccessItem : Resource
     {
+        /// <summary>
+        /// The resource the record puts within reach; its title is the short id operators type.
+        /// </summary>
+        public int ResourceId { get; set; }
     }
 }

@@ -9,6 +9,7 @@ using Garvanex.Shell;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.Map;
+using Garvanex.Shell.Views.DetailViews.QuickAccess;
 using Garvanex.Shell.Views.DetailViews.WebPage;
 using Garvanex.Views;
 using Xunit;
@@ -37,7 +38,7 @@ namespace Garvanex.Tests.Shell
         /// Shows the editor in a window on the object (0: a new one), on its first page, runs the
         /// user's steps and accepts.
         /// </summary>
-        private static BaseObjectViewModel Edit(BaseObjectView view, int id, System.Action<BaseObjectView> steps)
+        private static ICSObjectViewModel Edit(BaseObjectView view, int id, System.Action<BaseObjectView> steps)
         {
             var editor = (BaseObjectViewModel)view.ViewModel;
             view.CreatePages();
@@ -53,7 +54,7 @@ namespace Garvanex.Tests.Shell
                 ((Button)wrapper.AcceptButton).PerformClick();
             }
 
-            return editor;
+            return (ICSObjectViewModel)editor;
         }
 
         [Fact]
@@ -118,6 +119,55 @@ namespace Garvanex.Tests.Shell
             ((ICSObjectViewModel)reopened.ViewModel).Open(map.Id, null);
             var scene = ((MapViewModel)reopened.ViewModel).GetViewModel<MapMarkingDetailViewModel>(PageViewType.MapMarking).ImageMapScene;
             Assert.Equal(new[] { first, moved }.OrderBy(x => x.X), scene.Items.Select(x => x.Location).OrderBy(x => x.X));
+        }
+
+        [Fact]
+        public void AQuickAccessRecordIsCreatedSavedAndReopenedInItsEditor()
+        {
+            Assert.True(Utils.HasEditor(CSObjectTypes.QuickAccessItem));
+            var map = Add(new global::CentralServer.Map { Title = "Floor 1" });
+            var editor = Edit(new QuickAccessItemView(), 0, view =>
+            {
+                var page = ((QuickAccessItemViewModel)view.ViewModel).GetViewModel<QuickAccessItemDetailViewModel>(PageViewType.Details);
+                page.ResourceId = map.Id;
+                page.QuickAccessId = "F1";
+            });
+
+            Assert.True(editor.Result.IsApplied);
+            var stored = Session.DataManager.LoadObjectEx<QuickAccessItem>(editor.Result.Id);
+            Assert.Equal("F1", stored.Title);
+            Assert.Equal(map.Id, stored.ResourceId);
+
+            Edit(new QuickAccessItemView(), stored.Id, view =>
+            {
+                var page = ((QuickAccessItemViewModel)view.ViewModel).GetViewModel<QuickAccessItemDetailViewModel>(PageViewType.Details);
+                Assert.Equal(map.Id, page.ResourceId);
+                Assert.Equal("F1", page.QuickAccessId);
+                page.QuickAccessId = "Floor1";
+            });
+
+            Assert.Equal("Floor1", Session.DataManager.LoadObjectEx<QuickAccessItem>(stored.Id).Title);
+        }
+
+        [Fact]
+        public void AQuickAccessRecordWithoutAResourceOrWithATooLongIdIsNotSaved()
+        {
+            var map = Add(new global::CentralServer.Map { Title = "Floor 1" });
+            var editor = Edit(new QuickAccessItemView(), 0, view =>
+            {
+                var page = ((QuickAccessItemViewModel)view.ViewModel).GetViewModel<QuickAccessItemDetailViewModel>(PageViewType.Details);
+                page.QuickAccessId = "F1";
+            });
+            Assert.False(editor.Result.IsApplied);
+
+            editor = Edit(new QuickAccessItemView(), 0, view =>
+            {
+                var page = ((QuickAccessItemViewModel)view.ViewModel).GetViewModel<QuickAccessItemDetailViewModel>(PageViewType.Details);
+                page.ResourceId = map.Id;
+                page.QuickAccessId = new string('x', 33);
+            });
+            Assert.False(editor.Result.IsApplied);
+            Assert.Empty(Session.DataManager.Do(x => x.GetObjects(new[] { CSObjectTypes.QuickAccessItem }, DatabaseType.Configuration)).Objects);
         }
     }
 }

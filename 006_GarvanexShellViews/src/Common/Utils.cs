@@ -34,6 +34,7 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.UserButton, () => new DetailViews.UserButton.UserButtonView() },
             { CSObjectTypes.SoftwareCounter, () => new DetailViews.Counter.CounterView() },
             { CSObjectTypes.ClientUnit, () => new DetailViews.WebPage.WebPageView() },
+            { CSObjectTypes.QuickAccessItem, () => new DetailViews.QuickAccess.QuickAccessItemView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)

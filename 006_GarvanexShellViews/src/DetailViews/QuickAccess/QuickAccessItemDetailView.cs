@@ -53,7 +53,7 @@ namespace Garvanex.Shell.Views.DetailViews.QuickAccess
             // command.
             ControlBindings.BindResourceId(_resourceId.GarvanexIconTextEditButton.IconTextEdit, viewModel, x => x.ResourceId);
             ControlBindings.AddCommandBinding<GarvanexSimpleButton, QuickAccessItemDetailViewModel, ICommand>(
-                _resourceId.GarvanexIconTextEditButton.SimpleButton, viewModel, x => x.SelectResourceCommand, BindingOptions.None, BindingOptions.Read);
+                _resourceId.GarvanexIconTextEditButton.SimpleButton, viewModel, x => x.SelectResourceCommand, BindingOptions.None, BindingOptions.None);
             ControlBindings.AddBinding<GarvanexTextEdit, object, QuickAccessItemDetailViewModel, string>(
                 _quickAccessId.TextEdit, x => x.EditValue, viewModel, y => y.QuickAccessId);
 
