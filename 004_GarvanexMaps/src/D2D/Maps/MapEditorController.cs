@@ -227,7 +227,10 @@ namespace Garvanex.D2D.Maps
             public MapItem MapItem { get; }
         }
 
-        private sealed class Releaser : IDisposable
+        /// <summary>
+        /// Leaves a monitor when disposed: the result of a Lock.
+        /// </summary>
+        internal sealed class Releaser : IDisposable
         {
             private readonly object _lock;
 

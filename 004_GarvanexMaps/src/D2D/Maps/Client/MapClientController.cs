@@ -166,7 +166,7 @@ namespace Garvanex.D2D.Maps
         public IDisposable Lock()
         {
             Monitor.Enter(_lock);
-            return new Releaser(_lock);
+            return new MapEditorController.Releaser(_lock);
         }
 
         public SceneData GetData()
@@ -485,21 +485,6 @@ namespace Garvanex.D2D.Maps
             if (items.Count > 0)
             {
                 ItemGroupSelected?.Invoke(this, new MapItemGroupEvenArgs(items, _data));
-            }
-        }
-
-        private sealed class Releaser : IDisposable
-        {
-            private readonly object _lock;
-
-            public Releaser(object @lock)
-            {
-                _lock = @lock;
-            }
-
-            public void Dispose()
-            {
-                Monitor.Exit(_lock);
             }
         }
     }
