@@ -1,5 +1,4 @@
-// Stands in for the client library's map loader, which follows a map and its items' states on the
-// server; this one reads the map from the stand-in server when asked and reports no live states.
+// Stands in for the client library's map loader: reads a map from the stand-in server when asked, reports no live states.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,4 @@
-// Stands in for the native viewport renderer; it has no Direct2D target, so it asks its handler
-// whether a frame is due and counts the frames it would draw.
+// Stands in for the native viewport renderer: with no Direct2D target it only asks its handler whether a frame is due.
 using System;
 using System.Windows;
 
