@@ -34,6 +34,8 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.UserButton, () => new DetailViews.UserButton.UserButtonView() },
             { CSObjectTypes.SoftwareCounter, () => new DetailViews.Counter.CounterView() },
             { CSObjectTypes.AccessControlConfig, () => new DetailViews.AccessControlConfig.AccessControlConfigView() },
+            { CSObjectTypes.ClientUnit, () => new DetailViews.WebPage.WebPageView() },
+            { CSObjectTypes.QuickAccessItem, () => new DetailViews.QuickAccess.QuickAccessItemView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)
