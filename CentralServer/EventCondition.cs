@@ -13,5 +13,20 @@ namespace CentralServer
         {
             get { return ResourceType.EventCondition; }
         }
+
+        /// <summary>
+        /// The server that keeps the condition's state.
+        /// </summary>
+        public int ServerId { get; set; }
+
+        /// <summary>
+        /// The state the condition starts in.
+        /// </summary>
+        public bool DefaultState { get; set; }
+
+        /// <summary>
+        /// Whether the server keeps the state across its restarts.
+        /// </summary>
+        public bool SaveState { get; set; }
     }
 }

@@ -33,6 +33,7 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.GlobalEvent, () => new DetailViews.GlobalEvent.GlobalEventView() },
             { CSObjectTypes.UserButton, () => new DetailViews.UserButton.UserButtonView() },
             { CSObjectTypes.SoftwareCounter, () => new DetailViews.Counter.CounterView() },
+            { CSObjectTypes.EventCondition, () => new DetailViews.EventCondition.EventConditionView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)

@@ -531,5 +531,7 @@ namespace Garvanex.Shell.Properties
         public static string RegisterSizeFormatter_Format => ResourceManager.GetString(nameof(RegisterSizeFormatter_Format), Culture);
         public static string AuditJournalTableView_EventColumn_Caption => ResourceManager.GetString(nameof(AuditJournalTableView_EventColumn_Caption), Culture);
         public static string AuditJournalTableView_DetailsColumn_Caption => ResourceManager.GetString(nameof(AuditJournalTableView_DetailsColumn_Caption), Culture);
+        public static string Lookups_On => ResourceManager.GetString(nameof(Lookups_On), Culture);
+        public static string Lookups_Off => ResourceManager.GetString(nameof(Lookups_Off), Culture);
     }
 }

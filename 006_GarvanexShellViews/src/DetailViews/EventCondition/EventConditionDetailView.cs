@@ -56,7 +56,7 @@ namespace Garvanex.Shell.Views.DetailViews.EventCondition
         {
             var viewModel = _viewModel;
 
-            ControlBindings.AddBinding(_titleDetailedTextbox.TextEdit, x => x.EditValue, viewModel, x => x.Title,
+            ControlBindings.AddBinding(_titleDetailedTextbox.TextEdit, x => x.EditValue, viewModel, x => x.Title, null, null,
                 DataSourceUpdateMode.OnPropertyChanged);
 
             // Server is display-only; ServerId 0 means none chosen, so it shows the "none" text
@@ -71,10 +71,10 @@ namespace Garvanex.Shell.Views.DetailViews.EventCondition
             // condition is new.
             ControlBindings.AddCommandBinding(_serverEdit.GarvanexIconTextEditButton.SimpleButton, viewModel.SelectServerCommand);
 
-            ControlBindings.AddBinding(_defaultState.LookUpEdit, x => x.EditValue, viewModel, x => x.DefaultState,
+            ControlBindings.AddBinding(_defaultState.LookUpEdit, x => x.EditValue, viewModel, x => x.DefaultState, null, null,
                 DataSourceUpdateMode.OnPropertyChanged);
 
-            ControlBindings.AddBinding(_saveState.CheckEdit, x => x.EditValue, viewModel, x => x.SaveState,
+            ControlBindings.AddBinding(_saveState.CheckEdit, x => x.EditValue, viewModel, x => x.SaveState, null, null,
                 DataSourceUpdateMode.OnPropertyChanged);
 
             ControlBindings.Register(new DxPropertyErrorManager(this) { DataSource = ViewModel });

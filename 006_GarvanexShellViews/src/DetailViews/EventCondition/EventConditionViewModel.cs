@@ -1,5 +1,4 @@
 using CentralServer;
-using Garvanex.Shell.Views.DetailViews.SupervisedObject;
 
 namespace Garvanex.Shell.Views.DetailViews.EventCondition
 {
@@ -8,7 +7,7 @@ namespace Garvanex.Shell.Views.DetailViews.EventCondition
         #region Constructor
 
         public EventConditionViewModel()
-            : base(default(DatabaseType))
+            : base(DatabaseType.Configuration)
         {
             PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.Details));
         }

@@ -27,5 +27,20 @@ namespace Garvanex.Shell
         {
             get { return Enum.GetValues(typeof(RunProgramWindowMode)).Cast<RunProgramWindowMode>().ToLookupEntries().ToList(); }
         }
+
+        /// <summary>
+        /// A yes/no setting shown as on (true) and off (false).
+        /// </summary>
+        public IList<LookupEntry<bool>> BoolOnOffLookup
+        {
+            get
+            {
+                return new List<LookupEntry<bool>>
+                {
+                    new LookupEntry<bool>(true, Properties.Resources.Lookups_On),
+                    new LookupEntry<bool>(false, Properties.Resources.Lookups_Off)
+                };
+            }
+        }
     }
 }

@@ -1,0 +1,95 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using CentralServer;
+using Garvanex.Controls;
+using Garvanex.Controls.UserControls;
+using Garvanex.Data;
+using Garvanex.Infrastructure.Bindings;
+using Garvanex.Shell;
+using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.EventCondition;
+using Garvanex.Views;
+using Xunit;
+using ErrorInfo = DevExpress.XtraEditors.DXErrorProvider.ErrorInfo;
+
+namespace Garvanex.Tests.Shell
+{
+    /// <summary>
+    /// The editors of the objects rules work with (event conditions, tags, subjects, variables,
+    /// indicators) and the event-action rules wizard, as the shell opens them, saving to and
+    /// reading from the server stand-in.
+    /// </summary>
+    public class RulesPagesTests : StandInSessionTest
+    {
+        public RulesPagesTests()
+        {
+            if (UiGlobals.ImageStore16 == null)
+            {
+                Program.LoadImageStores();
+            }
+            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
+        }
+
+        /// <summary>
+        /// Opens the editor view on the object (0: a new one) as the tables do, shows it in a
+        /// window, lets the test edit it, then accepts it.
+        /// </summary>
+        private static TViewModel Accept<TViewModel>(CsObjectView view, int id, ResourceContext context, Action<Form, TViewModel> edit)
+            where TViewModel : BaseObjectViewModel, ICSObjectViewModel
+        {
+            view.CreatePages();
+            var editor = (TViewModel)view.ViewModel;
+            editor.Open(id, context);
+            var wrapper = new ViewWrapper { View = view, ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons };
+            using (var form = new Form())
+            {
+                form.Controls.Add(wrapper);
+                form.Show();
+                Application.DoEvents();
+                edit(form, editor);
+                form.ValidateChildren();
+                ((Button)wrapper.AcceptButton).PerformClick();
+            }
+
+            return editor;
+        }
+
+        private static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true).Single();
+        }
+
+        private static string ErrorOf(ValidatableViewModel page, string propertyName)
+        {
+            var info = new ErrorInfo();
+            page.GetPropertyError(propertyName, info);
+            return info.ErrorText;
+        }
+
+        private global::CentralServer.Server BuiltInServer => Session.DataManager.LoadObjectEx<global::CentralServer.Server>(SystemId.BuiltInCentralServerId);
+
+        [Fact]
+        public void ANewEventConditionIsStoredOnTheContextsServerAndReopensWithItsValues()
+        {
+            var editor = Accept<EventConditionViewModel>(new EventConditionView(), 0, new ResourceContext { Server = BuiltInServer }, (form, vm) =>
+            {
+                Find<GarvanexTextBox>(form, "_titleDetailedTextbox").Edit.EditValue = "Door open";
+                Find<GarvanexCheckBox>(form, "_saveState").Edit.EditValue = true;
+            });
+
+            Assert.True(editor.Result.IsApplied);
+            var stored = Session.DataManager.LoadObjectEx<global::CentralServer.EventCondition>(editor.Result.Id);
+            Assert.Equal("Door open", stored.Title);
+            Assert.Equal(SystemId.BuiltInCentralServerId, stored.ServerId);
+            Assert.True(stored.SaveState);
+
+            var reopened = OpenEditor<EventConditionViewModel, EventConditionDetailViewModel>(stored.Id);
+            var page = reopened.GetViewModel<EventConditionDetailViewModel>(PageViewType.Details);
+            Assert.Equal("Door open", page.Title);
+            Assert.False(page.SelectServerCommand.CanExecute(null));
+            page.Title = " ";
+            Assert.NotEmpty(ErrorOf(page, nameof(page.Title)));
+        }
+    }
+}
