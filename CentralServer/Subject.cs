@@ -9,5 +9,19 @@ namespace CentralServer
     [CSObjectType(CSObjectTypes.Subject)]
     public abstract class Subject : Resource
     {
+        /// <summary>
+        /// The subject's colour, as ARGB.
+        /// </summary>
+        public int ArgbColor { get; set; }
+
+        /// <summary>
+        /// The text recognitions are matched against.
+        /// </summary>
+        public string Pattern { get; set; }
+
+        /// <summary>
+        /// Whether the pattern is a mask (with wildcards) rather than the exact text.
+        /// </summary>
+        public bool Mask { get; set; }
     }
 }

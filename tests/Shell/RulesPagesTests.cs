@@ -8,7 +8,11 @@ using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell;
 using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.ViewModels.DetailViewModels.SubjectLpr;
 using Garvanex.Shell.Views.DetailViews.EventCondition;
+using Garvanex.Shell.Views.DetailViews.SubjectFr;
+using Garvanex.Shell.Views.DetailViews.SubjectLpr;
+using Garvanex.Shell.Views.DetailViews.Tag;
 using Garvanex.Views;
 using Xunit;
 using ErrorInfo = DevExpress.XtraEditors.DXErrorProvider.ErrorInfo;
@@ -91,5 +95,63 @@ namespace Garvanex.Tests.Shell
             page.Title = " ";
             Assert.NotEmpty(ErrorOf(page, nameof(page.Title)));
         }
-    }
+    
+        [Fact]
+        public void ATagIsStoredWithItsColourAndSubjectKindsAndReopensWithThem()
+        {
+            var editor = Accept<TagViewModel>(new TagView(), 0, null, (form, vm) =>
+            {
+                Find<GarvanexTextBox>(form, "_title").Edit.EditValue = "VIP";
+                var page = vm.GetViewModel<TagDetailViewModel>(PageViewType.Details);
+                page.Color = System.Drawing.Color.Red;
+                page.IsFr = true;
+            });
+
+            var stored = Session.DataManager.LoadObjectEx<global::CentralServer.Tag>(editor.Result.Id);
+            Assert.Equal("VIP", stored.Title);
+            Assert.Equal(System.Drawing.Color.Red.ToArgb(), stored.ArgbColor);
+            Assert.Equal(global::CentralServer.Tag.Flags.Fr, stored.TagFlags);
+
+            var reopened = OpenEditor<TagViewModel, TagDetailViewModel>(stored.Id).GetViewModel<TagDetailViewModel>(PageViewType.Details);
+            Assert.True(reopened.IsFr);
+            Assert.False(reopened.IsLpr);
+            Assert.Equal(System.Drawing.Color.Red.ToArgb(), reopened.Color.ToArgb());
+        }
+
+        [Fact]
+        public void ALicencePlateSubjectIsStoredWithItsPatternAndNeedsOne()
+        {
+            var view = new SubjectView<SubjectLpr>(() => new SubjectLprDetailView { ViewModel = new SubjectLprDetailViewModel() });
+            var editor = Accept<SubjectViewModel<SubjectLpr>>(view, 0, null, (form, vm) =>
+            {
+                Find<GarvanexTextBox>(form, "_title").Edit.EditValue = "Fleet";
+                Find<GarvanexTextBox>(form, "_pattern").Edit.EditValue = "A*123";
+                Find<GarvanexCheckBox>(form, "_mask").Edit.EditValue = true;
+            });
+
+            var stored = Session.DataManager.LoadObjectEx<SubjectLpr>(editor.Result.Id);
+            Assert.Equal("A*123", stored.Pattern);
+            Assert.True(stored.Mask);
+
+            var page = OpenEditor<SubjectViewModel<SubjectLpr>, SubjectLprDetailViewModel>(stored.Id).GetViewModel<SubjectLprDetailViewModel>(PageViewType.Details);
+            Assert.Equal("Fleet", page.Title);
+            page.Pattern = "";
+            Assert.NotEmpty(ErrorOf(page, nameof(page.Pattern)));
+        }
+
+        [Fact]
+        public void AFaceSubjectIsStoredAsAFaceSubject()
+        {
+            var view = new SubjectView<SubjectFr>(() => new SubjectFrDetailView { ViewModel = new SubjectFrDetailViewModel() });
+            var editor = Accept<SubjectViewModel<SubjectFr>>(view, 0, null, (form, vm) =>
+            {
+                Find<GarvanexTextBox>(form, "_title").Edit.EditValue = "Staff";
+                Find<GarvanexTextBox>(form, "_pattern").Edit.EditValue = "staff-*";
+            });
+
+            var stored = Session.DataManager.LoadObjectEx<SubjectFr>(editor.Result.Id);
+            Assert.IsType<SubjectFr>(stored);
+            Assert.Equal("staff-*", stored.Pattern);
+        }
+}
 }

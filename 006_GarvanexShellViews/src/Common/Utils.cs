@@ -34,6 +34,8 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.UserButton, () => new DetailViews.UserButton.UserButtonView() },
             { CSObjectTypes.SoftwareCounter, () => new DetailViews.Counter.CounterView() },
             { CSObjectTypes.EventCondition, () => new DetailViews.EventCondition.EventConditionView() },
+            { CSObjectTypes.Tag, () => new DetailViews.Tag.TagView() },
+            { CSObjectTypes.Subject, NewSubjectLprView },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)
@@ -66,6 +68,12 @@ namespace Garvanex.Shell.Views.Common
             if (csObject is GeoMap)
             {
                 return OpenEditor(() => new DetailViews.GeoMap.GeoMapView(), csObject.Id, context);
+            }
+
+            // Face subjects are stored under the subject type as licence-plate ones, but have their own page.
+            if (csObject is SubjectFr)
+            {
+                return OpenEditor(NewSubjectFrView, csObject.Id, context);
             }
 
             return OpenEditor(csObject.ObjectType, csObject.Id, context);

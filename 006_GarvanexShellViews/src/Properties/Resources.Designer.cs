@@ -533,5 +533,8 @@ namespace Garvanex.Shell.Properties
         public static string AuditJournalTableView_DetailsColumn_Caption => ResourceManager.GetString(nameof(AuditJournalTableView_DetailsColumn_Caption), Culture);
         public static string Lookups_On => ResourceManager.GetString(nameof(Lookups_On), Culture);
         public static string Lookups_Off => ResourceManager.GetString(nameof(Lookups_Off), Culture);
+        public static string TagView_Text => ResourceManager.GetString(nameof(TagView_Text), Culture);
+        public static string SubjectView_Text => ResourceManager.GetString(nameof(SubjectView_Text), Culture);
+        public static string SubjectsTableViewModel_NewFaceSubject_Text => ResourceManager.GetString(nameof(SubjectsTableViewModel_NewFaceSubject_Text), Culture);
     }
 }

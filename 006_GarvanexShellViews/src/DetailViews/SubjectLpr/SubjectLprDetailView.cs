@@ -3,11 +3,8 @@ using System.Windows.Forms;
 using Garvanex.Shell.ViewModels.DetailViewModels.SubjectLpr;
 using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Model;
-using Garvanex.ModelComponents;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
-using Garvanex.Shell.Themes;
 
 namespace Garvanex.Shell.Views.DetailViews.SubjectLpr
 {

@@ -1,0 +1,9 @@
+namespace Garvanex.Shell.ViewModels.DetailViewModels.SubjectLpr
+{
+    /// <summary>
+    /// Edits one licence-plate subject.
+    /// </summary>
+    public class SubjectLprDetailViewModel : Views.DetailViews.SubjectDetailViewModel<CentralServer.SubjectLpr>
+    {
+    }
+}
