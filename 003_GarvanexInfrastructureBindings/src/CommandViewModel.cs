@@ -238,6 +238,16 @@ namespace Garvanex.Infrastructure.Bindings
         }
 
         /// <summary>
+        /// Makes a command of the two methods, adds it to the tracked commands and returns it.
+        /// </summary>
+        protected ICommand RegisterCommand(System.Action execute, Func<bool> canExecute)
+        {
+            var command = new Garvanex.Infrastructure.Bindings.Commands.HardCommand(execute, canExecute);
+            RegisterCommand(command);
+            return command;
+        }
+
+        /// <summary>
         /// Добавить дополнительный контролируемый контроллер отображения
         /// </summary>
         protected void RegisterSubModel(Expression<Func<object>> selectorExpression)

@@ -13,6 +13,7 @@ using Garvanex.Shell.Views.DetailViews.EventCondition;
 using Garvanex.Shell.Views.DetailViews.SubjectFr;
 using Garvanex.Shell.Views.DetailViews.SubjectLpr;
 using Garvanex.Shell.Views.DetailViews.Tag;
+using Garvanex.Shell.Views.Wizards.EventActionRules;
 using Garvanex.Views;
 using Xunit;
 using ErrorInfo = DevExpress.XtraEditors.DXErrorProvider.ErrorInfo;
@@ -152,6 +153,119 @@ namespace Garvanex.Tests.Shell
             var stored = Session.DataManager.LoadObjectEx<SubjectFr>(editor.Result.Id);
             Assert.IsType<SubjectFr>(stored);
             Assert.Equal("staff-*", stored.Pattern);
+        }
+
+        [Fact]
+        public void TheWizardMakesOneRulePerPickedEventAndActionPairKeepingTheRulesThatExist()
+        {
+            var door = Add(new Event { Title = "Door opened", EventType = EventTypes.DataSource });
+            var alarm = Add(new Event { Title = "Alarm", EventType = EventTypes.DataSource });
+            var log = Add(new global::CentralServer.Action { Title = "Log it", ActionType = ActionTypes.WriteToApplicationLogAction });
+            var existing = Add(new EventActionRule { EventId = door.Id, ActionId = log.Id });
+
+            var wizard = new EventsActionRulesConfiguratorViewModel();
+            wizard.Load();
+            Assert.Single(wizard.Rules.Items);
+            wizard.Events.SetSelectedItems(wizard.Events.Items.Where(x => x.Item.Id == door.Id || x.Item.Id == alarm.Id).ToList());
+            wizard.Actions.SetSelectedItems(wizard.Actions.Items.Where(x => x.Item.Id == log.Id).ToList());
+            Assert.True(wizard.AddActionCommand.CanExecute(null));
+            wizard.AddActionCommand.Execute(null);
+            wizard.OkCommand.Execute(null);
+
+            var stored = Session.DataManager.GetObjects(new ObjectRequestEx { ObjectTypes = { CSObjectTypes.EventActionRule } })
+                .GetCsObjects<EventActionRule>().OrderBy(x => x.Id).ToList();
+            Assert.Equal(2, stored.Count);
+            Assert.Contains(stored, x => x.Id == existing.Id && x.EventId == door.Id);
+            Assert.Contains(stored, x => x.Id != existing.Id && x.EventId == alarm.Id && x.ActionId == log.Id);
+        }
+
+        [Fact]
+        public void RemovedRulesAreDeletedOnSave()
+        {
+            var door = Add(new Event { Title = "Door opened", EventType = EventTypes.DataSource });
+            var rule = Add(new EventActionRule { EventId = door.Id });
+            var wizard = new EventsActionRulesConfiguratorViewModel();
+            wizard.Load();
+            wizard.Rules.SetSelectedItems(wizard.Rules.Items.ToList());
+            wizard.RemoveRulesCommand.Execute(null);
+            wizard.Save();
+
+            Assert.Empty(Session.DataManager.GetObjects(new ObjectRequestEx { ObjectTypes = { CSObjectTypes.EventActionRule } }).GetCsObjects<EventActionRule>());
+            Assert.Empty(wizard.Rules.Items);
+        }
+
+        [Fact]
+        public void RulesOfOneEventFromOneSourceAreGroupedTogether()
+        {
+            var a = new RuleGridItem(new EventActionRule { Id = 1, EventId = 10, SourceId = 3, ActionId = 20 });
+            var b = new RuleGridItem(new EventActionRule { Id = 2, EventId = 10, SourceId = 3, ActionId = 21 });
+            var otherSource = new RuleGridItem(new EventActionRule { Id = 3, EventId = 10, SourceId = 4, ActionId = 20 });
+            var otherEvent = new RuleGridItem(new EventActionRule { Id = 4, EventId = 11, SourceId = 3, ActionId = 20 });
+
+            var groups = new[] { a, b, otherSource, otherEvent }.GroupBy(x => x, RuleGridItem.EventComparer).ToList();
+            Assert.Equal(3, groups.Count);
+            Assert.Equal(new[] { a, b }, groups[0]);
+            Assert.True(RuleGridItem.GetKeyEqualityComparer().Equals(a, new RuleGridItem(new EventActionRule { Id = 1 })));
+        }
+
+        [Fact]
+        public void ThePauseTimerOfRulesThatDisagreeOpensAtZeroResettableAndItsNewTimeIsKeptInMilliseconds()
+        {
+            var wizard = new EventsActionRulesConfiguratorViewModel();
+            wizard.Load();
+            var rules = new[]
+            {
+                new RuleGridItem(new EventActionRule { Id = -1, PauseTime = 5000, PauseMode = EventActionRulePauseMode.Resettable }),
+                new RuleGridItem(new EventActionRule { Id = -2, PauseTime = 7000, PauseMode = EventActionRulePauseMode.NonResettable }),
+            };
+            wizard.Rules.AddItems(rules);
+            wizard.Rules.SetSelectedItems(wizard.Rules.Items.ToList());
+
+            TimeSpan shownDelay = TimeSpan.MaxValue;
+            var shownMode = EventActionRulePauseMode.NonResettable;
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var dialog in Application.OpenForms.OfType<ViewDialog>().ToList())
+                    {
+                        var pause = (PauseTimerViewModel)dialog.DialogViewModel;
+                        shownDelay = pause.Delay;
+                        shownMode = pause.PauseMode;
+                        pause.Delay = TimeSpan.FromSeconds(90);
+                        pause.PauseMode = EventActionRulePauseMode.NonResettable;
+                        pause.OkCommand.Execute(null);
+                    }
+                };
+                timer.Start();
+                wizard.Rules.SetDelayTimerCommand.Execute(null);
+            }
+
+            Assert.Equal(TimeSpan.Zero, shownDelay);
+            Assert.Equal(EventActionRulePauseMode.Resettable, shownMode);
+            Assert.All(wizard.Rules.Items, x => Assert.Equal(90000, x.Rule.PauseTime));
+            Assert.All(wizard.Rules.Items, x => Assert.Equal(EventActionRulePauseMode.NonResettable, x.Rule.PauseMode));
+        }
+
+        [Fact]
+        public void TheParameterPickerIsOfferedOnlyForRulesWhoseActionsTakeOneKindOfParameter()
+        {
+            var snapshot = Add(new global::CentralServer.Action { Title = "Snapshot", ActionType = ActionTypes.ExportSnapshotAction });
+            var bookmark = Add(new global::CentralServer.Action { Title = "Bookmark", ActionType = ActionTypes.CreateBookmarkAction });
+            var wizard = new EventsActionRulesConfiguratorViewModel();
+            wizard.Load();
+            var first = new RuleGridItem(new EventActionRule { Id = -1, EventId = 1, ActionId = snapshot.Id });
+            var second = new RuleGridItem(new EventActionRule { Id = -2, EventId = 2, ActionId = snapshot.Id });
+            var third = new RuleGridItem(new EventActionRule { Id = -3, EventId = 3, ActionId = bookmark.Id });
+            wizard.Rules.AddItems(new[] { first, second, third });
+
+            wizard.Rules.SetSelectedItems(new[] { first, second });
+            Assert.True(wizard.Rules.Param1Command.CanExecute(null));
+            Assert.Equal(ParamType.ChannelForSnapshot, wizard.Rules.Param1CommandProperty.Value);
+
+            wizard.Rules.SetSelectedItems(new[] { first, third });
+            Assert.False(wizard.Rules.Param1Command.CanExecute(null));
+            Assert.Equal(ParamType.None, wizard.Rules.Param1CommandProperty.Value);
         }
 }
 }

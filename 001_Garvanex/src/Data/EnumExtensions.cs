@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Reflection;
 
@@ -14,6 +15,15 @@ namespace Garvanex.Data
         {
             FieldInfo field = value.GetType().GetField(value.ToString(), BindingFlags.Public | BindingFlags.Static);
             return field?.GetCustomAttribute<DisplayAttribute>(false)?.GetName() ?? value.ToString();
+        }
+
+        /// <summary>
+        /// The attributes of type T on the value's enum member; none for a value that is no single member.
+        /// </summary>
+        public static IEnumerable<T> GetEnumAttributes<T>(this Enum value) where T : Attribute
+        {
+            FieldInfo field = value.GetType().GetField(value.ToString(), BindingFlags.Public | BindingFlags.Static);
+            return field == null ? new T[0] : field.GetCustomAttributes<T>(false);
         }
     }
 }

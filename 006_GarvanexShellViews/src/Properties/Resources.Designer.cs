@@ -536,5 +536,17 @@ namespace Garvanex.Shell.Properties
         public static string TagView_Text => ResourceManager.GetString(nameof(TagView_Text), Culture);
         public static string SubjectView_Text => ResourceManager.GetString(nameof(SubjectView_Text), Culture);
         public static string SubjectsTableViewModel_NewFaceSubject_Text => ResourceManager.GetString(nameof(SubjectsTableViewModel_NewFaceSubject_Text), Culture);
+        public static string ParamType_None => ResourceManager.GetString(nameof(ParamType_None), Culture);
+        public static string ParamType_Channel => ResourceManager.GetString(nameof(ParamType_Channel), Culture);
+        public static string ParamType_Camera => ResourceManager.GetString(nameof(ParamType_Camera), Culture);
+        public static string ParamType_AccessControlDoor => ResourceManager.GetString(nameof(ParamType_AccessControlDoor), Culture);
+        public static string ParamType_AccessControlSecurityPartition => ResourceManager.GetString(nameof(ParamType_AccessControlSecurityPartition), Culture);
+        public static string ParamType_AccessControlSecurityZone => ResourceManager.GetString(nameof(ParamType_AccessControlSecurityZone), Culture);
+        public static string ParamType_AccessControlSecurityOutput => ResourceManager.GetString(nameof(ParamType_AccessControlSecurityOutput), Culture);
+        public static string EventActionRulePauseMode_Resettable => ResourceManager.GetString(nameof(EventActionRulePauseMode_Resettable), Culture);
+        public static string EventActionRulePauseMode_NonResettable => ResourceManager.GetString(nameof(EventActionRulePauseMode_NonResettable), Culture);
+        public static string CsObjectHelpers_Timer_Format => ResourceManager.GetString(nameof(CsObjectHelpers_Timer_Format), Culture);
+        public static string EventsActionRulesConfiguratorViewModel_Caption => ResourceManager.GetString(nameof(EventsActionRulesConfiguratorViewModel_Caption), Culture);
+        public static string EventActionRulesTableViewModel_Configure_Text => ResourceManager.GetString(nameof(EventActionRulesTableViewModel_Configure_Text), Culture);
     }
 }

@@ -22,5 +22,43 @@ namespace Garvanex.Infrastructure.Tools
         {
             return "<color=" + color.A + "," + color.R + "," + color.G + "," + color.B + ">" + text + "</color>";
         }
+
+        /// <summary>
+        /// Where an image tag sits against the text line around it.
+        /// </summary>
+        public enum ImageVerticalAlignment
+        {
+            Default,
+            Top,
+            Middle,
+            Bottom
+        }
+
+        /// <summary>
+        /// The text followed by the image tag of the type, aligned as given.
+        /// </summary>
+        public static string AppendImageTag(string text, ImageType imageType, ImageVerticalAlignment alignment)
+        {
+            var tag = alignment == ImageVerticalAlignment.Default
+                ? CreateImageTag(imageType)
+                : "<image=" + imageType + ";align=" + alignment.ToString().ToLowerInvariant() + ">";
+            return text + tag;
+        }
+
+        /// <summary>
+        /// The text drawn in italics.
+        /// </summary>
+        public static string Italize(string text)
+        {
+            return "<i>" + text + "</i>";
+        }
+
+        /// <summary>
+        /// The text with its '&lt;' and '&gt;' escaped, so it draws as written and not as markup.
+        /// </summary>
+        public static string EscapeHtmlTags(string text)
+        {
+            return text?.Replace("<", "&lt;").Replace(">", "&gt;");
+        }
     }
 }

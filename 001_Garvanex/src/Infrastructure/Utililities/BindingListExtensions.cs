@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 
 namespace Garvanex.Infrastructure.Utililities
 {
@@ -32,6 +33,22 @@ namespace Garvanex.Infrastructure.Utililities
             foreach (var item in items)
             {
                 list.Add(item);
+            }
+        }
+
+        /// <summary>
+        /// Replaces the list's items with the given ones, telling its listeners once (a reset).
+        /// </summary>
+        public static void Reset<T>(this BindingList<T> list, IEnumerable<T> items)
+        {
+            var newItems = items.ToList();
+            using (list.SuspendListChangedEvents(true))
+            {
+                list.Clear();
+                foreach (var item in newItems)
+                {
+                    list.Add(item);
+                }
             }
         }
     }

@@ -40,5 +40,19 @@ namespace Garvanex.Infrastructure.Utililities
 
             return new string(chars);
         }
+
+        /// <summary>
+        /// A hash of the values together, for a key made of several parts.
+        /// </summary>
+        public static int GetHashCode(params object[] values)
+        {
+            var hash = 17;
+            foreach (var value in values)
+            {
+                hash = hash * 31 + (value?.GetHashCode() ?? 0);
+            }
+
+            return hash;
+        }
     }
 }

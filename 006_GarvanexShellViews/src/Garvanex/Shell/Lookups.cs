@@ -42,5 +42,20 @@ namespace Garvanex.Shell
                 };
             }
         }
+
+        /// <summary>
+        /// The modes of a rule's pause timer.
+        /// </summary>
+        public IList<LookupEntry<EventActionRulePauseMode>> EventActionRulePauseModes
+        {
+            get
+            {
+                return new List<LookupEntry<EventActionRulePauseMode>>
+                {
+                    new LookupEntry<EventActionRulePauseMode>(EventActionRulePauseMode.Resettable, Properties.Resources.EventActionRulePauseMode_Resettable),
+                    new LookupEntry<EventActionRulePauseMode>(EventActionRulePauseMode.NonResettable, Properties.Resources.EventActionRulePauseMode_NonResettable)
+                };
+            }
+        }
     }
 }

@@ -5,9 +5,7 @@ using Garvanex.Controls.Grids.CustomGrid;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.Layouts;
-using Garvanex.Controls.Shapes;
 using Garvanex.Controls.UserControls;
-using Garvanex.Resources;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.Wizards.EventActionRules

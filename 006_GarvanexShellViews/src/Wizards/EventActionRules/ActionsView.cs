@@ -9,6 +9,7 @@ using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.DetailViews;
 using DevExpress.Data;
+using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Base.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
@@ -25,7 +26,7 @@ namespace Garvanex.Shell.Views.Wizards.EventActionRules
 
             _gridView.DefaultUi();
             _gridView.DefaultGroupUi();
-            _addButton.Image = Properties.Images.icon_16_add;
+            _addButton.Image = Garvanex.Images.icon_16_add;
 
             Header.SearchControl.SearchTextChanged += _searchControl_SearchTextChanged;
 

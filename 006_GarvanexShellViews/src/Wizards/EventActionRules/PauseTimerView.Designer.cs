@@ -8,9 +8,7 @@ using Garvanex.Controls.Editors;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.Layouts;
-using Garvanex.Controls.Shapes;
 using Garvanex.Controls.UserControls;
-using Garvanex.Resources;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 

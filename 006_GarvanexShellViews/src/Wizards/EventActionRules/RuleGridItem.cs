@@ -180,33 +180,32 @@ namespace Garvanex.Shell.Views.Wizards.EventActionRules
 
 			switch (action.ActionType)
 			{
-				case ActionTypes.CreateSnapshot:
-				case ActionTypes.CreateSnapshotWithCallback:
+				case ActionTypes.ExportSnapshotAction:
+				case ActionTypes.SendMailAndSnapshotAction:
 					return ParamType.ChannelForSnapshot;
 
-				case ActionTypes.SendEventsToClient:
+				case ActionTypes.SendEventToClientAction:
 					return ParamType.ChannelForSendEventToClient;
 
-				case ActionTypes.CreateBookmark:
+				case ActionTypes.CreateBookmarkAction:
 					return ParamType.ChannelForCreateBookmark;
 
-				case ActionTypes.SendIpv4BroadcastMessage:
+				case ActionTypes.BolidOrionAction:
 					return ParamType.ChannelForBolidOrionCamera;
 
-				case ActionTypes.ChangeAccessControlDoorGroupAccess:
+				case ActionTypes.ManageAccessControlDoorAction:
 					return ParamType.AccessControlDoor;
 
-				case ActionTypes.SetSecurityPartitionMode:
+				case ActionTypes.ManageAccessControlPartitionAction:
 					return ParamType.AccessControlSecurityPartition;
 
-				case ActionTypes.SetSecurityZoneSecurityState:
+				case ActionTypes.ManageAccessControlZoneAction:
 					return ParamType.AccessControlSecurityZone;
 
-				case ActionTypes.SetSecurityOutputState:
+				case ActionTypes.ManageAccessControlOutputAction:
 					return ParamType.AccessControlSecurityOutput;
 
-				case ActionTypes.EventProcessed:
-				case ActionTypes.ReportResourceAsWorking:
+				case ActionTypes.ChannelAction:
 					return ParamType.Channel;
 
 				default:

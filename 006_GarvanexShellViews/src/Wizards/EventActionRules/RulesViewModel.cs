@@ -3,11 +3,12 @@ using Garvanex.Shell.Views.Common;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Data;
-using Garvanex.CentralServer;
+using CentralServer;
 using Garvanex.Infrastructure.Extensions;
 using Garvanex.Shell.Helpers;
 using System.Linq;
 using System.Collections.Generic;
+using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Utililities.Controls;
 
 namespace Garvanex.Shell.Views.Wizards.EventActionRules

@@ -15,5 +15,9 @@ namespace Garvanex.Infrastructure.Bindings.Commands
         /// The control takes the state once, when it is bound.
         /// </summary>
         OneTime = 4,
+        /// <summary>
+        /// As Enabled: the control follows the command's state (the dialogs' and lists' buttons).
+        /// </summary>
+        ExecuteOnceResetUnlessDefined = Enabled | 8,
     }
 }

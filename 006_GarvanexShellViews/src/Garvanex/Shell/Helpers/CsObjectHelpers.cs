@@ -189,5 +189,34 @@ namespace Garvanex.Shell.Helpers
         {
             return csObjectType.GetCsObjectInfo().ImageType;
         }
+
+        /// <summary>
+        /// A rule's pause as the rules list shows it: the time (from milliseconds) with its mode.
+        /// </summary>
+        public static string GetTimerString(int pauseTime, EventActionRulePauseMode pauseMode)
+        {
+            var mode = pauseMode == EventActionRulePauseMode.Resettable
+                ? Resources.EventActionRulePauseMode_Resettable
+                : Resources.EventActionRulePauseMode_NonResettable;
+            return string.Format(Resources.CsObjectHelpers_Timer_Format, System.TimeSpan.FromMilliseconds(pauseTime), mode);
+        }
+
+        /// <summary>
+        /// A rule's action as the rules list shows it, in HTML led by its icon; null for no action.
+        /// The target and the parameter are shown by the list beside it.
+        /// </summary>
+        public static string GetActionHtmlDisplayString(int actionId, int targetId, int actionParameter, EntitySet cache)
+        {
+            return GetResourceImageDisplayString(actionId, cache);
+        }
+
+        /// <summary>
+        /// The parameter a rule's action takes when none is picked: the one its action is
+        /// configured with (0 when the action is not cached).
+        /// </summary>
+        public static int GetDefaultActionParameterId(this EventActionRule rule, EntitySet cache)
+        {
+            return cache.GetItemOrDefault<Action>(rule.ActionId)?.ResourceParameterId ?? 0;
+        }
     }
 }

@@ -9,7 +9,7 @@ namespace Garvanex.Shell.Helpers
     /// </summary>
     public static class ImageHelper
     {
-        public static System.Drawing.Image GetImage16(Garvanex.ImageType imageType)
+        public static System.Drawing.Image GetImage16(this Garvanex.ImageType imageType)
         {
             return Garvanex.Controls.UiGlobals.ImageStore16.GetImage(imageType);
         }
