@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Controls;
+using Garvanex.Controls.Controls;
 using Garvanex.Controls.UserControls;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings;
@@ -266,6 +267,32 @@ namespace Garvanex.Tests.Shell
             wizard.Rules.SetSelectedItems(new[] { first, third });
             Assert.False(wizard.Rules.Param1Command.CanExecute(null));
             Assert.Equal(ParamType.None, wizard.Rules.Param1CommandProperty.Value);
+        }
+
+        [Fact]
+        public void TheWizardsDialogAddsTheRuleOfTheEventPickedInItsListAndTheFocusedActionAndSavesItOnOk()
+        {
+            var door = Add(new Event { Title = "Door opened", EventType = EventTypes.DataSource });
+            var log = Add(new global::CentralServer.Action { Title = "Log it", ActionType = ActionTypes.WriteToApplicationLogAction, TargetId = SystemId.BuiltInCentralServerId });
+            var wizard = new EventsActionRulesConfiguratorViewModel();
+            wizard.Load();
+            using (var form = new Form())
+            {
+                form.Controls.Add(new EventsActionRulesConfiguratorView(wizard) { Dock = DockStyle.Fill });
+                form.Show();
+                Application.DoEvents();
+                var events = Find<ListBox>(form, "_events");
+                events.ClearSelected();
+                events.SelectedItem = wizard.Events.Items.Single(x => x.Item.Id == door.Id);
+                wizard.Actions.Current = wizard.Actions.Items.Single(x => x.Item.Id == log.Id);
+                Find<GarvanexSimpleButton>(form, "_addRules").PerformClick();
+                Assert.Single(Find<ListBox>(form, "_rules").Items);
+                Find<GarvanexSimpleButton>(form, "_okButton").PerformClick();
+            }
+
+            var stored = Session.DataManager.GetObjects(new ObjectRequestEx { ObjectTypes = { CSObjectTypes.EventActionRule } }).GetCsObjects<EventActionRule>().Single();
+            Assert.Equal(door.Id, stored.EventId);
+            Assert.Equal(log.Id, stored.ActionId);
         }
 }
 }

@@ -548,5 +548,12 @@ namespace Garvanex.Shell.Properties
         public static string CsObjectHelpers_Timer_Format => ResourceManager.GetString(nameof(CsObjectHelpers_Timer_Format), Culture);
         public static string EventsActionRulesConfiguratorViewModel_Caption => ResourceManager.GetString(nameof(EventsActionRulesConfiguratorViewModel_Caption), Culture);
         public static string EventActionRulesTableViewModel_Configure_Text => ResourceManager.GetString(nameof(EventActionRulesTableViewModel_Configure_Text), Culture);
+        public static string EventsActionRulesConfiguratorView_AddRules_Text => ResourceManager.GetString(nameof(EventsActionRulesConfiguratorView_AddRules_Text), Culture);
+        public static string EventsActionRulesConfiguratorView_RemoveRules_Text => ResourceManager.GetString(nameof(EventsActionRulesConfiguratorView_RemoveRules_Text), Culture);
+        public static string EventsActionRulesConfiguratorView_Condition_Text => ResourceManager.GetString(nameof(EventsActionRulesConfiguratorView_Condition_Text), Culture);
+        public static string EventsActionRulesConfiguratorView_Schedule_Text => ResourceManager.GetString(nameof(EventsActionRulesConfiguratorView_Schedule_Text), Culture);
+        public static string EventsActionRulesConfiguratorView_PauseTimer_Text => ResourceManager.GetString(nameof(EventsActionRulesConfiguratorView_PauseTimer_Text), Culture);
+        public static string EventsActionRulesConfiguratorView_Reset_Text => ResourceManager.GetString(nameof(EventsActionRulesConfiguratorView_Reset_Text), Culture);
+        public static string EventsActionRulesConfiguratorView_Parameter_Text => ResourceManager.GetString(nameof(EventsActionRulesConfiguratorView_Parameter_Text), Culture);
     }
 }

@@ -51,6 +51,7 @@ namespace Garvanex.Shell.Views.Wizards.EventActionRules
 			// The commands follow the picks made in the lists.
 			this.Events.SelectedItemsChanged += (s, e) => this.Update();
 			this.Actions.SelectedItemsChanged += (s, e) => this.Update();
+			this.Actions.CurrentChanged += (s, e) => this.Update();
 			this.Rules.SelectedItemsChanged += (s, e) => this.Update();
 		}
 
