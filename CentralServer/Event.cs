@@ -27,6 +27,14 @@ namespace CentralServer
         /// Raised when an outside program reports an event by its id.
         /// </summary>
         ExternalEvent = 9,
+        /// <summary>
+        /// Raised when a variable's value meets a condition (see VariableConditionEventData).
+        /// </summary>
+        VariableCondition = 500,
+        /// <summary>
+        /// Raised by a video-analytics rule of the source channel's camera.
+        /// </summary>
+        VcaEvent = 501,
     }
 
     /// <summary>

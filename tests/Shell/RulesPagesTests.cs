@@ -10,6 +10,7 @@ using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.ViewModels.DetailViewModels.SubjectLpr;
+using Garvanex.Shell.Views.DetailViews.Event;
 using Garvanex.Shell.Views.DetailViews.EventCondition;
 using Garvanex.Shell.Views.DetailViews.SubjectFr;
 using Garvanex.Shell.Views.DetailViews.SubjectLpr;
@@ -293,6 +294,47 @@ namespace Garvanex.Tests.Shell
             var stored = Session.DataManager.GetObjects(new ObjectRequestEx { ObjectTypes = { CSObjectTypes.EventActionRule } }).GetCsObjects<EventActionRule>().Single();
             Assert.Equal(door.Id, stored.EventId);
             Assert.Equal(log.Id, stored.ActionId);
+        }
+
+        [Fact]
+        public void AVariableConditionEventIsStoredWithItsComparisonAndItsValueMustReadAsItsType()
+        {
+            var level = Add(new Variable { Title = "Level" });
+            var view = new BaseObjectView { ViewModel = new EventViewModel() };
+            view.ViewInfos.Add(PageViewType.VariableConditionEvent, new ViewInfo
+            {
+                Text = "Variable condition",
+                Activator = () => new ViewWrapper { View = new VariableConditionEventDetailView { ViewModel = new VariableConditionEventDetailViewModel() } }
+            });
+            view.CreatePages();
+            var editor = (EventViewModel)view.ViewModel;
+            editor.Open(0);
+            editor.EventType = EventTypes.VariableCondition;
+            var page = editor.GetViewModel<VariableConditionEventDetailViewModel>(PageViewType.VariableConditionEvent);
+            page.SourceId = level.Id;
+            page.ValueType = VariableValueType.Integer;
+            page.Value = "ten";
+            Assert.NotEmpty(ErrorOf(page, nameof(page.Value)));
+
+            var wrapper = new ViewWrapper { View = view, ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons };
+            using (var form = new Form())
+            {
+                form.Controls.Add(wrapper);
+                form.Show();
+                Application.DoEvents();
+                Find<GarvanexTextEdit>(form, "_value").EditValue = "10";
+                page.Operator = VariableConditionOperator.GreaterOrEqual;
+                form.ValidateChildren();
+                ((Button)wrapper.AcceptButton).PerformClick();
+            }
+
+            Assert.True(editor.Result.IsApplied);
+            var stored = Session.DataManager.LoadObjectEx<Event>(editor.Result.Id);
+            Assert.Equal(EventTypes.VariableCondition, stored.EventType);
+            Assert.Equal(level.Id, stored.SourceId);
+            var data = global::CentralServer.ParameterHelper.Decode<VariableConditionEventData>(stored);
+            Assert.Equal(VariableConditionOperator.GreaterOrEqual, data.Operator);
+            Assert.Equal("10", data.Value);
         }
 }
 }

@@ -14,7 +14,6 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 {
     using Controls.Controls;
     using CentralServer;
-    using ComponentModel;
 
     public class VariableConditionEventDetailView : GarvanexXtraView
     {

@@ -19,5 +19,9 @@ namespace Garvanex.Infrastructure.Bindings.Commands
         /// As Enabled: the control follows the command's state (the dialogs' and lists' buttons).
         /// </summary>
         ExecuteOnceResetUnlessDefined = Enabled | 8,
+        /// <summary>
+        /// As Enabled: the control is usable only while the command can run.
+        /// </summary>
+        RequireEnabled = Enabled | 16,
     }
 }
