@@ -300,6 +300,15 @@ namespace Garvanex.Data
             _server.SetInstallationPackages(packages);
         }
 
+        /// <summary>
+        /// The video-analytics rules a channel's camera runs: needs the camera.
+        /// </summary>
+        public List<VcaRule> GetVcaRules(DeviceChannel channel)
+        {
+            CheckOpen();
+            throw new CSException(Error.NotAvailable);
+        }
+
         private void CheckOpen()
         {
             if (_isClosed)

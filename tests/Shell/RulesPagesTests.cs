@@ -336,5 +336,38 @@ namespace Garvanex.Tests.Shell
             Assert.Equal(VariableConditionOperator.GreaterOrEqual, data.Operator);
             Assert.Equal("10", data.Value);
         }
+
+        [Fact]
+        public void AVcaEventKeepsItsCameraRuleWhenTheServerCannotReadTheCamerasRules()
+        {
+            var channel = Add(new DeviceChannel { Title = "Gate camera", ServerId = SystemId.BuiltInCentralServerId });
+            var stored = new Event { Title = "Gate line", EventType = EventTypes.VcaEvent, SourceId = channel.Id };
+            new VcaEventData { VcaId = "rule-1", VcaTitle = "Line 1" }.Encode(stored);
+            stored = Add(stored);
+
+            var view = new BaseObjectView { ViewModel = new EventViewModel() };
+            view.ViewInfos.Add(PageViewType.VcaEvent, new ViewInfo
+            {
+                Text = "Analytics",
+                Activator = () => new ViewWrapper { View = new VcaEventDetailView { ViewModel = new VcaEventDetailViewModel() } }
+            });
+            view.CreatePages();
+            var editor = (EventViewModel)view.ViewModel;
+            editor.Open(stored.Id);
+            var page = editor.GetViewModel<VcaEventDetailViewModel>(PageViewType.VcaEvent);
+            Assert.Equal("Line 1", page.VcaTitle);
+            Assert.True(page.HasServer);
+
+            // The stand-in has no camera: no rules are read, so none can be picked.
+            page.LoadServerDataCommand.Execute(null);
+            Assert.Empty(page.VcaRules);
+            Assert.False(page.SelectVcaRuleCommand.CanExecute(null));
+
+            page.Title = "Gate line crossing";
+            Assert.True(editor.Save());
+            var data = global::CentralServer.ParameterHelper.Decode<VcaEventData>(Session.DataManager.LoadObjectEx<Event>(stored.Id));
+            Assert.Equal("rule-1", data.VcaId);
+            Assert.Equal("Line 1", data.VcaTitle);
+        }
 }
 }

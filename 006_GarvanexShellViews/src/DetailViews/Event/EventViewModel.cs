@@ -31,6 +31,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             { EventTypes.MqttClientEvent, PageViewType.MqttClientEvent },
             { EventTypes.ExternalEvent, PageViewType.ExternalEvent },
             { EventTypes.VariableCondition, PageViewType.VariableConditionEvent },
+            { EventTypes.VcaEvent, PageViewType.VcaEvent },
         };
 
         private EventTypes _eventType;
