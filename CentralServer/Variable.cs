@@ -13,5 +13,10 @@ namespace CentralServer
         {
             get { return ResourceType.Variable; }
         }
+
+        /// <summary>
+        /// The server that keeps the variable's value.
+        /// </summary>
+        public int ServerId { get; set; }
     }
 }

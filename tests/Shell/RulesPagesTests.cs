@@ -15,6 +15,7 @@ using Garvanex.Shell.Views.DetailViews.EventCondition;
 using Garvanex.Shell.Views.DetailViews.SubjectFr;
 using Garvanex.Shell.Views.DetailViews.SubjectLpr;
 using Garvanex.Shell.Views.DetailViews.Tag;
+using Garvanex.Shell.Views.DetailViews.Variable;
 using Garvanex.Shell.Views.Wizards.EventActionRules;
 using Garvanex.Views;
 using Xunit;
@@ -368,6 +369,24 @@ namespace Garvanex.Tests.Shell
             var data = global::CentralServer.ParameterHelper.Decode<VcaEventData>(Session.DataManager.LoadObjectEx<Event>(stored.Id));
             Assert.Equal("rule-1", data.VcaId);
             Assert.Equal("Line 1", data.VcaTitle);
+        }
+
+        [Fact]
+        public void ANewVariableIsStoredOnTheContextsServerAndItsServerIsFixedOnceStored()
+        {
+            var editor = Accept<VariableViewModel>(new VariableView(), 0, new ResourceContext { Server = BuiltInServer }, (form, vm) =>
+            {
+                Assert.True(vm.GetViewModel<VariableDetailViewModel>(PageViewType.Details).SelectServerCommand.CanExecute(null));
+                Find<GarvanexTextBox>(form, "_title").Edit.EditValue = "Tank level";
+            });
+
+            var stored = Session.DataManager.LoadObjectEx<Variable>(editor.Result.Id);
+            Assert.Equal("Tank level", stored.Title);
+            Assert.Equal(SystemId.BuiltInCentralServerId, stored.ServerId);
+
+            var page = OpenEditor<VariableViewModel, VariableDetailViewModel>(stored.Id).GetViewModel<VariableDetailViewModel>(PageViewType.Details);
+            Assert.Equal("Tank level", page.Title);
+            Assert.False(page.SelectServerCommand.CanExecute(null));
         }
 }
 }

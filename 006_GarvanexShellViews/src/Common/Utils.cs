@@ -36,6 +36,7 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.EventCondition, () => new DetailViews.EventCondition.EventConditionView() },
             { CSObjectTypes.Tag, () => new DetailViews.Tag.TagView() },
             { CSObjectTypes.Subject, NewSubjectLprView },
+            { CSObjectTypes.Variable, () => new DetailViews.Variable.VariableView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)

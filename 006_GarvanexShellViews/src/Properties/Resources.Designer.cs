@@ -555,5 +555,8 @@ namespace Garvanex.Shell.Properties
         public static string EventsActionRulesConfiguratorView_PauseTimer_Text => ResourceManager.GetString(nameof(EventsActionRulesConfiguratorView_PauseTimer_Text), Culture);
         public static string EventsActionRulesConfiguratorView_Reset_Text => ResourceManager.GetString(nameof(EventsActionRulesConfiguratorView_Reset_Text), Culture);
         public static string EventsActionRulesConfiguratorView_Parameter_Text => ResourceManager.GetString(nameof(EventsActionRulesConfiguratorView_Parameter_Text), Culture);
+        public static string VariableView_Text => ResourceManager.GetString(nameof(VariableView_Text), Culture);
+        public static string VariableDetailPageView_Title_Caption => ResourceManager.GetString(nameof(VariableDetailPageView_Title_Caption), Culture);
+        public static string VariableDetailPageView_Server_Caption => ResourceManager.GetString(nameof(VariableDetailPageView_Server_Caption), Culture);
     }
 }
