@@ -39,6 +39,13 @@ namespace CentralServer
         /// Raised when an output of an access control system reports a status code.
         /// </summary>
         AccessControlSecurityOutputEvent = 202,
+        /// Raised when a variable's value meets a condition (see VariableConditionEventData).
+        /// </summary>
+        VariableCondition = 500,
+        /// <summary>
+        /// Raised by a video-analytics rule of the source channel's camera.
+        /// </summary>
+        VcaEvent = 501,
     }
 
     /// <summary>

@@ -36,6 +36,10 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.AccessControlConfig, () => new DetailViews.AccessControlConfig.AccessControlConfigView() },
             { CSObjectTypes.ClientUnit, () => new DetailViews.WebPage.WebPageView() },
             { CSObjectTypes.QuickAccessItem, () => new DetailViews.QuickAccess.QuickAccessItemView() },
+            { CSObjectTypes.EventCondition, () => new DetailViews.EventCondition.EventConditionView() },
+            { CSObjectTypes.Tag, () => new DetailViews.Tag.TagView() },
+            { CSObjectTypes.Subject, NewSubjectLprView },
+            { CSObjectTypes.Variable, () => new DetailViews.Variable.VariableView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)
@@ -68,6 +72,12 @@ namespace Garvanex.Shell.Views.Common
             if (csObject is GeoMap)
             {
                 return OpenEditor(() => new DetailViews.GeoMap.GeoMapView(), csObject.Id, context);
+            }
+
+            // Face subjects are stored under the subject type as licence-plate ones, but have their own page.
+            if (csObject is SubjectFr)
+            {
+                return OpenEditor(NewSubjectFrView, csObject.Id, context);
             }
 
             return OpenEditor(csObject.ObjectType, csObject.Id, context);

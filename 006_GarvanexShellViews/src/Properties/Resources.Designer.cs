@@ -531,5 +531,32 @@ namespace Garvanex.Shell.Properties
         public static string RegisterSizeFormatter_Format => ResourceManager.GetString(nameof(RegisterSizeFormatter_Format), Culture);
         public static string AuditJournalTableView_EventColumn_Caption => ResourceManager.GetString(nameof(AuditJournalTableView_EventColumn_Caption), Culture);
         public static string AuditJournalTableView_DetailsColumn_Caption => ResourceManager.GetString(nameof(AuditJournalTableView_DetailsColumn_Caption), Culture);
+        public static string Lookups_On => ResourceManager.GetString(nameof(Lookups_On), Culture);
+        public static string Lookups_Off => ResourceManager.GetString(nameof(Lookups_Off), Culture);
+        public static string TagView_Text => ResourceManager.GetString(nameof(TagView_Text), Culture);
+        public static string SubjectView_Text => ResourceManager.GetString(nameof(SubjectView_Text), Culture);
+        public static string SubjectsTableViewModel_NewFaceSubject_Text => ResourceManager.GetString(nameof(SubjectsTableViewModel_NewFaceSubject_Text), Culture);
+        public static string ParamType_None => ResourceManager.GetString(nameof(ParamType_None), Culture);
+        public static string ParamType_Channel => ResourceManager.GetString(nameof(ParamType_Channel), Culture);
+        public static string ParamType_Camera => ResourceManager.GetString(nameof(ParamType_Camera), Culture);
+        public static string ParamType_AccessControlDoor => ResourceManager.GetString(nameof(ParamType_AccessControlDoor), Culture);
+        public static string ParamType_AccessControlSecurityPartition => ResourceManager.GetString(nameof(ParamType_AccessControlSecurityPartition), Culture);
+        public static string ParamType_AccessControlSecurityZone => ResourceManager.GetString(nameof(ParamType_AccessControlSecurityZone), Culture);
+        public static string ParamType_AccessControlSecurityOutput => ResourceManager.GetString(nameof(ParamType_AccessControlSecurityOutput), Culture);
+        public static string EventActionRulePauseMode_Resettable => ResourceManager.GetString(nameof(EventActionRulePauseMode_Resettable), Culture);
+        public static string EventActionRulePauseMode_NonResettable => ResourceManager.GetString(nameof(EventActionRulePauseMode_NonResettable), Culture);
+        public static string CsObjectHelpers_Timer_Format => ResourceManager.GetString(nameof(CsObjectHelpers_Timer_Format), Culture);
+        public static string EventsActionRulesConfiguratorViewModel_Caption => ResourceManager.GetString(nameof(EventsActionRulesConfiguratorViewModel_Caption), Culture);
+        public static string EventActionRulesTableViewModel_Configure_Text => ResourceManager.GetString(nameof(EventActionRulesTableViewModel_Configure_Text), Culture);
+        public static string EventsActionRulesConfiguratorView_AddRules_Text => ResourceManager.GetString(nameof(EventsActionRulesConfiguratorView_AddRules_Text), Culture);
+        public static string EventsActionRulesConfiguratorView_RemoveRules_Text => ResourceManager.GetString(nameof(EventsActionRulesConfiguratorView_RemoveRules_Text), Culture);
+        public static string EventsActionRulesConfiguratorView_Condition_Text => ResourceManager.GetString(nameof(EventsActionRulesConfiguratorView_Condition_Text), Culture);
+        public static string EventsActionRulesConfiguratorView_Schedule_Text => ResourceManager.GetString(nameof(EventsActionRulesConfiguratorView_Schedule_Text), Culture);
+        public static string EventsActionRulesConfiguratorView_PauseTimer_Text => ResourceManager.GetString(nameof(EventsActionRulesConfiguratorView_PauseTimer_Text), Culture);
+        public static string EventsActionRulesConfiguratorView_Reset_Text => ResourceManager.GetString(nameof(EventsActionRulesConfiguratorView_Reset_Text), Culture);
+        public static string EventsActionRulesConfiguratorView_Parameter_Text => ResourceManager.GetString(nameof(EventsActionRulesConfiguratorView_Parameter_Text), Culture);
+        public static string VariableView_Text => ResourceManager.GetString(nameof(VariableView_Text), Culture);
+        public static string VariableDetailPageView_Title_Caption => ResourceManager.GetString(nameof(VariableDetailPageView_Title_Caption), Culture);
+        public static string VariableDetailPageView_Server_Caption => ResourceManager.GetString(nameof(VariableDetailPageView_Server_Caption), Culture);
     }
 }

@@ -30,5 +30,35 @@ namespace Garvanex.Infrastructure.Tools
         {
             return text?.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
         }
+
+        /// <summary>
+        /// Where an image tag sits against the text line around it.
+        /// </summary>
+        public enum ImageVerticalAlignment
+        {
+            Default,
+            Top,
+            Middle,
+            Bottom
+        }
+
+        /// <summary>
+        /// The text followed by the image tag of the type, aligned as given.
+        /// </summary>
+        public static string AppendImageTag(string text, ImageType imageType, ImageVerticalAlignment alignment)
+        {
+            var tag = alignment == ImageVerticalAlignment.Default
+                ? CreateImageTag(imageType)
+                : "<image=" + imageType + ";align=" + alignment.ToString().ToLowerInvariant() + ">";
+            return text + tag;
+        }
+
+        /// <summary>
+        /// The text drawn in italics.
+        /// </summary>
+        public static string Italize(string text)
+        {
+            return "<i>" + text + "</i>";
+        }
     }
 }

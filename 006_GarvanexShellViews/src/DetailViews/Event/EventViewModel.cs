@@ -33,6 +33,8 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             { EventTypes.AccessControlSecurityZoneEvent, PageViewType.AccessControlSecurityZoneEvent },
             { EventTypes.AccessControlSecurityPartitionEvent, PageViewType.AccessControlSecurityPartitionEvent },
             { EventTypes.AccessControlSecurityOutputEvent, PageViewType.AccessControlSecurityOutputEvent },
+            { EventTypes.VariableCondition, PageViewType.VariableConditionEvent },
+            { EventTypes.VcaEvent, PageViewType.VcaEvent },
         };
 
         private EventTypes _eventType;

@@ -15,5 +15,13 @@ namespace Garvanex.Infrastructure.Bindings.Commands
         /// The control takes the state once, when it is bound.
         /// </summary>
         OneTime = 4,
+        /// <summary>
+        /// As Enabled: the control follows the command's state (the dialogs' and lists' buttons).
+        /// </summary>
+        ExecuteOnceResetUnlessDefined = Enabled | 8,
+        /// <summary>
+        /// As Enabled: the control is usable only while the command can run.
+        /// </summary>
+        RequireEnabled = Enabled | 16,
     }
 }
