@@ -13,5 +13,15 @@ namespace CentralServer
         {
             get { return ResourceType.Network; }
         }
+
+        /// <summary>
+        /// The addresses of the network's local side, as a mask.
+        /// </summary>
+        public string LocalMask { get; set; }
+
+        /// <summary>
+        /// The address the network is reached at from outside.
+        /// </summary>
+        public string PublicIp { get; set; }
     }
 }

@@ -33,6 +33,8 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.GlobalEvent, () => new DetailViews.GlobalEvent.GlobalEventView() },
             { CSObjectTypes.UserButton, () => new DetailViews.UserButton.UserButtonView() },
             { CSObjectTypes.SoftwareCounter, () => new DetailViews.Counter.CounterView() },
+            { CSObjectTypes.Network, () => new DetailViews.Network.NetworkView() },
+            { CSObjectTypes.ServerStorage, () => new DetailViews.ServerStorage.ServerStorageView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)

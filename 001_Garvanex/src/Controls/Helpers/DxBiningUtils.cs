@@ -11,7 +11,7 @@ namespace Garvanex.Controls.Helpers
         /// The edit's error follows its value as it is typed and when it is validated, not only
         /// the view model's own notifications.
         /// </summary>
-        public static void SetupErrorProvider(BaseEdit edit, DxPropertyErrorManager errorManager)
+        public static void SetupErrorProvider(this BaseEdit edit, DxPropertyErrorManager errorManager)
         {
             edit.EditValueChanged += (sender, e) => errorManager.UpdateErrors();
             edit.Validated += (sender, e) => errorManager.UpdateErrors();

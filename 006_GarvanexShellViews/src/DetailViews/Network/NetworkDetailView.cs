@@ -59,9 +59,9 @@ namespace Garvanex.Shell.Views.DetailViews.Network
 		{
 			// OnPropertyChanged pushes every keystroke to the view model, which lets validation
 			// errors show while typing.
-			ControlBindings.AddBinding(_title.TextEdit, x => x.Text, _viewModel, x => x.Title, DataSourceUpdateMode.OnPropertyChanged);
-			ControlBindings.AddBinding(_localMask.TextEdit, x => x.Text, _viewModel, x => x.LocalMask, DataSourceUpdateMode.OnPropertyChanged);
-			ControlBindings.AddBinding(_publicIp.TextEdit, x => x.Text, _viewModel, x => x.PublicIp, DataSourceUpdateMode.OnPropertyChanged);
+			ControlBindings.AddBinding(_title.TextEdit, x => x.Text, _viewModel, x => x.Title, dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
+			ControlBindings.AddBinding(_localMask.TextEdit, x => x.Text, _viewModel, x => x.LocalMask, dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
+			ControlBindings.AddBinding(_publicIp.TextEdit, x => x.Text, _viewModel, x => x.PublicIp, dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
 		}
 
 		#endregion

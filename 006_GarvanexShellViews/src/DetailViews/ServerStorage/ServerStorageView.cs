@@ -11,7 +11,7 @@ using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.Common;
 using System.ComponentModel.DataAnnotations;
 using Garvanex.Views;
-using Globals = Garvanex.Shell.Common.Globals;
+using Globals = Garvanex.Shell.Globals;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.ServerStorage
@@ -26,7 +26,7 @@ namespace Garvanex.Shell.Views.DetailViews.ServerStorage
 
 		public ServerStorageDetailViewModel()
 		{
-			this.AddValidationRule(x => Title, x => this, x => !string.IsNullOrWhiteSpace(x.Title), x => Garvanex.Shell.Properties.Resources.ServerStorageDetailViewModel__TitleField_Error, Garvanex.Infrastructure.Validation.ValidationSeverity.Error);
+			this.AddValidationRule(() => Title, () => this, x => !string.IsNullOrWhiteSpace(x.Title), x => Garvanex.Shell.Properties.Resources.ServerStorageDetailViewModel__TitleField_Error, Garvanex.Infrastructure.Validation.ValidationSeverity.Error);
 		}
 
 		public bool IsNew { get; set; }
