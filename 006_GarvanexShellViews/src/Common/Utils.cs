@@ -35,6 +35,8 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.SoftwareCounter, () => new DetailViews.Counter.CounterView() },
             { CSObjectTypes.Network, () => new DetailViews.Network.NetworkView() },
             { CSObjectTypes.ServerStorage, () => new DetailViews.ServerStorage.ServerStorageView() },
+            { CSObjectTypes.ReadableRecordingConfiguration, () => new DetailViews.RecordingConfig.RecordingConfigView() },
+            { CSObjectTypes.RecordingProfile, () => new DetailViews.RecordingProfile.RecordingProfileView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)

@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
 using Garvanex.Controls.BaseUserControls;
-using Garvanex.Controls.Components;
 using Garvanex.Controls.Helpers;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Resources.Properties;
 using Garvanex.Shell.Helpers;
 
 namespace Garvanex.Shell.Views.DetailViews.RecordingConfig

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using Garvanex.Controls;
 using Garvanex.Controls.Helpers;
-using Garvanex.Shell.Facades;
-using Garvanex.Shell.Views.MainViews;
 
 namespace Garvanex.Shell.Views.DetailViews.RecordingProfile
 {
@@ -94,10 +92,10 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingProfile
 
             // Visibility is set once at load from the licensed features; a feature change after
             // load does not show or hide these boxes.
-            _audioStreamAlert.Visible = Globals.Features.Contains(Data.Feature.AudioRecording);
-            _audioStreamContionous.Visible = Globals.Features.Contains(Data.Feature.AudioRecording);
-            _vcaStreamContinous.Visible = Globals.Features.Contains(Data.Feature.VcaRecording);
-            _eventStreamContinous.Visible = Globals.Features.Contains(Data.Feature.Events);
+            _audioStreamAlert.Visible = Globals.Features.Contains(Garvanex.Data.Feature.AudioRecording);
+            _audioStreamContionous.Visible = Globals.Features.Contains(Garvanex.Data.Feature.AudioRecording);
+            _vcaStreamContinous.Visible = Globals.Features.Contains(Garvanex.Data.Feature.VcaRecording);
+            _eventStreamContinous.Visible = Globals.Features.Contains(Garvanex.Data.Feature.Events);
         }
         
         #endregion
