@@ -106,7 +106,7 @@ namespace Garvanex.Shell.Views.DetailViews.ServerStorage
 		#endregion
 	}
 
-	public class ServerStorageViewModel : CSObjectViewModel<CentralServer.ServerStorage>
+	public class ServerStorageViewModel : ResourceViewModel<CentralServer.ServerStorage>
 	{
 		public ServerStorageViewModel() : base(DatabaseType.Configuration)
 		{

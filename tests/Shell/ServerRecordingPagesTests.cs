@@ -1,0 +1,178 @@
+using System;
+using System.Windows.Forms;
+using CentralServer;
+using Garvanex.Controls;
+using Garvanex.Controls.UserControls;
+using Garvanex.Shell;
+using Garvanex.Shell.ViewModels.DetailViewModels.Network;
+using Garvanex.Shell.Views.Common;
+using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.Network;
+using Garvanex.Shell.Views.DetailViews.RecordingConfig;
+using Garvanex.Shell.Views.DetailViews.RecordingProfile;
+using Garvanex.Shell.Views.DetailViews.ServerStorage;
+using Garvanex.Views;
+using Xunit;
+
+namespace Garvanex.Tests.Shell
+{
+    /// <summary>
+    /// The server's object editors (networks, storages) and the recording editors, opened as the
+    /// tables open them, saving to and reading back from the server stand-in.
+    /// </summary>
+    public class ServerRecordingPagesTests : StandInSessionTest
+    {
+        public ServerRecordingPagesTests()
+        {
+            if (UiGlobals.ImageStore16 == null)
+            {
+                Program.LoadImageStores();
+            }
+
+            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
+        }
+
+        /// <summary>
+        /// Opens the object (0: a new one) in its editor with its pages shown in a window, lets the
+        /// test fill it, and presses OK.
+        /// </summary>
+        private static ICSObjectViewModel Edit(BaseObjectView view, int id, Action<BaseObjectViewModel> fill, Func<Garvanex.Data.ResourceContext> context = null)
+        {
+            view.CreatePages();
+            var editor = (BaseObjectViewModel)view.ViewModel;
+            ((ICSObjectViewModel)editor).Open(id, context?.Invoke());
+            using (var form = new Form())
+            {
+                form.Controls.Add(new ViewWrapper { View = view, ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons });
+                form.Show();
+                Application.DoEvents();
+                fill(editor);
+                editor.Close(true);
+            }
+
+            return (ICSObjectViewModel)editor;
+        }
+
+        [Fact]
+        public void ANewNetworkIsStoredWithItsMaskAndAddressAndReopensWithThem()
+        {
+            Assert.True(Utils.HasEditor(CSObjectTypes.Network));
+            var editor = Edit(new NetworkView(), 0, x =>
+            {
+                var page = x.GetViewModel<NetworkDetailViewModel>(PageViewType.Details);
+                page.Title = "Branch";
+                page.LocalMask = "10.1.0.0/16";
+                page.PublicIp = "branch.example.org";
+            });
+            Assert.True(editor.Result.IsApplied);
+
+            Edit(new NetworkView(), editor.Result.Id, x =>
+            {
+                var page = x.GetViewModel<NetworkDetailViewModel>(PageViewType.Details);
+                Assert.Equal("Branch", page.Title);
+                Assert.Equal("10.1.0.0/16", page.LocalMask);
+                Assert.Equal("branch.example.org", page.PublicIp);
+            });
+        }
+
+        [Fact]
+        public void ANetworkWithABlankTitleIsNotSaved()
+        {
+            var editor = Edit(new NetworkView(), 0, x => x.GetViewModel<NetworkDetailViewModel>(PageViewType.Details).Title = " ");
+
+            Assert.False(editor.Result.IsApplied);
+        }
+
+        [Fact]
+        public void ANewStorageBelongsToTheContextsServerAndKeepsItsTitle()
+        {
+            Assert.True(Utils.HasEditor(CSObjectTypes.ServerStorage));
+            var server = Session.DataManager.LoadObjectEx<global::CentralServer.Server>(SystemId.BuiltInCentralServerId);
+            var editor = Edit(new ServerStorageView(), 0,
+                x => x.GetViewModel<ServerStorageDetailViewModel>(PageViewType.Details).Title = "Archive A",
+                () => new Garvanex.Data.ResourceContext { Server = server });
+
+            var stored = Session.DataManager.LoadObjectEx<global::CentralServer.ServerStorage>(editor.Result.Id);
+            Assert.Equal("Archive A", stored.Title);
+            Assert.Equal(SystemId.BuiltInCentralServerId, stored.ServerId);
+        }
+
+        [Fact]
+        public void ANewRecordingProfileStoresItsStreamsAndLimitsAndReopensWithThem()
+        {
+            Assert.True(Utils.HasEditor(CSObjectTypes.RecordingProfile));
+            var editor = Edit(new RecordingProfileView(), 0, x =>
+            {
+                var page = x.GetViewModel<RecordingProfileDetailViewModel>(PageViewType.Details);
+                page.Title = "Night";
+                page.IsContinousMotionSteamRecordingEnabled = true;
+                page.IsAlertVideoStreamRecordingEnabled = true;
+                Assert.True(page.CanAlertLimitFrameRateBeEnabled);
+                page.IsAlertLimitFrameRateEnabled = true;
+                page.AlertFrameRateLimit = 12.5;
+                page.PostRecordingInterval = 30;
+            });
+            Assert.True(editor.Result.IsApplied);
+
+            var stored = Session.DataManager.LoadObjectEx<global::CentralServer.RecordingProfile>(editor.Result.Id);
+            Assert.Equal(global::CentralServer.RecordingProfile.Streams.Motion, stored.ContinuousStreams);
+            Assert.Equal(global::CentralServer.RecordingProfile.Streams.Video, stored.AlertStreams);
+            Assert.Equal(12.5, stored.AlertFrameRateLimit);
+            Edit(new RecordingProfileView(), stored.Id, x =>
+            {
+                var page = x.GetViewModel<RecordingProfileDetailViewModel>(PageViewType.Details);
+                Assert.Equal("Night", page.Title);
+                Assert.True(page.IsAlertLimitFrameRateEnabled);
+                Assert.Equal(30, page.PostRecordingInterval);
+            });
+        }
+
+        [Fact]
+        public void ContinuousVideoTakesOverAlertVideoAndItsFrameRateLimit()
+        {
+            var editor = Edit(new RecordingProfileView(), 0, x =>
+            {
+                var page = x.GetViewModel<RecordingProfileDetailViewModel>(PageViewType.Details);
+                page.Title = "Always";
+                page.IsAlertVideoStreamRecordingEnabled = true;
+                page.IsAlertLimitFrameRateEnabled = true;
+                page.AlertFrameRateLimit = 5;
+                page.IsContinousVideoStreamRecordingEnabled = true;
+                Assert.False(page.CanAlertLimitFrameRateBeEnabled);
+            });
+
+            var stored = Session.DataManager.LoadObjectEx<global::CentralServer.RecordingProfile>(editor.Result.Id);
+            Assert.Equal(global::CentralServer.RecordingProfile.Streams.Video, stored.ContinuousStreams);
+            Assert.Equal(global::CentralServer.RecordingProfile.Streams.None, stored.AlertStreams);
+            Assert.Equal(0, stored.AlertFrameRateLimit);
+        }
+
+        [Fact]
+        public void ARecordingConfigurationIsSavedOnlyWithItsControllerAndReopensWithIt()
+        {
+            Assert.True(Utils.HasEditor(CSObjectTypes.ReadableRecordingConfiguration));
+            var profile = Add(new global::CentralServer.RecordingProfile { Title = "Day" });
+            var refused = Edit(new RecordingConfigView(), 0, x => x.GetViewModel<RecordingConfigurationDetailViewModel>(PageViewType.Details).Title = "Lobby");
+            Assert.False(refused.Result.IsApplied);
+
+            var editor = Edit(new RecordingConfigView(), 0, x =>
+            {
+                var page = x.GetViewModel<RecordingConfigurationDetailViewModel>(PageViewType.Details);
+                page.Title = "Lobby";
+                page.MaxDuration = 14;
+                page.PrerecordingInterval = 5;
+                page.ControllerResourceId = profile.Id;
+            });
+            Assert.True(editor.Result.IsApplied);
+
+            Edit(new RecordingConfigView(), editor.Result.Id, x =>
+            {
+                var page = x.GetViewModel<RecordingConfigurationDetailViewModel>(PageViewType.Details);
+                Assert.Equal("Lobby", page.Title);
+                Assert.Equal(14, page.MaxDuration);
+                Assert.Equal(5, page.PrerecordingInterval);
+                Assert.Equal(profile.Id, page.ControllerResourceId);
+            });
+        }
+    }
+}
