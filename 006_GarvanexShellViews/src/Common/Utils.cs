@@ -37,6 +37,7 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.ServerStorage, () => new DetailViews.ServerStorage.ServerStorageView() },
             { CSObjectTypes.ReadableRecordingConfiguration, () => new DetailViews.RecordingConfig.RecordingConfigView() },
             { CSObjectTypes.RecordingProfile, () => new DetailViews.RecordingProfile.RecordingProfileView() },
+            { CSObjectTypes.RecordingSchedule, () => new DetailViews.RecordingSchedule.RecordingScheduleView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)

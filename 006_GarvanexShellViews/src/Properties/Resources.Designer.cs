@@ -531,5 +531,16 @@ namespace Garvanex.Shell.Properties
         public static string RegisterSizeFormatter_Format => ResourceManager.GetString(nameof(RegisterSizeFormatter_Format), Culture);
         public static string AuditJournalTableView_EventColumn_Caption => ResourceManager.GetString(nameof(AuditJournalTableView_EventColumn_Caption), Culture);
         public static string AuditJournalTableView_DetailsColumn_Caption => ResourceManager.GetString(nameof(AuditJournalTableView_DetailsColumn_Caption), Culture);
+        public static string RecordingScheduleItemView_EveryDay_Text => ResourceManager.GetString(nameof(RecordingScheduleItemView_EveryDay_Text), Culture);
+        public static string RecordingScheduleItemView_Time_Caption => ResourceManager.GetString(nameof(RecordingScheduleItemView_Time_Caption), Culture);
+        public static string RecordingScheduleItemView_Profile_Caption => ResourceManager.GetString(nameof(RecordingScheduleItemView_Profile_Caption), Culture);
+        public static string RecordingScheduleItemView_Ok_Text => ResourceManager.GetString(nameof(RecordingScheduleItemView_Ok_Text), Culture);
+        public static string RecordingScheduleItemView_Cancel_Text => ResourceManager.GetString(nameof(RecordingScheduleItemView_Cancel_Text), Culture);
+        public static string RecordingScheduleDetailView_Title_Caption => ResourceManager.GetString(nameof(RecordingScheduleDetailView_Title_Caption), Culture);
+        public static string RecordingScheduleDetailView_Items_Caption => ResourceManager.GetString(nameof(RecordingScheduleDetailView_Items_Caption), Culture);
+        public static string RecordingScheduleDetailView_Add_Text => ResourceManager.GetString(nameof(RecordingScheduleDetailView_Add_Text), Culture);
+        public static string RecordingScheduleDetailView_Edit_Text => ResourceManager.GetString(nameof(RecordingScheduleDetailView_Edit_Text), Culture);
+        public static string RecordingScheduleDetailView_Remove_Text => ResourceManager.GetString(nameof(RecordingScheduleDetailView_Remove_Text), Culture);
+        public static string RecordingScheduleDetailViewModel_ItemsOverlap_Error => ResourceManager.GetString(nameof(RecordingScheduleDetailViewModel_ItemsOverlap_Error), Culture);
     }
 }

@@ -3,7 +3,7 @@ using System.Drawing;
 using CentralServer;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
-using JetBrains.Annotations;
+using Garvanex.Infrastructure.Annotations;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Garvanex.Infrastructure.Bindings;
-using JetBrains.Annotations;
+using Garvanex.Infrastructure.Annotations;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 

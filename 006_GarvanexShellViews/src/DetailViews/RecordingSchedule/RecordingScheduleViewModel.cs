@@ -1,5 +1,5 @@
 using Garvanex.Infrastructure.Bindings.Commands;
-using JetBrains.Annotations;
+using Garvanex.Infrastructure.Annotations;
 using CentralServer;
 
 namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule

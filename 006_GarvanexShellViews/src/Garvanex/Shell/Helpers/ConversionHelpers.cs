@@ -67,5 +67,41 @@ namespace Garvanex.Shell.Helpers
         /// </summary>
         private const double MinOADate = -657435.0;
         private const double MaxOADate = 2958466.0;
+
+        /// <summary>
+        /// The seconds since the start of the week of a time of day on a day (0: Sunday); a day
+        /// from 7 on counts on past the week.
+        /// </summary>
+        public static int ConvertWeekDayTimeToSeconds(int day, DateTime time)
+        {
+            return day * 86400 + (int)time.TimeOfDay.TotalSeconds;
+        }
+
+        /// <summary>
+        /// Seconds of a period (a week, a day) in the user's local time as the server's UTC
+        /// seconds of the same period, wrapped into it.
+        /// </summary>
+        public static int FromUiToServerSeconds1(int seconds, int period)
+        {
+            return Wrap(seconds - LocalOffsetSeconds(), period);
+        }
+
+        /// <summary>
+        /// The server's UTC seconds of a period as the user's local seconds of it, wrapped into it.
+        /// </summary>
+        public static int FromServerToUiSeconds1(int seconds, int period)
+        {
+            return Wrap(seconds + LocalOffsetSeconds(), period);
+        }
+
+        private static int LocalOffsetSeconds()
+        {
+            return (int)TimeZoneInfo.Local.GetUtcOffset(DateTime.Now).TotalSeconds;
+        }
+
+        private static int Wrap(int seconds, int period)
+        {
+            return (seconds % period + period) % period;
+        }
     }
 }
