@@ -1,8 +1,10 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Controls;
 using Garvanex.Controls.UserControls;
+using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell;
 using Garvanex.Shell.ViewModels.DetailViewModels.Network;
 using Garvanex.Shell.Views.Common;
@@ -10,6 +12,7 @@ using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.Network;
 using Garvanex.Shell.Views.DetailViews.RecordingConfig;
 using Garvanex.Shell.Views.DetailViews.RecordingProfile;
+using Garvanex.Shell.Views.DetailViews.RecordingSchedule;
 using Garvanex.Shell.Views.DetailViews.ServerStorage;
 using Garvanex.Views;
 using Xunit;
@@ -173,6 +176,89 @@ namespace Garvanex.Tests.Shell
                 Assert.Equal(5, page.PrerecordingInterval);
                 Assert.Equal(profile.Id, page.ControllerResourceId);
             });
+        }
+
+        /// <summary>
+        /// Runs the schedule page's add or edit command, answering the slot dialog with the day,
+        /// time and profile given.
+        /// </summary>
+        private static void RunSlotDialog(Garvanex.Infrastructure.Bindings.Commands.ICommand command, int day, TimeSpan time, IResource profile)
+        {
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var dialog in Application.OpenForms.OfType<ViewDialog>().ToList())
+                    {
+                        var slot = (RecordingScheduleItemViewModel)dialog.DialogViewModel;
+                        slot.Day = day;
+                        slot.Time = DateTime.Today + time;
+                        slot.RecordingProfile = profile;
+                        dialog.AcceptButton.PerformClick();
+                    }
+                };
+                timer.Start();
+                command.Execute(null);
+            }
+        }
+
+        [Fact]
+        public void ANewRecordingScheduleStoresItsSlotsAndReopensWithThem()
+        {
+            Assert.True(Utils.HasEditor(CSObjectTypes.RecordingSchedule));
+            var profile = Add(new global::CentralServer.RecordingProfile { Title = "Day" });
+            var editor = Edit(new RecordingScheduleView(), 0, x =>
+            {
+                var page = x.GetViewModel<RecordingScheduleDetailViewModel>(PageViewType.Details);
+                page.Title = "Office hours";
+                RunSlotDialog(page.AddItemCommand, 1, new TimeSpan(8, 30, 0), profile);
+                RunSlotDialog(page.AddItemCommand, ScheduleItem.EveryDay, new TimeSpan(20, 0, 0), null);
+            });
+            Assert.True(editor.Result.IsApplied);
+
+            var stored = Session.DataManager.LoadObjectEx<global::CentralServer.RecordingSchedule>(editor.Result.Id);
+            Assert.Equal(new[] { profile.Id, 0 }, stored.Items.Select(x => x.RecordingProfileResourceId).ToArray());
+            Edit(new RecordingScheduleView(), stored.Id, x =>
+            {
+                var page = x.GetViewModel<RecordingScheduleDetailViewModel>(PageViewType.Details);
+                Assert.Equal("Office hours", page.Title);
+                Assert.Equal(new[] { 1, ScheduleItem.EveryDay }, page.Items.Select(i => i.Day).ToArray());
+                Assert.Equal(new[] { new TimeSpan(8, 30, 0), new TimeSpan(20, 0, 0) }, page.Items.Select(i => i.Time.TimeOfDay).ToArray());
+            });
+        }
+
+        [Fact]
+        public void TwoSlotsAtTheSameTimeAreRefused()
+        {
+            var editor = Edit(new RecordingScheduleView(), 0, x =>
+            {
+                var page = x.GetViewModel<RecordingScheduleDetailViewModel>(PageViewType.Details);
+                page.Title = "Twice";
+                RunSlotDialog(page.AddItemCommand, 2, new TimeSpan(9, 0, 0), null);
+                RunSlotDialog(page.AddItemCommand, 2, new TimeSpan(9, 0, 0), null);
+            });
+
+            Assert.False(editor.Result.IsApplied);
+        }
+
+        [Fact]
+        public void AWeekdaySlotIsStoredWithinTheWeekAndADailySlotPastIt()
+        {
+            var offset = (int)TimeZoneInfo.Local.GetUtcOffset(DateTime.Now).TotalSeconds;
+            var weekday = new RecordingScheduleItem();
+            var dialog = new RecordingScheduleItemViewModel(weekday) { Day = 6, Time = DateTime.Today + new TimeSpan(23, 0, 0) };
+            dialog.OkCommand.Execute(null);
+            Assert.Equal(((6 * 86400 + 23 * 3600 - offset) % 604800 + 604800) % 604800, weekday.Time);
+
+            var daily = new RecordingScheduleItem();
+            dialog = new RecordingScheduleItemViewModel(daily) { Day = ScheduleItem.EveryDay, Time = DateTime.Today + new TimeSpan(1, 0, 0) };
+            dialog.OkCommand.Execute(null);
+            Assert.Equal(7 * 86400 + ((3600 - offset) % 86400 + 86400) % 86400, daily.Time);
+
+            // Read back, each slot shows the day and local time it was given.
+            Assert.Equal(6, new ScheduleItem(weekday).Day);
+            Assert.Equal(new TimeSpan(1, 0, 0), new ScheduleItem(daily).Time.TimeOfDay);
+            Assert.Equal(ScheduleItem.EveryDay, new ScheduleItem(daily).Day);
         }
     }
 }
