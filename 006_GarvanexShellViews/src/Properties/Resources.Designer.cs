@@ -542,5 +542,6 @@ namespace Garvanex.Shell.Properties
         public static string RecordingScheduleDetailView_Edit_Text => ResourceManager.GetString(nameof(RecordingScheduleDetailView_Edit_Text), Culture);
         public static string RecordingScheduleDetailView_Remove_Text => ResourceManager.GetString(nameof(RecordingScheduleDetailView_Remove_Text), Culture);
         public static string RecordingScheduleDetailViewModel_ItemsOverlap_Error => ResourceManager.GetString(nameof(RecordingScheduleDetailViewModel_ItemsOverlap_Error), Culture);
+        public static string UserEditorViewModel_PasswordsDiffer_Error => ResourceManager.GetString(nameof(UserEditorViewModel_PasswordsDiffer_Error), Culture);
     }
 }

@@ -4,7 +4,6 @@ namespace Garvanex.Shell.Views.Wizards.InitialSetup.Users
     using Garvanex.Controls.Editors;
     using Garvanex.Controls.Helpers;
     using Garvanex.Controls.Layouts;
-    using Garvanex.Controls.Shapes;
     using Garvanex.Controls.UserControls;
     using Garvanex.Shell.Helpers;
     using Garvanex.Shell.Properties;
