@@ -14,6 +14,7 @@ using Garvanex.Shell.Views.DetailViews.RecordingConfig;
 using Garvanex.Shell.Views.DetailViews.RecordingProfile;
 using Garvanex.Shell.Views.DetailViews.RecordingSchedule;
 using Garvanex.Shell.Views.DetailViews.ServerStorage;
+using Garvanex.Shell.Views.Wizards.InitialSetup.Users;
 using Garvanex.Views;
 using Xunit;
 
@@ -259,6 +260,48 @@ namespace Garvanex.Tests.Shell
             Assert.Equal(6, new ScheduleItem(weekday).Day);
             Assert.Equal(new TimeSpan(1, 0, 0), new ScheduleItem(daily).Time.TimeOfDay);
             Assert.Equal(ScheduleItem.EveryDay, new ScheduleItem(daily).Day);
+        }
+
+        [Fact]
+        public void TheInitialSetupUserEditorWritesTheUserOnApplyOnlyWithALoginAndMatchingPasswords()
+        {
+            var user = new User { Id = -1 };
+            var viewModel = new UserEditorViewModel { User = user };
+            var applied = 0;
+            viewModel.Applied += (s, e) => applied++;
+            using (var form = new Form())
+            {
+                form.Controls.Add(new UserEditorView { ViewModel = viewModel, Dock = DockStyle.Fill });
+                form.Show();
+                Application.DoEvents();
+
+                Assert.True(viewModel.IsNew && viewModel.IsSetPassword);
+                // The login follows the name until one is typed.
+                viewModel.FullName = "Anna Berg";
+                Assert.Equal("Anna Berg", viewModel.Login);
+                viewModel.Login = " ";
+                viewModel.Password = "secret1";
+                viewModel.Password2 = "secret1";
+                viewModel.ApplyCommand.Execute(null);
+                Assert.Equal(0, applied);
+
+                viewModel.Login = "anna";
+                viewModel.Password2 = "secret2";
+                viewModel.ApplyCommand.Execute(null);
+                Assert.Equal(0, applied);
+
+                viewModel.Password2 = "secret1";
+                viewModel.Email = "anna@example.org";
+                viewModel.IsEnabled = true;
+                viewModel.ApplyCommand.Execute(null);
+            }
+
+            Assert.Equal(1, applied);
+            Assert.Equal("anna", user.Title);
+            Assert.Equal("Anna Berg", user.FullName);
+            Assert.Equal("anna@example.org", user.EMail);
+            Assert.True(user.Enabled);
+            Assert.Equal("secret1", user.Password);
         }
     }
 }
