@@ -300,6 +300,15 @@ namespace Garvanex.Data
             _server.SetInstallationPackages(packages);
         }
 
+        /// <summary>
+        /// The groups of the directory service the server reaches.
+        /// </summary>
+        public List<ExternalUserGroup> GetExternalUserGroups()
+        {
+            CheckOpen();
+            return _server.GetExternalUserGroups();
+        }
+
         private void CheckOpen()
         {
             if (_isClosed)

@@ -368,5 +368,30 @@ namespace Garvanex.Data
         }
 
         private Dictionary<InstallationPackages, InstallationPackageData> _installationPackages = new Dictionary<InstallationPackages, InstallationPackageData>();
+
+        /// <summary>
+        /// The groups of the directory service the server reaches, copied so callers can't change
+        /// the store.
+        /// </summary>
+        public List<ExternalUserGroup> GetExternalUserGroups()
+        {
+            lock (_lock)
+            {
+                return _externalUserGroups.Select(x => new ExternalUserGroup { FullName = x.FullName }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Puts a group in the directory service the server reaches (no directory can be had here).
+        /// </summary>
+        public void AddExternalUserGroup(ExternalUserGroup group)
+        {
+            lock (_lock)
+            {
+                _externalUserGroups.Add(new ExternalUserGroup { FullName = group.FullName });
+            }
+        }
+
+        private readonly List<ExternalUserGroup> _externalUserGroups = new List<ExternalUserGroup>();
     }
 }

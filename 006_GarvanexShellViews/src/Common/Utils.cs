@@ -38,6 +38,7 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.ReadableRecordingConfiguration, () => new DetailViews.RecordingConfig.RecordingConfigView() },
             { CSObjectTypes.RecordingProfile, () => new DetailViews.RecordingProfile.RecordingProfileView() },
             { CSObjectTypes.RecordingSchedule, () => new DetailViews.RecordingSchedule.RecordingScheduleView() },
+            { CSObjectTypes.UserGroupLdap, () => new DetailViews.UserGroupLdap.UserGroupLdapView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)

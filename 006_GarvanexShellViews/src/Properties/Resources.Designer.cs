@@ -543,5 +543,8 @@ namespace Garvanex.Shell.Properties
         public static string RecordingScheduleDetailView_Remove_Text => ResourceManager.GetString(nameof(RecordingScheduleDetailView_Remove_Text), Culture);
         public static string RecordingScheduleDetailViewModel_ItemsOverlap_Error => ResourceManager.GetString(nameof(RecordingScheduleDetailViewModel_ItemsOverlap_Error), Culture);
         public static string UserEditorViewModel_PasswordsDiffer_Error => ResourceManager.GetString(nameof(UserEditorViewModel_PasswordsDiffer_Error), Culture);
+        public static string ExternalUserGroupGridSelectorView_FullName_Caption => ResourceManager.GetString(nameof(ExternalUserGroupGridSelectorView_FullName_Caption), Culture);
+        public static string LdapGroupDetailView_Title_Caption => ResourceManager.GetString(nameof(LdapGroupDetailView_Title_Caption), Culture);
+        public static string LdapGroupDetailView_Select_Text => ResourceManager.GetString(nameof(LdapGroupDetailView_Select_Text), Culture);
     }
 }

@@ -8,9 +8,9 @@ namespace Garvanex.Infrastructure.Utililities
     {
         /// <summary>
         /// Silences the list's ListChanged until the returned scope ends, so that many changes
-        /// reach the bound views once; with reset, the end of the scope raises one Reset.
+        /// reach the bound views once; with reset (the default), the end of the scope raises one Reset.
         /// </summary>
-        public static IDisposable SuspendListChangedEvents<T>(this BindingList<T> list, bool reset)
+        public static IDisposable SuspendListChangedEvents<T>(this BindingList<T> list, bool reset = true)
         {
             var raised = list.RaiseListChangedEvents;
             list.RaiseListChangedEvents = false;

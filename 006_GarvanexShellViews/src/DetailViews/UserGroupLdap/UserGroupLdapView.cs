@@ -4,18 +4,17 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using CentralServer;
-using CentralServer.Serialization;
-using CentralServerClient.Data.Extensions;
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Helpers;
+using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Validation;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Views;
-using Globals = Garvanex.Shell.Common.Globals;
+using Globals = Garvanex.Shell.Globals;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.UserGroupLdap
@@ -53,7 +52,7 @@ namespace Garvanex.Shell.Views.DetailViews.UserGroupLdap
 
 		public LdapGroupDetailViewModel()
 		{
-			this.AddValidationRule(_ => Title, x => this, x => !string.IsNullOrWhiteSpace(x.Title), x => Resources.DefaultDetailPageViewModel_TitleField_Error, ValidationSeverity.Error);
+			this.AddValidationRule(() => Title, () => this, x => !string.IsNullOrWhiteSpace(x.Title), x => Resources.DefaultDetailPageViewModel_TitleField_Error, ValidationSeverity.Error);
 
 			var selectLdapGroupCommand = new HardCommand(ExecuteSelectLdapGroupCommand, CanExecuteSelectLdapGroupCommand);
 			ICommand comSelectLdapGroupCommand = selectLdapGroupCommand;
