@@ -63,6 +63,10 @@ namespace Garvanex.Data
             var policies = server.GetObjects(new[] { CSObjectTypes.Policies }, DatabaseType.Configuration).GetCsObjects<Policies>().Single();
             policies.SetBookmarkPolicy(new ServerBookmarkPolicy { LimitMaxRecordsToHold = int.MaxValue });
             server.AddSystemObject(policies, DatabaseType.Configuration);
+
+            // The directory service the server reaches holds the two groups of a plain domain.
+            server.AddExternalUserGroup(new ExternalUserGroup { FullName = "CN=Administrators,CN=Builtin,DC=garvanex,DC=local" });
+            server.AddExternalUserGroup(new ExternalUserGroup { FullName = "CN=Users,CN=Builtin,DC=garvanex,DC=local" });
         }
     }
 }

@@ -14,6 +14,7 @@ using Garvanex.Shell.Views.DetailViews.RecordingConfig;
 using Garvanex.Shell.Views.DetailViews.RecordingProfile;
 using Garvanex.Shell.Views.DetailViews.RecordingSchedule;
 using Garvanex.Shell.Views.DetailViews.ServerStorage;
+using Garvanex.Shell.Views.DetailViews.UserGroupLdap;
 using Garvanex.Shell.Views.Wizards.InitialSetup.Users;
 using Garvanex.Views;
 using Xunit;
@@ -302,6 +303,40 @@ namespace Garvanex.Tests.Shell
             Assert.Equal("anna@example.org", user.EMail);
             Assert.True(user.Enabled);
             Assert.Equal("secret1", user.Password);
+        }
+
+        [Fact]
+        public void AnLdapGroupIsTitledWithTheDirectoryGroupPickedFromTheServersList()
+        {
+            Assert.True(Utils.HasEditor(CSObjectTypes.UserGroupLdap));
+            var editor = Edit(new UserGroupLdapView(), 0, x =>
+            {
+                var page = x.GetViewModel<LdapGroupDetailViewModel>(PageViewType.Details);
+                using (var timer = new Timer { Interval = 200 })
+                {
+                    // Picks the second of the directory's groups the server answers.
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (var dialog in Application.OpenForms.OfType<ViewDialog>().ToList())
+                        {
+                            var picker = (ExternalUserGroupGridSelectorViewModel)dialog.DialogViewModel;
+                            picker.Current = picker.Items[1];
+                            dialog.AcceptButton.PerformClick();
+                        }
+                    };
+                    timer.Start();
+                    page.SelectLdapGroupCommand.Execute(null);
+                    var waited = System.Diagnostics.Stopwatch.StartNew();
+                    while (page.Title == null && waited.Elapsed < TimeSpan.FromSeconds(20))
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(20);
+                    }
+                }
+            });
+
+            Assert.True(editor.Result.IsApplied);
+            Assert.Equal("CN=Users,CN=Builtin,DC=garvanex,DC=local", Session.DataManager.LoadObjectEx<UserGroupLdap>(editor.Result.Id).Title);
         }
     }
 }
