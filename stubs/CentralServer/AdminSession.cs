@@ -309,6 +309,21 @@ namespace Garvanex.Data
             return _server.GetExternalUserGroups();
         }
 
+        /// <summary>
+        /// The status a server reports: the stand-in is the built-in central server, running now;
+        /// no other server is connected to it, so they report none (null).
+        /// </summary>
+        public CentralServer.ArchiveStatistic.ServerStatus GetServerStatus(int serverId)
+        {
+            CheckOpen();
+            if (serverId != SystemId.BuiltInCentralServerId)
+            {
+                return null;
+            }
+
+            return new CentralServer.ArchiveStatistic.ServerStatus { ResourceId = serverId, StatusTime = DateTime.UtcNow.ToOADate() };
+        }
+
         private void CheckOpen()
         {
             if (_isClosed)

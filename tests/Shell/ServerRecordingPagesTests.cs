@@ -15,6 +15,8 @@ using Garvanex.Shell.Views.DetailViews.RecordingProfile;
 using Garvanex.Shell.Views.DetailViews.RecordingSchedule;
 using Garvanex.Shell.Views.DetailViews.ServerStorage;
 using Garvanex.Shell.Views.DetailViews.UserGroupLdap;
+using Garvanex.Shell.Views.TableViews.Monitoring;
+using MonitorServers = Garvanex.Shell.Views.TableViews.Monitoring.Servers;
 using Garvanex.Shell.Views.Wizards.InitialSetup.Users;
 using Garvanex.Views;
 using Xunit;
@@ -337,6 +339,27 @@ namespace Garvanex.Tests.Shell
 
             Assert.True(editor.Result.IsApplied);
             Assert.Equal("CN=Users,CN=Builtin,DC=garvanex,DC=local", Session.DataManager.LoadObjectEx<UserGroupLdap>(editor.Result.Id).Title);
+        }
+
+        [Fact]
+        public void TheServersMonitorShowsTheRunningServerOkAndASilentOneUnknown()
+        {
+            Add(new global::CentralServer.Server { Title = "Branch server" });
+            var viewModel = new MonitorServers.ServersTableViewModel();
+            using (var form = new Form())
+            {
+                form.Controls.Add(new MonitorServers.ServersTableView { ViewModel = viewModel, Dock = DockStyle.Fill });
+                form.Show();
+                System.Threading.Tasks.Task.Run(() => viewModel.RefreshAsync()).Wait();
+                Application.DoEvents();
+            }
+
+            var running = viewModel.Items.Single(x => x.CsObject.Id == SystemId.BuiltInCentralServerId);
+            Assert.Equal(TableItemStatus.Ok, running.Status);
+            Assert.InRange(running.StatusTime.Value, DateTime.Now.AddMinutes(-1), DateTime.Now.AddMinutes(1));
+            var silent = viewModel.Items.Single(x => x.Title == "Branch server");
+            Assert.Equal(TableItemStatus.Unknown, silent.Status);
+            Assert.Null(silent.StatusTime);
         }
     }
 }

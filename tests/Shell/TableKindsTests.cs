@@ -72,7 +72,7 @@ namespace Garvanex.Tests.Shell
             var viewModel = new MonitorServersTableViewModel();
             Refresh(viewModel);
 
-            Assert.NotEmpty(viewModel.Items.Where(x => x.Resource is Server));
+            Assert.NotEmpty(viewModel.Items.Where(x => x.CsObject is Server));
             Assert.Empty(viewModel.Actions);
         }
     }

@@ -546,5 +546,6 @@ namespace Garvanex.Shell.Properties
         public static string ExternalUserGroupGridSelectorView_FullName_Caption => ResourceManager.GetString(nameof(ExternalUserGroupGridSelectorView_FullName_Caption), Culture);
         public static string LdapGroupDetailView_Title_Caption => ResourceManager.GetString(nameof(LdapGroupDetailView_Title_Caption), Culture);
         public static string LdapGroupDetailView_Select_Text => ResourceManager.GetString(nameof(LdapGroupDetailView_Select_Text), Culture);
+        public static string ServersTableView_StatusTimeColumn_Caption => ResourceManager.GetString(nameof(ServersTableView_StatusTimeColumn_Caption), Culture);
     }
 }
