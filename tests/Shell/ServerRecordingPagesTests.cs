@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Controls;
+using Garvanex.Data;
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell;
@@ -17,6 +18,8 @@ using Garvanex.Shell.Views.DetailViews.ServerStorage;
 using Garvanex.Shell.Views.DetailViews.UserGroupLdap;
 using Garvanex.Shell.Views.TableViews.Monitoring;
 using MonitorServers = Garvanex.Shell.Views.TableViews.Monitoring.Servers;
+using Garvanex.Shell.Views.TableViews.Monitoring.Storages;
+using CentralServer.ArchiveStatistic;
 using Garvanex.Shell.Views.Wizards.InitialSetup.Users;
 using Garvanex.Views;
 using Xunit;
@@ -43,7 +46,7 @@ namespace Garvanex.Tests.Shell
         /// Opens the object (0: a new one) in its editor with its pages shown in a window, lets the
         /// test fill it, and presses OK.
         /// </summary>
-        private static ICSObjectViewModel Edit(BaseObjectView view, int id, Action<BaseObjectViewModel> fill, Func<Garvanex.Data.ResourceContext> context = null)
+        private static ICSObjectViewModel Edit(BaseObjectView view, int id, Action<BaseObjectViewModel> fill, Func<ResourceContext> context = null)
         {
             view.CreatePages();
             var editor = (BaseObjectViewModel)view.ViewModel;
@@ -97,7 +100,7 @@ namespace Garvanex.Tests.Shell
             var server = Session.DataManager.LoadObjectEx<global::CentralServer.Server>(SystemId.BuiltInCentralServerId);
             var editor = Edit(new ServerStorageView(), 0,
                 x => x.GetViewModel<ServerStorageDetailViewModel>(PageViewType.Details).Title = "Archive A",
-                () => new Garvanex.Data.ResourceContext { Server = server });
+                () => new ResourceContext { Server = server });
 
             var stored = Session.DataManager.LoadObjectEx<global::CentralServer.ServerStorage>(editor.Result.Id);
             Assert.Equal("Archive A", stored.Title);
@@ -360,6 +363,91 @@ namespace Garvanex.Tests.Shell
             var silent = viewModel.Items.Single(x => x.Title == "Branch server");
             Assert.Equal(TableItemStatus.Unknown, silent.Status);
             Assert.Null(silent.StatusTime);
+        }
+
+        [Fact]
+        public void TheStoragesMonitorShowsEachStorageWithItsServersReport()
+        {
+            var branch = Add(new global::CentralServer.Server { Title = "Branch server" });
+            Add(new ServerStorage { Title = "Disk D", ServerId = SystemId.BuiltInCentralServerId });
+            Add(new ServerStorage { Title = "Branch disk", ServerId = branch.Id });
+            var viewModel = new StoragesTableViewModel();
+            using (var form = new Form())
+            {
+                form.Controls.Add(new StoragesTableView { ViewModel = viewModel, Dock = DockStyle.Fill });
+                form.Show();
+                System.Threading.Tasks.Task.Run(() => viewModel.RefreshAsync()).Wait();
+                Application.DoEvents();
+            }
+
+            var local = viewModel.Items.Single(x => x.Title == "Disk D");
+            Assert.NotNull(local.StatusTime);
+            // No disk status is reported: the state stays unknown.
+            Assert.Equal(TableItemStatus.Unknown, local.Status);
+            var remote = viewModel.Items.Single(x => x.Title == "Branch disk");
+            Assert.Equal(branch.Id, remote.ServerId);
+            Assert.Null(remote.StatusTime);
+        }
+
+        private static StorageStream Stream(RecordingStreamTypes type, DateTime? begin, DateTime? end, int minutes, long size)
+        {
+            return new StorageStream
+            {
+                Type = type,
+                BeginTime = begin?.ToOADate() ?? 0,
+                EndTime = end?.ToOADate() ?? 0,
+                Duration = TimeSpan.FromMinutes(minutes),
+                DataSize = size
+            };
+        }
+
+        [Fact]
+        public void AStoragesArchiveIsSummedPerStreamTypeOverItsChannelsSkippingUnknownDatesAndNegativeValues()
+        {
+            var day = new DateTime(2026, 12, 1);
+            var storage = new Storage();
+            var first = new StorageChannel();
+            first.Streams.Add(Stream(RecordingStreamTypes.Main, day, day.AddHours(5), 60, 1000));
+            first.Streams.Add(Stream(RecordingStreamTypes.Sub, null, null, -5, -1));
+            var second = new StorageChannel();
+            second.Streams.Add(Stream(RecordingStreamTypes.Main, day.AddHours(-2), day.AddHours(1), 30, 500));
+            storage.Channels.Add(first);
+            storage.Channels.Add(second);
+
+            var sums = new StorageDataAggregator().Aggregate(storage);
+
+            var main = sums[RecordingStreamTypes.Main];
+            Assert.Equal(day.AddHours(-2), main.BeginTime);
+            Assert.Equal(day.AddHours(5), main.EndTime);
+            Assert.Equal(TimeSpan.FromMinutes(90), main.DataDuration);
+            Assert.Equal(1500, main.DataSize);
+            var sub = sums[RecordingStreamTypes.Sub];
+            Assert.Null(sub.BeginTime);
+            Assert.Equal(TimeSpan.Zero, sub.DataDuration);
+            Assert.Equal(0, sub.DataSize);
+            Assert.Empty(new StorageDataAggregator().Aggregate(new Storage()));
+        }
+
+        [Fact]
+        public void AStorageWarnsWhenItsDiskCannotHoldEightyPercentOfItsQuotaUnlessTheWarningIsIgnored()
+        {
+            var storage = new ServerStorage { Id = 5001, Title = "Disk D", ServerId = SystemId.BuiltInCentralServerId };
+            var status = new ServerStatus { ResourceId = SystemId.BuiltInCentralServerId, StatusTime = DateTime.UtcNow.ToOADate() };
+            var small = new RecordingDiskStatus { FreeSpaceMB = 300, UsedSpaceMB = 400, QuotaMB = 1000, TotalSpaceMB = 2000, DiskQueueLength = -1 };
+            var item = new StoragesTableItem(storage, status, small, null, true, null);
+            Assert.Equal(TableItemStatus.Warning, item.Status);
+            Assert.Null(item.DiskQueueLength);
+            Assert.Equal(300L * 1048576, item.FreeSpace);
+
+            var ignored = new System.Collections.Generic.Dictionary<CsId, Garvanex.Shell.Views.TableViews.Monitoring.WarningType[]>
+            {
+                { storage.GetCsId(), new[] { Garvanex.Shell.Views.TableViews.Monitoring.WarningType.NotEnoughSpaceForQuota } }
+            };
+            Assert.Equal(TableItemStatus.Ok, new StoragesTableItem(storage, status, small, null, true, ignored).Status);
+            var enough = new RecordingDiskStatus { FreeSpaceMB = 500, UsedSpaceMB = 300, QuotaMB = 1000, TotalSpaceMB = 2000 };
+            Assert.Equal(TableItemStatus.Ok, new StoragesTableItem(storage, status, enough, null, true, null).Status);
+            var failing = new RecordingDiskStatus { ErrorCode = 5, FreeSpaceMB = 500, UsedSpaceMB = 300, QuotaMB = 1000 };
+            Assert.Equal(TableItemStatus.Critical, new StoragesTableItem(storage, status, failing, null, true, null).Status);
         }
     }
 }

@@ -17,24 +17,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
 
         public ArchiveStatsTableView()
         {
-            GridViewBinder
-                .AddColumn(c => c.NewColumn<StoragesTableItem, ImageType>(GridColumnType.Image, null, 30, x => x.ImageType)
-                                 .FormatWith(Globals.Formatters.ImageTypeToHtmlStringFormatter)
-                                 .AllowHtmlDraw(UiGlobals.ImageStore16?.ImageCollection)
-                                 .SetFixedWidth()
-                                 .Search(false))
-                .AddColumn(c => c.NewColumn<StoragesTableItem, string>(Resources.TitleColumn_Caption, 200, x => x.Title)
-                                 .CompareWith(UiGlobals.Comparers.DefaultStringComparer, ColumnSortMode.DisplayText))
-                .AddColumn(c => c.NewColumn<StoragesTableItem, TableItemStatus>(Resources.TableColumn_Status, 100, x => x.Status)
-                                 .FormatWith(Globals.Formatters.EnumDisplayNameFormatter))
-                .AddColumn(c => c.NewColumn<StoragesTableItem, int>(Resources.ArchiveStatsTableView_ServerColumn_Caption, 150, x => x.ServerId)
-                                 .FormatWith(Globals.Formatters.ResourceDisplayNameFormatter))
-                .AddColumn(c => c.NewColumn<StoragesTableItem, string>(Resources.ArchiveStatsTableView_PathColumn_Caption, 150, x => x.Path))
-                .AddColumn(c => c.NewColumn<StoragesTableItem, long?>(Resources.ArchiveStatsTableView_FreeSpaceColumn_Caption, 100, x => x.FreeSpace)
-                                 .FormatWith(Globals.Formatters.BinaryBytesFormatter))
-                .AddColumn(c => c.NewColumn<StoragesTableItem, long?>(Resources.ArchiveStatsTableView_TotalSpaceColumn_Caption, 100, x => x.TotalSpace)
-                                 .FormatWith(Globals.Formatters.BinaryBytesFormatter))
-                .AddColumn(c => c.NewColumn<StoragesTableItem, string>(Resources.ArchiveStatsTableView_InformationColumn_Caption, 200, x => x.Information));
+            StoragesTableView.AddStorageColumns(GridViewBinder);
             Controls.Add(_entries);
         }
 

@@ -10,10 +10,10 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
 {
     /// <summary>
     /// The archive statistics monitoring table: the storages the archive is kept in, read-only,
-    /// with the archive of the current storage per stream type in <see cref="Entries"/>. No
-    /// server status or disk status is read, so a storage's state is unknown.
+    /// with the archive of the current storage per stream type in <see cref="Entries"/>. Its rows
+    /// are the storages table's.
     /// </summary>
-    public class ArchiveStatsTableViewModel : BaseTableViewModel<StoragesTableItem>
+    public class ArchiveStatsTableViewModel : StoragesTableViewModel
     {
         public ArchiveStatsTableViewModel()
         {
@@ -28,23 +28,6 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
         /// The rows of the current storage's archive, one a stream type.
         /// </summary>
         public ArchiveStatsEntriesViewModel Entries { get; } = new ArchiveStatsEntriesViewModel();
-
-        protected override async Task<GetDataResponse> GetResourceData(GetDataOptions options, CancellationToken cancellationToken)
-        {
-            var entitySet = await GetServerDataAsync(new List<CSObjectTypes> { CSObjectTypes.ServerStorage }, cancellationToken);
-            if (entitySet == null)
-            {
-                return null;
-            }
-
-            return new GetDataResponse(entitySet.GetReadOnlyEntityMap<ServerStorage>().Values
-                .Select(x => new StoragesTableItem(x, null, null, null, false, null)).ToList());
-        }
-
-        protected override object GetItemKey(StoragesTableItem item)
-        {
-            return item.CsObject.Id;
-        }
     }
 
     /// <summary>

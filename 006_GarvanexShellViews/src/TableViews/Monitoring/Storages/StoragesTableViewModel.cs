@@ -1,12 +1,36 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using CentralServer;
+using Garvanex.Shell.ViewModels;
+
 namespace Garvanex.Shell.Views.TableViews.Monitoring.Storages
 {
     /// <summary>
-    /// The storages monitoring table: lists the server's storages, read-only.
+    /// The storages monitoring table: the servers' storages, read-only, each with the status its
+    /// server reports. No disk status is read, so a storage's state is unknown.
     /// </summary>
-    public class StoragesTableViewModel : ResourcesTableViewModel<CentralServer.ServerStorage>
+    public class StoragesTableViewModel : BaseTableViewModel<StoragesTableItem>
     {
-        public StoragesTableViewModel() : base(editable: false)
+        protected override async Task<GetDataResponse> GetResourceData(GetDataOptions options, CancellationToken cancellationToken)
         {
+            var entitySet = await GetServerDataAsync(new List<CSObjectTypes> { CSObjectTypes.ServerStorage }, cancellationToken);
+            if (entitySet == null)
+            {
+                return null;
+            }
+
+            var storages = entitySet.GetReadOnlyEntityMap<ServerStorage>().Values.ToList();
+            // One status read a server, whatever the number of its storages.
+            var serverIds = storages.Select(x => x.ServerId).Distinct().ToList();
+            var statuses = await Globals.CurrentSession.DataManager.DoAsync(x => serverIds.ToDictionary(id => id, x.GetServerStatus), cancellationToken);
+            return new GetDataResponse(storages.Select(x => new StoragesTableItem(x, statuses[x.ServerId], null, null, false, null)).ToList());
+        }
+
+        protected override object GetItemKey(StoragesTableItem item)
+        {
+            return item.CsObject.Id;
         }
     }
 }
