@@ -309,6 +309,30 @@ namespace Garvanex.Data
             throw new CSException(Error.NotAvailable);
         }
 
+        /// <summary>
+        /// The groups of the directory service the server reaches.
+        /// </summary>
+        public List<ExternalUserGroup> GetExternalUserGroups()
+        {
+            CheckOpen();
+            return _server.GetExternalUserGroups();
+        }
+
+        /// <summary>
+        /// The status a server reports: the stand-in is the built-in central server, running now;
+        /// no other server is connected to it, so they report none (null).
+        /// </summary>
+        public CentralServer.ArchiveStatistic.ServerStatus GetServerStatus(int serverId)
+        {
+            CheckOpen();
+            if (serverId != SystemId.BuiltInCentralServerId)
+            {
+                return null;
+            }
+
+            return new CentralServer.ArchiveStatistic.ServerStatus { ResourceId = serverId, StatusTime = DateTime.UtcNow.ToOADate() };
+        }
+
         private void CheckOpen()
         {
             if (_isClosed)

@@ -40,6 +40,12 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.Tag, () => new DetailViews.Tag.TagView() },
             { CSObjectTypes.Subject, NewSubjectLprView },
             { CSObjectTypes.Variable, () => new DetailViews.Variable.VariableView() },
+            { CSObjectTypes.Network, () => new DetailViews.Network.NetworkView() },
+            { CSObjectTypes.ServerStorage, () => new DetailViews.ServerStorage.ServerStorageView() },
+            { CSObjectTypes.ReadableRecordingConfiguration, () => new DetailViews.RecordingConfig.RecordingConfigView() },
+            { CSObjectTypes.RecordingProfile, () => new DetailViews.RecordingProfile.RecordingProfileView() },
+            { CSObjectTypes.RecordingSchedule, () => new DetailViews.RecordingSchedule.RecordingScheduleView() },
+            { CSObjectTypes.UserGroupLdap, () => new DetailViews.UserGroupLdap.UserGroupLdapView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)

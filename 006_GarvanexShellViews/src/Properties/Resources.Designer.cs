@@ -558,5 +558,21 @@ namespace Garvanex.Shell.Properties
         public static string VariableView_Text => ResourceManager.GetString(nameof(VariableView_Text), Culture);
         public static string VariableDetailPageView_Title_Caption => ResourceManager.GetString(nameof(VariableDetailPageView_Title_Caption), Culture);
         public static string VariableDetailPageView_Server_Caption => ResourceManager.GetString(nameof(VariableDetailPageView_Server_Caption), Culture);
+        public static string RecordingScheduleItemView_EveryDay_Text => ResourceManager.GetString(nameof(RecordingScheduleItemView_EveryDay_Text), Culture);
+        public static string RecordingScheduleItemView_Time_Caption => ResourceManager.GetString(nameof(RecordingScheduleItemView_Time_Caption), Culture);
+        public static string RecordingScheduleItemView_Profile_Caption => ResourceManager.GetString(nameof(RecordingScheduleItemView_Profile_Caption), Culture);
+        public static string RecordingScheduleItemView_Ok_Text => ResourceManager.GetString(nameof(RecordingScheduleItemView_Ok_Text), Culture);
+        public static string RecordingScheduleItemView_Cancel_Text => ResourceManager.GetString(nameof(RecordingScheduleItemView_Cancel_Text), Culture);
+        public static string RecordingScheduleDetailView_Title_Caption => ResourceManager.GetString(nameof(RecordingScheduleDetailView_Title_Caption), Culture);
+        public static string RecordingScheduleDetailView_Items_Caption => ResourceManager.GetString(nameof(RecordingScheduleDetailView_Items_Caption), Culture);
+        public static string RecordingScheduleDetailView_Add_Text => ResourceManager.GetString(nameof(RecordingScheduleDetailView_Add_Text), Culture);
+        public static string RecordingScheduleDetailView_Edit_Text => ResourceManager.GetString(nameof(RecordingScheduleDetailView_Edit_Text), Culture);
+        public static string RecordingScheduleDetailView_Remove_Text => ResourceManager.GetString(nameof(RecordingScheduleDetailView_Remove_Text), Culture);
+        public static string RecordingScheduleDetailViewModel_ItemsOverlap_Error => ResourceManager.GetString(nameof(RecordingScheduleDetailViewModel_ItemsOverlap_Error), Culture);
+        public static string UserEditorViewModel_PasswordsDiffer_Error => ResourceManager.GetString(nameof(UserEditorViewModel_PasswordsDiffer_Error), Culture);
+        public static string ExternalUserGroupGridSelectorView_FullName_Caption => ResourceManager.GetString(nameof(ExternalUserGroupGridSelectorView_FullName_Caption), Culture);
+        public static string LdapGroupDetailView_Title_Caption => ResourceManager.GetString(nameof(LdapGroupDetailView_Title_Caption), Culture);
+        public static string LdapGroupDetailView_Select_Text => ResourceManager.GetString(nameof(LdapGroupDetailView_Select_Text), Culture);
+        public static string ServersTableView_StatusTimeColumn_Caption => ResourceManager.GetString(nameof(ServersTableView_StatusTimeColumn_Caption), Culture);
     }
 }
