@@ -7,7 +7,7 @@ using Garvanex.Shell.Views.Common;
 using Garvanex.Views;
 using CentralServer;
 using System;
-using CentralServer.Utils;
+using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Controls.Helpers;
 
 namespace Garvanex.Shell.Views.BulkEdit.Device
@@ -41,11 +41,11 @@ namespace Garvanex.Shell.Views.BulkEdit.Device
 
 			ControlBindings.BindDeviceModelId(_model.GarvanexIconTextEditButton.IconTextEdit, viewModel, x => x.ModelId);
 			ControlBindings.BindIsChanged(_model.GarvanexIconTextEditButton.IconTextEdit, viewModel, x => x.ModelId);
-			ControlBindings.AddCommandBinding(_model.GarvanexIconTextEditButton.SimpleButton, viewModel.SelectDeviceModelCommand, Infrastructure.Bindings.Commands.BindingOptions.UseDisableBehaviour);
+			ControlBindings.AddCommandBinding(_model.GarvanexIconTextEditButton.SimpleButton, viewModel.SelectDeviceModelCommand, Infrastructure.Bindings.Commands.BindingOptions.Enabled);
 
 			ControlBindings.BindResourceId(_server.GarvanexIconTextEditButton.IconTextEdit, viewModel, x => x.ServerId);
 			ControlBindings.BindIsChanged(_server.GarvanexIconTextEditButton.IconTextEdit, viewModel, x => x.ServerId);
-			ControlBindings.AddCommandBinding(_server.GarvanexIconTextEditButton.SimpleButton, viewModel.SelectServerCommand, Infrastructure.Bindings.Commands.BindingOptions.UseDisableBehaviour);
+			ControlBindings.AddCommandBinding(_server.GarvanexIconTextEditButton.SimpleButton, viewModel.SelectServerCommand, Infrastructure.Bindings.Commands.BindingOptions.Enabled);
 
 			ControlBindings.Register(new DxPropertyErrorManager(this) { DataSource = ViewModel });
 
@@ -169,8 +169,8 @@ namespace Garvanex.Shell.Views.BulkEdit.Device
 		{
 			_parent = parent;
 
-			SelectServerCommand = CommandViewModel.SetCommand(this, x => x.SelectServerCommand, new Infrastructure.Bindings.Commands.HardCommand(ExecuteSelectServerCommand, CanExecuteSelectServerCommand));
-			SelectDeviceModelCommand = CommandViewModel.SetCommand(this, x => x.SelectDeviceModelCommand, new Infrastructure.Bindings.Commands.HardCommand(ExecuteSelectDeviceModelCommand, CanExecuteSelectDeviceModelCommand));
+			CommandViewModel.SetCommand(this, x => x.SelectServerCommand, new Infrastructure.Bindings.Commands.HardCommand(ExecuteSelectServerCommand, CanExecuteSelectServerCommand));
+			CommandViewModel.SetCommand(this, x => x.SelectDeviceModelCommand, new Infrastructure.Bindings.Commands.HardCommand(ExecuteSelectDeviceModelCommand, CanExecuteSelectDeviceModelCommand));
 		}
 
         /// <summary>
@@ -265,7 +265,7 @@ namespace Garvanex.Shell.Views.BulkEdit.Device
 		{
 			CentralServer.IResource server = new CentralServer.Resource { Id = ServerId ?? 0 };
 
-			if(Utils.SelectServerForDevice(ref server, enableNone: true, enableCurrent: true))
+			if(Utils.SelectServerForDevice(ref server, showSqlIds: false, showZeroId: true))
 			{
 				ServerId = server.Id;
 				Update();

@@ -1,5 +1,6 @@
 using Garvanex.Shell.Properties;
 using System.Drawing;
+using Garvanex.Infrastructure.Bindings;
 
 namespace Garvanex.Shell.Views.BulkEdit.Device
 {

@@ -11,7 +11,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
     /// The overlay editor of a channel's video: its sources (the channel's pages) put their
     /// overlays into the scene of the editor's view and take them back when the user accepts.
     /// </summary>
-    public class VideoAnalyticsViewModel : ChangeableViewModel
+    public partial class VideoAnalyticsViewModel : ChangeableViewModel
     {
         /// <summary>
         /// A page whose settings the editor shows as overlays.

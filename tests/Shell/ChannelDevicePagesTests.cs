@@ -1,0 +1,131 @@
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using CentralServer;
+using Garvanex.Controls;
+using Garvanex.Controls.UserControls;
+using Garvanex.Data;
+using Garvanex.Shell;
+using Garvanex.Infrastructure.Bindings;
+using Garvanex.Shell.Properties;
+using Garvanex.Shell.Views.BulkEdit.Device;
+using Garvanex.Shell.Views.TableViews.Configuration.Devices;
+using Xunit;
+using Device = CentralServer.Device;
+
+namespace Garvanex.Tests.Shell
+{
+    /// <summary>
+    /// The device jobs reached from the devices table: bulk edit of several devices.
+    /// </summary>
+    public class ChannelDevicePagesTests : StandInSessionTest
+    {
+        public ChannelDevicePagesTests()
+        {
+            if (UiGlobals.ImageStore16 == null)
+            {
+                Program.LoadImageStores();
+            }
+
+            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
+            UiGlobals.FormaterCollection = Globals.Formatters;
+        }
+
+        private Device AddDevice(string title, string host)
+        {
+            return Add(new Device { Title = title, Host = host, Port = 80, Username = "root" });
+        }
+
+        /// <summary>
+        /// The devices table with the given devices selected.
+        /// </summary>
+        private static DevicesTableViewModel SelectDevices(params Device[] devices)
+        {
+            var table = new DevicesTableViewModel();
+            Task.Run(() => table.RefreshAsync()).Wait();
+            table.SetSelectedItems(table.Items.Where(x => devices.Any(d => d.Id == x.Id)).ToList());
+            return table;
+        }
+
+        [Fact]
+        public void BulkEditMovesTheSelectedDevicesToThePickedServerAndLeavesTheirOtherFields()
+        {
+            var first = AddDevice("Gate", "10.0.0.1");
+            var second = AddDevice("Yard", "10.0.0.2");
+            var table = SelectDevices(first, second);
+            var bulkEdit = table.AllowedActions.Single(x => x.Text == Resources.BulkEdit);
+            Assert.True(bulkEdit.CanExecute(null));
+
+            // The licence grants no network devices, so the dialog hides the server row; its
+            // command still picks the server (the picker answered with the built-in server), and
+            // OK writes it to both devices.
+            var serverRowVisible = true;
+            var picked = false;
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var dialog in Application.OpenForms.OfType<ViewDialog>().ToList())
+                    {
+                        if (dialog.Control is ListBox list)
+                        {
+                            list.SelectedItem = list.Items.Cast<object>().Single(x => list.GetItemText(x) == "Central server");
+                            dialog.DialogResult = DialogResult.OK;
+                        }
+                        else if (dialog.Control is DeviceView view)
+                        {
+                            var page = (DeviceDetailViewModel)((DevicesDialogViewModel)view.ViewModel).DeviceViewModel.Pages.Single();
+                            if (!picked)
+                            {
+                                picked = true;
+                                serverRowVisible = view.Controls.Find("_server", true).Single().Visible;
+                                dialog.BeginInvoke(new System.Action(() => page.SelectServerCommand.Execute(null)));
+                            }
+                            else if (page.ServerId == SystemId.BuiltInCentralServerId)
+                            {
+                                ((Button)dialog.AcceptButton).PerformClick();
+                            }
+                        }
+                    }
+                };
+                timer.Start();
+                bulkEdit.Execute(null);
+            }
+
+            Assert.False(serverRowVisible);
+            // The devices are stored in the background and the table read again.
+            for (var i = 0; i < 50 && Session.DataManager.LoadObjectEx<Device>(second.Id).ParentId != SystemId.BuiltInCentralServerId; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(100);
+            }
+
+            foreach (var device in new[] { first, second })
+            {
+                var stored = Session.DataManager.LoadObjectEx<Device>(device.Id);
+                Assert.Equal(SystemId.BuiltInCentralServerId, stored.ParentId);
+                Assert.Equal(device.Host, stored.Host);
+                Assert.Equal(device.Title, stored.Title);
+            }
+        }
+
+        [Fact]
+        public void BulkEditIsOfferedForTwoOrMoreDevicesAndOffersTheModelOnlyForModelsOfOneChannelCount()
+        {
+            var first = AddDevice("Gate", "10.0.0.1");
+            var second = AddDevice("Yard", "10.0.0.2");
+            var table = SelectDevices(first);
+            Assert.False(table.AllowedActions.Single(x => x.Text == Resources.BulkEdit).CanExecute(null));
+
+            // The stand-in's catalog holds no models, so the devices' model 0 is unknown: the
+            // model stays as it is.
+            var content = new DeviceViewModel();
+            content.Load(new[] { first, second });
+            var page = (DeviceDetailViewModel)content.Pages.Single();
+            Assert.False(page.SelectDeviceModelCommand.CanExecute(null));
+            Assert.Equal(0, page.ServerId);
+            content.Save();
+            Assert.Empty(content.Apply(new[] { first, second }).UpdateRequestObjects);
+        }
+    }
+}
