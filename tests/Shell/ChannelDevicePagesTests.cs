@@ -10,6 +10,8 @@ using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.BulkEdit.Device;
 using Garvanex.Shell.Views.TableViews.Configuration.Devices;
+using Garvanex.Shell.Views.Wizards.CopyDevices;
+using Garvanex.Shell.Views.Wizards.MultipleDevices.Grids;
 using Xunit;
 using Device = CentralServer.Device;
 
@@ -126,6 +128,65 @@ namespace Garvanex.Tests.Shell
             Assert.Equal(0, page.ServerId);
             content.Save();
             Assert.Empty(content.Apply(new[] { first, second }).UpdateRequestObjects);
+        }
+
+        [Fact]
+        public void CopiesOfADeviceGetItsAddressAndNumberedChannelsAndAreStoredOnceTheirTitlesAreUnique()
+        {
+            var device = AddDevice("Gate", "10.0.0.1");
+            foreach (var index in new[] { 0, 1 })
+            {
+                Add(new DeviceChannel { Title = "Gate " + (index + 1), ParentId = device.Id, Index = index, MotionDetectorSensitivity = 300 });
+            }
+
+            var wizard = new CopyMultipleDeviceViewModel(device.Id);
+            var grid = new DevicesGridViewModel(wizard);
+            wizard.DevicesGridViewModel = grid;
+            grid.Current = grid.Items.Single();
+            grid.CopyCommand.Execute(null);
+            grid.CopyCommand.Execute(null);
+
+            // Two copies share the title "Copy of Gate": both rows say so, and OK stores nothing.
+            var copies = grid.Items.Skip(1).ToList();
+            Assert.Equal(2, copies.Count);
+            Assert.All(copies, x => Assert.Equal(Resources.DevicesGridViewModel_TitleField_Duplicated_Error, x[nameof(DevicesGridItem.DeviceName)]));
+            wizard.OkCommand.Execute(null);
+            Assert.Single(Session.DataReader.GetData<Device>().Values);
+
+            copies[1].DeviceName = "Gate 2";
+            Assert.Null(copies[0].Error);
+            wizard.OkCommand.Execute(null);
+
+            var stored = Session.DataReader.GetData<Device>().Values.Where(x => x.Id != device.Id).OrderBy(x => x.Title).ToList();
+            Assert.Equal(new[] { "Copy of Gate", "Gate 2" }, stored.Select(x => x.Title));
+            Assert.All(stored, x => Assert.Equal(("10.0.0.1", 80, "root"), (x.Host, x.Port, x.Username)));
+            var channels = Session.DataReader.GetData<DeviceChannel>().Values.Where(x => x.ParentId == stored[1].Id).OrderBy(x => x.Index).ToList();
+            Assert.Equal(new[] { 0, 1 }, channels.Select(x => x.Index));
+            Assert.All(channels, x => Assert.Equal(300, x.MotionDetectorSensitivity));
+            Assert.EndsWith("2", channels[1].Title);
+        }
+
+        [Fact]
+        public void ANetworkCopyNeedsAValidHostAndDeletedCopiesTakeTheirChannelsWithThem()
+        {
+            var device = AddDevice("Gate", "10.0.0.1");
+            Add(new DeviceChannel { Title = "Gate", ParentId = device.Id });
+            var wizard = new CopyMultipleDeviceViewModel(device.Id);
+            var grid = new DevicesGridViewModel(wizard);
+            grid.Current = grid.Items.Single();
+            grid.CopyCommand.Execute(null);
+            var copy = grid.Items[1];
+
+            copy.Host = "";
+            Assert.Equal(Resources.DevicesGridViewModel_HostField_EmptyError, copy[nameof(DevicesGridItem.Host)]);
+            copy.Host = "not a host";
+            Assert.Equal(Resources.DevicesGridViewModel_HostField_NotValidError, copy[nameof(DevicesGridItem.Host)]);
+            Assert.Equal(1, copy.ChannelCount);
+
+            grid.SetSelectedItems(new[] { copy });
+            grid.DeleteCommand.Execute(null);
+            Assert.Single(grid.Items);
+            Assert.Single(wizard.Channels);
         }
     }
 }

@@ -50,5 +50,13 @@ namespace Garvanex.Infrastructure.Bindings
                 }
             });
         }
+
+        /// <summary>
+        /// A manager that keeps target holding an item made by create for each item of source.
+        /// </summary>
+        public static BindingListSynchronizationManager<TSource, TTarget> CreateSynchronizationManager<TSource, TTarget>(BindingList<TSource> source, BindingList<TTarget> target, Func<TSource, TTarget> create)
+        {
+            return new BindingListSynchronizationManager<TSource, TTarget>(source, target, create);
+        }
     }
 }

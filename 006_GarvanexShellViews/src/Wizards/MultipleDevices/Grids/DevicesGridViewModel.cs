@@ -121,10 +121,10 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Grids
                                       Title = CsObjectHelpers.ComposeDeviceChannelTitle(devicesValidatableGridItem.DeviceModel.Title, device.Title, uiIndex + 1, deviceChannels.Count > 1),
                                       SourceGuid = Guid.NewGuid(),
                                       RecordingGroupId = deviceChannel.RecordingGroupId,
-                                      MDMinimalFrameInterval = deviceChannel.MDMinimalFrameInterval,
-                                      MDMode = deviceChannel.MDMode,
-                                      MDSensitivity = deviceChannel.MDSensitivity,
-                                      MDUseLowResolutionStream = deviceChannel.MDUseLowResolutionStream,
+                                      MotionDetectorInterval = deviceChannel.MotionDetectorInterval,
+                                      MotionDetectorMode = deviceChannel.MotionDetectorMode,
+                                      MotionDetectorSensitivity = deviceChannel.MotionDetectorSensitivity,
+                                      MotionDetectorUseLowResolutionStream = deviceChannel.MotionDetectorUseLowResolutionStream,
                                       ReplicationChannelId = deviceChannel.ReplicationChannelId
                                   };
 
