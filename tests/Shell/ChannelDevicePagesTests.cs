@@ -10,6 +10,7 @@ using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.BulkEdit.Device;
 using Garvanex.Shell.Views.TableViews.Configuration.Devices;
+using Garvanex.Controls.Controls;
 using Garvanex.Shell.Views.Wizards.CopyDevices;
 using Garvanex.Shell.Views.Wizards.MultipleDevices.Grids;
 using Xunit;
@@ -187,6 +188,46 @@ namespace Garvanex.Tests.Shell
             grid.DeleteCommand.Execute(null);
             Assert.Single(grid.Items);
             Assert.Single(wizard.Channels);
+        }
+
+        [Fact]
+        public void TheCopyDialogMakesACopyWhoseParametersTheUserChangesAndStoresItOnOk()
+        {
+            var device = AddDevice("Gate", "10.0.0.1");
+            Add(new DeviceChannel { Title = "Gate", ParentId = device.Id });
+            var wizard = new CopyMultipleDeviceViewModel(device.Id);
+            using (var form = new Form { Size = new System.Drawing.Size(900, 600) })
+            {
+                var view = new CopyMultipleDeviceView { ViewModel = wizard, Dock = DockStyle.Fill };
+                form.Controls.Add(view);
+                form.Show();
+                Application.DoEvents();
+
+                // The grid's add button copies the current device; the parameters page then
+                // offers the copy's values, and Apply writes the changed address to it.
+                var grid = wizard.DevicesGridViewModel;
+                grid.Current = grid.Items.Single();
+                ((GarvanexSimpleButton)view.Controls.Find("_add", true).Single()).PerformClick();
+                var copy = grid.Items[1];
+                wizard.ActiveViewType = MultipleDeviceViewType.DeviceParameters;
+                Application.DoEvents();
+                grid.Current = copy;
+                grid.SetSelectedItems(new[] { copy });
+                Application.DoEvents();
+                var host = (GarvanexTextBox)view.Controls.Find("_host", true).Single();
+                Assert.Equal("10.0.0.1", host.TextEdit.EditValue);
+                host.TextEdit.EditValue = "10.0.0.2";
+                host.TextEdit.Focus();
+                form.ValidateChildren();
+                ((GarvanexSimpleButton)view.Controls.Find("_applyButton", true).Single()).PerformClick();
+                Assert.Equal("10.0.0.2", copy.Host);
+                ((GarvanexSimpleButton)view.Controls.Find("_okButton", true).Single(x => x.Parent.Parent.Name == "_footer")).PerformClick();
+            }
+
+            Assert.True(wizard.Result.IsSuccess);
+            var stored = Session.DataReader.GetData<Device>().Values.Single(x => x.Id != device.Id);
+            Assert.Equal(("Copy of Gate", "10.0.0.2", 80), (stored.Title, stored.Host, stored.Port));
+            Assert.Single(Session.DataReader.GetData<DeviceChannel>().Values, x => x.ParentId == stored.Id);
         }
     }
 }

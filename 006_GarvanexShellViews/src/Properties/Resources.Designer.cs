@@ -531,5 +531,17 @@ namespace Garvanex.Shell.Properties
         public static string RegisterSizeFormatter_Format => ResourceManager.GetString(nameof(RegisterSizeFormatter_Format), Culture);
         public static string AuditJournalTableView_EventColumn_Caption => ResourceManager.GetString(nameof(AuditJournalTableView_EventColumn_Caption), Culture);
         public static string AuditJournalTableView_DetailsColumn_Caption => ResourceManager.GetString(nameof(AuditJournalTableView_DetailsColumn_Caption), Culture);
+        public static string CopyDeviceView_AddDevices_Caption => ResourceManager.GetString(nameof(CopyDeviceView_AddDevices_Caption), Culture);
+        public static string MultipleDeviceViewType_AddDevices_Text => ResourceManager.GetString(nameof(MultipleDeviceViewType_AddDevices_Text), Culture);
+        public static string MultipleDeviceView_DeviceParameters_Caption => ResourceManager.GetString(nameof(MultipleDeviceView_DeviceParameters_Caption), Culture);
+        public static string MultipleDeviceView_DeviceParameters_Text => ResourceManager.GetString(nameof(MultipleDeviceView_DeviceParameters_Text), Culture);
+        public static string MultipleDeviceView_ChannelSettings_Caption => ResourceManager.GetString(nameof(MultipleDeviceView_ChannelSettings_Caption), Culture);
+        public static string MultipleDeviceView_ChannelSettings_Text => ResourceManager.GetString(nameof(MultipleDeviceView_ChannelSettings_Text), Culture);
+        public static string MultipleDeviceView_OkButtonText => ResourceManager.GetString(nameof(MultipleDeviceView_OkButtonText), Culture);
+        public static string MultipleDeviceView_CancelButtonText => ResourceManager.GetString(nameof(MultipleDeviceView_CancelButtonText), Culture);
+        public static string MultipleDeviceView_NavBarGroupViewModel_Text => ResourceManager.GetString(nameof(MultipleDeviceView_NavBarGroupViewModel_Text), Culture);
+        public static string MultipleDeviceView_Device_Text => ResourceManager.GetString(nameof(MultipleDeviceView_Device_Text), Culture);
+        public static string MultipleDeviceView_Channel_Text => ResourceManager.GetString(nameof(MultipleDeviceView_Channel_Text), Culture);
+        public static string DevicesTableViewModel_CopyAction_Text => ResourceManager.GetString(nameof(DevicesTableViewModel_CopyAction_Text), Culture);
     }
 }

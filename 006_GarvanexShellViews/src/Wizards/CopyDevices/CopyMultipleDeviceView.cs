@@ -16,10 +16,12 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices
 	using Garvanex.Shell.Views.Wizards.CopyDevices.Grids;
 	using Garvanex.Shell.Views.Wizards.CopyDevices.Pages.AddDevices;
 	using Garvanex.Shell.Views.Wizards.CopyDevices.Pages.ChannelSettings;
-	using Garvanex.Shell.Views.Wizards.CopyDevices.Pages.DeviceParameters;
+	using Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Pages.DeviceParameters;
+	using Garvanex.Shell.Views.Wizards.MultipleDevices.Grids;
 	using Garvanex.Views;
 	using Garvanex.Views.Grids;
 	using ShellResources = Garvanex.Shell.Properties.Resources;
+	using ControlUpdateMode = Garvanex.Infrastructure.Bindings.ControlUpdateMode;
 
 	#endregion // Usings
 
@@ -262,8 +264,8 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices
 
 			// The button is disabled while its command runs, so it cannot be clicked again during
 			// execution.
-			ControlBindings.AddCommandBinding(_okButton, ViewModel.OkCommand, BindingOptions.DisableWhileCommandExecution, null);
-			ControlBindings.AddCommandBinding(_cancelButton, ViewModel.CancelCommand, BindingOptions.DisableWhileCommandExecution, null);
+			ControlBindings.AddCommandBinding(_okButton, ViewModel.OkCommand, BindingOptions.Enabled, null);
+			ControlBindings.AddCommandBinding(_cancelButton, ViewModel.CancelCommand, BindingOptions.Enabled, null);
 		} 
 		#endregion // Binding
 

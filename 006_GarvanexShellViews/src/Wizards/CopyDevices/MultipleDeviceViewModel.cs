@@ -6,7 +6,9 @@ using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Reporting;
+using Garvanex.Shell.Views.Wizards.CopyDevices.Grids;
 using Garvanex.Shell.Views.Wizards.MultipleDevices.Grids;
+using Garvanex.Views.Grids;
 
 namespace Garvanex.Shell.Views.Wizards.CopyDevices
 {
@@ -17,13 +19,61 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices
     /// </summary>
     public class MultipleDeviceViewModel : DialogViewModel
     {
+        private MultipleDeviceViewType _activeViewType = MultipleDeviceViewType.None;
+
         public MultipleDeviceViewModel()
         {
             PersistedSet = Globals.CurrentSession.DataReader.CopyCache(new[] { CSObjectTypes.Device, CSObjectTypes.DeviceChannel });
             LocalSet = new EntitySet(DatabaseType.Configuration);
             this.SetCommand(x => x.OkCommand, new HardCommand(ExecuteOkCommand));
             this.SetCommand(x => x.CancelCommand, new HardCommand(() => Close(false)));
+            Devices.ListChanged += (s, e) => StateChanged?.Invoke(this, System.EventArgs.Empty);
+            Channels.ListChanged += (s, e) => StateChanged?.Invoke(this, System.EventArgs.Empty);
         }
+
+        /// <summary>
+        /// The dialog shows another page; the view hands back the page's view model.
+        /// </summary>
+        public event System.EventHandler<ViewChangedEventArgs<MultipleDeviceViewType>> ActiveViewChanged;
+
+        /// <summary>
+        /// The dialog shows another grid beside the page; the view hands back the grid's view model.
+        /// </summary>
+        public event System.EventHandler<ViewChangedEventArgs<MultipleDeviceGridViewType>> ActiveGridViewChanged;
+
+        /// <summary>
+        /// The devices or channels changed, so pages may be offered or withdrawn.
+        /// </summary>
+        public event System.EventHandler StateChanged;
+
+        public Dictionary<MultipleDeviceGridViewType, IValidatableGridViewModel> GridViewModelMap { get; } = new Dictionary<MultipleDeviceGridViewType, IValidatableGridViewModel>();
+
+        public Dictionary<MultipleDeviceViewType, MultipleDevicesPageViewModel> ViewModelMap { get; } = new Dictionary<MultipleDeviceViewType, MultipleDevicesPageViewModel>();
+
+        /// <summary>
+        /// The page shown; setting it shows the page and the grid the page works on.
+        /// </summary>
+        public MultipleDeviceViewType ActiveViewType
+        {
+            get => _activeViewType;
+            set
+            {
+                _activeViewType = value;
+                ActiveViewChanged?.Invoke(this, new ViewChangedEventArgs<MultipleDeviceViewType>(value));
+                if (ViewModelMap.TryGetValue(value, out var page))
+                {
+                    ActiveGridViewChanged?.Invoke(this, new ViewChangedEventArgs<MultipleDeviceGridViewType>(page.MultipleDeviceGridViewType));
+                }
+
+                OnPropertyChanged(nameof(ActiveViewType));
+            }
+        }
+
+        public IList<DevicesGridItem> DeviceGridItems => (IList<DevicesGridItem>)DevicesGridViewModel?.Items ?? new DevicesGridItem[0];
+
+        public IList<ChannelsGridItem> ChannelGridItems => (IList<ChannelsGridItem>)ChannelsGridViewModel?.Items ?? new ChannelsGridItem[0];
+
+        public ChannelsGridViewModel ChannelsGridViewModel { get; set; }
 
         public BindingList<Device> Devices { get; } = new BindingList<Device>();
 
@@ -82,7 +132,7 @@ namespace Garvanex.Shell.Views.Wizards.CopyDevices
         /// </summary>
         private void ExecuteOkCommand()
         {
-            if (DevicesGridViewModel != null && !DevicesGridViewModel.Validate())
+            if (DevicesGridViewModel != null && !DevicesGridViewModel.Validate() || GridViewModelMap.Values.Any(x => !x.Validate()))
             {
                 return;
             }

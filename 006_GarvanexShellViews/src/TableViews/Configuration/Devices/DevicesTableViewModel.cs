@@ -3,12 +3,13 @@ using System.Threading.Tasks;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.BulkEdit.Device;
+using Garvanex.Shell.Views.Wizards.CopyDevices;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.Devices
 {
     /// <summary>
     /// The devices table: the server's devices. Several selected devices are edited together in
-    /// the bulk-edit dialog.
+    /// the bulk-edit dialog; the current device is copied in the copy dialog.
     /// </summary>
     public class DevicesTableViewModel : ResourcesTableViewModel<CentralServer.Device>
     {
@@ -19,6 +20,22 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Devices
                 Text = Resources.BulkEdit,
                 Image = Images.icon_16_devices
             });
+            Actions.Add(new UserAction(ExecuteCopyCommand, () => Current != null)
+            {
+                Text = Resources.DevicesTableViewModel_CopyAction_Text,
+                Image = Images.icon_16_add
+            });
+        }
+
+        /// <summary>
+        /// Opens the copy dialog on the current device; the copies it stores are listed after.
+        /// </summary>
+        private async void ExecuteCopyCommand()
+        {
+            if (DialogUtils.ShowDialogView(new CopyMultipleDeviceView { ViewModel = new CopyMultipleDeviceViewModel(Current.Id) }).IsSuccess)
+            {
+                await RefreshAsync();
+            }
         }
 
         /// <summary>

@@ -68,6 +68,11 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Grids
         /// </summary>
         public bool IsNetworkDevice => !Device.ConfigFlags.HasFlag(DeviceModelCapabilities.FileBased);
 
+        /// <summary>
+        /// A device the server already holds (the one copied), not one the dialog made.
+        /// </summary>
+        public bool IsAttachedDevice => !_parent.LocalSet.TryGetItem<Device>(Device.Id, out _);
+
         public string Error => _validator.GetError(this);
 
         public string this[string columnName] => _validator.GetError(this, columnName);

@@ -1,6 +1,5 @@
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Layouts;
-using Garvanex.Resources;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Grids
@@ -93,7 +92,7 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Grids
             // 
             // _add
             // 
-            this._add.Image = global::Garvanex.Resources.Images.icon_16_add;
+            this._add.Image = global::Garvanex.Images.icon_16_add;
             this._add.DialogResult = System.Windows.Forms.DialogResult.None;
             this._add.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.RightCenter;
             this._add.Inflate = 0;
@@ -108,7 +107,7 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Grids
             // 
             // _delete
             // 
-            this._delete.Image = global::Garvanex.Resources.Images.icon_16_delete;
+            this._delete.Image = global::Garvanex.Images.icon_16_delete;
             this._delete.DialogResult = System.Windows.Forms.DialogResult.None;
             this._delete.ImageAlignToText = DevExpress.XtraEditors.ImageAlignToText.RightCenter;
             this._delete.Inflate = 0;

@@ -5,7 +5,6 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Resources;
 using Garvanex.Shell.Properties;
 using Garvanex.Views.Grids;
 using DevExpress.Utils;
@@ -17,7 +16,7 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Grids
     /// Read-only, multi-select grid listing the dialog's new devices, with buttons to copy the
     /// current device and delete the selected ones.
     /// </summary>
-    public class DevicesGridView : TableView, IInputEventPerformer
+    public partial class DevicesGridView : TableView, IInputEventPerformer
     {
         public DevicesGridView()
         {
@@ -104,8 +103,8 @@ namespace Garvanex.Shell.Views.Wizards.MultipleDevices.Grids
 
             // The add button copies the current device rather than creating an empty one, so it is
             // greyed out while no row is current.
-            ControlBindings.AddCommandBinding(_add, DevicesGridViewModel.CopyCommand, BindingOptions.GreyoutControlWhenNotExecutable);
-            ControlBindings.AddCommandBinding(_delete, DevicesGridViewModel.DeleteCommand, BindingOptions.GreyoutControlWhenNotExecutable);
+            ControlBindings.AddCommandBinding(_add, DevicesGridViewModel.CopyCommand, BindingOptions.Enabled);
+            ControlBindings.AddCommandBinding(_delete, DevicesGridViewModel.DeleteCommand, BindingOptions.Enabled);
         }
 
         protected override void UnbindViewModel()

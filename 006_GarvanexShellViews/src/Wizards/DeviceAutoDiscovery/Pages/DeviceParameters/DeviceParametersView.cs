@@ -5,9 +5,8 @@ using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Services;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Grids;
+using Garvanex.Shell.Views.Wizards.MultipleDevices.Grids;
 using DevExpress.XtraEditors;
 using System;
 using System.Drawing;
@@ -71,15 +70,15 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Pages.DeviceParameter
 
     protected override void BindViewModel()
     {
-      ControlBindings.AddCommandBinding(_applyButton, MyViewModel.ApplyCommand, BindingOptions.DisableOnAnyError);
-      ControlBindings.AddCommandBinding(_cancelButton, MyViewModel.CancelCommand, BindingOptions.DisableOnAnyError);
+      ControlBindings.AddCommandBinding(_applyButton, MyViewModel.ApplyCommand, BindingOptions.Enabled);
+      ControlBindings.AddCommandBinding(_cancelButton, MyViewModel.CancelCommand, BindingOptions.Enabled);
 
       // Network device
 
       ControlBindings.AddBinding(_deviceName.TextEdit, x => x.EditValue, MyViewModel, x => x.DeviceName);
       ControlBindings.AddBinding(_model.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue, MyViewModel, x => x.ModelName);
       ControlBindings.AddBinding(_model.GarvanexIconTextEditButton.IconTextEdit, x => x.Image, MyViewModel, x => x.ModelImage);
-      ControlBindings.AddCommandBinding(_model.GarvanexIconTextEditButton.SimpleButton, MyViewModel.ChangeModelCommand, BindingOptions.DisableOnAnyError);
+      ControlBindings.AddCommandBinding(_model.GarvanexIconTextEditButton.SimpleButton, MyViewModel.ChangeModelCommand, BindingOptions.Enabled);
       // Model can only be changed for a single device. The whole box is also disabled below.
       ControlBindings.AddOneWayBinding(_model.GarvanexIconTextEditButton, x => x.Enabled, MyViewModel, x => x.IsMultiple, x => !x);
 
@@ -109,7 +108,7 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Pages.DeviceParameter
 
       ControlBindings.AddBinding(_server.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue, MyViewModel, x => x.ServerName);
       ControlBindings.AddBinding(_server.GarvanexIconTextEditButton.IconTextEdit, x => x.Image, MyViewModel, x => x.ServerImage);
-      ControlBindings.AddCommandBinding(_server.GarvanexIconTextEditButton.SimpleButton, MyViewModel.ChangeServerCommand, BindingOptions.DisableOnAnyError);
+      ControlBindings.AddCommandBinding(_server.GarvanexIconTextEditButton.SimpleButton, MyViewModel.ChangeServerCommand, BindingOptions.Enabled);
 
       // Highlight
 
@@ -179,7 +178,7 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Pages.DeviceParameter
 
       // The server row is hidden unless the scheduled analytics feature is present, but its
       // bindings are still registered.
-      _server.Visible = Garvanex.Data.Globals.Features.Contains(Garvanex.Data.Feature.ScheduledAnalytics);
+      _server.Visible = Globals.Features.Contains(Garvanex.Data.Feature.ScheduledAnalytics);
 
       // Registered after all bindings so errors from every bound property reach the error display.
       ControlBindings.Register(new DxPropertyErrorManager(this) { DataSource = MyViewModel });
