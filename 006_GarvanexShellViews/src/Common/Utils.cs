@@ -33,6 +33,8 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.GlobalEvent, () => new DetailViews.GlobalEvent.GlobalEventView() },
             { CSObjectTypes.UserButton, () => new DetailViews.UserButton.UserButtonView() },
             { CSObjectTypes.SoftwareCounter, () => new DetailViews.Counter.CounterView() },
+            { CSObjectTypes.ExternalService, () => new DetailViews.ExternalService.ExternalServiceView() },
+            { CSObjectTypes.ExternalServicesGroup, () => new DetailViews.ExternalServiceGroup.ExternalServiceGroupView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)

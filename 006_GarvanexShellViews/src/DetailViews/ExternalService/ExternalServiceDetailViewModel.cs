@@ -22,7 +22,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService
             AddValidationRule(() => Title, () => this, x => !string.IsNullOrWhiteSpace(x.Title),
                               x => Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat, ValidationSeverity.Error);
 
-            var selectGroup = Utils.CreateSelectResourceCommand<ExternalServiceGroup>(() => ExternalServiceGroupId, x =>
+            var selectGroup = Utils.CreateSelectResourceCommand<CentralServer.ExternalServiceGroup>(() => ExternalServiceGroupId, x =>
             {
                 ExternalServiceGroupId = x;
                 Update();

@@ -137,7 +137,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService
   public class ExternalServiceViewModel : ResourceViewModel<CentralServer.ExternalService>
   {
     public ExternalServiceViewModel()
-      : base(DatabaseType.Configuration)
+      : base(CentralServer.DatabaseType.Configuration)
     {
       PageViewModelInfos.Register(
         new PageViewModelInfo(PageViewType.Details)

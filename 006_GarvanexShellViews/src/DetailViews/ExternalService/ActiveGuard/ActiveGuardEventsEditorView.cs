@@ -12,7 +12,6 @@ using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Controls.Layouts;
 using System.ComponentModel;
-using Garvanex.Controls.Shapes;
 using Garvanex.Controls.UserControls;
 using System;
 using System.Linq.Expressions;
@@ -105,8 +104,8 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.ActiveGuard
                 _watchlist.GarvanexIconTextEditButton.SimpleButton,
                 viewModel,
                 x => x.EditWatchlistCommand,
-                Garvanex.Infrastructure.Bindings.Commands.BindingOptions.ControlDependsOnCommandCanExecute,
-                Garvanex.Infrastructure.Bindings.Commands.BindingOptions.CommandCanExecuteDependsOnControl);
+                Garvanex.Infrastructure.Bindings.Commands.BindingOptions.Enabled,
+                Garvanex.Infrastructure.Bindings.Commands.BindingOptions.Enabled);
             
             // The watchlist row stays hidden while no watchlists are available.
             ControlBindings.AddOneWayBinding<GarvanexIconEditBox, bool, ActiveGuardEventsEditorViewModel, global::ActiveGuard.Serialization.Watchlist[]>(

@@ -69,7 +69,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.ActiveGuard {
 			// 
 			// _warningLabel
 			// 
-			this._warningLabel.Appearance.Image = global::Garvanex.Shell.Images.icon_16_yellow_alert;
+			this._warningLabel.Appearance.Image = global::Garvanex.Images.icon_16_yellow_alert;
 			this._warningLabel.Appearance.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
 			resources.ApplyResources(this._warningLabel, "_warningLabel");
 			this._warningLabel.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.LabelTabParagraph;

@@ -12,7 +12,6 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.Camio
   using Garvanex.Controls.UserControls;
   using Garvanex.Infrastructure.Bindings;
   using Garvanex.Infrastructure.Bindings.Commands;
-  using Garvanex.Resources;
   using Garvanex.Shell.Helpers;
   using Garvanex.Shell.Properties;
   using Garvanex.Views;
@@ -65,8 +64,8 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.Camio
 
       ControlBindings.Register(new ValidationErrorUiInformer(this) { DataSource = ViewModel });
 
-      ControlBindings.AddCommandBinding(_apply, vm.ApplyCommand, BindingOptions.DisableOnInvalidValue);
-      ControlBindings.AddCommandBinding(_cancel, vm.CanceCommand, BindingOptions.DisableOnInvalidValue);
+      ControlBindings.AddCommandBinding(_apply, vm.ApplyCommand, BindingOptions.Enabled);
+      ControlBindings.AddCommandBinding(_cancel, vm.CanceCommand, BindingOptions.Enabled);
 
       // The whole editor hides when there is no item to edit.
       ControlBindings.AddOneWayBinding(this, x => x.Visible, vm, x => x.HasItem);

@@ -2,7 +2,6 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.Camio
 {
   using System.Collections.Generic;
   using System.Linq;
-  using Garvanex.Data.Serialization;
   using Garvanex.Infrastructure.Bindings;
   using Garvanex.Infrastructure.Bindings.Commands;
   using Garvanex.Infrastructure.Validation;
@@ -29,7 +28,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService.Camio
 
     public CamioEventsEditorViewModel(CamioEventsPageViewModel parent)
     {
-      Validation = ValidationType.ErrorsInParent | ValidationType.ErrorsField;
+      Validation = ValidationType.ValidateOnStateChanged | ValidationType.ValidateOnUpdate;
 
       CommandViewModel.SetCommand(this, x => x.ApplyCommand, new HardCommand(ExecuteApplyCommand, CanExecuteApplyCommand));
       CommandViewModel.SetCommand(this, x => x.CanceCommand, new HardCommand(ExecuteCancelCommmand, null));
