@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace CentralServer
 {
@@ -32,12 +33,38 @@ namespace CentralServer
         /// <summary>
         /// The group (an <see cref="ExternalServiceGroup"/>) the service belongs to.
         /// </summary>
-        public int ExternalServiceGroupId { get; set; }
+        public int ParentId { get; set; }
 
         /// <summary>
         /// The server that talks to the service; 0 when none is assigned.
         /// </summary>
         public int ServerId { get; set; }
+
+        /// <summary>
+        /// The events the service reports, as the server learnt them from it.
+        /// </summary>
+        public List<TitleIdPair> TargetEvents { get; set; }
+
+        /// <summary>
+        /// The actions the service accepts, as the server learnt them from it.
+        /// </summary>
+        public List<TitleIdPair> TargetActions { get; set; }
+
+        /// <summary>
+        /// The events the service reports; empty when it has reported none.
+        /// </summary>
+        public IList<TitleIdPair> GetTargetEventList()
+        {
+            return TargetEvents ?? new List<TitleIdPair>();
+        }
+
+        /// <summary>
+        /// The actions the service accepts; empty when it has reported none.
+        /// </summary>
+        public IList<TitleIdPair> GetTargetActionList()
+        {
+            return TargetActions ?? new List<TitleIdPair>();
+        }
     }
 
     /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Controls;
@@ -7,11 +8,14 @@ using Garvanex.Data;
 using Garvanex.Shell;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.Action;
+using Garvanex.Shell.Views.DetailViews.Event;
 using Garvanex.Shell.Views.DetailViews.ExternalService;
 using Garvanex.Shell.Views.DetailViews.ExternalService.Camio;
 using Garvanex.Shell.Views.DetailViews.ExternalServiceGroup;
 using Garvanex.Views;
 using Xunit;
+using ErrorInfo = DevExpress.XtraEditors.DXErrorProvider.ErrorInfo;
 
 namespace Garvanex.Tests.Shell
 {
@@ -36,7 +40,7 @@ namespace Garvanex.Tests.Shell
         /// Opens the object (0: a new one made in the context) in the editor as the tables do (its
         /// pages made, shown in a window), lets the test change it, and saves.
         /// </summary>
-        private static ICSObjectViewModel Edit(BaseObjectView view, int id, ResourceContext context, Action<BaseObjectViewModel> change)
+        private static ICSObjectViewModel Edit(BaseObjectView view, int id, ResourceContext context, System.Action<BaseObjectViewModel> change)
         {
             view.CreatePages();
             var editor = (BaseObjectViewModel)view.ViewModel;
@@ -51,6 +55,122 @@ namespace Garvanex.Tests.Shell
             }
 
             return (ICSObjectViewModel)editor;
+        }
+
+        /// <summary>
+        /// An editor frame (the action or event view model) with the one page view of the type
+        /// given, opened on the object (0: new), as the action and event editors show their pages.
+        /// </summary>
+        private static BaseObjectView OpenPage(BaseObjectViewModel viewModel, int id, PageViewType pageType, Func<Garvanex.Infrastructure.Bindings.IView> activator)
+        {
+            var view = new BaseObjectView { ViewModel = viewModel };
+            view.ViewInfos.Add(pageType, new ViewInfo { Text = pageType.ToString(), Activator = activator });
+            view.CreatePages();
+            ((ICSObjectViewModel)viewModel).Open(id, new ResourceContext());
+            return view;
+        }
+
+        /// <summary>
+        /// Shows the editor in a window, lets the test change it, then saves.
+        /// </summary>
+        private static void Accept(BaseObjectView view, System.Action change)
+        {
+            using (var form = new Form())
+            {
+                form.Controls.Add(new ViewWrapper { View = view, ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons });
+                form.Show();
+                Application.DoEvents();
+                change();
+                Application.DoEvents();
+                ((BaseObjectViewModel)view.ViewModel).Close(true);
+            }
+        }
+
+        private static string ErrorOf(Garvanex.Infrastructure.Bindings.ValidatableViewModel page, string propertyName)
+        {
+            var info = new ErrorInfo();
+            page.GetPropertyError(propertyName, info);
+            return info.ErrorText;
+        }
+
+        [Fact]
+        public void AnExternalServiceActionNeedsOneOfTheServicesActionsAndIsSavedWithIt()
+        {
+            var service = Add(new ExternalService { Title = "Dispatch", TargetActions = new System.Collections.Generic.List<TitleIdPair> { new TitleIdPair { Id = "alarm", Title = "Raise alarm" } } });
+            var editor = new ActionViewModel();
+            var view = OpenPage(editor, 0, PageViewType.ExternalServiceAction,
+                () => new ViewWrapper { View = new ExternalServiceActionDetailView { ViewModel = new ExternalServiceActionDetailViewModel() } });
+            editor.ActionType = ActionTypes.ExternalServiceAction;
+            Accept(view, () =>
+            {
+                var page = editor.GetViewModel<ExternalServiceActionDetailViewModel>(PageViewType.ExternalServiceAction);
+                page.Title = "Call dispatch";
+                page.ExternalServiceId = service.Id;
+                page.Validate();
+                Assert.NotEmpty(ErrorOf(page, nameof(page.ActionId)));
+                Assert.Equal(new[] { "alarm" }, page.Actions.Select(x => x.Key));
+                page.ActionId = "alarm";
+                page.Data = "Gate {0}";
+                Assert.Empty(ErrorOf(page, nameof(page.ActionId)));
+            });
+
+            Assert.True(editor.Result.IsApplied);
+            var stored = Session.DataManager.LoadObjectEx<global::CentralServer.Action>(editor.Result.Id);
+            Assert.Equal(service.Id, stored.ResourceParameterId);
+            var reopened = new ActionViewModel();
+            OpenPage(reopened, stored.Id, PageViewType.ExternalServiceAction,
+                () => new ViewWrapper { View = new ExternalServiceActionDetailView { ViewModel = new ExternalServiceActionDetailViewModel() } });
+            var reopenedPage = reopened.GetViewModel<ExternalServiceActionDetailViewModel>(PageViewType.ExternalServiceAction);
+            Assert.Equal("alarm", reopenedPage.ActionId);
+            Assert.Equal("Raise alarm", reopenedPage.ActionTitle);
+            Assert.Equal("Gate {0}", reopenedPage.Data);
+        }
+
+        [Fact]
+        public void AnExternalServiceEventOffersTheEventsOfTheSourcesServicesInTheGroupAndIsSavedWithOne()
+        {
+            var group = Add(new ExternalServiceGroup { Title = "Cloud" });
+            var service = Add(new ExternalService { Title = "Analytics", ParentId = group.Id, TargetEvents = new System.Collections.Generic.List<TitleIdPair> { new TitleIdPair { Id = "loiter", Title = "Loitering" } } });
+            var channel = Add(new DeviceChannel { Title = "Gate camera" });
+            Add(new Relation { ParentId = service.Id, ChildId = channel.Id });
+            var editor = new EventViewModel();
+            var view = OpenPage(editor, 0, PageViewType.ExternalServiceEvent,
+                () => new ViewWrapper { View = new Garvanex.Shell.Views.DetailViews.Event.ExternalServiceDetailView { ViewModel = new ExternalServciceEventDetailViewModel() } });
+            editor.EventType = EventTypes.ExternalServiceEvent;
+            Accept(view, () =>
+            {
+                var page = editor.GetViewModel<ExternalServciceEventDetailViewModel>(PageViewType.ExternalServiceEvent);
+                page.Title = "Loitering at the gate";
+                page.SourceId = channel.Id;
+                page.Validate();
+                Assert.NotEmpty(ErrorOf(page, nameof(page.GroupTitle)));
+                Assert.NotEmpty(ErrorOf(page, nameof(page.EventId)));
+            });
+            // Without a group and an event the event is not saved.
+            Assert.False(editor.Result.IsApplied);
+
+            // An event stored with the group (as the group picker leaves it) reopens offering the
+            // group's events and keeps its event through a save.
+            var stored = new Event { Title = "Loitering", EventType = EventTypes.ExternalServiceEvent, SourceId = channel.Id, ResourceParameterId = group.Id };
+            new ExternalServiceEventData { Id = "loiter", Title = "Loitering" }.Encode(stored);
+            stored = Add(stored);
+            editor = new EventViewModel();
+            view = OpenPage(editor, stored.Id, PageViewType.ExternalServiceEvent,
+                () => new ViewWrapper { View = new Garvanex.Shell.Views.DetailViews.Event.ExternalServiceDetailView { ViewModel = new ExternalServciceEventDetailViewModel() } });
+            Accept(view, () =>
+            {
+                var page = editor.GetViewModel<ExternalServciceEventDetailViewModel>(PageViewType.ExternalServiceEvent);
+                Assert.Equal("Cloud", page.GroupTitle);
+                Assert.Equal(new[] { "loiter" }, page.Events.Select(x => x.Key));
+                Assert.Equal("loiter", page.EventId);
+                page.Title = "Loitering at the gate";
+            });
+
+            Assert.True(editor.Result.IsApplied);
+            var saved = Session.DataManager.LoadObjectEx<Event>(stored.Id);
+            Assert.Equal("Loitering at the gate", saved.Title);
+            Assert.Equal(group.Id, saved.ResourceParameterId);
+            Assert.Equal("loiter", saved.DecodeAsExternalServiceEventData().Id);
         }
 
         [Fact]
@@ -73,7 +193,7 @@ namespace Garvanex.Tests.Shell
 
             var stored = Session.DataManager.LoadObjectEx<ExternalService>(created.Result.Id);
             Assert.Equal(ExternalService.CamioServiceType, stored.ServiceType);
-            Assert.Equal(group.Result.Id, stored.ExternalServiceGroupId);
+            Assert.Equal(group.Result.Id, stored.ParentId);
             Edit(new ExternalServiceView(), stored.Id, null,
                 x => Assert.Equal("Camio", x.GetViewModel<CamioExternalServiceDetailViewModel>(PageViewType.CamioDetails).Title));
         }

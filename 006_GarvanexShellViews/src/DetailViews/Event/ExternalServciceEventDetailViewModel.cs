@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
-using Garvanex.Infrastructure.Bindings.Helpers;
+using static Garvanex.Infrastructure.Bindings.Helpers;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Validation;
 using Garvanex.Data;
@@ -18,6 +18,9 @@ using Garvanex.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.Event
 {
+    using ExternalService = CentralServer.ExternalService;
+    using ExternalServiceGroup = CentralServer.ExternalServiceGroup;
+
     public class ExternalServciceEventDetailViewModel : EventDetailViewModel
     {
         private readonly ISet<ExternalServiceGroup> _channelServiceGroups = new HashSet<ExternalServiceGroup>(new CSObjectComparerById<ExternalServiceGroup>());
@@ -28,7 +31,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
         private ExternalServiceGroup _group;
 
         public ExternalServciceEventDetailViewModel()
-            : base(EventTypes.ExternalServiceEvent, UseOption.Encouraged)
+            : base(EventTypes.ExternalServiceEvent, UseOption.Optional)
         {
             RegisterProperty<ExternalServciceEventDetailViewModel, Image>(x => x.GroupImage);
             RegisterProperty<ExternalServciceEventDetailViewModel, string>(x => x.GroupTitle);
@@ -138,7 +141,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
         {
             // List change notifications are held back while the list is rebuilt, so bound controls
             // see one update instead of one per entry.
-            using (new SuspendListChangedEvents<LookupEntry<string>>(_events))
+            using (_events.SuspendListChangedEvents(true))
             {
                 _events.Clear();
                 if (_group == null)

@@ -1,12 +1,9 @@
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Editors.CustomIconTextEdit;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.Helpers.Formatters;
-using Garvanex.Controls.Helpers.LookupHelpers;
-using Garvanex.Resources.Icons;
+using static Garvanex.Controls.Helpers.LookupHelpers;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Views.ViewHandlers;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using System;
@@ -16,7 +13,6 @@ using CentralServer;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Shell.Views.GridDataProviders;
 using DevExpress.XtraRichEditHelper;
 
 namespace Garvanex.Shell.Views.DetailViews.Event
@@ -44,7 +40,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             //Service type
             ControlBindings.AddBinding(_eventType.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue,
                 (EventViewModel)model.ParentViewModel, x => x.EventType, x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
-            ControlBindings.AddCommandBinding(_eventType.GarvanexIconTextEditButton.SimpleButton, ((EventViewModel)model.ParentViewModel).SelectEventTypeCommand, BindingOptions.AllowEdit);
+            ControlBindings.AddCommandBinding(_eventType.GarvanexIconTextEditButton.SimpleButton, ((EventViewModel)model.ParentViewModel).SelectEventTypeCommand, BindingOptions.Enabled);
 
             //Title
             ControlBindings.AddBinding(_title.TextEdit, x => x.EditValue, model, x => x.Title);
@@ -58,13 +54,13 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             ControlBindings.AddOneWayNotifyPropertyChangedBinding(_source.GarvanexIconTextEditButton.IconTextEdit, x => x.Image, model, x => x.SourceId,
                 x => x != 0 ? ImageHelper.GetImage16(CsObjectHelpers.GetResourceImageType(x, Globals.CurrentSession.DataReader.Cache)) : null);
 
-            ControlBindings.AddCommandBinding(_source.GarvanexIconTextEditButton.SimpleButton, model.ChangeSourceCommand, BindingOptions.AllowEdit);
+            ControlBindings.AddCommandBinding(_source.GarvanexIconTextEditButton.SimpleButton, model.ChangeSourceCommand, BindingOptions.Enabled);
 
 
             //Service Group
             ControlBindings.AddOneWayBinding(_serviceGroup.GarvanexIconTextEditButton.IconTextEdit, x => x.Text, model, x => x.GroupTitle);
             ControlBindings.AddOneWayBinding(_serviceGroup.GarvanexIconTextEditButton.IconTextEdit, x => x.Image, model, x => x.GroupImage);
-            ControlBindings.AddCommandBinding(_serviceGroup.GarvanexIconTextEditButton.SimpleButton, model.ChangeGroupCommand, BindingOptions.AllowEdit);
+            ControlBindings.AddCommandBinding(_serviceGroup.GarvanexIconTextEditButton.SimpleButton, model.ChangeGroupCommand, BindingOptions.Enabled);
 
             //VCA event
             _vcaManager.BindLookupEditSource(model.Events);

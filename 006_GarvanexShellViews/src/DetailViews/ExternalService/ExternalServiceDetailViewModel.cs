@@ -70,7 +70,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService
         {
             var service = (CentralServer.ExternalService)resource;
             Title = service.Title;
-            ExternalServiceGroupId = service.ExternalServiceGroupId;
+            ExternalServiceGroupId = service.ParentId;
             ServerId = service.ServerId;
             ResetChanges();
             UpdateState();
@@ -80,7 +80,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService
         {
             var service = (CentralServer.ExternalService)resource;
             service.Title = Title;
-            service.ExternalServiceGroupId = ExternalServiceGroupId;
+            service.ParentId = ExternalServiceGroupId;
             service.ServerId = ServerId;
         }
     }
