@@ -113,5 +113,9 @@ namespace CentralServer
         /// An overlay drawn over a channel's video, stored with the channel.
         /// </summary>
         ChannelItem = 70,
+        /// <summary>
+        /// The connection to a Bolid Orion alarm panel.
+        /// </summary>
+        BolidOrionConfig = 300,
     }
 }

@@ -59,5 +59,6 @@ namespace CentralServer
         Layout = 45,
         OpcClientConfig = 46,
         Variable = 47,
+        BolidOrionConfig = 300,
     }
 }

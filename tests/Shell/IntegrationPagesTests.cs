@@ -9,6 +9,7 @@ using Garvanex.Shell;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.Action;
+using Garvanex.Shell.Views.DetailViews.BolidOrionConfig;
 using Garvanex.Shell.Views.DetailViews.Event;
 using Garvanex.Shell.Views.DetailViews.ExternalService;
 using Garvanex.Shell.Views.DetailViews.ExternalService.Camio;
@@ -196,6 +197,27 @@ namespace Garvanex.Tests.Shell
             Assert.Equal(group.Result.Id, stored.ParentId);
             Edit(new ExternalServiceView(), stored.Id, null,
                 x => Assert.Equal("Camio", x.GetViewModel<CamioExternalServiceDetailViewModel>(PageViewType.CamioDetails).Title));
+        }
+        [Fact]
+        public void AnAlarmPanelConnectionIsCreatedEnabledWithAValidPortAndReopens()
+        {
+            Assert.True(Utils.HasEditor(CSObjectTypes.BolidOrionConfig));
+            var created = Edit(new BolidOrionConfigView(), 0, null, x =>
+            {
+                var editor = (BolidOrionConfigViewModel)x;
+                editor.Title = "Panel";
+                editor.Host = "panel.local";
+                editor.Port = 70000;
+                editor.Validate();
+                Assert.NotEmpty(ErrorOf(editor, nameof(editor.Port)));
+                editor.Port = 4001;
+                Assert.True(editor.Validate());
+            });
+
+            var stored = Session.DataManager.LoadObjectEx<global::CentralServer.BolidOrionConfig>(created.Result.Id);
+            Assert.True(stored.IsEnabled);
+            Assert.Equal(4001, stored.Port);
+            Edit(new BolidOrionConfigView(), stored.Id, null, x => Assert.Equal("panel.local", ((BolidOrionConfigViewModel)x).Host));
         }
     }
 }

@@ -35,6 +35,7 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.SoftwareCounter, () => new DetailViews.Counter.CounterView() },
             { CSObjectTypes.ExternalService, () => new DetailViews.ExternalService.ExternalServiceView() },
             { CSObjectTypes.ExternalServicesGroup, () => new DetailViews.ExternalServiceGroup.ExternalServiceGroupView() },
+            { CSObjectTypes.BolidOrionConfig, () => new DetailViews.BolidOrionConfig.BolidOrionConfigView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)
