@@ -1,0 +1,42 @@
+namespace Garvanex.Infrastructure.Bindings
+{
+    /// <summary>
+    /// One editable value with its own validation rules and change tracking, so an editor can
+    /// bind a control to Value and register the property as a sub-model.
+    /// </summary>
+    public class BaseProperty : ChangeableViewModel
+    {
+        private object _value;
+
+        public BaseProperty(object value)
+        {
+            _value = value;
+        }
+
+        [TrackChanges]
+        public object Value
+        {
+            get { return _value; }
+            set { SetProperty2(ref _value, value); }
+        }
+    }
+
+    /// <summary>
+    /// A <see cref="BaseProperty"/> whose value is of type T.
+    /// </summary>
+    public class BaseProperty<T> : BaseProperty
+    {
+        public BaseProperty(T value)
+            : base(value)
+        {
+        }
+
+        /// <summary>
+        /// The value as T; the default of T while Value holds nothing.
+        /// </summary>
+        public T ValueT
+        {
+            get { return Value is T value ? value : default(T); }
+        }
+    }
+}
