@@ -14,6 +14,7 @@ using Garvanex.Shell.Views.DetailViews.Event;
 using Garvanex.Shell.Views.DetailViews.ExternalService;
 using Garvanex.Shell.Views.DetailViews.ExternalService.Camio;
 using Garvanex.Shell.Views.DetailViews.ExternalServiceGroup;
+using Garvanex.Shell.Views.DetailViews.OpcClientConfig;
 using Garvanex.Views;
 using Xunit;
 using ErrorInfo = DevExpress.XtraEditors.DXErrorProvider.ErrorInfo;
@@ -218,6 +219,35 @@ namespace Garvanex.Tests.Shell
             Assert.True(stored.IsEnabled);
             Assert.Equal(4001, stored.Port);
             Edit(new BolidOrionConfigView(), stored.Id, null, x => Assert.Equal("panel.local", ((BolidOrionConfigViewModel)x).Host));
+        }
+        [Fact]
+        public void AnOpcClientConnectionNeedsAProgIdAndIsSavedWithItsPassword()
+        {
+            Assert.True(Utils.HasEditor(CSObjectTypes.OpcClientConfig));
+            var created = Edit(new OpcClientConfigView(), 0, null, x =>
+            {
+                var editor = (OpcClientConfigViewModel)x;
+                editor.Title = "Boiler house";
+                editor.ServerId = SystemId.BuiltInCentralServerId;
+                editor.Host = "opc.local";
+                editor.Username = "operator";
+                editor.Validate();
+                Assert.NotEmpty(ErrorOf(editor, nameof(editor.ProgId)));
+                editor.ProgId = "Vendor.OPC.1";
+                editor.PasswordBlock.IsPasswordSet.Value = true;
+                editor.PasswordBlock.Password1.Value = "secret";
+            });
+
+            var stored = Session.DataManager.LoadObjectEx<global::CentralServer.OpcClientConfig>(created.Result.Id);
+            Assert.Equal("Vendor.OPC.1", stored.ProgId);
+            Assert.Equal("secret", stored.Password);
+            Edit(new OpcClientConfigView(), stored.Id, null, x =>
+            {
+                var editor = (OpcClientConfigViewModel)x;
+                Assert.Equal("opc.local", editor.Host);
+                Assert.True(editor.PasswordBlock.IsPasswordSet.ValueT);
+                Assert.True(string.IsNullOrEmpty(editor.PasswordBlock.Password1.ValueT));
+            });
         }
     }
 }

@@ -36,6 +36,7 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.ExternalService, () => new DetailViews.ExternalService.ExternalServiceView() },
             { CSObjectTypes.ExternalServicesGroup, () => new DetailViews.ExternalServiceGroup.ExternalServiceGroupView() },
             { CSObjectTypes.BolidOrionConfig, () => new DetailViews.BolidOrionConfig.BolidOrionConfigView() },
+            { CSObjectTypes.OpcClientConfig, () => new DetailViews.OpcClientConfig.OpcClientConfigView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)

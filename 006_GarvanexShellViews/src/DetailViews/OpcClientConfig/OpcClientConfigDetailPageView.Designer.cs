@@ -143,7 +143,7 @@ namespace Garvanex.Shell.Views.DetailViews.OpcClientConfig
       this._server.EditMaximumSize = new System.Drawing.Size(380, 0);
       this._server.IconTextEditButtonMaximumSize = new System.Drawing.Size(0, 0);
       this._server.IconTextEditProperties.Image = null;
-      this._server.IconTextEditProperties.ImageHorizontalAlignment = CustomIconTextEdit.ImageHorizontalAlignment.Left;
+      this._server.IconTextEditProperties.ImageHorizontalAlignment = Garvanex.Controls.Editors.CustomIconTextEdit.ImageHorizontalAlignment.Left;
       this._server.IconTextEditProperties.ReadOnly = true;
       this._server.IsButtonVisible = true;
       this._server.Name = "_server";

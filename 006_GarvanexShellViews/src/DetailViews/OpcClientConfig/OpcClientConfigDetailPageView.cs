@@ -37,7 +37,7 @@ namespace Garvanex.Shell.Views.DetailViews.OpcClientConfig
       // The server box is read-only, so ServerId changes only through the button's select command.
       ControlBindings.BindResourceId(_server.GarvanexIconTextEditButton.IconTextEdit, parent, x => x.ServerId);
 
-      ControlBindings.AddCommandBinding(_server.GarvanexIconTextEditButton.SimpleButton, parent.SelectServerIdCommand, BindingOptions.TargetToSource, null);
+      ControlBindings.AddCommandBinding(_server.GarvanexIconTextEditButton.SimpleButton, parent.SelectServerIdCommand, BindingOptions.Enabled, null);
 
       // pozostałe pola
 

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
-using Garvanex.Controls.LayoutControlUtilities.Extensions;
 using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Shell.Helpers;
