@@ -249,5 +249,46 @@ namespace Garvanex.Tests.Shell
                 Assert.True(string.IsNullOrEmpty(editor.PasswordBlock.Password1.ValueT));
             });
         }
+        [Fact]
+        public void AnOpcClientActionNeedsAVariableAndIsSavedWithItsValue()
+        {
+            var client = Add(new OpcClientConfig { Title = "Boiler house" });
+            var editor = new ActionViewModel();
+            var view = OpenPage(editor, 0, PageViewType.OpcClientAction,
+                () => new ViewWrapper { View = new OpcClientActionDetailView { ViewModel = new OpcClientActionDetailViewModel() } });
+            editor.ActionType = ActionTypes.OpcClientAction;
+            Accept(view, () =>
+            {
+                var page = editor.GetViewModel<OpcClientActionDetailViewModel>(PageViewType.OpcClientAction);
+                page.TargetId = client.Id;
+                page.Title = "Start the pump";
+                page.Validate();
+                Assert.NotEmpty(ErrorOf(page, nameof(page.VariableId)));
+                Assert.False(page.Parameter1.IsVisible);
+            });
+            Assert.False(editor.Result.IsApplied);
+
+            // An action stored with its variable (as the variable picker leaves it) shows the value
+            // and keeps an edit of it.
+            var variable = Add(new Variable { Title = "Pump" });
+            var stored = new global::CentralServer.Action { Title = "Start the pump", ActionType = ActionTypes.OpcClientAction, TargetId = client.Id };
+            new OpcClientActionData { VariableId = variable.Id, ValueType = TypeCode.Boolean, Value = "false" }.Encode(stored);
+            stored = Add(stored);
+            editor = new ActionViewModel();
+            view = OpenPage(editor, stored.Id, PageViewType.OpcClientAction,
+                () => new ViewWrapper { View = new OpcClientActionDetailView { ViewModel = new OpcClientActionDetailViewModel() } });
+            Accept(view, () =>
+            {
+                var page = editor.GetViewModel<OpcClientActionDetailViewModel>(PageViewType.OpcClientAction);
+                Assert.Equal("Pump", page.VariableId.Text);
+                Assert.True(page.Parameter1.IsVisible);
+                page.Parameter1.Value = "true";
+            });
+
+            var saved = Session.DataManager.LoadObjectEx<global::CentralServer.Action>(stored.Id).DecodeAsOpcClientActionData();
+            Assert.Equal(variable.Id, saved.VariableId);
+            Assert.Equal(TypeCode.Boolean, saved.ValueType);
+            Assert.Equal("true", saved.Value);
+        }
     }
 }

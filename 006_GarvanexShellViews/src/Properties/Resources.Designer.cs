@@ -531,5 +531,6 @@ namespace Garvanex.Shell.Properties
         public static string RegisterSizeFormatter_Format => ResourceManager.GetString(nameof(RegisterSizeFormatter_Format), Culture);
         public static string AuditJournalTableView_EventColumn_Caption => ResourceManager.GetString(nameof(AuditJournalTableView_EventColumn_Caption), Culture);
         public static string AuditJournalTableView_DetailsColumn_Caption => ResourceManager.GetString(nameof(AuditJournalTableView_DetailsColumn_Caption), Culture);
+        public static string OpcClientActionDetailViewModel_Value_Caption => ResourceManager.GetString(nameof(OpcClientActionDetailViewModel_Value_Caption), Culture);
     }
 }

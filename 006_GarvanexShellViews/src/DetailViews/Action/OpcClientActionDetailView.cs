@@ -70,8 +70,8 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             // Bound one way to source with an extended command binding, so the button pushes into
             // SelectVariableIdCommand rather than reading it back.
             ControlBindings.AddCommandBinding(_variable.GarvanexIconTextEditButton.SimpleButton, viewModel, x => x.SelectVariableIdCommand,
-                                              BindingOptions.OneWayToSource,
-                                              BindingOptions.ExtendedCommandBinding);
+                                              BindingOptions.Visible,
+                                              BindingOptions.Enabled);
 
             // The lookup list is filled before EditValue is bound, so the bound ValueType can be
             // matched to an entry when the binding first pushes it.
@@ -254,8 +254,8 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             // 
             // garvanexLabel4
             // 
-            this.garvanexLabel4.GarvanexControlProperties.ControlStyle = Controls.Helpers.ControlStyleKind.StyleController;
-            this.garvanexLabel4.GarvanexControlProperties.UiStyleConrtollerStyle = Controls.Helpers.StyleControllers.Style.ControlLabelHeader;
+            this.garvanexLabel4.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.StyleController;
+            this.garvanexLabel4.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.ControlLabelHeader;
             resources.ApplyResources(this.garvanexLabel4, "garvanexLabel4");
             this.garvanexLabel4.Name = "garvanexLabel4";
             // 
