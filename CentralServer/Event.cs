@@ -27,6 +27,10 @@ namespace CentralServer
         /// Raised when an outside program reports an event by its id.
         /// </summary>
         ExternalEvent = 9,
+        /// <summary>
+        /// Raised when a Bolid Orion alarm panel reports a camera's event.
+        /// </summary>
+        BolidOrionCamera = 300,
     }
 
     /// <summary>

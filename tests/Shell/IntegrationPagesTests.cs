@@ -290,5 +290,38 @@ namespace Garvanex.Tests.Shell
             Assert.Equal(TypeCode.Boolean, saved.ValueType);
             Assert.Equal("true", saved.Value);
         }
+        [Fact]
+        public void AlarmPanelEventsNeedACodeThePanelDefinesAndTheCameraEventItsPanel()
+        {
+            var editor = new EventViewModel();
+            var view = OpenPage(editor, 0, PageViewType.BolidOrionCameraEvent,
+                () => new ViewWrapper { View = new BolidOrionCameraEventDetailView { ViewModel = new BolidOrionCameraEventDetailViewModel() } });
+            editor.EventType = EventTypes.BolidOrionCamera;
+            Accept(view, () =>
+            {
+                var page = editor.GetViewModel<BolidOrionCameraEventDetailViewModel>(PageViewType.BolidOrionCameraEvent);
+                page.Title = "Panel camera";
+                page.Validate();
+                Assert.NotEmpty(ErrorOf(page, nameof(page.BolidOrionId)));
+                Assert.NotEmpty(ErrorOf(page, nameof(page.Code)));
+                page.BolidOrionId = Add(new BolidOrionConfig { Title = "Panel" }).Id;
+                page.Validate();
+                Assert.Empty(ErrorOf(page, nameof(page.BolidOrionId)));
+                // A code the panel does not define is refused.
+                page.Code = (OrionCameraEventCodes)7;
+                page.Validate();
+                Assert.NotEmpty(ErrorOf(page, nameof(page.Code)));
+            });
+            Assert.False(editor.Result.IsApplied);
+
+            var events = new EventViewModel();
+            events.SetPageViewModel(PageViewType.BolidOrionEvent, new BolidOrionEventDetailViewModel());
+            events.Open(0);
+            events.EventType = EventTypes.BolidOrion;
+            var eventPage = events.GetViewModel<BolidOrionEventDetailViewModel>(PageViewType.BolidOrionEvent);
+            eventPage.Code = (OrionEventCodes)7;
+            eventPage.Validate();
+            Assert.NotEmpty(ErrorOf(eventPage, nameof(eventPage.Code)));
+        }
     }
 }

@@ -3,7 +3,6 @@ using DevExpress.XtraEditors.Repository;
 using System.Drawing;
 using Garvanex.Controls;
 using Garvanex.Controls.BaseUserControls;
-using Garvanex.Controls.Constants;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Editors.CustomIconTextEdit;
 using Garvanex.Controls.Helpers;
@@ -41,7 +40,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             // bound there rather than to this panel's view model.
             var parent = (EventViewModel)viewModel.ParentViewModel;
             this.ControlBindings.AddBinding<GarvanexIconTextEdit, object, EventViewModel, EventTypes>(this._eventType.GarvanexIconTextEditButton.IconTextEdit, c => c.EditValue, parent, x => x.EventType, x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter), null);
-            this.ControlBindings.AddCommandBinding(this._eventType.GarvanexIconTextEditButton.SimpleButton, parent.SelectEventTypeCommand, BindingOptions.OneWay);
+            this.ControlBindings.AddCommandBinding(this._eventType.GarvanexIconTextEditButton.SimpleButton, parent.SelectEventTypeCommand, BindingOptions.Enabled);
             this.ControlBindings.AddBinding<GarvanexTextEdit, object, BolidOrionCameraEventDetailViewModel, string>(
                 this._title.TextEdit, t => t.EditValue, viewModel, x => x.Title);
             // SourceId 0 means no source: the box shows the empty-source text and, below, gets no
@@ -51,7 +50,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                 x => x == 0 ? Resources.EventDetailViewModel_SourcetTitle_Empty : x.FormatWith(Globals.Formatters.ResourceDisplayNameFormatter));
             this.ControlBindings.AddOneWayNotifyPropertyChangedBinding<GarvanexIconTextEdit, object, BolidOrionCameraEventDetailViewModel, int>(_source.GarvanexIconTextEditButton.IconTextEdit, i => i.Image, viewModel, x => x.SourceId,
                 x => x != 0 ? ImageHelper.GetImage16(x.GetResourceImageType(Globals.CurrentSession.DataReader.Cache)) : null);
-            this.ControlBindings.AddCommandBinding(this._source.GarvanexIconTextEditButton.SimpleButton, viewModel.ChangeSourceCommand, BindingOptions.OneWay);
+            this.ControlBindings.AddCommandBinding(this._source.GarvanexIconTextEditButton.SimpleButton, viewModel.ChangeSourceCommand, BindingOptions.Enabled);
             // Filled before the Code binding, so the entry for the current code already exists
             // when that binding pushes its value into the lookup.
             this._code.LookUpEdit.Properties.DataSource = viewModel.Codes.ToLookupEntryList(Globals.Formatters.EnumDisplayNameFormatter);
@@ -60,7 +59,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             this.ControlBindings.BindResourceId(this._bolidOrion.GarvanexIconTextEditButton.IconTextEdit, viewModel,
                 x => x.BolidOrionId);
             this.ControlBindings.AddCommandBinding(this._bolidOrion.GarvanexIconTextEditButton.SimpleButton, viewModel,
-                x => x.SelectBolidOrionIdCommand, BindingOptions.OneTime, BindingOptions.OneWay);
+                x => x.SelectBolidOrionIdCommand, BindingOptions.OneTime, BindingOptions.Enabled);
 
             // FieldNames is keyed by view-model property name, so renaming Code or BolidOrionId
             // needs the matching key changed here; the caption is the text stored under it.

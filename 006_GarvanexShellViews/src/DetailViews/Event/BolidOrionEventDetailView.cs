@@ -3,7 +3,6 @@ using DevExpress.XtraEditors.Repository;
 using System.Drawing;
 using Garvanex.Controls;
 using Garvanex.Controls.BaseUserControls;
-using Garvanex.Controls.Constants;
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Editors.CustomIconTextEdit;
 using Garvanex.Controls.Helpers;
@@ -41,7 +40,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             // panel's view model.
             var parent = (EventViewModel)viewModel.ParentViewModel;
             this.ControlBindings.AddBinding<GarvanexIconTextEdit, object, EventViewModel, EventTypes>(this._eventType.GarvanexIconTextEditButton.IconTextEdit, c => c.EditValue, parent, x => x.EventType, x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter), null);
-            this.ControlBindings.AddCommandBinding(this._eventType.GarvanexIconTextEditButton.SimpleButton, parent.SelectEventTypeCommand, BindingOptions.OneWay);
+            this.ControlBindings.AddCommandBinding(this._eventType.GarvanexIconTextEditButton.SimpleButton, parent.SelectEventTypeCommand, BindingOptions.Enabled);
             this.ControlBindings.AddBinding<GarvanexTextEdit, object, BolidOrionEventDetailViewModel, string>(
                 this._title.TextEdit, t => t.EditValue, viewModel, x => x.Title);
             // SourceId 0 means no source: empty-source text here and no image below. Other ids get
@@ -50,7 +49,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                 x => x == 0 ? Resources.EventDetailViewModel_SourcetTitle_Empty : x.FormatWith(Globals.Formatters.ResourceDisplayNameFormatter));
             this.ControlBindings.AddOneWayNotifyPropertyChangedBinding<GarvanexIconTextEdit, object, BolidOrionEventDetailViewModel, int>(_source.GarvanexIconTextEditButton.IconTextEdit, i => i.Image, viewModel, x => x.SourceId,
                 x => x != 0 ? ImageHelper.GetImage16(x.GetResourceImageType(Globals.CurrentSession.DataReader.Cache)) : null);
-            this.ControlBindings.AddCommandBinding(this._source.GarvanexIconTextEditButton.SimpleButton, viewModel.ChangeSourceCommand, BindingOptions.OneWay);
+            this.ControlBindings.AddCommandBinding(this._source.GarvanexIconTextEditButton.SimpleButton, viewModel.ChangeSourceCommand, BindingOptions.Enabled);
             // Filled before the Code binding, so the entry for the current code already exists
             // when that binding pushes its value into the lookup.
             this._code.LookUpEdit.Properties.DataSource = viewModel.Codes.ToLookupEntryList(Globals.Formatters.EnumDisplayNameFormatter);

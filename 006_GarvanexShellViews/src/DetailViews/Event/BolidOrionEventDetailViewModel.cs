@@ -29,7 +29,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
         }
 
         OrionEventCodes _code;
-        [Bindings.TrackChanges, Bindings.NotifyPropertyChanged(false)]
+        [Infrastructure.Bindings.TrackChanges, Infrastructure.Bindings.NotifyPropertyChanged(false)]
         public OrionEventCodes Code
         {
             get { return _code; }

@@ -30,6 +30,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             { EventTypes.GenericEvent11, PageViewType.VideoWallEvent },
             { EventTypes.MqttClientEvent, PageViewType.MqttClientEvent },
             { EventTypes.ExternalEvent, PageViewType.ExternalEvent },
+            { EventTypes.BolidOrionCamera, PageViewType.BolidOrionCameraEvent },
         };
 
         private EventTypes _eventType;
