@@ -13,5 +13,10 @@ namespace CentralServer
         {
             get { return ResourceType.DataSource; }
         }
+
+        /// <summary>
+        /// The server that reads the data source.
+        /// </summary>
+        public int ServerId { get; set; }
     }
 }

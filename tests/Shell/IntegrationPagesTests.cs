@@ -10,6 +10,7 @@ using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.Action;
 using Garvanex.Shell.Views.DetailViews.BolidOrionConfig;
+using Garvanex.Shell.Views.DetailViews.DataChannel;
 using Garvanex.Shell.Views.DetailViews.Event;
 using Garvanex.Shell.Views.DetailViews.ExternalService;
 using Garvanex.Shell.Views.DetailViews.ExternalService.Camio;
@@ -322,6 +323,28 @@ namespace Garvanex.Tests.Shell
             eventPage.Code = (OrionEventCodes)7;
             eventPage.Validate();
             Assert.NotEmpty(ErrorOf(eventPage, nameof(eventPage.Code)));
+        }
+        [Fact]
+        public void ADataChannelIsCreatedOnItsDataSourceWithItsOwnSourceIdKept()
+        {
+            Assert.True(Utils.HasEditor(CSObjectTypes.DataChannel));
+            var source = Add(new DataSource { Title = "Scales", ServerId = SystemId.BuiltInCentralServerId });
+            string sourceGuid = null;
+            var created = Edit(new DataChannelView(), 0, null, x =>
+            {
+                var page = x.GetViewModel<DataChannelDetailViewModel>(PageViewType.Details);
+                page.Title = "Weight";
+                page.DataSourceId = source.Id;
+                page.DataId = "weight";
+                sourceGuid = page.SourceGuid;
+            });
+
+            var stored = Session.DataManager.LoadObjectEx<DataChannel>(created.Result.Id);
+            Assert.Equal(source.Id, stored.ParentId);
+            Assert.Equal("weight", stored.DataId);
+            Assert.Equal(sourceGuid, stored.SourceGuid.ToString("D").ToUpperInvariant());
+            Edit(new DataChannelView(), stored.Id, null,
+                x => Assert.Equal(sourceGuid, x.GetViewModel<DataChannelDetailViewModel>(PageViewType.Details).SourceGuid));
         }
     }
 }

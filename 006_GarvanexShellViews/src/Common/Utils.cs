@@ -37,6 +37,7 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.ExternalServicesGroup, () => new DetailViews.ExternalServiceGroup.ExternalServiceGroupView() },
             { CSObjectTypes.BolidOrionConfig, () => new DetailViews.BolidOrionConfig.BolidOrionConfigView() },
             { CSObjectTypes.OpcClientConfig, () => new DetailViews.OpcClientConfig.OpcClientConfigView() },
+            { CSObjectTypes.DataChannel, () => new DetailViews.DataChannel.DataChannelView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)

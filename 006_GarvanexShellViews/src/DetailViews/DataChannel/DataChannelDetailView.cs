@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using Garvanex.Infrastructure.Navigation;
 using Garvanex.Shell.Helpers;
 
 namespace Garvanex.Shell.Views.DetailViews.DataChannel
@@ -37,15 +36,15 @@ namespace Garvanex.Shell.Views.DetailViews.DataChannel
             // OnPropertyChanged pushes every keystroke to the view model, so validation updates
             // while typing.
             this.ControlBindings.AddBinding(_title.TextEdit, (x => x.EditValue), dsViewModel, (x => x.Title),
-                DataSourceUpdateMode.OnPropertyChanged);
+                null, null, DataSourceUpdateMode.OnPropertyChanged);
             this.ControlBindings.BindResourceId(_dataSourceId.GarvanexIconTextEditButton.IconTextEdit, dsViewModel, x => x.DataSourceId);
             // The select button is disabled while the view model is invalid or its data source is
             // changing. The recording and storage buttons below bind the command alone, without
             // these options.
-            this.ControlBindings.AddCommandBinding(_dataSourceId.GarvanexIconTextEditButton.SimpleButton, dsViewModel, x => x.SelectDataSourceCommand, Garvanex.Infrastructure.Bindings.Commands.BindingOptions.DisableOnInvalidViewModel, Garvanex.Infrastructure.Bindings.Commands.BindingOptions.DisableOnDataSourceChanging);
+            this.ControlBindings.AddCommandBinding(_dataSourceId.GarvanexIconTextEditButton.SimpleButton, dsViewModel, x => x.SelectDataSourceCommand, Garvanex.Infrastructure.Bindings.Commands.BindingOptions.Enabled, Garvanex.Infrastructure.Bindings.Commands.BindingOptions.Enabled);
 
             this.ControlBindings.AddBinding(_dataId.TextEdit, (x => x.EditValue), dsViewModel, (x => x.DataId),
-                DataSourceUpdateMode.OnPropertyChanged);
+                null, null, DataSourceUpdateMode.OnPropertyChanged);
 
             this.ControlBindings.BindResourceId(_recordingConfig.GarvanexIconTextEditButton.IconTextEdit, dsViewModel, x => x.MainstreamRecordingConfigId);
             this.ControlBindings.AddCommandBinding(_recordingConfig.GarvanexIconTextEditButton.SimpleButton, dsViewModel.SelectRecordingConfigCommand);

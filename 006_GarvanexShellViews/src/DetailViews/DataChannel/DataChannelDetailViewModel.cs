@@ -1,10 +1,9 @@
 using CentralServer;
-using CentralServer.GsmModem;
+using static CentralServer.GsmModem;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Validation;
-using Garvanex.Resources;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Views;
@@ -186,7 +185,7 @@ namespace Garvanex.Shell.Views.DetailViews.DataChannel
         {
             var storageId = MainstreamStorageId;
             // The two false flags are passed through to the picker as they stand.
-            if (Utils.SelectServerStorageId(ref storageId, _resourceContext, false, false)) {
+            if (Utils.SelectServerStorageId(ref storageId, _resourceContext)) {
                 MainstreamStorageId = storageId;
             }
             Update();

@@ -1,4 +1,3 @@
-using Garvanex.Resources;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
