@@ -15,6 +15,7 @@ using Garvanex.Shell.Views.DetailViews.Event;
 using Garvanex.Shell.Views.DetailViews.ExternalService;
 using Garvanex.Shell.Views.DetailViews.ExternalService.Camio;
 using Garvanex.Shell.Views.DetailViews.ExternalServiceGroup;
+using Garvanex.Shell.Views.DetailViews.ModbusClient;
 using Garvanex.Shell.Views.DetailViews.OpcClientConfig;
 using Garvanex.Views;
 using Xunit;
@@ -345,6 +346,30 @@ namespace Garvanex.Tests.Shell
             Assert.Equal(sourceGuid, stored.SourceGuid.ToString("D").ToUpperInvariant());
             Edit(new DataChannelView(), stored.Id, null,
                 x => Assert.Equal(sourceGuid, x.GetViewModel<DataChannelDetailViewModel>(PageViewType.Details).SourceGuid));
+        }
+        [Fact]
+        public void AModbusClientIsCreatedOnWithAUnitIdOfOneByteAndReopens()
+        {
+            Assert.True(Utils.HasEditor(CSObjectTypes.ModbusClient));
+            var created = Edit(new ModbusClientView(), 0, null, x =>
+            {
+                var page = x.GetViewModel<ModbusClientDetailViewModel>(PageViewType.Details);
+                Assert.True(page.IsEnabled);
+                page.Title = "Pump controller";
+                page.ServerId = SystemId.BuiltInCentralServerId;
+                page.Host = "plc.local";
+                page.Port = 502;
+                page.DeviceId = 256;
+                page.Validate();
+                Assert.NotEmpty(ErrorOf(page, nameof(page.DeviceId)));
+                page.DeviceId = 17;
+            });
+
+            var stored = Session.DataManager.LoadObjectEx<global::CentralServer.ModbusClient>(created.Result.Id);
+            Assert.True(stored.IsEnabled);
+            Assert.Equal(17, stored.DeviceId);
+            Edit(new ModbusClientView(), stored.Id, null,
+                x => Assert.Equal("plc.local", x.GetViewModel<ModbusClientDetailViewModel>(PageViewType.Details).Host));
         }
     }
 }

@@ -38,6 +38,7 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.BolidOrionConfig, () => new DetailViews.BolidOrionConfig.BolidOrionConfigView() },
             { CSObjectTypes.OpcClientConfig, () => new DetailViews.OpcClientConfig.OpcClientConfigView() },
             { CSObjectTypes.DataChannel, () => new DetailViews.DataChannel.DataChannelView() },
+            { CSObjectTypes.ModbusClient, () => new DetailViews.ModbusClient.ModbusClientView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)
