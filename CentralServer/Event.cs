@@ -46,6 +46,9 @@ namespace CentralServer
         /// Raised by a video-analytics rule of the source channel's camera.
         /// </summary>
         VcaEvent = 501,
+        /// Raised when a Bolid Orion alarm panel reports a camera's event.
+        /// </summary>
+        BolidOrionCamera = 300,
     }
 
     /// <summary>

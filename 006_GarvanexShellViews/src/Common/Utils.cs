@@ -46,6 +46,12 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.RecordingProfile, () => new DetailViews.RecordingProfile.RecordingProfileView() },
             { CSObjectTypes.RecordingSchedule, () => new DetailViews.RecordingSchedule.RecordingScheduleView() },
             { CSObjectTypes.UserGroupLdap, () => new DetailViews.UserGroupLdap.UserGroupLdapView() },
+            { CSObjectTypes.ExternalService, () => new DetailViews.ExternalService.ExternalServiceView() },
+            { CSObjectTypes.ExternalServicesGroup, () => new DetailViews.ExternalServiceGroup.ExternalServiceGroupView() },
+            { CSObjectTypes.BolidOrionConfig, () => new DetailViews.BolidOrionConfig.BolidOrionConfigView() },
+            { CSObjectTypes.OpcClientConfig, () => new DetailViews.OpcClientConfig.OpcClientConfigView() },
+            { CSObjectTypes.DataChannel, () => new DetailViews.DataChannel.DataChannelView() },
+            { CSObjectTypes.ModbusClient, () => new DetailViews.ModbusClient.ModbusClientView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)

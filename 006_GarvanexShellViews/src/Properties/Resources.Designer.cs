@@ -586,5 +586,6 @@ namespace Garvanex.Shell.Properties
         public static string MultipleDeviceView_Device_Text => ResourceManager.GetString(nameof(MultipleDeviceView_Device_Text), Culture);
         public static string MultipleDeviceView_Channel_Text => ResourceManager.GetString(nameof(MultipleDeviceView_Channel_Text), Culture);
         public static string DevicesTableViewModel_CopyAction_Text => ResourceManager.GetString(nameof(DevicesTableViewModel_CopyAction_Text), Culture);
+        public static string OpcClientActionDetailViewModel_Value_Caption => ResourceManager.GetString(nameof(OpcClientActionDetailViewModel_Value_Caption), Culture);
     }
 }

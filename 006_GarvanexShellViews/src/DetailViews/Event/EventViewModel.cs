@@ -35,6 +35,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             { EventTypes.AccessControlSecurityOutputEvent, PageViewType.AccessControlSecurityOutputEvent },
             { EventTypes.VariableCondition, PageViewType.VariableConditionEvent },
             { EventTypes.VcaEvent, PageViewType.VcaEvent },
+            { EventTypes.BolidOrionCamera, PageViewType.BolidOrionCameraEvent },
         };
 
         private EventTypes _eventType;

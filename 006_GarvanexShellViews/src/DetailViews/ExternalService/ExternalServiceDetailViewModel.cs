@@ -22,7 +22,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService
             AddValidationRule(() => Title, () => this, x => !string.IsNullOrWhiteSpace(x.Title),
                               x => Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat, ValidationSeverity.Error);
 
-            var selectGroup = Utils.CreateSelectResourceCommand<ExternalServiceGroup>(() => ExternalServiceGroupId, x =>
+            var selectGroup = Utils.CreateSelectResourceCommand<CentralServer.ExternalServiceGroup>(() => ExternalServiceGroupId, x =>
             {
                 ExternalServiceGroupId = x;
                 Update();
@@ -70,7 +70,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService
         {
             var service = (CentralServer.ExternalService)resource;
             Title = service.Title;
-            ExternalServiceGroupId = service.ExternalServiceGroupId;
+            ExternalServiceGroupId = service.ParentId;
             ServerId = service.ServerId;
             ResetChanges();
             UpdateState();
@@ -80,7 +80,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalService
         {
             var service = (CentralServer.ExternalService)resource;
             service.Title = Title;
-            service.ExternalServiceGroupId = ExternalServiceGroupId;
+            service.ParentId = ExternalServiceGroupId;
             service.ServerId = ServerId;
         }
     }

@@ -1,0 +1,375 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using CentralServer;
+using Garvanex.Controls;
+using Garvanex.Controls.UserControls;
+using Garvanex.Data;
+using Garvanex.Shell;
+using Garvanex.Shell.Views.Common;
+using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.Action;
+using Garvanex.Shell.Views.DetailViews.BolidOrionConfig;
+using Garvanex.Shell.Views.DetailViews.DataChannel;
+using Garvanex.Shell.Views.DetailViews.Event;
+using Garvanex.Shell.Views.DetailViews.ExternalService;
+using Garvanex.Shell.Views.DetailViews.ExternalService.Camio;
+using Garvanex.Shell.Views.DetailViews.ExternalServiceGroup;
+using Garvanex.Shell.Views.DetailViews.ModbusClient;
+using Garvanex.Shell.Views.DetailViews.OpcClientConfig;
+using Garvanex.Views;
+using Xunit;
+using ErrorInfo = DevExpress.XtraEditors.DXErrorProvider.ErrorInfo;
+
+namespace Garvanex.Tests.Shell
+{
+    /// <summary>
+    /// The integration editors (external services, alarm panels, OPC clients and the others) as the
+    /// tables open them, and their action and event pages, saving to and reading from the server
+    /// stand-in.
+    /// </summary>
+    public class IntegrationPagesTests : StandInSessionTest
+    {
+        public IntegrationPagesTests()
+        {
+            if (UiGlobals.ImageStore16 == null)
+            {
+                Program.LoadImageStores();
+            }
+
+            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
+        }
+
+        /// <summary>
+        /// Opens the object (0: a new one made in the context) in the editor as the tables do (its
+        /// pages made, shown in a window), lets the test change it, and saves.
+        /// </summary>
+        private static ICSObjectViewModel Edit(BaseObjectView view, int id, ResourceContext context, System.Action<BaseObjectViewModel> change)
+        {
+            view.CreatePages();
+            var editor = (BaseObjectViewModel)view.ViewModel;
+            ((ICSObjectViewModel)editor).Open(id, context);
+            using (var form = new Form())
+            {
+                form.Controls.Add(new ViewWrapper { View = view, ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons });
+                form.Show();
+                Application.DoEvents();
+                change(editor);
+                editor.Close(true);
+            }
+
+            return (ICSObjectViewModel)editor;
+        }
+
+        /// <summary>
+        /// An editor frame (the action or event view model) with the one page view of the type
+        /// given, opened on the object (0: new), as the action and event editors show their pages.
+        /// </summary>
+        private static BaseObjectView OpenPage(BaseObjectViewModel viewModel, int id, PageViewType pageType, Func<Garvanex.Infrastructure.Bindings.IView> activator)
+        {
+            var view = new BaseObjectView { ViewModel = viewModel };
+            view.ViewInfos.Add(pageType, new ViewInfo { Text = pageType.ToString(), Activator = activator });
+            view.CreatePages();
+            ((ICSObjectViewModel)viewModel).Open(id, new ResourceContext());
+            return view;
+        }
+
+        /// <summary>
+        /// Shows the editor in a window, lets the test change it, then saves.
+        /// </summary>
+        private static void Accept(BaseObjectView view, System.Action change)
+        {
+            using (var form = new Form())
+            {
+                form.Controls.Add(new ViewWrapper { View = view, ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons });
+                form.Show();
+                Application.DoEvents();
+                change();
+                Application.DoEvents();
+                ((BaseObjectViewModel)view.ViewModel).Close(true);
+            }
+        }
+
+        private static string ErrorOf(Garvanex.Infrastructure.Bindings.ValidatableViewModel page, string propertyName)
+        {
+            var info = new ErrorInfo();
+            page.GetPropertyError(propertyName, info);
+            return info.ErrorText;
+        }
+
+        [Fact]
+        public void AnExternalServiceActionNeedsOneOfTheServicesActionsAndIsSavedWithIt()
+        {
+            var service = Add(new ExternalService { Title = "Dispatch", TargetActions = new System.Collections.Generic.List<TitleIdPair> { new TitleIdPair { Id = "alarm", Title = "Raise alarm" } } });
+            var editor = new ActionViewModel();
+            var view = OpenPage(editor, 0, PageViewType.ExternalServiceAction,
+                () => new ViewWrapper { View = new ExternalServiceActionDetailView { ViewModel = new ExternalServiceActionDetailViewModel() } });
+            editor.ActionType = ActionTypes.ExternalServiceAction;
+            Accept(view, () =>
+            {
+                var page = editor.GetViewModel<ExternalServiceActionDetailViewModel>(PageViewType.ExternalServiceAction);
+                page.Title = "Call dispatch";
+                page.ExternalServiceId = service.Id;
+                page.Validate();
+                Assert.NotEmpty(ErrorOf(page, nameof(page.ActionId)));
+                Assert.Equal(new[] { "alarm" }, page.Actions.Select(x => x.Key));
+                page.ActionId = "alarm";
+                page.Data = "Gate {0}";
+                Assert.Empty(ErrorOf(page, nameof(page.ActionId)));
+            });
+
+            Assert.True(editor.Result.IsApplied);
+            var stored = Session.DataManager.LoadObjectEx<global::CentralServer.Action>(editor.Result.Id);
+            Assert.Equal(service.Id, stored.ResourceParameterId);
+            var reopened = new ActionViewModel();
+            OpenPage(reopened, stored.Id, PageViewType.ExternalServiceAction,
+                () => new ViewWrapper { View = new ExternalServiceActionDetailView { ViewModel = new ExternalServiceActionDetailViewModel() } });
+            var reopenedPage = reopened.GetViewModel<ExternalServiceActionDetailViewModel>(PageViewType.ExternalServiceAction);
+            Assert.Equal("alarm", reopenedPage.ActionId);
+            Assert.Equal("Raise alarm", reopenedPage.ActionTitle);
+            Assert.Equal("Gate {0}", reopenedPage.Data);
+        }
+
+        [Fact]
+        public void AnExternalServiceEventOffersTheEventsOfTheSourcesServicesInTheGroupAndIsSavedWithOne()
+        {
+            var group = Add(new ExternalServiceGroup { Title = "Cloud" });
+            var service = Add(new ExternalService { Title = "Analytics", ParentId = group.Id, TargetEvents = new System.Collections.Generic.List<TitleIdPair> { new TitleIdPair { Id = "loiter", Title = "Loitering" } } });
+            var channel = Add(new DeviceChannel { Title = "Gate camera" });
+            Add(new Relation { ParentId = service.Id, ChildId = channel.Id });
+            var editor = new EventViewModel();
+            var view = OpenPage(editor, 0, PageViewType.ExternalServiceEvent,
+                () => new ViewWrapper { View = new Garvanex.Shell.Views.DetailViews.Event.ExternalServiceDetailView { ViewModel = new ExternalServciceEventDetailViewModel() } });
+            editor.EventType = EventTypes.ExternalServiceEvent;
+            Accept(view, () =>
+            {
+                var page = editor.GetViewModel<ExternalServciceEventDetailViewModel>(PageViewType.ExternalServiceEvent);
+                page.Title = "Loitering at the gate";
+                page.SourceId = channel.Id;
+                page.Validate();
+                Assert.NotEmpty(ErrorOf(page, nameof(page.GroupTitle)));
+                Assert.NotEmpty(ErrorOf(page, nameof(page.EventId)));
+            });
+            // Without a group and an event the event is not saved.
+            Assert.False(editor.Result.IsApplied);
+
+            // An event stored with the group (as the group picker leaves it) reopens offering the
+            // group's events and keeps its event through a save.
+            var stored = new Event { Title = "Loitering", EventType = EventTypes.ExternalServiceEvent, SourceId = channel.Id, ResourceParameterId = group.Id };
+            new ExternalServiceEventData { Id = "loiter", Title = "Loitering" }.Encode(stored);
+            stored = Add(stored);
+            editor = new EventViewModel();
+            view = OpenPage(editor, stored.Id, PageViewType.ExternalServiceEvent,
+                () => new ViewWrapper { View = new Garvanex.Shell.Views.DetailViews.Event.ExternalServiceDetailView { ViewModel = new ExternalServciceEventDetailViewModel() } });
+            Accept(view, () =>
+            {
+                var page = editor.GetViewModel<ExternalServciceEventDetailViewModel>(PageViewType.ExternalServiceEvent);
+                Assert.Equal("Cloud", page.GroupTitle);
+                Assert.Equal(new[] { "loiter" }, page.Events.Select(x => x.Key));
+                Assert.Equal("loiter", page.EventId);
+                page.Title = "Loitering at the gate";
+            });
+
+            Assert.True(editor.Result.IsApplied);
+            var saved = Session.DataManager.LoadObjectEx<Event>(stored.Id);
+            Assert.Equal("Loitering at the gate", saved.Title);
+            Assert.Equal(group.Id, saved.ResourceParameterId);
+            Assert.Equal("loiter", saved.DecodeAsExternalServiceEventData().Id);
+        }
+
+        [Fact]
+        public void ACamioServiceIsCreatedInItsGroupAndReopensWithItsOwnPages()
+        {
+            Assert.True(Utils.HasEditor(CSObjectTypes.ExternalServicesGroup));
+            var group = Edit(new ExternalServiceGroupView(), 0, null,
+                x => x.GetViewModel<ExternalServiceGroupDetailViewModel>(PageViewType.Details).Title = "Cloud");
+            Assert.Equal("Cloud", Session.DataManager.LoadObjectEx<ExternalServiceGroup>(group.Result.Id).Title);
+
+            Assert.True(Utils.HasEditor(CSObjectTypes.ExternalService));
+            var context = new ResourceContext { AfterCreate = x => ((ExternalService)x).ServiceType = ExternalService.CamioServiceType };
+            var created = Edit(new ExternalServiceView(), 0, context, x =>
+            {
+                Assert.False(x.PageViewModelInfos[PageViewType.Details].IsVisible);
+                var page = x.GetViewModel<CamioExternalServiceDetailViewModel>(PageViewType.CamioDetails);
+                page.Title = "Camio";
+                page.ExternalServiceGroupId = group.Result.Id;
+            });
+
+            var stored = Session.DataManager.LoadObjectEx<ExternalService>(created.Result.Id);
+            Assert.Equal(ExternalService.CamioServiceType, stored.ServiceType);
+            Assert.Equal(group.Result.Id, stored.ParentId);
+            Edit(new ExternalServiceView(), stored.Id, null,
+                x => Assert.Equal("Camio", x.GetViewModel<CamioExternalServiceDetailViewModel>(PageViewType.CamioDetails).Title));
+        }
+        [Fact]
+        public void AnAlarmPanelConnectionIsCreatedEnabledWithAValidPortAndReopens()
+        {
+            Assert.True(Utils.HasEditor(CSObjectTypes.BolidOrionConfig));
+            var created = Edit(new BolidOrionConfigView(), 0, null, x =>
+            {
+                var editor = (BolidOrionConfigViewModel)x;
+                editor.Title = "Panel";
+                editor.Host = "panel.local";
+                editor.Port = 70000;
+                editor.Validate();
+                Assert.NotEmpty(ErrorOf(editor, nameof(editor.Port)));
+                editor.Port = 4001;
+                Assert.True(editor.Validate());
+            });
+
+            var stored = Session.DataManager.LoadObjectEx<global::CentralServer.BolidOrionConfig>(created.Result.Id);
+            Assert.True(stored.IsEnabled);
+            Assert.Equal(4001, stored.Port);
+            Edit(new BolidOrionConfigView(), stored.Id, null, x => Assert.Equal("panel.local", ((BolidOrionConfigViewModel)x).Host));
+        }
+        [Fact]
+        public void AnOpcClientConnectionNeedsAProgIdAndIsSavedWithItsPassword()
+        {
+            Assert.True(Utils.HasEditor(CSObjectTypes.OpcClientConfig));
+            var created = Edit(new OpcClientConfigView(), 0, null, x =>
+            {
+                var editor = (OpcClientConfigViewModel)x;
+                editor.Title = "Boiler house";
+                editor.ServerId = SystemId.BuiltInCentralServerId;
+                editor.Host = "opc.local";
+                editor.Username = "operator";
+                editor.Validate();
+                Assert.NotEmpty(ErrorOf(editor, nameof(editor.ProgId)));
+                editor.ProgId = "Vendor.OPC.1";
+                editor.PasswordBlock.IsPasswordSet.Value = true;
+                editor.PasswordBlock.Password1.Value = "secret";
+            });
+
+            var stored = Session.DataManager.LoadObjectEx<global::CentralServer.OpcClientConfig>(created.Result.Id);
+            Assert.Equal("Vendor.OPC.1", stored.ProgId);
+            Assert.Equal("secret", stored.Password);
+            Edit(new OpcClientConfigView(), stored.Id, null, x =>
+            {
+                var editor = (OpcClientConfigViewModel)x;
+                Assert.Equal("opc.local", editor.Host);
+                Assert.True(editor.PasswordBlock.IsPasswordSet.ValueT);
+                Assert.True(string.IsNullOrEmpty(editor.PasswordBlock.Password1.ValueT));
+            });
+        }
+        [Fact]
+        public void AnOpcClientActionNeedsAVariableAndIsSavedWithItsValue()
+        {
+            var client = Add(new OpcClientConfig { Title = "Boiler house" });
+            var editor = new ActionViewModel();
+            var view = OpenPage(editor, 0, PageViewType.OpcClientAction,
+                () => new ViewWrapper { View = new OpcClientActionDetailView { ViewModel = new OpcClientActionDetailViewModel() } });
+            editor.ActionType = ActionTypes.OpcClientAction;
+            Accept(view, () =>
+            {
+                var page = editor.GetViewModel<OpcClientActionDetailViewModel>(PageViewType.OpcClientAction);
+                page.TargetId = client.Id;
+                page.Title = "Start the pump";
+                page.Validate();
+                Assert.NotEmpty(ErrorOf(page, nameof(page.VariableId)));
+                Assert.False(page.Parameter1.IsVisible);
+            });
+            Assert.False(editor.Result.IsApplied);
+
+            // An action stored with its variable (as the variable picker leaves it) shows the value
+            // and keeps an edit of it.
+            var variable = Add(new Variable { Title = "Pump" });
+            var stored = new global::CentralServer.Action { Title = "Start the pump", ActionType = ActionTypes.OpcClientAction, TargetId = client.Id };
+            new OpcClientActionData { VariableId = variable.Id, ValueType = TypeCode.Boolean, Value = "false" }.Encode(stored);
+            stored = Add(stored);
+            editor = new ActionViewModel();
+            view = OpenPage(editor, stored.Id, PageViewType.OpcClientAction,
+                () => new ViewWrapper { View = new OpcClientActionDetailView { ViewModel = new OpcClientActionDetailViewModel() } });
+            Accept(view, () =>
+            {
+                var page = editor.GetViewModel<OpcClientActionDetailViewModel>(PageViewType.OpcClientAction);
+                Assert.Equal("Pump", page.VariableId.Text);
+                Assert.True(page.Parameter1.IsVisible);
+                page.Parameter1.Value = "true";
+            });
+
+            var saved = Session.DataManager.LoadObjectEx<global::CentralServer.Action>(stored.Id).DecodeAsOpcClientActionData();
+            Assert.Equal(variable.Id, saved.VariableId);
+            Assert.Equal(TypeCode.Boolean, saved.ValueType);
+            Assert.Equal("true", saved.Value);
+        }
+        [Fact]
+        public void AlarmPanelEventsNeedACodeThePanelDefinesAndTheCameraEventItsPanel()
+        {
+            var editor = new EventViewModel();
+            var view = OpenPage(editor, 0, PageViewType.BolidOrionCameraEvent,
+                () => new ViewWrapper { View = new BolidOrionCameraEventDetailView { ViewModel = new BolidOrionCameraEventDetailViewModel() } });
+            editor.EventType = EventTypes.BolidOrionCamera;
+            Accept(view, () =>
+            {
+                var page = editor.GetViewModel<BolidOrionCameraEventDetailViewModel>(PageViewType.BolidOrionCameraEvent);
+                page.Title = "Panel camera";
+                page.Validate();
+                Assert.NotEmpty(ErrorOf(page, nameof(page.BolidOrionId)));
+                Assert.NotEmpty(ErrorOf(page, nameof(page.Code)));
+                page.BolidOrionId = Add(new BolidOrionConfig { Title = "Panel" }).Id;
+                page.Validate();
+                Assert.Empty(ErrorOf(page, nameof(page.BolidOrionId)));
+                // A code the panel does not define is refused.
+                page.Code = (OrionCameraEventCodes)7;
+                page.Validate();
+                Assert.NotEmpty(ErrorOf(page, nameof(page.Code)));
+            });
+            Assert.False(editor.Result.IsApplied);
+
+            var events = new EventViewModel();
+            events.SetPageViewModel(PageViewType.BolidOrionEvent, new BolidOrionEventDetailViewModel());
+            events.Open(0);
+            events.EventType = EventTypes.BolidOrion;
+            var eventPage = events.GetViewModel<BolidOrionEventDetailViewModel>(PageViewType.BolidOrionEvent);
+            eventPage.Code = (OrionEventCodes)7;
+            eventPage.Validate();
+            Assert.NotEmpty(ErrorOf(eventPage, nameof(eventPage.Code)));
+        }
+        [Fact]
+        public void ADataChannelIsCreatedOnItsDataSourceWithItsOwnSourceIdKept()
+        {
+            Assert.True(Utils.HasEditor(CSObjectTypes.DataChannel));
+            var source = Add(new DataSource { Title = "Scales", ServerId = SystemId.BuiltInCentralServerId });
+            string sourceGuid = null;
+            var created = Edit(new DataChannelView(), 0, null, x =>
+            {
+                var page = x.GetViewModel<DataChannelDetailViewModel>(PageViewType.Details);
+                page.Title = "Weight";
+                page.DataSourceId = source.Id;
+                page.DataId = "weight";
+                sourceGuid = page.SourceGuid;
+            });
+
+            var stored = Session.DataManager.LoadObjectEx<DataChannel>(created.Result.Id);
+            Assert.Equal(source.Id, stored.ParentId);
+            Assert.Equal("weight", stored.DataId);
+            Assert.Equal(sourceGuid, stored.SourceGuid.ToString("D").ToUpperInvariant());
+            Edit(new DataChannelView(), stored.Id, null,
+                x => Assert.Equal(sourceGuid, x.GetViewModel<DataChannelDetailViewModel>(PageViewType.Details).SourceGuid));
+        }
+        [Fact]
+        public void AModbusClientIsCreatedOnWithAUnitIdOfOneByteAndReopens()
+        {
+            Assert.True(Utils.HasEditor(CSObjectTypes.ModbusClient));
+            var created = Edit(new ModbusClientView(), 0, null, x =>
+            {
+                var page = x.GetViewModel<ModbusClientDetailViewModel>(PageViewType.Details);
+                Assert.True(page.IsEnabled);
+                page.Title = "Pump controller";
+                page.ServerId = SystemId.BuiltInCentralServerId;
+                page.Host = "plc.local";
+                page.Port = 502;
+                page.DeviceId = 256;
+                page.Validate();
+                Assert.NotEmpty(ErrorOf(page, nameof(page.DeviceId)));
+                page.DeviceId = 17;
+            });
+
+            var stored = Session.DataManager.LoadObjectEx<global::CentralServer.ModbusClient>(created.Result.Id);
+            Assert.True(stored.IsEnabled);
+            Assert.Equal(17, stored.DeviceId);
+            Edit(new ModbusClientView(), stored.Id, null,
+                x => Assert.Equal("plc.local", x.GetViewModel<ModbusClientDetailViewModel>(PageViewType.Details).Host));
+        }
+    }
+}
