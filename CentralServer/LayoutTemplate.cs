@@ -13,5 +13,17 @@ namespace CentralServer
         {
             get { return ResourceType.LayoutTemplate; }
         }
+
+        /// <summary>
+        /// The grid's rows; 0 while the template has no grid.
+        /// </summary>
+        public int RowCount { get; set; }
+
+        public int ColumnCount { get; set; }
+
+        /// <summary>
+        /// The viewports, which cover the grid without overlapping.
+        /// </summary>
+        public System.Collections.Generic.List<LayoutTemplateCell> Cells { get; set; } = new System.Collections.Generic.List<LayoutTemplateCell>();
     }
 }

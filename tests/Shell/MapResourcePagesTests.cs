@@ -8,10 +8,12 @@ using Garvanex.Infrastructure.Serialization;
 using Garvanex.Shell;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.LayoutTemplate;
 using Garvanex.Shell.Views.DetailViews.Map;
 using Garvanex.Shell.Views.DetailViews.QuickAccess;
 using Garvanex.Shell.Views.DetailViews.WebPage;
 using Garvanex.Views;
+using Garvanex.D2D.LayoutTemplate;
 using Xunit;
 using MapItem = Garvanex.D2D.Maps.MapItem;
 using WPoint = System.Windows.Point;
@@ -168,6 +170,56 @@ namespace Garvanex.Tests.Shell
             });
             Assert.False(editor.Result.IsApplied);
             Assert.Empty(Session.DataManager.Do(x => x.GetObjects(new[] { CSObjectTypes.QuickAccessItem }, DatabaseType.Configuration)).Objects);
+        }
+
+        private static void Mouse(Control control, string method, int x, int y)
+        {
+            var args = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+            control.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(MouseEventArgs) }, null).Invoke(control, new object[] { args });
+        }
+
+        [Fact]
+        public void ALayoutTemplateGridWithTwoCellsMergedIsSavedAndReopenedAsLeft()
+        {
+            Assert.True(Utils.HasEditor(CSObjectTypes.LayoutTemplate));
+            var editor = Edit(new LayoutTemplateView(), 0, view =>
+            {
+                var page = ((LayoutTemplateViewModel)view.ViewModel).GetViewModel<LayoutTemplateDetailViewModel>(PageViewType.Details);
+                page.Title = "Two and one";
+                page.RowCount = 2;
+                page.ColumnCount = 2;
+                Assert.Equal(4, page.MaximumViewPortCount);
+                Assert.False(page.MergeCommand.CanExecute(null));
+
+                // The user drags over the top row's two cells and merges them.
+                var grid = (LayoutTemplateWfHost)view.Controls.Find("_layoutTemplate", true).Single().Controls.OfType<LayoutTemplateWfHost>().Single();
+                int w = grid.ClientSize.Width, h = grid.ClientSize.Height;
+                Mouse(grid, "OnMouseDown", w / 4, h / 4);
+                Mouse(grid, "OnMouseMove", w * 3 / 4, h / 4);
+                Mouse(grid, "OnMouseUp", w * 3 / 4, h / 4);
+                Assert.True(page.MergeCommand.CanExecute(null));
+                page.MergeCommand.Execute(null);
+                Assert.False(page.MergeCommand.CanExecute(null));
+                Assert.True(page.UnmergeCommand.CanExecute(null));
+            });
+
+            Assert.True(editor.Result.IsApplied);
+            var stored = Session.DataManager.LoadObjectEx<global::CentralServer.LayoutTemplate>(editor.Result.Id);
+            Assert.Equal(new[] { "0,0 2x1", "0,1 1x1", "1,1 1x1" }, stored.Cells.Select(x => x.Column + "," + x.Row + " " + x.ColumnSpan + "x" + x.RowSpan));
+
+            Edit(new LayoutTemplateView(), stored.Id, view =>
+            {
+                var page = ((LayoutTemplateViewModel)view.ViewModel).GetViewModel<LayoutTemplateDetailViewModel>(PageViewType.Details);
+                Assert.Equal("Two and one", page.Title);
+                Assert.Equal(2, page.RowCount);
+                var grid = (LayoutTemplateWfHost)view.Controls.Find("_layoutTemplate", true).Single().Controls.OfType<LayoutTemplateWfHost>().Single();
+                Assert.Equal(3, grid.Controller.Cells.Count);
+
+                // Three cells across: the grid is laid out anew.
+                page.ColumnCount = 3;
+            });
+
+            Assert.Equal(6, Session.DataManager.LoadObjectEx<global::CentralServer.LayoutTemplate>(stored.Id).Cells.Count);
         }
     }
 }

@@ -35,6 +35,7 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.SoftwareCounter, () => new DetailViews.Counter.CounterView() },
             { CSObjectTypes.ClientUnit, () => new DetailViews.WebPage.WebPageView() },
             { CSObjectTypes.QuickAccessItem, () => new DetailViews.QuickAccess.QuickAccessItemView() },
+            { CSObjectTypes.LayoutTemplate, () => new DetailViews.LayoutTemplate.LayoutTemplateView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)

@@ -531,5 +531,7 @@ namespace Garvanex.Shell.Properties
         public static string RegisterSizeFormatter_Format => ResourceManager.GetString(nameof(RegisterSizeFormatter_Format), Culture);
         public static string AuditJournalTableView_EventColumn_Caption => ResourceManager.GetString(nameof(AuditJournalTableView_EventColumn_Caption), Culture);
         public static string AuditJournalTableView_DetailsColumn_Caption => ResourceManager.GetString(nameof(AuditJournalTableView_DetailsColumn_Caption), Culture);
+        public static string LayoutTemplateView_Text => ResourceManager.GetString(nameof(LayoutTemplateView_Text), Culture);
+        public static string LayoutTemplateDetailViewModel_SelectionText_Format => ResourceManager.GetString(nameof(LayoutTemplateDetailViewModel_SelectionText_Format), Culture);
     }
 }

@@ -78,8 +78,8 @@ namespace Garvanex.Shell.Views.DetailViews.LayoutTemplate
 
             // CommandEnabled ties each button's enabled state to its command, so merge and unmerge
             // follow the current selection.
-            this.ControlBindings.AddCommandBinding(this._mergeButton, _viewModel.MergeCommand, Infrastructure.Bindings.Commands.BindingOptions.CommandEnabled);
-            this.ControlBindings.AddCommandBinding(this._unmergeButton, _viewModel.UnmergeCommand, Infrastructure.Bindings.Commands.BindingOptions.CommandEnabled);
+            this.ControlBindings.AddCommandBinding(this._mergeButton, _viewModel.MergeCommand, Infrastructure.Bindings.Commands.BindingOptions.Enabled);
+            this.ControlBindings.AddCommandBinding(this._unmergeButton, _viewModel.UnmergeCommand, Infrastructure.Bindings.Commands.BindingOptions.Enabled);
             this.ControlBindings.AddOneWayBinding(this._infoLabel, x => x.Text, this._viewModel, x => x.SelectionText);
 
             this._viewModel.RowLookup.ListChanged += this.RowLookup_ListChanged;
