@@ -52,6 +52,7 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.OpcClientConfig, () => new DetailViews.OpcClientConfig.OpcClientConfigView() },
             { CSObjectTypes.DataChannel, () => new DetailViews.DataChannel.DataChannelView() },
             { CSObjectTypes.ModbusClient, () => new DetailViews.ModbusClient.ModbusClientView() },
+            { CSObjectTypes.LayoutTemplate, () => new DetailViews.LayoutTemplate.LayoutTemplateView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)

@@ -587,5 +587,7 @@ namespace Garvanex.Shell.Properties
         public static string MultipleDeviceView_Channel_Text => ResourceManager.GetString(nameof(MultipleDeviceView_Channel_Text), Culture);
         public static string DevicesTableViewModel_CopyAction_Text => ResourceManager.GetString(nameof(DevicesTableViewModel_CopyAction_Text), Culture);
         public static string OpcClientActionDetailViewModel_Value_Caption => ResourceManager.GetString(nameof(OpcClientActionDetailViewModel_Value_Caption), Culture);
+        public static string LayoutTemplateView_Text => ResourceManager.GetString(nameof(LayoutTemplateView_Text), Culture);
+        public static string LayoutTemplateDetailViewModel_SelectionText_Format => ResourceManager.GetString(nameof(LayoutTemplateDetailViewModel_SelectionText_Format), Culture);
     }
 }
