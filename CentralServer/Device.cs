@@ -74,5 +74,23 @@ namespace CentralServer
         /// external source model have one.
         /// </summary>
         public string ExternalSourceCode { get; set; }
+
+        // The device's digital outputs (relays) as the user named and enabled them; read and
+        // written as copies.
+        private System.Collections.Generic.List<ChannelDigitalOutput> _digitalOutputs = new System.Collections.Generic.List<ChannelDigitalOutput>();
+
+        public System.Collections.Generic.List<ChannelDigitalOutput> GetDigitalOutputs()
+        {
+            return _digitalOutputs.ConvertAll(x => x.Copy());
+        }
+
+        public void SetDigitalOutputs(System.Collections.Generic.IEnumerable<ChannelDigitalOutput> outputs)
+        {
+            _digitalOutputs = new System.Collections.Generic.List<ChannelDigitalOutput>();
+            foreach (var output in outputs ?? new ChannelDigitalOutput[0])
+            {
+                _digitalOutputs.Add(output.Copy());
+            }
+        }
     }
 }

@@ -250,5 +250,35 @@ namespace CentralServer
         /// The streams that are recorded to the sub-stream's storage.
         /// </summary>
         public RecordingStreamTypes SubStreamStorageStreamTypes { get; set; }
+
+        // The PTZ presets and tours the channel's camera offers, as its server last read them;
+        // read and written as copies.
+        private List<PTZPresetDef> _ptzPresets = new List<PTZPresetDef>();
+        private List<PtzTour> _ptzTours = new List<PtzTour>();
+
+        public List<PTZPresetDef> GetPtzPresets()
+        {
+            return _ptzPresets.Select(x => new PTZPresetDef { Id = x.Id, Title = x.Title }).ToList();
+        }
+
+        public void SetPtzPresets(IEnumerable<PTZPresetDef> presets)
+        {
+            _ptzPresets = presets?.Select(x => new PTZPresetDef { Id = x.Id, Title = x.Title }).ToList() ?? new List<PTZPresetDef>();
+        }
+
+        public List<PtzTour> GetPtzTours()
+        {
+            return _ptzTours.Select(x => new PtzTour { Id = x.Id, Title = x.Title }).ToList();
+        }
+
+        public void SetPtzTours(IEnumerable<PtzTour> tours)
+        {
+            _ptzTours = tours?.Select(x => new PtzTour { Id = x.Id, Title = x.Title }).ToList() ?? new List<PtzTour>();
+        }
+
+        /// <summary>
+        /// Whether the server runs the channel; a new channel runs.
+        /// </summary>
+        public bool IsEnabled { get; set; } = true;
     }
 }

@@ -117,5 +117,38 @@ namespace CentralServer
         {
             return Decode<ModbusClientAction>(action);
         }
+
+        public static PTZPresetData DecodeAsPTZPresetData(this Action action)
+        {
+            return Decode<PTZPresetData>(action);
+        }
+
+        /// <summary>
+        /// The tour the action starts; null when none is stored.
+        /// </summary>
+        public static PtzTour DecodeAsPtzTourData(this Action action)
+        {
+            return string.IsNullOrEmpty(action.Parameters) ? null : Decode<PtzTour>(action);
+        }
+
+        public static DigitalOutputData DecodeAsDigitalOutputData(this Action action)
+        {
+            return Decode<DigitalOutputData>(action);
+        }
+
+        public static CreateBookmarkData DecodeAsCreateBookmarkData(this Action action)
+        {
+            return Decode<CreateBookmarkData>(action);
+        }
+
+        public static DigitalInputData DecodeAsDigitalInputData(this Event ev)
+        {
+            return Decode<DigitalInputData>(ev);
+        }
+
+        public static VideoWallEventData DecodeAsVideoWallEventData(this Event ev)
+        {
+            return Decode<VideoWallEventData>(ev);
+        }
     }
 }

@@ -307,5 +307,72 @@ namespace Garvanex.Data
                 throw new CSException(Error.NotConnected);
             }
         }
+
+        /// <summary>
+        /// The PTZ presets the channel's camera offers, as the stored channel holds them; an
+        /// unknown channel throws ObjectNotFound.
+        /// </summary>
+        public List<PTZPresetDef> GetPTZPresets(DeviceChannel channel)
+        {
+            return GetStoredChannel(channel.Id).GetPtzPresets();
+        }
+
+        /// <summary>
+        /// The PTZ tours the channel's camera offers, as the stored channel holds them; an unknown
+        /// channel throws ObjectNotFound.
+        /// </summary>
+        public IList<PtzTour> GetPTZTours(DeviceChannel channel)
+        {
+            return GetStoredChannel(channel.Id).GetPtzTours();
+        }
+
+        /// <summary>
+        /// The digital inputs an event can watch: the enabled ones, each raising its event when
+        /// pressed or when released.
+        /// </summary>
+        public static List<DigitalInputDef> GetDigitalInputs(IEnumerable<ChannelDigitalInput> inputs)
+        {
+            return inputs.Where(x => x.IsEnabled)
+                .Select(x => new DigitalInputDef
+                {
+                    Id = x.Id.ToString(),
+                    Title = string.IsNullOrEmpty(x.Title) ? x.Id.ToString() : x.Title,
+                    Modes = GetContactStates().Select(s => new DigitalInputMode { Id = s, Title = s }).ToList(),
+                })
+                .ToList();
+        }
+
+        /// <summary>
+        /// The digital outputs an action can switch: the enabled ones, each to pressed or
+        /// released.
+        /// </summary>
+        public static List<DigitalOutputDef> GetDigitalOutputs(IEnumerable<ChannelDigitalOutput> outputs)
+        {
+            return outputs.Where(x => x.IsEnabled)
+                .Select(x => new DigitalOutputDef
+                {
+                    Id = x.Id.ToString(),
+                    Title = string.IsNullOrEmpty(x.Title) ? x.Id.ToString() : x.Title,
+                    Modes = GetContactStates().Select(s => new DigitalOutputMode { Id = s, Title = s }).ToList(),
+                })
+                .ToList();
+        }
+
+        private static IEnumerable<string> GetContactStates()
+        {
+            return Enum.GetNames(typeof(DeviceDigitalState.States));
+        }
+
+        private DeviceChannel GetStoredChannel(int channelId)
+        {
+            var request = new ObjectRequestEx { Resources = { new DeviceChannel { Id = channelId } } };
+            var stored = Server.GetObjects(request).GetCsObjects<DeviceChannel>().FirstOrDefault(x => x.Id == channelId);
+            if (stored == null)
+            {
+                throw new CSException(Error.ObjectNotFound);
+            }
+
+            return stored;
+        }
     }
 }

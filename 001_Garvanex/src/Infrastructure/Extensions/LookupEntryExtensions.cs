@@ -25,5 +25,29 @@ namespace Garvanex.Infrastructure.Extensions
         {
             return items.ToLookupEntryList(x => x, x => formatter.Format(null, x, null));
         }
+
+        /// <summary>
+        /// Entries for the list's items, with the key the selector gives and the text the
+        /// formatter writes, kept in step with the list: a change of the list refills them.
+        /// </summary>
+        public static System.ComponentModel.BindingList<ILookupEntry> ToLookupEntryList<T, TKey>(this System.ComponentModel.BindingList<T> items, Func<T, TKey> keySelector, IFormatter formatter)
+        {
+            var entries = new System.ComponentModel.BindingList<ILookupEntry>();
+            Action fill = () =>
+            {
+                entries.RaiseListChangedEvents = false;
+                entries.Clear();
+                foreach (var item in items)
+                {
+                    entries.Add(new LookupEntry<TKey>(keySelector(item), formatter.Format(null, item, null)));
+                }
+
+                entries.RaiseListChangedEvents = true;
+                entries.ResetBindings();
+            };
+            fill();
+            items.ListChanged += (sender, e) => fill();
+            return entries;
+        }
     }
 }

@@ -16,6 +16,14 @@ namespace Garvanex.Infrastructure.Tools
         }
 
         /// <summary>
+        /// The text with the tag of the image of the type appended.
+        /// </summary>
+        public static string AppendImageTag(string text, ImageType imageType)
+        {
+            return text + CreateImageTag(imageType);
+        }
+
+        /// <summary>
         /// The text drawn in the colour (alpha, red, green, blue).
         /// </summary>
         public static string Color(string text, Color color)

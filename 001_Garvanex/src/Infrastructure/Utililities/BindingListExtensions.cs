@@ -34,5 +34,25 @@ namespace Garvanex.Infrastructure.Utililities
                 list.Add(item);
             }
         }
+
+        /// <summary>
+        /// Silences the list's ListChanged until the returned scope ends, which raises one Reset.
+        /// </summary>
+        public static IDisposable SuspendListChangedEvents<T>(this BindingList<T> list)
+        {
+            return list.SuspendListChangedEvents(true);
+        }
+
+        /// <summary>
+        /// Replaces the list's items with the ones given, raising one Reset.
+        /// </summary>
+        public static void Reset<T>(this BindingList<T> list, IEnumerable<T> items)
+        {
+            using (list.SuspendListChangedEvents(true))
+            {
+                list.Clear();
+                list.AddRange(items);
+            }
+        }
     }
 }

@@ -8,10 +8,7 @@ using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.ViewModels.DetailViews.Action;
 using static Garvanex.Controls.Helpers.LookupHelpers;
-using CommandBindings = Garvanex.Infrastructure.Bindings.Commands.CommandBindings;
-using GarvanexPreferences = Garvanex.Infrastructure.Preferences.GarvanexPreferences;
 
 namespace Garvanex.Shell.Views.DetailViews.Action
 {

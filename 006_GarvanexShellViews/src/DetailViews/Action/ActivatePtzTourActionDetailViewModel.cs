@@ -29,7 +29,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         public ActivatePtzTourActionDetailViewModel()
             : base(ActionTypes.ActivatePtzTourAction, UseOption.Required)
         {
-            Validation = ValidationType.FieldValidation | ValidationType.BusinessValidation;
+            Validation = ValidationType.ValidateOnUpdate;
 
             AddValidationRule<ActivatePtzTourActionDetailViewModel, PtzTour>(() => PtzTour, () => this,
                 x => x.PtzTour != null, x => string.Format(Properties.Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat));
@@ -39,8 +39,8 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             AddValidationRule<ActivatePtzTourActionDetailViewModel, PtzTour>(() => PtzTour, () => this,
                 x => PtzTour == null || _ptzTours == null || _ptzTours.Count == 0 || _ptzTours.Any(ca => ca.Id == PtzTour.Id), x => string.Format(Properties.Resources.GenericValidation_FieldValueNotInList_ErrorFormat));
 
-            SetCommand(x => x.SelectPtzTourCommand, new HardCommand(ExecuteSelectPtzTourCommand, CanExecuteSelectPtzTourCommand));
-            SetCommand(x => x.ReloadCommand, new HardCommand(ExecuteReloadCommand, CanExecuteReloadCommand));
+            this.SetCommand(x => x.SelectPtzTourCommand, new HardCommand(ExecuteSelectPtzTourCommand, CanExecuteSelectPtzTourCommand));
+            this.SetCommand(x => x.ReloadCommand, new HardCommand(ExecuteReloadCommand, CanExecuteReloadCommand));
         }
 
         private bool _busy;
@@ -175,7 +175,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             // The current tour is looked up by Id in the loaded list so the grid preselects that
             // list item rather than the separately decoded object.
             var current = !string.IsNullOrEmpty(PtzTour?.Id) ? _ptzTours?.FirstOrDefault(x => x.Id == PtzTour.Id) : null;
-            var vm = new SingleItemSelectorViewModel<PtzTour>((_ptzTours ?? Enumerable.Empty<PtzTour>()).Where(x => !string.IsNullOrEmpty(x.Id)), null) { Current = current };
+            var vm = new SingleItemSelectorViewModel<PtzTour>(() => (_ptzTours ?? Enumerable.Empty<PtzTour>()).Where(x => !string.IsNullOrEmpty(x.Id))) { Current = current };
 
             var view = new ViewWrapper
             {
@@ -203,9 +203,9 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             {
                 return null;
             }
-            var server = new Server { Id = channel.ServerId };
+            var server = new CentralServer.Server { Id = channel.ServerId };
 
-            var ptzTours = await server.ExecuteAsync(x => x.GetPTZTours(new DeviceChannel { Id = channelId }), token: token, probe: ServerProbe.Database);
+            var ptzTours = await server.ExecuteAsync(x => x.GetPTZTours(new DeviceChannel { Id = channelId }), token);
 
             return ptzTours;
         }
@@ -215,7 +215,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         {
             public PtzTourGridSelectorView()
             {
-                GridViewBinder.AddColumn(c => c.NewColumn<ChannelAction, string>(GridColumnType.Text, Properties.Resources.TitleColumn_Caption, 200, x => x.Title, null));
+                GridViewBinder.AddColumn(c => c.NewColumn<PtzTour, string>(GridColumnType.Text, Properties.Resources.TitleColumn_Caption, 200, x => x.Title, null));
                 _gridView.SingleSelect();
             }
         }

@@ -5,10 +5,9 @@ using System.Linq;
 using CentralServer;
 using Garvanex.Data;
 using Garvanex.Data.Localization;
-using Garvanex.Data.Validation;
-using Garvanex.Data.Validation.Rules;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Extensions;
+using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
 
@@ -23,7 +22,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 		private string _modeTitle;
 		private string _title;
 
-		public ControlDigitalOutputActionDetailViewModel() : base(ActionTypes.ControlDigitalOutputAction, UseOption.Show)
+		public ControlDigitalOutputActionDetailViewModel() : base(ActionTypes.ControlDigitalOutputAction, UseOption.Required)
 		{
 			_inputs = new BindingList<DigitalOutputDef>();
 			_modes = new BindingList<DigitalOutputMode>();
@@ -166,7 +165,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 			// The device cache is refreshed first so the channel's parent device is current.
 			Globals.CurrentSession.DataReader.Refresh(new[] {CSObjectTypes.Device}, DatabaseType.Configuration);
 			var device = channel != null && channel.ParentId != 0
-				? Globals.CurrentSession.DataReader.GetCachedItem<Device>(channel.ParentId, DatabaseType.Configuration)
+				? Globals.CurrentSession.DataReader.GetCachedItem<CentralServer.Device>(channel.ParentId, DatabaseType.Configuration)
 				: null;
 			if (device == null)
 			{

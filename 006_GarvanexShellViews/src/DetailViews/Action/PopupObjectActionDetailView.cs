@@ -3,11 +3,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Controls.Editors;
-using Garvanex.Controls.Helpers.LookupHelpers;
-using Garvanex.Data.Extensions;
+using static Garvanex.Controls.Helpers.LookupHelpers;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Views.EditObjectForms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 

@@ -5,13 +5,12 @@ namespace Garvanex.Shell.Views.DetailViews.Action
     using Garvanex.Controls.Layouts;
     using Garvanex.Controls.UserControls;
     using CentralServer;
-    using Garvanex.Controls.BaseControls;
 
     partial class SendEventToClientActionDetailView
     {
         private System.ComponentModel.IContainer components = null;
 
-        private Controls.GarvanexScrollableControl Scrollable;
+        private Garvanex.Controls.Controls.GarvanexScrollableControl Scrollable;
         private GarvanexPanel Panel;
 
         private GarvanexTableLayoutPanel Table;

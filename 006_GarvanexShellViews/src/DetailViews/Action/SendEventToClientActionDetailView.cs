@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Garvanex.Infrastructure.Bindings.Validation;
 using Garvanex.Infrastructure.Tools;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
@@ -52,14 +51,14 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             this.ControlBindings.AddBinding(
                 this._actionType.GarvanexIconTextEditButton.IconTextEdit,
                 x => x.EditValue,
-                viewModel.ParentViewModel,
+                (ActionViewModel)viewModel.ParentViewModel,
                 x => x.ActionType,
                 x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
             // The command runs without validation so the action type can be changed while other
             // fields are still invalid.
             this.ControlBindings.AddCommandBinding(
                 this._actionType.GarvanexIconTextEditButton.SimpleButton,
-                viewModel.ParentViewModel.SelectActionTypeCommand,
+                ((ActionViewModel)viewModel.ParentViewModel).SelectActionTypeCommand,
                 Garvanex.Infrastructure.Bindings.Commands.BindingOptions.ExecuteWithNoValidation);
 
             this.ControlBindings.AddBinding(

@@ -3,8 +3,8 @@ using Garvanex.Data;
 using Garvanex.Data.Localization;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Extensions;
+using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Resources;
 using CentralServer;
 
 namespace Garvanex.Shell.Views.DetailViews.Event
@@ -45,9 +45,9 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
             // Event Type
             ControlBindings
-                .AddBinding(_eventType.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue, vm.ParentViewModel, x => x.EventType, x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
+                .AddBinding(_eventType.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue, (EventViewModel)vm.ParentViewModel, x => x.EventType, x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
             ControlBindings
-                .AddCommandBinding(_eventType.GarvanexIconTextEditButton.SimpleButton, vm.ParentViewModel.SelectEventTypeCommand);
+                .AddCommandBinding(_eventType.GarvanexIconTextEditButton.SimpleButton, ((EventViewModel)vm.ParentViewModel).SelectEventTypeCommand);
 
             ControlBindings
                 .AddBinding(_title.TextEdit, x => x.EditValue, vm, x => x.Title);
@@ -65,13 +65,13 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             ControlBindings
                 .AddCommandBinding(_source.GarvanexIconTextEditButton.SimpleButton, vm.ChangeSourceCommand);
 
-            _input.LookUpEdit.Properties.DataSource = vm.Inputs.ToLookupEntryList(x => x.Id, new Data.Formatters.IdTitlePairFormatter());
+            _input.LookUpEdit.Properties.DataSource = vm.Inputs.ToLookupEntryList(x => x.Id, new Garvanex.Data.Formatters.IdTitlePairFormatter());
             // A saved input that is no longer offered still shows its stored title.
             _input.LookUpEdit.Properties.RepositoryItemLookUpEditManager.HandleNotInList(x => vm.InputTitle);
             ControlBindings
                 .AddBinding(_input.LookUpEdit, x => x.EditValue, vm, x => x.InputId);
 
-            _mode.LookUpEdit.Properties.DataSource = vm.Modes.ToLookupEntryList(x => x.Id, new Data.Formatters.IdTitlePairFormatter());
+            _mode.LookUpEdit.Properties.DataSource = vm.Modes.ToLookupEntryList(x => x.Id, new Garvanex.Data.Formatters.IdTitlePairFormatter());
             _mode.LookUpEdit.Properties.RepositoryItemLookUpEditManager.HandleNotInList(x => vm.ModeTitle);
             ControlBindings
                 .AddBinding(_mode.LookUpEdit, x => x.EditValue, vm, x => x.ModeId);

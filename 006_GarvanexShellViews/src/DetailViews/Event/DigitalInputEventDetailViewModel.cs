@@ -6,14 +6,10 @@ using Garvanex.Data;
 using Garvanex.Data.Localization;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Shell.Resources;
-using Garvanex.Shell.Support;
 using CentralServer;
 using Garvanex.Data.Formatters;
-using Garvanex.Data.Utilities;
 using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Validation;
-using Client.Shell;
 
 namespace Garvanex.Shell.Views.DetailViews.Event
 {
@@ -31,7 +27,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
         private string _title;
 
         public DigitalInputEventDetailViewModel()
-            : base(EventTypes.DigitalInput, UseOption.Suppress)
+            : base(EventTypes.DigitalInput, UseOption.Required)
         {
             // Initialize Collections
             _inputs = new BindingList<DigitalInputDef>();

@@ -33,9 +33,9 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 		private VideoWallEventMode _mode;
 
 		public VideoWallEventDetailViewModel()
-			: base(EventTypes.GenericEvent11, UseOption.Global)
+			: base(EventTypes.GenericEvent11, UseOption.Optional)
 		{
-			this.Validation = ValidationType.Manual_Immediate;
+			this.Validation = ValidationType.ValidateOnUpdate;
 			this.SetCommand(x => x.SelectObjectCommand, new HardCommand(this.ExecuteSelectObjectCommand));
 
 			// A screen chosen before the source changed fails this rule if the new wall lacks it.

@@ -15,5 +15,9 @@ namespace Garvanex.Infrastructure.Bindings.Commands
         /// The control takes the state once, when it is bound.
         /// </summary>
         OneTime = 4,
+        /// <summary>
+        /// A click runs the command without validating the focused editor first.
+        /// </summary>
+        ExecuteWithNoValidation = 8,
     }
 }

@@ -28,6 +28,11 @@ namespace Garvanex.Infrastructure.Bindings.Commands
         public CommandBinding(Control control, ICommand command, BindingOptions bindingOption, object commandParameter)
             : this(new ControlBindable(control), command, bindingOption, commandParameter)
         {
+            // A click on the control runs the command without validating the focused editor.
+            if ((bindingOption & BindingOptions.ExecuteWithNoValidation) != 0)
+            {
+                control.CausesValidation = false;
+            }
         }
 
         protected CommandBinding(ICommandBindable target, ICommand command, BindingOptions bindingOption, object commandParameter)

@@ -4,15 +4,13 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.DataAccess.Servers;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Validation;
 using Garvanex.Shell.Helpers;
 using CentralServer;
 using Garvanex.Data;
-using CommandBindings = Garvanex.Infrastructure.Bindings.Commands.CommandBindings;
 
-namespace Garvanex.Shell.ViewModels.DetailViews.Action
+namespace Garvanex.Shell.Views.DetailViews.Action
 {
     /// <summary>
     /// Edits an ActivatePTZPreset action: the target channel, a preset fetched from the channel's
