@@ -68,6 +68,9 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             }
 
             base.Load(resource, response);
+            // The stored target is no choice of the user's: its tours are read without opening
+            // the selector.
+            _select = false;
             PtzTour = action.ActionType == MyActionType ? action.DecodeAsPtzTourData() : null;
             // Changes are reset after the decoded tour is assigned so that loading is not tracked
             // as a user edit.
@@ -145,7 +148,8 @@ namespace Garvanex.Shell.Views.DetailViews.Action
                     {
                         try
                         {
-                            SelectPtzTourCommand.Execute(null);
+                            // Called directly: the command refuses to run while the reload is busy.
+                            ExecuteSelectPtzTourCommand();
                         }
                         finally
                         {
