@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
+using Garvanex.Infrastructure.Utililities;
 
 namespace Garvanex.Shell.Views.Common.ItemListEditor
 	{
