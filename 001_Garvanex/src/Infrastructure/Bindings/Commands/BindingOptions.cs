@@ -23,5 +23,9 @@ namespace Garvanex.Infrastructure.Bindings.Commands
         /// As Enabled: the control is usable only while the command can run.
         /// </summary>
         RequireEnabled = Enabled | 16,
+        /// <summary>
+        /// A click runs the command without validating the focused editor first.
+        /// </summary>
+        ExecuteWithNoValidation = 32,
     }
 }
