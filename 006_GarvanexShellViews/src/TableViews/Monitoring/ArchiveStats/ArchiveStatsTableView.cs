@@ -1,9 +1,5 @@
 using System.Windows.Forms;
-using Garvanex.Controls;
-using Garvanex.Controls.Grids.Helpers;
-using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.TableViews.Monitoring.Storages;
-using DevExpress.XtraGrid;
 
 namespace Garvanex.Shell.Views.TableViews.Monitoring.ArchiveStats
 {

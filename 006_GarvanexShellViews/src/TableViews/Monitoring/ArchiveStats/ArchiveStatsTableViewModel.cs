@@ -1,8 +1,6 @@
-using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using CentralServer;
 using Garvanex.Shell.ViewModels;
 using Garvanex.Shell.Views.TableViews.Monitoring.Storages;
 
