@@ -25,6 +25,30 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
+        public void TheEditorsPageListFollowsTheChosenTypeOntoItsPage()
+        {
+            var view = new ActionView();
+            var editor = (ActionViewModel)view.ViewModel;
+            editor.Open(0, new ResourceContext());
+            editor.ActionType = ActionTypes.WriteToApplicationLogAction;
+            using (var form = new System.Windows.Forms.Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                System.Windows.Forms.Application.DoEvents();
+                var list = view.Controls.Find("_pageList", true).OfType<System.Windows.Forms.ListBox>().Single();
+                editor.ActiveViewType = PageViewType.WriteToApplicationLogAction;
+                editor.ActionType = ActionTypes.SendMailAction;
+                System.Windows.Forms.Application.DoEvents();
+
+                var shown = list.Items.Cast<ViewInfo>().ToList();
+                Assert.Same(view.ViewInfos[PageViewType.SendMailAction], list.SelectedItem);
+                Assert.DoesNotContain(view.ViewInfos[PageViewType.WriteToApplicationLogAction], shown);
+                Assert.Contains(view.Controls.Find("_subject", true), x => x.Visible);
+            }
+        }
+
+        [Fact]
         public void ANewWriteToApplicationLogActionIsStoredAndReopensWithItsMessage()
         {
             var editor = OpenActionEditor(0, new ResourceContext());
@@ -385,24 +409,14 @@ namespace Garvanex.Tests.Shell
             Assert.Equal("Night", reopened.RecordingProfileTitle);
         }
 
+        /// <summary>
+        /// The editor as the actions table opens it: ActionView creates every type's page.
+        /// </summary>
         private static ActionViewModel OpenActionEditor(int id, ResourceContext context)
         {
-            var editor = new ActionViewModel();
-            editor.SetPageViewModel(PageViewType.UnknownAction, new UnknownActionDetailViewModel());
-            editor.SetPageViewModel(PageViewType.DefaultAction, new DefaultActionDetailViewModel());
-            editor.SetPageViewModel(PageViewType.WriteToApplicationLogAction, new WriteToApplicationLogActionDetailViewModel());
-            editor.SetPageViewModel(PageViewType.WriteToAuditLogAction, new WriteToAuditLogActionDetailViewModel());
-            editor.SetPageViewModel(PageViewType.SendMailAction, new SendMailActionDetailViewModel());
-            editor.SetPageViewModel(PageViewType.RunProgramAction, new RunProgramActionDetailViewModel());
-            editor.SetPageViewModel(PageViewType.SendHttpRequestAction, new SendHttpRequestActionDetailViewModel());
-            editor.SetPageViewModel(PageViewType.SendSmsAction, new SendSmsActionDetailViewModel());
-            editor.SetPageViewModel(PageViewType.SnmpTrapAction, new SnmpTrapActionDetailViewModel());
-            editor.SetPageViewModel(PageViewType.StartAudioOutputAction, new StartAudioOutputActionDetailViewModel());
-            editor.SetPageViewModel(PageViewType.StopAudioOutputAction, new StopAudioOutputActionDetailViewModel());
-            editor.SetPageViewModel(PageViewType.MqttClientAction, new MqttClientActionDetailViewModel());
-            editor.SetPageViewModel(PageViewType.ModbusClientAction, new ModbusClientActionDetailViewModel());
-            editor.SetPageViewModel(PageViewType.HighlightOnMapAction, new HighlightOnMapActionDetailViewModel());
-            editor.SetPageViewModel(PageViewType.ActivateSubstreamRecordingProfileAction, new ActivateRecordingProfileActionDetailViewModel(ActionTypes.ActivateSubstreamRecordingProfileAction));
+            var view = new ActionView();
+            view.CreatePages();
+            var editor = (ActionViewModel)view.ViewModel;
             editor.Open(id, context);
             return editor;
         }

@@ -53,6 +53,8 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.DataChannel, () => new DetailViews.DataChannel.DataChannelView() },
             { CSObjectTypes.ModbusClient, () => new DetailViews.ModbusClient.ModbusClientView() },
             { CSObjectTypes.LayoutTemplate, () => new DetailViews.LayoutTemplate.LayoutTemplateView() },
+            { CSObjectTypes.Action, () => new DetailViews.Action.ActionView() },
+            { CSObjectTypes.Event, () => new DetailViews.Event.EventView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)

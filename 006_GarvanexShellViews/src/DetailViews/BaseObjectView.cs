@@ -100,7 +100,40 @@ namespace Garvanex.Shell.Views.DetailViews
         {
             CreatePages();
             ShowPageList();
+            ((BaseObjectViewModel)ViewModel).StateChanged += ViewModel_StateChanged;
             base.BindViewModel();
+        }
+
+        protected override void UnbindViewModel()
+        {
+            ((BaseObjectViewModel)ViewModel).StateChanged -= ViewModel_StateChanged;
+            base.UnbindViewModel();
+        }
+
+        /// <summary>
+        /// A change of state may show other pages (an action's type picks its page): the list
+        /// follows, on the page the view model makes active once the change is done.
+        /// </summary>
+        private void ViewModel_StateChanged(object sender, EventArgs e)
+        {
+            if (IsHandleCreated)
+            {
+                BeginInvoke(new MethodInvoker(RefreshPageList));
+            }
+        }
+
+        private void RefreshPageList()
+        {
+            if (!IsDisposed && !GetShownPages().SequenceEqual((IEnumerable<ViewInfo>)_pageList.DataSource ?? Enumerable.Empty<ViewInfo>()))
+            {
+                ShowPageList();
+            }
+        }
+
+        private List<ViewInfo> GetShownPages()
+        {
+            var viewModel = (BaseObjectViewModel)ViewModel;
+            return _pages.Where(x => viewModel.PageViewModelInfos[x.Key].IsVisible && (x.Value.IsVisibleDelegate?.Invoke() ?? true)).Select(x => x.Value).ToList();
         }
 
         /// <summary>
@@ -110,11 +143,13 @@ namespace Garvanex.Shell.Views.DetailViews
         private void ShowPageList()
         {
             var viewModel = (BaseObjectViewModel)ViewModel;
-            var shown = _pages.Where(x => viewModel.PageViewModelInfos[x.Key].IsVisible && (x.Value.IsVisibleDelegate?.Invoke() ?? true)).Select(x => x.Value).ToList();
+            var shown = GetShownPages();
+            // Read before the list changes: a new data source selects its first page.
+            var active = _pages.FirstOrDefault(x => x.Key == viewModel.ActiveViewType).Value;
             _pageList.DataSource = shown;
             if (shown.Count > 0)
             {
-                _pageList.SelectedIndex = 0;
+                _pageList.SelectedIndex = System.Math.Max(0, shown.IndexOf(active));
                 PageList_SelectedIndexChanged(_pageList, EventArgs.Empty);
             }
         }

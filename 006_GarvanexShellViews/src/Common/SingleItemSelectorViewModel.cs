@@ -1,17 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
-using Garvanex.Views.Grids;
+using Garvanex.Shell.Views.Common;
 
 namespace Garvanex.Views
 {
     /// <summary>
-    /// The list of a selector dialog in which the user picks one item (<see cref="BaseGridViewModel{T}.Current"/>),
+    /// The list of a selector dialog in which the user picks one item (<see cref="GridSelectorViewModelBase{TItem}.Current"/>),
     /// with the dialog's caption and icon.
     /// </summary>
-    public class SingleItemSelectorViewModel<T> : BaseGridViewModel<T> where T : class
+    public class SingleItemSelectorViewModel<T> : GridSelectorViewModelBase<T> where T : class
     {
         /// <summary>
         /// Lists the items the function gives, in its order.
@@ -20,9 +19,5 @@ namespace Garvanex.Views
             : base(new BindingList<T>(getItems().ToList()))
         {
         }
-
-        public string Caption { get; set; }
-
-        public Bitmap IconBitmap { get; set; }
     }
 }
