@@ -13,5 +13,30 @@ namespace CentralServer
         {
             get { return ResourceType.MailServer; }
         }
+
+        public string Host { get; set; }
+
+        public int Port { get; set; }
+
+        public MailServerSecurityMode SecurityMode { get; set; }
+
+        public string Username { get; set; }
+
+        public string Password { get; set; }
+
+        /// <summary>
+        /// The sender address of the mails sent through the server.
+        /// </summary>
+        public string Sender { get; set; }
+
+        /// <summary>
+        /// How many messages are gathered into one mail; 0 sends each on its own.
+        /// </summary>
+        public int AggregationCount { get; set; }
+
+        /// <summary>
+        /// How long, in seconds, messages are gathered before the mail is sent.
+        /// </summary>
+        public int AggregationTime { get; set; }
     }
 }

@@ -15,6 +15,7 @@ using Garvanex.Shell.Views.DetailViews.Event;
 using Garvanex.Shell.Views.DetailViews.ExternalService;
 using Garvanex.Shell.Views.DetailViews.ExternalService.Camio;
 using Garvanex.Shell.Views.DetailViews.ExternalServiceGroup;
+using Garvanex.Shell.Views.DetailViews.MailServer;
 using Garvanex.Shell.Views.DetailViews.ModbusClient;
 using Garvanex.Shell.Views.DetailViews.OpcClientConfig;
 using Garvanex.Views;
@@ -370,6 +371,38 @@ namespace Garvanex.Tests.Shell
             Assert.Equal(17, stored.DeviceId);
             Edit(new ModbusClientView(), stored.Id, null,
                 x => Assert.Equal("plc.local", x.GetViewModel<ModbusClientDetailViewModel>(PageViewType.Details).Host));
+        }
+        [Fact]
+        public void AMailServerIsCreatedWithItsPasswordAndAValidPortAndReopensWithoutIt()
+        {
+            Assert.True(Utils.HasEditor(CSObjectTypes.MailServer));
+            var created = Edit(new MailServerView(), 0, null, x =>
+            {
+                var page = x.GetViewModel<MailServerDetailViewModel>(PageViewType.Details);
+                page.Title = "Office mail";
+                page.Host = "smtp.local";
+                page.Port = 0;
+                page.Sender = "vms@office.local";
+                page.SecurityMode = MailServerSecurityMode.StartTls;
+                page.Username = "vms";
+                page.Password = page.Password2 = "mailpw";
+                page.Validate();
+                Assert.NotEmpty(ErrorOf(page, nameof(page.Port)));
+                page.Port = 587;
+            });
+
+            var stored = Session.DataManager.LoadObjectEx<global::CentralServer.MailServer>(created.Result.Id);
+            Assert.Equal(587, stored.Port);
+            Assert.Equal(MailServerSecurityMode.StartTls, stored.SecurityMode);
+            Assert.Equal("mailpw", stored.Password);
+            Edit(new MailServerView(), stored.Id, null, x =>
+            {
+                var page = x.GetViewModel<MailServerDetailViewModel>(PageViewType.Details);
+                Assert.Equal("vms@office.local", page.Sender);
+                Assert.False(page.IsSetPassword);
+            });
+            // Saved without setting the password, the stored one is kept.
+            Assert.Equal("mailpw", Session.DataManager.LoadObjectEx<global::CentralServer.MailServer>(stored.Id).Password);
         }
     }
 }

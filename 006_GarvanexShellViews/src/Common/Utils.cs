@@ -39,6 +39,7 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.OpcClientConfig, () => new DetailViews.OpcClientConfig.OpcClientConfigView() },
             { CSObjectTypes.DataChannel, () => new DetailViews.DataChannel.DataChannelView() },
             { CSObjectTypes.ModbusClient, () => new DetailViews.ModbusClient.ModbusClientView() },
+            { CSObjectTypes.MailServer, () => new DetailViews.MailServer.MailServerView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)

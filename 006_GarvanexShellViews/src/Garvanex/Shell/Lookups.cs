@@ -27,5 +27,13 @@ namespace Garvanex.Shell
         {
             get { return Enum.GetValues(typeof(RunProgramWindowMode)).Cast<RunProgramWindowMode>().ToLookupEntries().ToList(); }
         }
+
+        /// <summary>
+        /// The ways a connection to a mail server is secured.
+        /// </summary>
+        public IList<LookupEntry<MailServerSecurityMode>> MailServerSecurityModes
+        {
+            get { return Enum.GetValues(typeof(MailServerSecurityMode)).Cast<MailServerSecurityMode>().ToLookupEntries().ToList(); }
+        }
     }
 }
