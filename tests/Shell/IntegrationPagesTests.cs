@@ -15,6 +15,7 @@ using Garvanex.Shell.Views.DetailViews.Event;
 using Garvanex.Shell.Views.DetailViews.ExternalService;
 using Garvanex.Shell.Views.DetailViews.ExternalService.Camio;
 using Garvanex.Shell.Views.DetailViews.ExternalServiceGroup;
+using Garvanex.Shell.Views.DetailViews.GsmModem;
 using Garvanex.Shell.Views.DetailViews.MailServer;
 using Garvanex.Shell.Views.DetailViews.ModbusClient;
 using Garvanex.Shell.Views.DetailViews.OpcClientConfig;
@@ -403,6 +404,31 @@ namespace Garvanex.Tests.Shell
             });
             // Saved without setting the password, the stored one is kept.
             Assert.Equal("mailpw", Session.DataManager.LoadObjectEx<global::CentralServer.MailServer>(stored.Id).Password);
+        }
+        [Fact]
+        public void AGsmModemIsSavedWithItsSerialPortAndReopensWithIt()
+        {
+            Assert.True(Utils.HasEditor(CSObjectTypes.GsmModem));
+            var modem = Add(new GsmModem { Title = "Modem", ServerId = SystemId.BuiltInCentralServerId });
+            Edit(new GsmModemView(), modem.Id, null, x =>
+            {
+                var page = x.GetViewModel<GsmModemDetailViewModel>(PageViewType.Details);
+                // A modem stored without a port shows the default settings.
+                Assert.Equal(9600, page.ComPortConfigViewModel.BaudRate);
+                page.SmsEncoding = GsmModem.SmsEncodings.Ucs2;
+                page.ComPortConfigViewModel.DataBits = 9;
+                page.ComPortConfigViewModel.PortName = "COM3";
+                Assert.False(page.ComPortConfigViewModel.Validate());
+                Assert.NotEmpty(ErrorOf(page.ComPortConfigViewModel, nameof(page.ComPortConfigViewModel.DataBits)));
+                page.ComPortConfigViewModel.DataBits = 7;
+            });
+
+            var stored = Session.DataManager.LoadObjectEx<GsmModem>(modem.Id);
+            Assert.Equal(GsmModem.SmsEncodings.Ucs2, stored.SmsEncoding);
+            Assert.Equal("COM3", stored.GetComPortConfig().PortName);
+            Assert.Equal(7, stored.GetComPortConfig().DataBits);
+            Edit(new GsmModemView(), modem.Id, null,
+                x => Assert.Equal("COM3", x.GetViewModel<GsmModemDetailViewModel>(PageViewType.Details).ComPortConfigViewModel.PortName));
         }
     }
 }

@@ -40,6 +40,7 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.DataChannel, () => new DetailViews.DataChannel.DataChannelView() },
             { CSObjectTypes.ModbusClient, () => new DetailViews.ModbusClient.ModbusClientView() },
             { CSObjectTypes.MailServer, () => new DetailViews.MailServer.MailServerView() },
+            { CSObjectTypes.GsmModem, () => new DetailViews.GsmModem.GsmModemView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)

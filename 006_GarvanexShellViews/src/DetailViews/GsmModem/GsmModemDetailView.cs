@@ -217,7 +217,7 @@ namespace Garvanex.Shell.Views.DetailViews.GsmModem
             ControlBindings.AddBinding(_enabled.Edit, x => x.EditValue, viewModel, x => x.IsEnabled);
             // The server box is read-only, so ServerId changes only through the select button.
             ControlBindings.BindResourceId(_server.GarvanexIconTextEditButton.IconTextEdit, viewModel, x => x.ServerId);
-            ControlBindings.AddCommandBinding(_server.GarvanexIconTextEditButton.SimpleButton, viewModel, x => x.SelectServerCommand, BindingOptions.ClickCommand, BindingOptions.EnabledProperty);
+            ControlBindings.AddCommandBinding(_server.GarvanexIconTextEditButton.SimpleButton, viewModel, x => x.SelectServerCommand, BindingOptions.Visible, BindingOptions.Enabled);
             // The serial port settings use their own child view model rather than field bindings.
             _comPortConfigView.ViewModel = viewModel.ComPortConfigViewModel;
             ControlBindings.AddBinding(_smsMode.LookUpEdit, x => x.EditValue, viewModel, x => x.SmsMode);

@@ -27,7 +27,7 @@ public class GsmModemDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewM
         AddValidationRule(() => Title, () => this, x => !string.IsNullOrWhiteSpace(x.Title), x => string.Format(Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat), ValidationSeverity.Error);
         // An id of 0 means no server has been chosen yet.
         AddValidationRule(() => ServerId, () => this, x => x.ServerId != 0, x => string.Format(Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat), ValidationSeverity.Error);
-        this.SetCommand(() => this.SelectServerCommand, new HardCommand(ExecuteSelectServerCommand, CanExecuteSelectServerCommand));
+        this.SetCommand(x => x.SelectServerCommand, new HardCommand(ExecuteSelectServerCommand, CanExecuteSelectServerCommand));
     }
 
     [TrackChanges(TrackChangesDetectionOptions.Deep)]
