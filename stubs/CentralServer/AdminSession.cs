@@ -307,5 +307,43 @@ namespace Garvanex.Data
                 throw new CSException(Error.NotConnected);
             }
         }
+    
+
+        /// <summary>
+        /// Opens the window that sets up an external database's connection: a native window of the
+        /// server.
+        /// </summary>
+        public void ShowExternalDatabaseConnectionProperties(int databaseId, int windowHandle, string title)
+        {
+            CheckOpen();
+            throw new CSException(Error.NotAvailable);
+        }
+
+        /// <summary>
+        /// Checks an external database's schema: needs that database.
+        /// </summary>
+        public void TestExternalDatabase(int databaseId)
+        {
+            CheckOpen();
+            throw new CSException(Error.NotAvailable);
+        }
+
+        /// <summary>
+        /// Mends an external database's schema so the server can use it: needs that database.
+        /// </summary>
+        public void RepairExternalDatabase(int databaseId)
+        {
+            CheckOpen();
+            throw new CSException(Error.NotAvailable);
+        }
+
+        /// <summary>
+        /// Makes an external database's schema anew: needs that database.
+        /// </summary>
+        public void ResetExternalDatabase(int databaseId)
+        {
+            CheckOpen();
+            throw new CSException(Error.NotAvailable);
+        }
     }
 }

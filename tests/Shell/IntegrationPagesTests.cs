@@ -15,6 +15,7 @@ using Garvanex.Shell.Views.DetailViews.Event;
 using Garvanex.Shell.Views.DetailViews.ExternalService;
 using Garvanex.Shell.Views.DetailViews.ExternalService.Camio;
 using Garvanex.Shell.Views.DetailViews.ExternalServiceGroup;
+using Garvanex.Shell.Views.DetailViews.ExternalDatabase;
 using Garvanex.Shell.Views.DetailViews.GsmModem;
 using Garvanex.Shell.Views.DetailViews.MailServer;
 using Garvanex.Shell.Views.DetailViews.ModbusClient;
@@ -429,6 +430,47 @@ namespace Garvanex.Tests.Shell
             Assert.Equal(7, stored.GetComPortConfig().DataBits);
             Edit(new GsmModemView(), modem.Id, null,
                 x => Assert.Equal("COM3", x.GetViewModel<GsmModemDetailViewModel>(PageViewType.Details).ComPortConfigViewModel.PortName));
+        }
+        [Fact]
+        public void AnExternalDatabaseKeepsItsRetentionAndSaysWhyTheServersDatabaseCallsAreNotAvailable()
+        {
+            Assert.True(Utils.HasEditor(CSObjectTypes.ExternalDatabase));
+            var created = Edit(new ExternalDatabaseView(), 0, null, x =>
+            {
+                var page = x.GetViewModel<ExternalDatabaseDetailViewModel>(PageViewType.Details);
+                page.Title = "Analytics history";
+                page.MaxDaysToKeep = -1;
+                page.Validate();
+                Assert.NotEmpty(ErrorOf(page, nameof(page.MaxDaysToKeep)));
+                page.MaxDaysToKeep = 30;
+                page.MaxRecordsToKeep = 1000000;
+            });
+
+            var stored = Session.DataManager.LoadObjectEx<global::CentralServer.ExternalDatabase>(created.Result.Id);
+            Assert.Equal(30, stored.MaxDaysToKeep);
+            Assert.Equal(1000000, stored.MaxRecordsToKeep);
+            Edit(new ExternalDatabaseView(), stored.Id, null, x =>
+            {
+                var page = x.GetViewModel<ExternalDatabaseDetailViewModel>(PageViewType.Details);
+                Assert.Equal("Analytics history", page.Title);
+                // The stand-in has no database to check: the call fails and the page says why,
+                // answering the error box the call shows.
+                using (var timer = new Timer { Interval = 200 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (var dialog in Application.OpenForms.OfType<Form>().Where(f => f.Modal).ToList())
+                        {
+                            dialog.Close();
+                        }
+                    };
+                    timer.Start();
+                    page.TestDatabaseCommand.Execute(null);
+                }
+
+                Assert.False(page.IsServiceAvailable);
+                Assert.False(string.IsNullOrEmpty(page.Warning));
+            });
         }
     }
 }

@@ -41,6 +41,7 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.ModbusClient, () => new DetailViews.ModbusClient.ModbusClientView() },
             { CSObjectTypes.MailServer, () => new DetailViews.MailServer.MailServerView() },
             { CSObjectTypes.GsmModem, () => new DetailViews.GsmModem.GsmModemView() },
+            { CSObjectTypes.ExternalDatabase, () => new DetailViews.ExternalDatabase.ExternalDatabaseView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)

@@ -1,5 +1,5 @@
 using System;
-using CentralServer.ExternalDatabase;
+using static CentralServer.ExternalDatabase;
 using Garvanex.Controls.Helpers;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Utililities;

@@ -67,7 +67,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // returns true.
             if (Common.Utils.SelectExternalDatabase(
                 ref databaseId,
-                ExternalDatabase.ExternalDatabaseType.VaHistory,
+                CentralServer.ExternalDatabase.ExternalDatabaseType.VaHistory,
                 true,
                 new ResourceContext() {Server = _resource},
                 true))

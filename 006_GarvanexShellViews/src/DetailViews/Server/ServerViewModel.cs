@@ -132,7 +132,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 
 			// External databases come from the session's configuration cache, not from the
 			// response.
-			foreach (var externalDatabase in Globals.CurrentSession.DataReader.GetCache<ExternalDatabase>(DatabaseType.Configuration).Values)
+			foreach (var externalDatabase in Globals.CurrentSession.DataReader.GetCache<CentralServer.ExternalDatabase>(DatabaseType.Configuration).Values)
 			{
 				Objects.Add(externalDatabase.CloneEx());
 			}
