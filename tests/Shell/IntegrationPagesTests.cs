@@ -15,6 +15,9 @@ using Garvanex.Shell.Views.DetailViews.Event;
 using Garvanex.Shell.Views.DetailViews.ExternalService;
 using Garvanex.Shell.Views.DetailViews.ExternalService.Camio;
 using Garvanex.Shell.Views.DetailViews.ExternalServiceGroup;
+using Garvanex.Shell.Views.DetailViews.ExternalDatabase;
+using Garvanex.Shell.Views.DetailViews.GsmModem;
+using Garvanex.Shell.Views.DetailViews.MailServer;
 using Garvanex.Shell.Views.DetailViews.ModbusClient;
 using Garvanex.Shell.Views.DetailViews.OpcClientConfig;
 using Garvanex.Views;
@@ -370,6 +373,104 @@ namespace Garvanex.Tests.Shell
             Assert.Equal(17, stored.DeviceId);
             Edit(new ModbusClientView(), stored.Id, null,
                 x => Assert.Equal("plc.local", x.GetViewModel<ModbusClientDetailViewModel>(PageViewType.Details).Host));
+        }
+        [Fact]
+        public void AMailServerIsCreatedWithItsPasswordAndAValidPortAndReopensWithoutIt()
+        {
+            Assert.True(Utils.HasEditor(CSObjectTypes.MailServer));
+            var created = Edit(new MailServerView(), 0, null, x =>
+            {
+                var page = x.GetViewModel<MailServerDetailViewModel>(PageViewType.Details);
+                page.Title = "Office mail";
+                page.Host = "smtp.local";
+                page.Port = 0;
+                page.Sender = "vms@office.local";
+                page.SecurityMode = MailServerSecurityMode.StartTls;
+                page.Username = "vms";
+                page.Password = page.Password2 = "mailpw";
+                page.Validate();
+                Assert.NotEmpty(ErrorOf(page, nameof(page.Port)));
+                page.Port = 587;
+            });
+
+            var stored = Session.DataManager.LoadObjectEx<global::CentralServer.MailServer>(created.Result.Id);
+            Assert.Equal(587, stored.Port);
+            Assert.Equal(MailServerSecurityMode.StartTls, stored.SecurityMode);
+            Assert.Equal("mailpw", stored.Password);
+            Edit(new MailServerView(), stored.Id, null, x =>
+            {
+                var page = x.GetViewModel<MailServerDetailViewModel>(PageViewType.Details);
+                Assert.Equal("vms@office.local", page.Sender);
+                Assert.False(page.IsSetPassword);
+            });
+            // Saved without setting the password, the stored one is kept.
+            Assert.Equal("mailpw", Session.DataManager.LoadObjectEx<global::CentralServer.MailServer>(stored.Id).Password);
+        }
+        [Fact]
+        public void AGsmModemIsSavedWithItsSerialPortAndReopensWithIt()
+        {
+            Assert.True(Utils.HasEditor(CSObjectTypes.GsmModem));
+            var modem = Add(new GsmModem { Title = "Modem", ServerId = SystemId.BuiltInCentralServerId });
+            Edit(new GsmModemView(), modem.Id, null, x =>
+            {
+                var page = x.GetViewModel<GsmModemDetailViewModel>(PageViewType.Details);
+                // A modem stored without a port shows the default settings.
+                Assert.Equal(9600, page.ComPortConfigViewModel.BaudRate);
+                page.SmsEncoding = GsmModem.SmsEncodings.Ucs2;
+                page.ComPortConfigViewModel.DataBits = 9;
+                page.ComPortConfigViewModel.PortName = "COM3";
+                Assert.False(page.ComPortConfigViewModel.Validate());
+                Assert.NotEmpty(ErrorOf(page.ComPortConfigViewModel, nameof(page.ComPortConfigViewModel.DataBits)));
+                page.ComPortConfigViewModel.DataBits = 7;
+            });
+
+            var stored = Session.DataManager.LoadObjectEx<GsmModem>(modem.Id);
+            Assert.Equal(GsmModem.SmsEncodings.Ucs2, stored.SmsEncoding);
+            Assert.Equal("COM3", stored.GetComPortConfig().PortName);
+            Assert.Equal(7, stored.GetComPortConfig().DataBits);
+            Edit(new GsmModemView(), modem.Id, null,
+                x => Assert.Equal("COM3", x.GetViewModel<GsmModemDetailViewModel>(PageViewType.Details).ComPortConfigViewModel.PortName));
+        }
+        [Fact]
+        public void AnExternalDatabaseKeepsItsRetentionAndSaysWhyTheServersDatabaseCallsAreNotAvailable()
+        {
+            Assert.True(Utils.HasEditor(CSObjectTypes.ExternalDatabase));
+            var created = Edit(new ExternalDatabaseView(), 0, null, x =>
+            {
+                var page = x.GetViewModel<ExternalDatabaseDetailViewModel>(PageViewType.Details);
+                page.Title = "Analytics history";
+                page.MaxDaysToKeep = -1;
+                page.Validate();
+                Assert.NotEmpty(ErrorOf(page, nameof(page.MaxDaysToKeep)));
+                page.MaxDaysToKeep = 30;
+                page.MaxRecordsToKeep = 1000000;
+            });
+
+            var stored = Session.DataManager.LoadObjectEx<global::CentralServer.ExternalDatabase>(created.Result.Id);
+            Assert.Equal(30, stored.MaxDaysToKeep);
+            Assert.Equal(1000000, stored.MaxRecordsToKeep);
+            Edit(new ExternalDatabaseView(), stored.Id, null, x =>
+            {
+                var page = x.GetViewModel<ExternalDatabaseDetailViewModel>(PageViewType.Details);
+                Assert.Equal("Analytics history", page.Title);
+                // The stand-in has no database to check: the call fails and the page says why,
+                // answering the error box the call shows.
+                using (var timer = new Timer { Interval = 200 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (var dialog in Application.OpenForms.OfType<Form>().Where(f => f.Modal).ToList())
+                        {
+                            dialog.Close();
+                        }
+                    };
+                    timer.Start();
+                    page.TestDatabaseCommand.Execute(null);
+                }
+
+                Assert.False(page.IsServiceAvailable);
+                Assert.False(string.IsNullOrEmpty(page.Warning));
+            });
         }
     }
 }

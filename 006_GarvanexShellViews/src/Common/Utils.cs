@@ -55,6 +55,9 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.LayoutTemplate, () => new DetailViews.LayoutTemplate.LayoutTemplateView() },
             { CSObjectTypes.Action, () => new DetailViews.Action.ActionView() },
             { CSObjectTypes.Event, () => new DetailViews.Event.EventView() },
+            { CSObjectTypes.MailServer, () => new DetailViews.MailServer.MailServerView() },
+            { CSObjectTypes.GsmModem, () => new DetailViews.GsmModem.GsmModemView() },
+            { CSObjectTypes.ExternalDatabase, () => new DetailViews.ExternalDatabase.ExternalDatabaseView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)

@@ -57,5 +57,13 @@ namespace Garvanex.Shell
                 };
             }
         }
+
+        /// <summary>
+        /// The ways a connection to a mail server is secured.
+        /// </summary>
+        public IList<LookupEntry<MailServerSecurityMode>> MailServerSecurityModes
+        {
+            get { return Enum.GetValues(typeof(MailServerSecurityMode)).Cast<MailServerSecurityMode>().ToLookupEntries().ToList(); }
+        }
     }
 }
