@@ -12,6 +12,7 @@ using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.ViewModels.DetailViewModels.SubjectLpr;
 using Garvanex.Shell.Views.DetailViews.Event;
 using Garvanex.Shell.Views.DetailViews.EventCondition;
+using Garvanex.Shell.Views.DetailViews.Indicator;
 using Garvanex.Shell.Views.DetailViews.SubjectFr;
 using Garvanex.Shell.Views.DetailViews.SubjectLpr;
 using Garvanex.Shell.Views.DetailViews.Tag;
@@ -66,6 +67,22 @@ namespace Garvanex.Tests.Shell
         private static T Find<T>(Control root, string name) where T : Control
         {
             return (T)root.Controls.Find(name, true).Single();
+        }
+
+        private static System.Collections.Generic.IEnumerable<T> FindAll<T>(Control root) where T : Control
+        {
+            foreach (Control child in root.Controls)
+            {
+                if (child is T found)
+                {
+                    yield return found;
+                }
+
+                foreach (var inner in FindAll<T>(child))
+                {
+                    yield return inner;
+                }
+            }
         }
 
         private static string ErrorOf(ValidatableViewModel page, string propertyName)
@@ -387,6 +404,51 @@ namespace Garvanex.Tests.Shell
             var page = OpenEditor<VariableViewModel, VariableDetailViewModel>(stored.Id).GetViewModel<VariableDetailViewModel>(PageViewType.Details);
             Assert.Equal("Tank level", page.Title);
             Assert.False(page.SelectServerCommand.CanExecute(null));
+        }
+
+        [Fact]
+        public void ANewIndicatorGetsFiveStatesInOrderAndKeepsTheFirstStatesNewTitleOnlyWhenItIsNotBlank()
+        {
+            var editor = Accept<IndicatorViewModel>(new IndicatorView(), 0, null, (form, vm) =>
+            {
+                var page = vm.GetViewModel<IndicatorDetailViewModel>(PageViewType.Details);
+                page.Title = "Tank";
+                using (var timer = new Timer { Interval = 200 })
+                {
+                    // The server picker: its first (only) server is accepted.
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (var dialog in Application.OpenForms.OfType<ViewDialog>().ToList())
+                        {
+                            FindAll<ListBox>(dialog).First().SelectedIndex = 0;
+                            dialog.DialogResult = DialogResult.OK;
+                        }
+                    };
+                    timer.Start();
+                    page.ExecuteSelectServerIdCommand();
+                }
+
+                Assert.Equal(SystemId.BuiltInCentralServerId, page.ServerId);
+                var stateEditor = Find<IndicatorStateEditorView>(form, "_editor");
+                var title = Find<GarvanexTextBox>(stateEditor, "_title");
+                Assert.Equal(Garvanex.Shell.Properties.Resources.IndicatorTitle_State1, title.Edit.EditValue);
+
+                title.Edit.EditValue = " ";
+                stateEditor.ValidateChildren();
+                Find<GarvanexSimpleButton>(stateEditor, "_apply").PerformClick();
+                Assert.Equal(Garvanex.Shell.Properties.Resources.IndicatorTitle_State1, page.IndicatorStatesPageViewModel.States[0].Title);
+
+                title.Edit.EditValue = "Empty";
+                stateEditor.ValidateChildren();
+                Find<GarvanexSimpleButton>(stateEditor, "_apply").PerformClick();
+            });
+
+            Assert.True(editor.Result.IsApplied);
+            var stored = Session.DataManager.LoadObjectEx<Indicator>(editor.Result.Id);
+            Assert.Equal("Tank", stored.Title);
+            Assert.Equal(new[] { "Empty", Garvanex.Shell.Properties.Resources.IndicatorTitle_State2, Garvanex.Shell.Properties.Resources.IndicatorTitle_State3,
+                Garvanex.Shell.Properties.Resources.IndicatorTitle_State4, Garvanex.Shell.Properties.Resources.IndicatorTitle_State5 }, stored.States.Select(x => x.Title).ToArray());
+            Assert.Equal(System.Drawing.Color.Black.ToArgb(), stored.States[0].ArgbColor);
         }
 }
 }

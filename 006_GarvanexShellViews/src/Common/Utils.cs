@@ -37,6 +37,7 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.Tag, () => new DetailViews.Tag.TagView() },
             { CSObjectTypes.Subject, NewSubjectLprView },
             { CSObjectTypes.Variable, () => new DetailViews.Variable.VariableView() },
+            { CSObjectTypes.Indicator, () => new DetailViews.Indicator.IndicatorView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)

@@ -5,7 +5,6 @@ using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Shell.Configuration;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using System.Drawing;

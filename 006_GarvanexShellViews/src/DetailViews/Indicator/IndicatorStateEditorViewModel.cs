@@ -16,9 +16,9 @@ namespace Garvanex.Shell.Views.DetailViews.Indicator
         public IndicatorStateEditorViewModel(IndicatorStatesPageViewModel parent)
         {
             Validation = Validation =
-                ValidationType.Data | ValidationType.SubModel | ValidationType.UpdatesState;
-            Title = new BaseProperty<string>(null) { Validation = ValidationType.Data | ValidationType.SubModel};
-            Color = new BaseProperty(null) { Validation = ValidationType.Data | ValidationType.SubModel};
+                ValidationType.ValidateOnUpdate | ValidationType.ValidateOnStateChanged | ValidationType.ValidateOnStateChanged;
+            Title = new BaseProperty<string>(null) { Validation = ValidationType.ValidateOnUpdate | ValidationType.ValidateOnStateChanged};
+            Color = new BaseProperty(null) { Validation = ValidationType.ValidateOnUpdate | ValidationType.ValidateOnStateChanged};
             // Registered as sub-models so their validation and change tracking feed into this
             // model.
             RegisterSubModel(()=> Title);

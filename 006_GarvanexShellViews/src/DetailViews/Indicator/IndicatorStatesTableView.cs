@@ -1,7 +1,7 @@
 using Garvanex.Controls.Controls;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.Helpers;
-using Garvanex.Controls.UiGlobals;
+using static Garvanex.Controls.UiGlobals;
 using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.Indicator

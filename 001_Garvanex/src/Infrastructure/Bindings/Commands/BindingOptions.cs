@@ -23,5 +23,9 @@ namespace Garvanex.Infrastructure.Bindings.Commands
         /// As Enabled: the control is usable only while the command can run.
         /// </summary>
         RequireEnabled = Enabled | 16,
+        /// <summary>
+        /// As Enabled: the binding only sets the control from the command's state.
+        /// </summary>
+        SetControlOnly = Enabled | 32,
     }
 }
