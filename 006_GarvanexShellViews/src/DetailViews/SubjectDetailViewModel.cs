@@ -9,35 +9,15 @@ namespace Garvanex.Shell.Views.DetailViews
     /// Edits one recognition subject of kind T: its title and pattern (neither blank), colour
     /// and whether the pattern is a mask. Load copies them in, Save writes them back.
     /// </summary>
-    public class SubjectDetailViewModel<T> : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider where T : Subject
+    public class SubjectDetailViewModel<T> : ColoredResourceDetailViewModel, ICSObjectPageViewModel where T : Subject
     {
-        private Color _color;
         private bool _mask;
         private string _pattern;
-        private string _title;
 
         public SubjectDetailViewModel()
         {
-            AddValidationRule(() => Title, () => this, x => !string.IsNullOrWhiteSpace(x.Title),
-                x => string.Format(Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat));
             AddValidationRule(() => Pattern, () => this, x => !string.IsNullOrWhiteSpace(x.Pattern),
                 x => string.Format(Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat));
-        }
-
-        [TrackChanges]
-        [NotifyPropertyChanged(false)]
-        public string Title
-        {
-            get { return _title; }
-            set { SetField2(ref _title, value); }
-        }
-
-        [TrackChanges]
-        [NotifyPropertyChanged(false)]
-        public Color Color
-        {
-            get { return _color; }
-            set { SetField2(ref _color, value); }
         }
 
         [TrackChanges]
@@ -59,8 +39,7 @@ namespace Garvanex.Shell.Views.DetailViews
         public void Load(ICSObject resource, ObjectResult response)
         {
             var subject = (T)resource;
-            _title = subject.Title;
-            _color = Color.FromArgb(subject.ArgbColor);
+            LoadTitleAndColor(subject.Title, subject.ArgbColor);
             _pattern = subject.Pattern;
             _mask = subject.Mask;
 

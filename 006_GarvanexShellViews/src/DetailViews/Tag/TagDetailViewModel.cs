@@ -10,36 +10,12 @@ namespace Garvanex.Shell.Views.DetailViews.Tag
     /// Edits one tag: its title (not blank), colour and whether it is for licence-plate and for
     /// face subjects. Load copies them in, Save writes them back.
     /// </summary>
-    public class TagDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
+    public class TagDetailViewModel : ColoredResourceDetailViewModel, ICSObjectPageViewModel
     {
-        private Color _color;
         /// <summary>
         /// All the tag's flags; only Lpr and Fr are edited, other bits pass from Load to Save.
         /// </summary>
         private CentralServer.Tag.Flags _flags;
-        private string _title;
-
-        public TagDetailViewModel()
-        {
-            AddValidationRule(() => Title, () => this, x => !string.IsNullOrWhiteSpace(x.Title),
-                x => string.Format(Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat));
-        }
-
-        [TrackChanges]
-        [NotifyPropertyChanged(false)]
-        public string Title
-        {
-            get { return _title; }
-            set { SetField2(ref _title, value); }
-        }
-
-        [TrackChanges]
-        [NotifyPropertyChanged(false)]
-        public Color Color
-        {
-            get { return _color; }
-            set { SetField2(ref _color, value); }
-        }
 
         [TrackChanges]
         [NotifyPropertyChanged(false)]
@@ -60,8 +36,7 @@ namespace Garvanex.Shell.Views.DetailViews.Tag
         public void Load(ICSObject resource, ObjectResult response)
         {
             var tag = (CentralServer.Tag)resource;
-            _title = tag.Title;
-            _color = Color.FromArgb(tag.ArgbColor);
+            LoadTitleAndColor(tag.Title, tag.ArgbColor);
             _flags = tag.TagFlags;
 
             ResetChanges();
