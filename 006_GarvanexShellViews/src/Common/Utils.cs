@@ -58,6 +58,7 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.MailServer, () => new DetailViews.MailServer.MailServerView() },
             { CSObjectTypes.GsmModem, () => new DetailViews.GsmModem.GsmModemView() },
             { CSObjectTypes.ExternalDatabase, () => new DetailViews.ExternalDatabase.ExternalDatabaseView() },
+            { CSObjectTypes.Indicator, () => new DetailViews.Indicator.IndicatorView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)

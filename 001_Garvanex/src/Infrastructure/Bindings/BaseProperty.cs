@@ -1,8 +1,8 @@
 namespace Garvanex.Infrastructure.Bindings
 {
     /// <summary>
-    /// One editable value with its own validation rules and change tracking, so an editor can
-    /// bind a control to Value and register the property as a sub-model.
+    /// One edited value as a view model of its own (an editor's field): its changes from the value
+    /// it was reset to, and its own validation rules.
     /// </summary>
     public class BaseProperty : ChangeableViewModel
     {
@@ -11,32 +11,48 @@ namespace Garvanex.Infrastructure.Bindings
         public BaseProperty(object value)
         {
             _value = value;
+            ResetChanges();
         }
 
         [TrackChanges]
+        [NotifyPropertyChanged(false)]
         public object Value
         {
             get { return _value; }
-            set { SetProperty2(ref _value, value); }
+            set
+            {
+                if (PropertyChangedNotifier.SetField(ref _value, value))
+                {
+                    OnPropertyChanged(nameof(Value));
+                    Update();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sets the value as the unchanged one.
+        /// </summary>
+        public void Reset(object value)
+        {
+            _value = value;
+            OnPropertyChanged(nameof(Value));
+            ResetChanges();
+            UpdateState();
         }
     }
 
     /// <summary>
-    /// A <see cref="BaseProperty"/> whose value is of type T.
+    /// A BaseProperty whose value is of type T.
     /// </summary>
     public class BaseProperty<T> : BaseProperty
     {
-        public BaseProperty(T value)
-            : base(value)
+        public BaseProperty(T value) : base(value)
         {
         }
 
         /// <summary>
-        /// The value as T; the default of T while Value holds nothing.
+        /// The value as a T (the default of T when it is none).
         /// </summary>
-        public T ValueT
-        {
-            get { return Value is T value ? value : default(T); }
-        }
+        public T ValueT => Value is T value ? value : default(T);
     }
 }

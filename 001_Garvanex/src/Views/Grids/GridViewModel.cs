@@ -10,7 +10,7 @@ namespace Garvanex.Views.Grids
     /// A grid view model whose rows the user checks and edits: its commands are offered again when
     /// the focused or selected rows change, and Validate tells the view where the first error is.
     /// </summary>
-    public class GridViewModel<T> : BaseGridViewModel<T>, IValidatableGridViewModel where T : class, IDataErrorInfo
+    public class GridViewModel<T> : BaseGridViewModel<T>, IValidatableGridViewModel where T : class
     {
         private readonly List<ICommand> _commands = new List<ICommand>();
 
@@ -39,7 +39,7 @@ namespace Garvanex.Views.Grids
         /// </summary>
         public bool Validate()
         {
-            var isValid = Items.All(x => string.IsNullOrEmpty(x.Error));
+            var isValid = Items.All(x => string.IsNullOrEmpty((x as IDataErrorInfo)?.Error));
             if (!isValid)
             {
                 GridError?.Invoke(this, EventArgs.Empty);

@@ -27,5 +27,9 @@ namespace Garvanex.Infrastructure.Bindings.Commands
         /// A click runs the command without validating the focused editor first.
         /// </summary>
         ExecuteWithNoValidation = 32,
+        /// <summary>
+        /// As Enabled: the binding only sets the control from the command's state.
+        /// </summary>
+        SetControlOnly = Enabled | 64,
     }
 }
