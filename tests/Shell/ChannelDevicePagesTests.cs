@@ -229,5 +229,30 @@ namespace Garvanex.Tests.Shell
             Assert.Equal(("Copy of Gate", "10.0.0.2", 80), (stored.Title, stored.Host, stored.Port));
             Assert.Single(Session.DataReader.GetData<DeviceChannel>().Values, x => x.ParentId == stored.Id);
         }
+
+        [Fact]
+        public void TheDevicesTablesCopyActionOpensTheCopyDialogOnTheCurrentDevice()
+        {
+            var device = AddDevice("Gate", "10.0.0.1");
+            var table = SelectDevices(device);
+            table.Current = table.Items.Single();
+            string[] shown = null;
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var dialog in Application.OpenForms.OfType<ViewDialog>().Where(x => x.Control is CopyMultipleDeviceView).ToList())
+                    {
+                        var wizard = ((CopyMultipleDeviceView)dialog.Control).ViewModel;
+                        shown = wizard.Devices.Select(x => x.Title).ToArray();
+                        wizard.CancelCommand.Execute(null);
+                    }
+                };
+                timer.Start();
+                table.AllowedActions.Single(x => x.Text == Resources.DevicesTableViewModel_CopyAction_Text).Execute(null);
+            }
+
+            Assert.Equal(new[] { "Gate" }, shown);
+        }
     }
 }
