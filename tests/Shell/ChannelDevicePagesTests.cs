@@ -9,6 +9,8 @@ using Garvanex.Shell;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.BulkEdit.Device;
+using Garvanex.Shell.Views.BulkEdit.MultipleChannel.Pages.MotionDetector;
+using Garvanex.Shell.Views.TableViews.Configuration.Channels;
 using Garvanex.Shell.Views.TableViews.Configuration.Devices;
 using Garvanex.Controls.Controls;
 using Garvanex.Shell.Views.Wizards.CopyDevices;
@@ -253,6 +255,48 @@ namespace Garvanex.Tests.Shell
             }
 
             Assert.Equal(new[] { "Gate" }, shown);
+        }
+
+        [Fact]
+        public void TheMotionDetectorOfSeveralChannelsTakesTheModeAppliedAndKeepsTheValuesLeftAlone()
+        {
+            var gate = Add(new DeviceChannel { Title = "Gate", MotionDetectorSensitivity = 300, MotionDetectorInterval = 5 });
+            var yard = Add(new DeviceChannel { Title = "Yard", MotionDetectorSensitivity = 500, MotionDetectorInterval = 5 });
+            var table = new ChannelsTableViewModel();
+            Task.Run(() => table.RefreshAsync()).Wait();
+            table.SetSelectedItems(table.Items.ToList());
+            int? sharedInterval = 0, sharedSensitivity = 0;
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var dialog in Application.OpenForms.OfType<ViewDialog>().Where(x => x.Control is MotionDetectorEditorView).ToList())
+                    {
+                        var view = (MotionDetectorEditorView)dialog.Control;
+                        var editor = (MotionDetectorEditorViewModel)view.ViewModel;
+                        sharedInterval = editor.MdMinimalFrameInterval;
+                        sharedSensitivity = editor.MdSensitivity;
+                        editor.UpdateMode = MotionDetectorUpdateMode.SoftwareHighAccuracy;
+                        ((GarvanexSimpleButton)view.Controls.Find("_applyButton", true).Single()).PerformClick();
+                        dialog.DialogResult = DialogResult.OK;
+                    }
+                };
+                timer.Start();
+                table.AllowedActions.Single(x => x.Text == Resources.BulkEdit).Execute(null);
+            }
+
+            // The table reads its rows again once the editor is closed.
+            for (var i = 0; i < 20; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+
+            Assert.Equal(5, sharedInterval);
+            Assert.Null(sharedSensitivity);
+            var stored = new[] { gate, yard }.Select(x => Session.DataManager.LoadObjectEx<DeviceChannel>(x.Id)).ToList();
+            Assert.All(stored, x => Assert.Equal(MotionDetectorModes.SoftwareHA, x.MotionDetectorMode));
+            Assert.Equal(new[] { 300, 500 }, stored.Select(x => x.MotionDetectorSensitivity));
         }
     }
 }
