@@ -72,7 +72,9 @@ namespace Garvanex.Shell.Views.Common
             {
                 var current = id;
                 list.HandleCreated += (s, e) => list.SelectedItem = items.FirstOrDefault(x => x.Id == current);
-                if (!DialogUtils.ShowDialogView(list) || !(list.SelectedItem is ResourceItem selected))
+                // The wrapper gives the dialog its OK and Cancel buttons.
+                var view = new Garvanex.Views.ViewWrapper { View = list, ViewHeaderControlMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Selectable };
+                if (!DialogUtils.ShowDialogView(view) || !(list.SelectedItem is ResourceItem selected))
                 {
                     return false;
                 }

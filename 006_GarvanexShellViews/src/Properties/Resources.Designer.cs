@@ -589,5 +589,6 @@ namespace Garvanex.Shell.Properties
         public static string OpcClientActionDetailViewModel_Value_Caption => ResourceManager.GetString(nameof(OpcClientActionDetailViewModel_Value_Caption), Culture);
         public static string LayoutTemplateView_Text => ResourceManager.GetString(nameof(LayoutTemplateView_Text), Culture);
         public static string LayoutTemplateDetailViewModel_SelectionText_Format => ResourceManager.GetString(nameof(LayoutTemplateDetailViewModel_SelectionText_Format), Culture);
+        public static string ServerModelHelpers_CsObjectInfos_New_Format => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_Format), Culture);
     }
 }

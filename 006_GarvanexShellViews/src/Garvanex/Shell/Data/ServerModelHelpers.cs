@@ -16,7 +16,8 @@ namespace Garvanex.Shell.Data
         {
             CsObjectType = csObjectType;
             ImageType = imageType;
-            NewItemCommandTitle = newItemCommandTitle;
+            // A type with no text of its own is created by "New" and its name.
+            NewItemCommandTitle = newItemCommandTitle ?? string.Format(Resources.ServerModelHelpers_CsObjectInfos_New_Format, Garvanex.Data.Localization.Utils.GetDisplayName(csObjectType));
             IsConfigDb = isConfigDb;
         }
 
