@@ -172,7 +172,6 @@ namespace Garvanex.Tests.Shell
             var view = OpenActionView(0, new ResourceContext { ApplyTo = channel }, ActionTypes.ActivatePtzTourAction, PageViewType.ActivatePtzTourAction, page);
             var editor = (ActionViewModel)view.ViewModel;
             Accept<ActivatePtzTourActionDetailViewModel>(view, PageViewType.ActivatePtzTourAction, vm => WaitFor(() => vm.PtzTour != null));
-            timer.Dispose();
 
             Assert.True(editor.Result.IsApplied);
             var stored = Session.DataManager.LoadObjectEx<Action>(editor.Result.Id);
@@ -182,6 +181,7 @@ namespace Garvanex.Tests.Shell
 
             var empty = OpenActionView(0, new ResourceContext(), ActionTypes.ActivatePtzTourAction, PageViewType.ActivatePtzTourAction, page);
             Assert.Equal(new[] { false }, Accept<ActivatePtzTourActionDetailViewModel>(empty, PageViewType.ActivatePtzTourAction, vm => { }));
+            timer.Dispose();
         }
 
         private static System.Collections.Generic.IEnumerable<Control> AllControls(Control root)

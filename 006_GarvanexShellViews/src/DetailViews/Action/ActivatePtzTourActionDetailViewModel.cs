@@ -44,6 +44,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         }
 
         private bool _busy;
+        private bool _isLoading;
 
         [NotifyPropertyChanged(false)]
         [TrackChanges(typeof(EqualityComparer))]
@@ -67,10 +68,11 @@ namespace Garvanex.Shell.Views.DetailViews.Action
                 return;
             }
 
-            base.Load(resource, response);
             // The stored target is no choice of the user's: its tours are read without opening
             // the selector.
-            _select = false;
+            _isLoading = true;
+            base.Load(resource, response);
+            _isLoading = false;
             PtzTour = action.ActionType == MyActionType ? action.DecodeAsPtzTourData() : null;
             // Changes are reset after the decoded tour is assigned so that loading is not tracked
             // as a user edit.
@@ -100,7 +102,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             // list, and the selector opens once after the next reload.
             PtzTour = null;
             _ptzTours = null;
-            _select = true;
+            _select = !_isLoading;
             ReloadCommand.Execute(null);
         }
 
