@@ -117,5 +117,9 @@ namespace CentralServer
         /// The connection to a Bolid Orion alarm panel.
         /// </summary>
         BolidOrionConfig = 300,
+        /// <summary>
+        /// A directory of a server's storage where the server writes its recordings.
+        /// </summary>
+        StorageDirectory = 900,
     }
 }

@@ -407,5 +407,41 @@ namespace Garvanex.Data
 
             return stored;
         }
+
+        /// <summary>
+        /// What the server finds at a storage directory's path on its disks; with a password,
+        /// whether it unlocks the encrypted archive kept there.
+        /// </summary>
+        public DirectoryInfoResult GetDirectoryInfo(StorageDirectory directory, string password)
+        {
+            CheckOpen();
+            return LocalDisks.GetDirectoryInfo(directory, password, _server.GetObjects(new[] { CSObjectTypes.StorageDirectory }, DatabaseType.Configuration).GetCsObjects<StorageDirectory>());
+        }
+
+        /// <summary>
+        /// The disks of a server where its recordings can be written: the stand-in's own are this
+        /// machine's; no other server is connected to it.
+        /// </summary>
+        public List<RecordingDiskInformation> GetRecordingDisks(int serverId)
+        {
+            CheckOpen();
+            if (serverId != SystemId.BuiltInCentralServerId)
+            {
+                throw new CSException(Error.NotAvailable);
+            }
+
+            return LocalDisks.GetRecordingDisks();
+        }
+
+        /// <summary>
+        /// The state of a storage's disks as its directories on this machine show it; null when
+        /// the storage has no directory.
+        /// </summary>
+        public CentralServer.ArchiveStatistic.RecordingDiskStatus GetRecordingDiskStatus(int storageId)
+        {
+            CheckOpen();
+            return LocalDisks.GetRecordingDiskStatus(_server.GetObjects(new[] { CSObjectTypes.StorageDirectory }, DatabaseType.Configuration)
+                .GetCsObjects<StorageDirectory>().Where(x => x.StorageId == storageId).ToList());
+        }
     }
 }

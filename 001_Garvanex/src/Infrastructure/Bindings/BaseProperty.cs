@@ -19,6 +19,25 @@ namespace Garvanex.Infrastructure.Bindings
             get { return _value; }
             set { SetProperty2(ref _value, value); }
         }
+
+        /// <summary>
+        /// Whether the user may change the value; an editor shows it read-only otherwise.
+        /// </summary>
+        public bool IsEditable { get; set; } = true;
+
+        /// <summary>
+        /// Whether the value takes part in the form at all; an editor hides it otherwise.
+        /// </summary>
+        public bool IsApplicable { get; set; } = true;
+
+        /// <summary>
+        /// Loads a stored value: the value as given, nothing changed.
+        /// </summary>
+        public void Reset(object value)
+        {
+            Value = value;
+            ResetChanges();
+        }
     }
 
     /// <summary>

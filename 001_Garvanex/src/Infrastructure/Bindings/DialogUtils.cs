@@ -196,6 +196,42 @@ namespace Garvanex.Infrastructure.Bindings
             }
         }
 
+        /// <summary>
+        /// The message box with the renamed buttons shown in the given mode; a message box mode
+        /// shows it as <see cref="ShowMessageBox(string, string, string, MessageBoxButtons, MessageBoxIcon, MessageBoxDefaultButton, System.Collections.Generic.IDictionary{DialogResult, string}, string)"/> does.
+        /// </summary>
+        public static DialogResult ShowMessageBox(string caption, string text, string details, MessageBoxButtons buttons, MessageBoxIcon icon,
+            MessageBoxDefaultButton defaultButton, string id, GarvanexMessageBoxViewModel.MessageBoxMode mode, System.Collections.Generic.IDictionary<DialogResult, string> r)
+        {
+            return ShowMessageBox(caption, text, details, buttons, icon, defaultButton, r, id);
+        }
+
+        /// <summary>
+        /// A dialog holding the view, set up as the options say but not shown yet: it can be
+        /// shown several times with <see cref="ShowDialog"/> and is disposed by the caller.
+        /// </summary>
+        public static ViewDialog CreateDialog(Control view, DialogOptions options = null)
+        {
+            options = options ?? DialogOptions.Default;
+            var dialog = new ViewDialog
+            {
+                ShowInTaskbar = options.ShowInTaskbar,
+                StartPosition = options.StartPosition,
+                WindowState = options.WindowState,
+                Control = view,
+            };
+            options.OnDialogShowing?.Invoke(new DialogShowingEventArgs(dialog));
+            return dialog;
+        }
+
+        /// <summary>
+        /// Shows a dialog made by <see cref="CreateDialog"/> over the active window until it closes.
+        /// </summary>
+        public static DialogResult ShowDialog(ViewDialog dialog)
+        {
+            return dialog.ShowDialog(GetActiveForm());
+        }
+
         private sealed class ProgressForm : Form
         {
             public ProgressForm(string caption, string text, CancellationTokenSource cancellation)

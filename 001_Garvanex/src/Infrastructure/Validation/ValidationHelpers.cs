@@ -79,5 +79,20 @@ namespace Garvanex.Infrastructure.Validation
             var digits = phoneNumber.Count(char.IsDigit);
             return digits >= 3 && digits <= 20;
         }
+
+        /// <summary>
+        /// Whether the text can be a Windows path: not blank, and none of the characters a path
+        /// may not hold (a colon only as a drive letter's).
+        /// </summary>
+        public static bool IsValidPath(this string path)
+        {
+            if (string.IsNullOrWhiteSpace(path) || path.IndexOfAny(new[] { '<', '>', '"', '|', '?', '*' }) >= 0 || path.Any(char.IsControl))
+            {
+                return false;
+            }
+
+            var colon = path.IndexOf(':');
+            return colon < 0 || colon == 1 && char.IsLetter(path[0]) && path.IndexOf(':', 2) < 0;
+        }
     }
 }

@@ -6,6 +6,7 @@ using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Validation;
+using Garvanex.Shell.Views.DetailViews.Storage;
 
 namespace Garvanex.Shell.Views.DetailViews.Server
 {
@@ -33,6 +34,10 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // An interval is checked only while its option is on; it must be at least one unit.
             AddValidationRule(() => Interval, () => this, x => !x.IsArchiveDeletionEnabled || x.Interval >= 1,
                 x => string.Format(Properties.Resources.Validation_FieldValueMustBeInRangeFormat, 1, int.MaxValue), ValidationSeverity.Error);
+            DirectoriesPage = new DirectoriesPageViewModel(this);
+            // Directories added, changed or deleted count as changes of the page.
+            RegisterGetIsChangedDelegate(() => DirectoriesPage.IsChanged);
+
             AddValidationRule(() => DetailedInterval, () => this, x => !x.IsDetailedArchiveAccessEnabled || x.DetailedInterval >= 1,
                 x => string.Format(Properties.Resources.Validation_FieldValueMustBeInRangeFormat, 1, int.MaxValue), ValidationSeverity.Error);
         }
@@ -55,6 +60,32 @@ namespace Garvanex.Shell.Views.DetailViews.Server
         /// the server's own settings window keeps them, so the page holds none.
         /// </summary>
         public string Directories { get; private set; }
+
+        /// <summary>
+        /// The directories of the server's storages.
+        /// </summary>
+        public DirectoriesPageViewModel DirectoriesPage { get; private set; }
+
+        /// <summary>
+        /// The server whose storage the page edits.
+        /// </summary>
+        public CentralServer.Server Server => _resource;
+
+        /// <summary>
+        /// The connection the server is reached through.
+        /// </summary>
+        public GarvanexConnection Connection => Globals.CurrentSession.Connection;
+
+        /// <summary>
+        /// The context a storage of this server is picked or created in.
+        /// </summary>
+        public ResourceContext ResourceContext => new ResourceContext { Server = _resource };
+
+        /// <summary>
+        /// Raised when the server's storages may have been created or changed (in the storage
+        /// selector), so that what shows them reads them again.
+        /// </summary>
+        public event EventHandler StoragesChanged;
 
         [TrackChanges]
         public bool IsArchiveDeletionEnabled
@@ -98,9 +129,29 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             set { SetProperty2(ref _detailedIntervalUnit, value, "DetailedIntervalUnit"); }
         }
 
+        public override void FillObjectRequest(ObjectRequestEx request)
+        {
+            request.ObjectTypes.Add(CSObjectTypes.StorageDirectory);
+        }
+
+        public void RaiseStoragesChanged()
+        {
+            StoragesChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// The server's storages, as the session last read them.
+        /// </summary>
+        public IEnumerable<CentralServer.ServerStorage> GetStorages()
+        {
+            return Globals.CurrentSession.DataReader.Cache.GetReadOnlyEntityMap<CentralServer.ServerStorage>().Values
+                .Where(x => x.ServerId == _resource.Id).OrderBy(x => x.Id);
+        }
+
         public void Load(ICSObject resource, ObjectResult response)
         {
             _resource = (CentralServer.Server)resource;
+            DirectoriesPage.Load(response?.GetCsObjects<StorageDirectory>().Where(x => x.ServerId == _resource.Id) ?? Enumerable.Empty<StorageDirectory>());
             HasPolicy = ParentViewModel != null && ParentViewModel.Objects.OfType<Policies>().Any();
             ResetChanges();
             UpdateState();
@@ -108,6 +159,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 
         public void Save(ICSObject resource, UpdateRequest request)
         {
+            DirectoriesPage.Save(request);
         }
 
         /// <summary>

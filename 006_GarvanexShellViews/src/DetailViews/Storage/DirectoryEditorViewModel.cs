@@ -4,7 +4,6 @@ using Garvanex.Data;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Bindings.Commands.Generic;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Validation;
 using Garvanex.Shell.Data;
@@ -47,17 +46,17 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
 
         public DirectoryEditorViewModel(DirectoriesPageViewModel parent)
         {
-            Validation = ValidationType.Properties | ValidationType.Commands | ValidationType.PropagateToState;
-            Path = new BaseProperty<string>(null) { Validation = ValidationType.Properties | ValidationType.Commands };
-            Username = new BaseProperty<string>(null) { Validation = ValidationType.Properties | ValidationType.Commands };
+            Validation = ValidationType.ValidateOnUpdate | ValidationType.ValidateOnStateChanged;
+            Path = new BaseProperty<string>(null) { Validation = ValidationType.ValidateOnUpdate };
+            Username = new BaseProperty<string>(null) { Validation = ValidationType.ValidateOnUpdate };
             var password = new PasswordBlockProperty();
-            ((ValidatableViewModel)password).Validation = ValidationType.Properties | ValidationType.Commands;
+            ((ValidatableViewModel)password).Validation = ValidationType.ValidateOnUpdate;
             Password = password;
             ServerStorage = new ObjectImageTextProperty(null)
             {
                 TextFormatter = Globals.Formatters.ServerStorageDisplayNameFormatter,
                 GetImage = x => x == null ? null : GetStorageImage((int)x),
-                Validation = ValidationType.Properties | ValidationType.Commands
+                Validation = ValidationType.ValidateOnUpdate
             };
             RegisterSubModel(() => Path);
             RegisterSubModel(() => Username);
@@ -130,7 +129,7 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
             get => _quotaGB;
             set
             {
-                if (this.SetField(ref _quotaGB, value))
+                if (SetField2(ref _quotaGB, value))
                     Update();
             }
         }
@@ -392,7 +391,7 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
             {
                 var recordingDiskInfos = Parent.TableViewModel.GetAvailableLocalDirectories().Select(x => new LocalDirectoryInfo(x)).ToList();
                 var current = recordingDiskInfos.FirstOrDefault(x => x.Path == Path.ValueT);
-                var selectorViewModel = new SingleItemSelectorViewModel<LocalDirectoryInfo>(recordingDiskInfos)
+                var selectorViewModel = new SingleItemSelectorViewModel<LocalDirectoryInfo>(() => recordingDiskInfos)
                 {
                     Current = current
                 };

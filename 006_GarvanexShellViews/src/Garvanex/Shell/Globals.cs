@@ -31,6 +31,11 @@ namespace Garvanex.Shell
         public static Events Events { get; } = new Events();
 
         /// <summary>
+        /// The security rules passwords set in the shell must follow.
+        /// </summary>
+        public static Garvanex.Views.Passwords.CyberSecuritySettings CurrentCyberSecuritySettings { get; set; } = new Garvanex.Views.Passwords.CyberSecuritySettings();
+
+        /// <summary>
         /// The features the licence enables; none before login.
         /// </summary>
         public static ISet<Feature> Features
