@@ -36,7 +36,11 @@ namespace Garvanex.Shell.Views.DetailViews.Server
                 x => string.Format(Properties.Resources.Validation_FieldValueMustBeInRangeFormat, 1, int.MaxValue), ValidationSeverity.Error);
             DirectoriesPage = new DirectoriesPageViewModel(this);
             // Directories added, changed or deleted count as changes of the page.
-            RegisterGetIsChangedDelegate(() => DirectoriesPage.IsChanged);
+            RegisterGetIsChangedDelegate(() =>
+            {
+                DirectoriesPage.DetectChanges();
+                return DirectoriesPage.IsChanged;
+            });
 
             AddValidationRule(() => DetailedInterval, () => this, x => !x.IsDetailedArchiveAccessEnabled || x.DetailedInterval >= 1,
                 x => string.Format(Properties.Resources.Validation_FieldValueMustBeInRangeFormat, 1, int.MaxValue), ValidationSeverity.Error);

@@ -23,7 +23,12 @@ namespace Garvanex.Shell.Views.DetailViews.Storage
             TableViewModel = new DirectoriesTableViewModel(() => Parent.Connection.DataManager.Do(x => x.GetRecordingDisks(Parent.Server.Id)));
             EditorViewModel = new DirectoryEditorViewModel(this);
             TableViewModel.CurrentChanged += (sender, e) => EditorViewModel.TableItem = TableViewModel.Current;
-            TableViewModel.Items.ListChanged += (sender, e) => Update();
+            // A directory added, saved or deleted changes the storage page too.
+            TableViewModel.Items.ListChanged += (sender, e) =>
+            {
+                Update();
+                Parent.Update();
+            };
             EditorViewModel.Saved += EditorViewModel_Saved;
             // A cancelled edit goes back to the chosen row, dropping what was typed.
             EditorViewModel.Cancelled += (sender, e) => EditorViewModel.TableItem = TableViewModel.Current;

@@ -9,7 +9,7 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Storages
 {
     /// <summary>
     /// The storages monitoring table: the servers' storages, read-only, each with the status its
-    /// server reports. No disk status is read, so a storage's state is unknown.
+    /// server reports and the state of its disks.
     /// </summary>
     public class StoragesTableViewModel : BaseTableViewModel<StoragesTableItem>
     {
@@ -25,7 +25,9 @@ namespace Garvanex.Shell.Views.TableViews.Monitoring.Storages
             // One status read a server, whatever the number of its storages.
             var serverIds = storages.Select(x => x.ServerId).Distinct().ToList();
             var statuses = await Globals.CurrentSession.DataManager.DoAsync(x => serverIds.ToDictionary(id => id, x.GetServerStatus), cancellationToken);
-            return new GetDataResponse(storages.Select(x => new StoragesTableItem(x, statuses[x.ServerId], null, null, false, null)).ToList());
+            // The state of each storage's disks, as its server reports it.
+            var diskStatuses = await Globals.CurrentSession.DataManager.DoAsync(x => storages.ToDictionary(s => s.Id, s => x.GetRecordingDiskStatus(s.Id)), cancellationToken);
+            return new GetDataResponse(storages.Select(x => new StoragesTableItem(x, statuses[x.ServerId], diskStatuses[x.Id], null, false, null)).ToList());
         }
 
         protected override object GetItemKey(StoragesTableItem item)

@@ -1,0 +1,154 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CentralServer;
+using Garvanex.Shell;
+using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.Server;
+using Garvanex.Data;
+using Garvanex.Shell.Views.TableViews.Monitoring;
+using Garvanex.Shell.Views.TableViews.Monitoring.Storages;
+using Xunit;
+
+namespace Garvanex.Tests.Shell
+{
+    /// <summary>
+    /// The archive directories of the server's storage page, over the stand-in server, which
+    /// answers for them from this machine's disks; and the storages monitor that shows them.
+    /// </summary>
+    public class StorageDirectoryTests : StandInSessionTest, IDisposable
+    {
+        private readonly string _directory = Path.Combine(Path.GetTempPath(), "garvanex-archive-" + Guid.NewGuid().ToString("N"));
+
+        public StorageDirectoryTests()
+        {
+            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
+            if (Garvanex.Controls.UiGlobals.ImageStore16 == null)
+            {
+                Program.LoadImageStores();
+            }
+
+            Directory.CreateDirectory(_directory);
+        }
+
+        /// <summary>
+        /// The built-in server's editor with its storage page.
+        /// </summary>
+        private static ServerViewModel OpenServer()
+        {
+            var editor = new ServerViewModel();
+            editor.SetPageViewModel(PageViewType.Details, new ServerDetailViewModel());
+            editor.SetPageViewModel(PageViewType.Storage, new StorageViewModel());
+            editor.Open(SystemId.BuiltInCentralServerId);
+            return editor;
+        }
+
+        private static StorageViewModel StoragePage(ServerViewModel editor)
+        {
+            return (StorageViewModel)editor.PageViewModelInfos[PageViewType.Storage].ViewModel;
+        }
+
+        /// <summary>
+        /// Adds a local directory at the path with the quota, through the page's editor.
+        /// </summary>
+        private static void AddLocalDirectory(StorageViewModel page, string path, double quotaGB)
+        {
+            page.DirectoriesPage.AddLocalDirectoryCommand.Execute(null);
+            var editor = page.DirectoriesPage.EditorViewModel;
+            editor.Path.Value = path;
+            editor.QuotaGB = quotaGB;
+            editor.ApplyCommand.Execute(null);
+        }
+
+        [Fact]
+        public void TheEditorAddsADirectoryOfThisMachineThatIsSavedWithTheServer()
+        {
+            var storage = Add(new ServerStorage { Title = "Archive", ServerId = SystemId.BuiltInCentralServerId });
+            Session.DataReader.Refresh(new[] { CSObjectTypes.ServerStorage }, DatabaseType.Configuration);
+            var editor = OpenServer();
+            var page = StoragePage(editor);
+            // The disks offered for a local directory are this machine's.
+            Assert.Contains(page.DirectoriesPage.TableViewModel.GetAvailableLocalDirectories(), x => _directory.StartsWith(x.Path));
+
+            AddLocalDirectory(page, _directory, 50);
+
+            Assert.Equal(_directory, page.DirectoriesPage.TableViewModel.Items.Single().Path);
+            Assert.True(page.IsChanged);
+            Assert.True(editor.Save());
+            var stored = Session.DataManager.Do(x => x.GetObjects(new[] { CSObjectTypes.StorageDirectory }, DatabaseType.Configuration)).GetCsObjects<StorageDirectory>().Single();
+            Assert.Equal(_directory, stored.Path);
+            Assert.Equal(storage.Id, stored.StorageId);
+            Assert.Equal(50 * 1024, stored.QuotaMB);
+
+            // Reopened, the page shows it as stored.
+            var reopened = StoragePage(OpenServer());
+            Assert.Equal(stored.Id, reopened.DirectoriesPage.TableViewModel.Items.Single().DirectoryData.Directory.Id);
+            Assert.False(reopened.IsChanged);
+        }
+
+        [Fact]
+        public void AQuotaOutsideItsBoundsOrAMalformedPathIsRefused()
+        {
+            var page = StoragePage(OpenServer());
+            page.DirectoriesPage.AddLocalDirectoryCommand.Execute(null);
+            var editor = page.DirectoriesPage.EditorViewModel;
+            editor.Path.Value = "relative/archive";
+            editor.QuotaGB = 10;
+
+            Assert.False(editor.Validate());
+            Assert.False(editor.Path.Validate());
+            editor.Path.Value = _directory;
+            Assert.True(editor.Path.Validate());
+            Assert.False(editor.Validate());
+            editor.QuotaGB = 20;
+            Assert.True(editor.Validate());
+        }
+
+        [Fact]
+        public void TheStoragesMonitorShowsTheStateOfTheStoragesDisk()
+        {
+            var storage = Add(new ServerStorage { Title = "Archive", ServerId = SystemId.BuiltInCentralServerId });
+            Session.DataReader.Refresh(new[] { CSObjectTypes.ServerStorage }, DatabaseType.Configuration);
+            var editor = OpenServer();
+            AddLocalDirectory(StoragePage(editor), _directory, 20);
+            Assert.True(editor.Save());
+
+            var item = ReadStorages().Single(x => x.CsObject.Id == storage.Id);
+            Assert.Equal(TableItemStatus.Ok, item.Status);
+            Assert.Equal(_directory, item.Path);
+            Assert.Equal(20L * 1024 * 1048576, item.Quota);
+            Assert.True(item.TotalSpace > 0);
+
+            // A directory gone from the disk makes the storage critical.
+            Directory.Delete(_directory);
+            item = ReadStorages().Single(x => x.CsObject.Id == storage.Id);
+            Assert.Equal(TableItemStatus.Critical, item.Status);
+            Assert.NotNull(item.Information);
+        }
+
+        private static System.Collections.Generic.List<StoragesTableItem> ReadStorages()
+        {
+            var viewModel = new StoragesTableViewModel();
+            using (var form = new Form())
+            {
+                form.Controls.Add(new StoragesTableView { ViewModel = viewModel, Dock = DockStyle.Fill });
+                form.Show();
+                System.Threading.Tasks.Task.Run(() => viewModel.RefreshAsync()).Wait();
+                Application.DoEvents();
+            }
+
+            return viewModel.Items.ToList();
+        }
+
+        void IDisposable.Dispose()
+        {
+            if (Directory.Exists(_directory))
+            {
+                Directory.Delete(_directory, true);
+            }
+
+            Dispose();
+        }
+    }
+}
