@@ -6,6 +6,8 @@ using CentralServer;
 using Garvanex.Shell;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.Server;
+using Garvanex.Shell.Views.DetailViews.Server.BookmarkPolicy;
+using Garvanex.Views;
 using Garvanex.Data;
 using Garvanex.Shell.Views.TableViews.Monitoring;
 using Garvanex.Shell.Views.TableViews.Monitoring.Storages;
@@ -15,7 +17,8 @@ namespace Garvanex.Tests.Shell
 {
     /// <summary>
     /// The archive directories of the server's storage page, over the stand-in server, which
-    /// answers for them from this machine's disks; and the storages monitor that shows them.
+    /// answers for them from this machine's disks; the storages monitor that shows them; and the
+    /// severities page of the server's bookmark policy.
     /// </summary>
     public class StorageDirectoryTests : StandInSessionTest, IDisposable
     {
@@ -125,6 +128,53 @@ namespace Garvanex.Tests.Shell
             item = ReadStorages().Single(x => x.CsObject.Id == storage.Id);
             Assert.Equal(TableItemStatus.Critical, item.Status);
             Assert.NotNull(item.Information);
+        }
+
+        [Fact]
+        public void TheSeveritiesPageShowsThePolicysColoursAndSavesAnAppliedColour()
+        {
+            var policies = Session.DataManager.LoadObjectEx<Policies>(SystemId.PoliciesId);
+            var policy = policies.GetBookmarkPolicy();
+            policy.SeverityColors[Severity.Low] = System.Drawing.Color.Green;
+            policy.SeverityColors[Severity.High] = System.Drawing.Color.Red;
+            policies.SetBookmarkPolicy(policy);
+            var request = new UpdateRequest();
+            request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Update, policies));
+            Session.DataManager.Update(request);
+
+            var viewModel = new ServerViewModel();
+            var view = new BaseObjectView { ViewModel = viewModel };
+            view.ViewInfos.Add(PageViewType.BookmarkPolicy, new ViewInfo
+            {
+                Text = "Bookmarks",
+                Activator = () => new ViewWrapper { View = new BookmarkPolicyView { ViewModel = new BookmarkPolicyViewModel() } }
+            });
+            view.CreatePages();
+            viewModel.SetPageViewModel(PageViewType.Details, new ServerDetailViewModel());
+            viewModel.Open(SystemId.BuiltInCentralServerId);
+            var wrapper = new ViewWrapper { View = view, ViewHeaderControlMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons };
+            using (var form = new Form())
+            {
+                form.Controls.Add(wrapper);
+                form.Show();
+                Application.DoEvents();
+                var page = ((BookmarkPolicyViewModel)viewModel.PageViewModelInfos[PageViewType.BookmarkPolicy].ViewModel).SeverityPageViewModel;
+                Assert.Equal(new[] { Severity.Low, Severity.High }, page.TableViewModel.Items.Select(x => x.Severity).ToArray());
+
+                // The high severity's row, recoloured in the page's editor and applied.
+                page.TableViewModel.Current = page.TableViewModel.Items.Single(x => x.Severity == Severity.High);
+                var editor = (Garvanex.Shell.Views.DetailViews.Server.AccessControlConfiguration.SeverityEditorView)view.Controls.Find("_editorView", true).Single();
+                Assert.Same(page.EditorViewModel, editor.ViewModel);
+                Assert.Equal(Severity.High, page.EditorViewModel.Severity);
+                page.EditorViewModel.Color = System.Drawing.Color.Orange;
+                page.EditorViewModel.ApplyCommand.Execute(null);
+                ((Button)wrapper.AcceptButton).PerformClick();
+            }
+
+            Assert.True(viewModel.Result.IsApplied);
+            var stored = Session.DataManager.LoadObjectEx<Policies>(SystemId.PoliciesId).GetBookmarkPolicy().SeverityColors;
+            Assert.Equal(System.Drawing.Color.Orange.ToArgb(), stored[Severity.High].ToArgb());
+            Assert.Equal(System.Drawing.Color.Green.ToArgb(), stored[Severity.Low].ToArgb());
         }
 
         private static System.Collections.Generic.List<StoragesTableItem> ReadStorages()

@@ -5,6 +5,7 @@ using Garvanex.Infrastructure.Bindings;
 using System.Drawing;
 using CentralServer;
 using Garvanex.Shell.Properties;
+using Garvanex.Shell.Views.DetailViews.Server.BookmarkPolicy;
 
 namespace Garvanex.Shell.Views.DetailViews.Server.AccessControlConfiguration;
 
@@ -15,7 +16,7 @@ public class SeverityEditorViewModel : ChangeableViewModel
 
 	public SeverityEditorViewModel(SeverityPageViewModel parent)
 	{
-		Validation = ValidatableViewModel.ValidationType.DataError | ValidationType.FromIDataErrorInfo;
+		Validation = ValidationType.ValidateOnUpdate;
 
 		ApplyCommand = new HardCommand(ExecuteApplyCommand, CanExecuteApplyCommand);
 		CancelCommand = new HardCommand(ExecuteCancelCommand);
@@ -58,7 +59,7 @@ public class SeverityEditorViewModel : ChangeableViewModel
 		}
 	}
 
-	public AccessControlSeverities? Severity { get; private set; }
+	public Severity? Severity { get; private set; }
 
 	public event EventHandler<EditItemEventArgs> Cancelled;
 	public event EventHandler<EditItemEventArgs> Saved;

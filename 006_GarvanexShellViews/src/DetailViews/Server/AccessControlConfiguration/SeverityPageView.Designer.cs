@@ -9,7 +9,7 @@ partial class SeverityPageView
 	/// </summary>
 	private IContainer components = null;
 
-	private SeverityEditorView _editorView;
+	private AccessControlConfiguration.SeverityEditorView _editorView;
 	private Controls.Controls.GarvanexSplitterControl _splitter;
 	private SeverityTableView _tableView;
 
@@ -38,7 +38,7 @@ partial class SeverityPageView
 		System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SeverityPageView));
 		_splitter = new Controls.Controls.GarvanexSplitterControl();
 		_tableView = new SeverityTableView();
-		_editorView = new SeverityEditorView();
+		_editorView = new AccessControlConfiguration.SeverityEditorView();
 		SuspendLayout();
 		// 
 		// _splitter

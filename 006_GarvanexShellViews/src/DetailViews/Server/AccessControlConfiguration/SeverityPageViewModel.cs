@@ -29,7 +29,7 @@ public class SeverityPageViewModel : PageViewModel
 		_comparer.AddProperty<SeverityTableItem, Severity>(model => model.Severity);
 		_comparer.AddProperty<SeverityTableItem, System.Drawing.Color>(model => model.Color);
 
-		EditorViewModel = new SeverityEditorViewModel(this);
+		EditorViewModel = new AccessControlConfiguration.SeverityEditorViewModel(this);
 
 		TableViewModel = new SeverityTableViewModel();
 		TableViewModel.CurrentChanged += IndicatorStatesTableViewModelCurrentChanged;
@@ -41,7 +41,7 @@ public class SeverityPageViewModel : PageViewModel
 		RegisterGetIsChangedDelegate(GetIsListChanged, null);
 	}
 
-	public SeverityEditorViewModel EditorViewModel { get; private set; }
+	public AccessControlConfiguration.SeverityEditorViewModel EditorViewModel { get; private set; }
 
 	public SeverityTableViewModel TableViewModel { get; private set; }
 
@@ -71,13 +71,13 @@ public class SeverityPageViewModel : PageViewModel
 		return !_list.SequenceEqual(TableViewModel.Items, _comparer.GetComparer<SeverityTableItem>());
 	}
 
-	private void IndicatorStateEditorViewModel_Cancelled(object sender, SeverityEditorViewModel.EditItemEventArgs e)
+	private void IndicatorStateEditorViewModel_Cancelled(object sender, AccessControlConfiguration.SeverityEditorViewModel.EditItemEventArgs e)
 	{
 		// Re-reading the current row throws away the unapplied colour.
 		EditorViewModel.TableItem = TableViewModel.Current;
 	}
 
-	private void IndicatorStateEditorViewModel_Saved(object sender, SeverityEditorViewModel.EditItemEventArgs e)
+	private void IndicatorStateEditorViewModel_Saved(object sender, AccessControlConfiguration.SeverityEditorViewModel.EditItemEventArgs e)
 	{
 		if (e.Item.IsNew)
 		{
