@@ -7,13 +7,14 @@ using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Validation;
 using Garvanex.Shell.Views.DetailViews.Storage;
+using Garvanex.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.Server
 {
     /// <summary>
     /// Backs the server's storage page: the archive deletion and detailed archive access
-    /// intervals (shown when the installation's policies came with the server), and the button
-    /// that opens the server's own storage settings window.
+    /// intervals (shown when the installation's policies came with the server), and the
+    /// directories of the server's storages, edited in the window its button opens.
     /// </summary>
     public class StorageViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
@@ -167,22 +168,17 @@ namespace Garvanex.Shell.Views.DetailViews.Server
         }
 
         /// <summary>
-        /// The storage settings are a window of the server itself; an error it answers is shown.
+        /// Shows the directories of the server's storages in a window; what is changed there is
+        /// saved with the server.
         /// </summary>
         private void ExecuteOpenStoragePropertiesCommand()
         {
-            try
+            DialogUtils.ShowDialogView(new ViewWrapper
             {
-                Globals.CurrentSession.DataManager.Do(x =>
-                {
-                    x.ShowServerStorageProperties((int)DialogUtils.GetActiveFormHandle(), Properties.Resources.GarvanexObjectView_GetDefaultViewInfo_Storage, _resource.Id);
-                    return true;
-                });
-            }
-            catch (CSException ex)
-            {
-                DialogUtils.ShowError(ex.Message);
-            }
+                View = new DirectoriesPageView { ViewModel = DirectoriesPage },
+                Caption = Properties.Resources.GarvanexObjectView_GetDefaultViewInfo_Storage,
+                ViewHeaderControlMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons
+            });
         }
     }
 }
