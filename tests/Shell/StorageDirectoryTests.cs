@@ -109,6 +109,32 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
+        public void ADirectoryThatIsNotOnTheDiskIsRefusedWithAMessage()
+        {
+            var page = StoragePage(OpenServer());
+            var shown = 0;
+            // The server's answer is shown in a message box, closed here once it is up.
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    var box = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal);
+                    if (box != null)
+                    {
+                        shown++;
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                AddLocalDirectory(page, Path.Combine(_directory, "missing"), 20);
+            }
+
+            Assert.Equal(1, shown);
+            Assert.Empty(page.DirectoriesPage.TableViewModel.Items);
+            Assert.True(page.DirectoriesPage.EditorViewModel.IsNew);
+        }
+
+        [Fact]
         public void TheStoragesMonitorShowsTheStateOfTheStoragesDisk()
         {
             var storage = Add(new ServerStorage { Title = "Archive", ServerId = SystemId.BuiltInCentralServerId });
