@@ -6,13 +6,15 @@ using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Validation;
+using Garvanex.Shell.Views.DetailViews.Storage;
+using Garvanex.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.Server
 {
     /// <summary>
     /// Backs the server's storage page: the archive deletion and detailed archive access
-    /// intervals (shown when the installation's policies came with the server), and the button
-    /// that opens the server's own storage settings window.
+    /// intervals (shown when the installation's policies came with the server), and the
+    /// directories of the server's storages, edited in the window its button opens.
     /// </summary>
     public class StorageViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
@@ -33,6 +35,14 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // An interval is checked only while its option is on; it must be at least one unit.
             AddValidationRule(() => Interval, () => this, x => !x.IsArchiveDeletionEnabled || x.Interval >= 1,
                 x => string.Format(Properties.Resources.Validation_FieldValueMustBeInRangeFormat, 1, int.MaxValue), ValidationSeverity.Error);
+            DirectoriesPage = new DirectoriesPageViewModel(this);
+            // Directories added, changed or deleted count as changes of the page.
+            RegisterGetIsChangedDelegate(() =>
+            {
+                DirectoriesPage.DetectChanges();
+                return DirectoriesPage.IsChanged;
+            });
+
             AddValidationRule(() => DetailedInterval, () => this, x => !x.IsDetailedArchiveAccessEnabled || x.DetailedInterval >= 1,
                 x => string.Format(Properties.Resources.Validation_FieldValueMustBeInRangeFormat, 1, int.MaxValue), ValidationSeverity.Error);
         }
@@ -55,6 +65,32 @@ namespace Garvanex.Shell.Views.DetailViews.Server
         /// the server's own settings window keeps them, so the page holds none.
         /// </summary>
         public string Directories { get; private set; }
+
+        /// <summary>
+        /// The directories of the server's storages.
+        /// </summary>
+        public DirectoriesPageViewModel DirectoriesPage { get; private set; }
+
+        /// <summary>
+        /// The server whose storage the page edits.
+        /// </summary>
+        public CentralServer.Server Server => _resource;
+
+        /// <summary>
+        /// The connection the server is reached through.
+        /// </summary>
+        public GarvanexConnection Connection => Globals.CurrentSession.Connection;
+
+        /// <summary>
+        /// The context a storage of this server is picked or created in.
+        /// </summary>
+        public ResourceContext ResourceContext => new ResourceContext { Server = _resource };
+
+        /// <summary>
+        /// Raised when the server's storages may have been created or changed (in the storage
+        /// selector), so that what shows them reads them again.
+        /// </summary>
+        public event EventHandler StoragesChanged;
 
         [TrackChanges]
         public bool IsArchiveDeletionEnabled
@@ -98,9 +134,29 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             set { SetProperty2(ref _detailedIntervalUnit, value, "DetailedIntervalUnit"); }
         }
 
+        public override void FillObjectRequest(ObjectRequestEx request)
+        {
+            request.ObjectTypes.Add(CSObjectTypes.StorageDirectory);
+        }
+
+        public void RaiseStoragesChanged()
+        {
+            StoragesChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// The server's storages, as the session last read them.
+        /// </summary>
+        public IEnumerable<CentralServer.ServerStorage> GetStorages()
+        {
+            return Globals.CurrentSession.DataReader.Cache.GetReadOnlyEntityMap<CentralServer.ServerStorage>().Values
+                .Where(x => x.ServerId == _resource.Id).OrderBy(x => x.Id);
+        }
+
         public void Load(ICSObject resource, ObjectResult response)
         {
             _resource = (CentralServer.Server)resource;
+            DirectoriesPage.Load(response?.GetCsObjects<StorageDirectory>().Where(x => x.ServerId == _resource.Id) ?? Enumerable.Empty<StorageDirectory>());
             HasPolicy = ParentViewModel != null && ParentViewModel.Objects.OfType<Policies>().Any();
             ResetChanges();
             UpdateState();
@@ -108,25 +164,21 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 
         public void Save(ICSObject resource, UpdateRequest request)
         {
+            DirectoriesPage.Save(request);
         }
 
         /// <summary>
-        /// The storage settings are a window of the server itself; an error it answers is shown.
+        /// Shows the directories of the server's storages in a window; what is changed there is
+        /// saved with the server.
         /// </summary>
         private void ExecuteOpenStoragePropertiesCommand()
         {
-            try
+            DialogUtils.ShowDialogView(new ViewWrapper
             {
-                Globals.CurrentSession.DataManager.Do(x =>
-                {
-                    x.ShowServerStorageProperties((int)DialogUtils.GetActiveFormHandle(), Properties.Resources.GarvanexObjectView_GetDefaultViewInfo_Storage, _resource.Id);
-                    return true;
-                });
-            }
-            catch (CSException ex)
-            {
-                DialogUtils.ShowError(ex.Message);
-            }
+                View = new DirectoriesPageView { ViewModel = DirectoriesPage },
+                Caption = Properties.Resources.GarvanexObjectView_GetDefaultViewInfo_Storage,
+                ViewHeaderControlMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons
+            });
         }
     }
 }
