@@ -43,7 +43,7 @@ namespace Garvanex
         /// Turns an ImageType into the key used in the bitmap caches and the description table. An
         /// enum value of 5 gives "_5".
         /// </summary>
-        public static string GetId(ImageType imageType)
+        public static string GetId(this ImageType imageType)
         {
             return "_" + (int) imageType;
         }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using Garvanex.Controls.Grids.CustomPropertyGrid;
+using Garvanex.D2D;
 using Garvanex.D2D.Maps;
 using Garvanex.D2D.WfHost;
 
@@ -9,11 +11,13 @@ namespace Garvanex.Controls.Map
     /// <summary>
     /// A map editor: a tool bar with a button per kind of item over the host the map is drawn in.
     /// A checked button makes the next click on an empty place of the map add an item of its kind;
-    /// the Delete key removes the item last clicked.
+    /// the Delete key removes the item last clicked. The properties of the item last clicked are
+    /// shown and edited in a property grid beside the map.
     /// </summary>
     public abstract class GarvanexMapEditor : UserControl
     {
         private readonly ToolStrip _toolStrip;
+        private readonly CustomPropertyGridControl _propertyGrid;
         private readonly Dictionary<MapItemType, MapEditorItem> _items = new Dictionary<MapItemType, MapEditorItem>();
         private MapItem _selectedItem;
 
@@ -28,14 +32,17 @@ namespace Garvanex.Controls.Map
                 _toolStrip.Items.Add(item.Button);
             }
 
+            _propertyGrid = new CustomPropertyGridControl { Dock = DockStyle.Right, Width = 260, Name = "_propertyGrid", Visible = false };
+            _propertyGrid.PropertyValueChanged += (sender, e) => OnItemPropertiesUpdated();
             Controls.Add(MapWfHost);
             Controls.Add(_toolStrip);
-            controller.ItemClicked += (sender, e) => _selectedItem = e.MapItem;
+            Controls.Add(_propertyGrid);
+            controller.ItemClicked += (sender, e) => Select(e.MapItem);
             controller.ItemsCollectionUpdated += (sender, e) =>
             {
                 if (_selectedItem != null && _selectedItem.SceneData == null)
                 {
-                    _selectedItem = null;
+                    Select(null);
                 }
             };
             MapWfHost.KeyDown += MapWfHost_KeyDown;
@@ -79,12 +86,49 @@ namespace Garvanex.Controls.Map
             }
         }
 
+        /// <summary>
+        /// Makes the item the one the Delete key removes and shows its properties (the grid is
+        /// hidden for an item without any).
+        /// </summary>
+        private void Select(MapItem item)
+        {
+            if (_selectedItem?.UiProperties != null)
+            {
+                _selectedItem.UiProperties.Updated -= UiProperties_Updated;
+            }
+
+            _selectedItem = item;
+            IUiProperties properties = item?.UiProperties;
+            if (properties != null)
+            {
+                properties.Updated += UiProperties_Updated;
+            }
+
+            _propertyGrid.SelectedObject = properties;
+            _propertyGrid.Visible = properties != null;
+        }
+
+        private void UiProperties_Updated(object sender, EventArgs e)
+        {
+            OnItemPropertiesUpdated();
+        }
+
+        /// <summary>
+        /// A property of the selected item was changed: the grid shows the item's values again
+        /// (one change may change others), and the map is drawn again and counts as touched.
+        /// </summary>
+        private void OnItemPropertiesUpdated()
+        {
+            _propertyGrid.UpdateValues();
+            MapWfHost.Controller.OnItemUpdated();
+        }
+
         private void MapWfHost_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Delete && _selectedItem != null)
             {
                 MapWfHost.Controller.RemoveItem(_selectedItem);
-                _selectedItem = null;
+                Select(null);
             }
         }
     }

@@ -202,6 +202,15 @@ namespace Garvanex.D2D.Maps
         }
 
         /// <summary>
+        /// Tells the editor that an item's properties were changed: the scene is drawn again and
+        /// counts as touched.
+        /// </summary>
+        public void OnItemUpdated()
+        {
+            OnTouched();
+        }
+
+        /// <summary>
         /// Moves the view by a distance in scene units.
         /// </summary>
         protected abstract void OnPan(Vector scene);

@@ -81,6 +81,22 @@ namespace Garvanex.D2D.Maps
         {
             return Location;
         }
+
+        private IUiProperties _uiProperties;
+
+        /// <summary>
+        /// The item's properties as the map editor's property grid shows them, made on first use;
+        /// null for an item that has none.
+        /// </summary>
+        public IUiProperties UiProperties
+        {
+            get { return _uiProperties ?? (_uiProperties = CreateUiProperties()); }
+        }
+
+        protected virtual IUiProperties CreateUiProperties()
+        {
+            return null;
+        }
     }
 
     /// <summary>

@@ -5,6 +5,11 @@ namespace Garvanex.D2D.Maps
     /// </summary>
     public class AccessControlMapIconItem : MapItem
     {
+        /// <summary>
+        /// The image of an icon linked to no resource.
+        /// </summary>
+        public const ImageType DefaultImageType = ImageType.MAP_ACS_DOOR;
+
         public AccessControlMapIconItem()
         {
             IconColor = SharpDX.Color.Gray;

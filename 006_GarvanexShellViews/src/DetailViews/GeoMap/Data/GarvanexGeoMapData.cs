@@ -9,7 +9,7 @@ using Garvanex.Shell.Views.DetailViews.Map.Data;
 namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
 {
     /// <summary>
-    /// The scene of a geo map being edited: its home position from the map's UI data and a marker
+    /// The scene of a geo map being edited: its home position from the map's UI data and an item
     /// for each of the map's items.
     /// </summary>
     public class GarvanexGeoMapData : GeoMapData, IGarvanexMapObject
@@ -39,7 +39,10 @@ namespace Garvanex.Shell.Views.DetailViews.GeoMap.Data
                 data.LockPosition = uiData.LockPosition;
             }
 
-            GarvanexMapMarker.AddMarkers(data, mapItems);
+            foreach (CentralServer.MapItem mapItem in mapItems)
+            {
+                data.Items.Add(GarvanexGeoMapDataFactory.CreateItem(data, mapItem));
+            }
 
             return data;
         }

@@ -23,14 +23,22 @@ namespace Garvanex.Shell.Views.DetailViews.Map.Data
         /// </summary>
         internal static GarvanexMapMarker CreateMarker(CentralServer.Map map, MapData data, MapItemType type)
         {
-            var marker = new GarvanexMapMarker(new CentralServer.MapItem
+            var marker = new GarvanexMapMarker(NewMapItem(map, type));
+            marker.Initialize(data);
+            return marker;
+        }
+
+        /// <summary>
+        /// A new server item of the type on the map, with a temporary id.
+        /// </summary>
+        internal static CentralServer.MapItem NewMapItem(CentralServer.Map map, MapItemType type)
+        {
+            return new CentralServer.MapItem
             {
                 Id = Globals.CurrentSession.IdGenerator.GetNextId(),
                 ResourceId = map.Id,
                 Type = (int)type,
-            });
-            marker.Initialize(data);
-            return marker;
+            };
         }
     }
 }
