@@ -8,6 +8,7 @@ namespace Garvanex.D2D
     /// into the scene's bounds (longitude -180..180 to the bounds' left..right, north at the top).
     /// </summary>
     [Serializable]
+    [System.ComponentModel.TypeConverter(typeof(GeoCoordinateConverter))]
     public struct GeoCoordinate
     {
         private const double MaxLatitude = 85.05112878;
