@@ -74,8 +74,8 @@ namespace Garvanex.Tests.Shell
                 ((ToolStripButton)((ToolStrip)view.Controls.Find("_toolStrip", true).Single()).Items["_tool" + type]).PerformClick();
                 Click(host, 120, 90);
                 var item = host.Controller.Scene.Items.Single();
+                Assert.Empty(view.Controls.Find("_editLinkedResourceId", true));
                 Click(host, 120, 90);
-                Assert.True(view.Controls.Find("_propertyGrid", true).Single().Visible);
 
                 edit(view, item);
                 ((Button)wrapper.AcceptButton).PerformClick();

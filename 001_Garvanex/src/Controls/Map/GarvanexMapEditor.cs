@@ -11,8 +11,8 @@ namespace Garvanex.Controls.Map
     /// <summary>
     /// A map editor: a tool bar with a button per kind of item over the host the map is drawn in.
     /// A checked button makes the next click on an empty place of the map add an item of its kind;
-    /// the Delete key removes the item last clicked. The properties of the item last clicked are
-    /// shown and edited in a property grid beside the map.
+    /// the Delete key removes the item last clicked. An editor whose items have properties shows
+    /// those of the item last clicked in a property grid beside the map.
     /// </summary>
     public abstract class GarvanexMapEditor : UserControl
     {
@@ -87,8 +87,18 @@ namespace Garvanex.Controls.Map
         }
 
         /// <summary>
-        /// Makes the item the one the Delete key removes and shows its properties (the grid is
-        /// hidden for an item without any).
+        /// Whether the property grid is shown beside the map: it stays there while items are
+        /// clicked, so that the map keeps its size (and a geo map its items' places on screen).
+        /// </summary>
+        protected bool ShowsItemProperties
+        {
+            get { return _propertyGrid.Visible; }
+            set { _propertyGrid.Visible = value; }
+        }
+
+        /// <summary>
+        /// Makes the item the one the Delete key removes and shows its properties (none for an
+        /// item without any).
         /// </summary>
         private void Select(MapItem item)
         {
@@ -105,7 +115,6 @@ namespace Garvanex.Controls.Map
             }
 
             _propertyGrid.SelectedObject = properties;
-            _propertyGrid.Visible = properties != null;
         }
 
         private void UiProperties_Updated(object sender, EventArgs e)
