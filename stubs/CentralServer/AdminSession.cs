@@ -443,6 +443,9 @@ namespace Garvanex.Data
         {
             CheckOpen();
             throw new CSException(Error.NotAvailable);
+        }
+
+        /// <summary>
         /// What the server finds at a storage directory's path on its disks; with a password,
         /// whether it unlocks the encrypted archive kept there.
         /// </summary>

@@ -49,15 +49,6 @@ namespace Garvanex.Infrastructure.Bindings
         /// Whether the value takes part in the form at all; an editor hides it otherwise.
         /// </summary>
         public bool IsApplicable { get; set; } = true;
-
-        /// <summary>
-        /// Loads a stored value: the value as given, nothing changed.
-        /// </summary>
-        public void Reset(object value)
-        {
-            Value = value;
-            ResetChanges();
-        }
     }
 
     /// <summary>
