@@ -117,5 +117,13 @@ namespace CentralServer
         /// The connection to a Bolid Orion alarm panel.
         /// </summary>
         BolidOrionConfig = 300,
+        /// <summary>
+        /// How a data source's text is read into records, and the time-series database they go to.
+        /// </summary>
+        DataSourceProfile = 1200,
+        /// <summary>
+        /// A time-series database the servers keep records in.
+        /// </summary>
+        TimeSeriesDatabase = 1201,
     }
 }

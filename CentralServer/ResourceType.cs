@@ -60,5 +60,7 @@ namespace CentralServer
         OpcClientConfig = 46,
         Variable = 47,
         BolidOrionConfig = 300,
+        DataSourceProfile = 1200,
+        TimeSeriesDatabase = 1201,
     }
 }

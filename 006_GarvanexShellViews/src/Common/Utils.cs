@@ -59,6 +59,8 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.GsmModem, () => new DetailViews.GsmModem.GsmModemView() },
             { CSObjectTypes.ExternalDatabase, () => new DetailViews.ExternalDatabase.ExternalDatabaseView() },
             { CSObjectTypes.Indicator, () => new DetailViews.Indicator.IndicatorView() },
+            { CSObjectTypes.DataSource, () => new DetailViews.DataSource.DataSourceView() },
+            { CSObjectTypes.DataSourceProfile, () => new DetailViews.DataSourceProfile.DataSourceProfileView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)

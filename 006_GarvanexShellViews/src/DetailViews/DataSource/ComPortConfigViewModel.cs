@@ -10,6 +10,7 @@ namespace Garvanex.Shell.Views.DetailViews.DataSource
     /// The serial port settings of a device a server reaches through a port (a GSM modem, a serial
     /// data source): the port's name and how it is set up.
     /// </summary>
+    [View(typeof(ComPortConfigView))]
     public class ComPortConfigViewModel : ChangeableViewModel
     {
         private string _portName;

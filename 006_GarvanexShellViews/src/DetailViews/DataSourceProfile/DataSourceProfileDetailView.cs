@@ -108,7 +108,7 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
 			this._database.EditMaximumSize = new System.Drawing.Size(380, 0);
 			this._database.IconTextEditButtonMaximumSize = new System.Drawing.Size(0, 0);
 			this._database.IconTextEditProperties.Image = null;
-			this._database.IconTextEditProperties.ImageHorizontalAlignment = Controls.Editors.CustomIconTextEdit.ImageHorizontalAlignment.Right;
+			this._database.IconTextEditProperties.ImageHorizontalAlignment = Garvanex.Controls.Editors.CustomIconTextEdit.ImageHorizontalAlignment.Right;
 			this._database.IconTextEditProperties.ReadOnly = true;
 			this._database.IsButtonVisible = true;
 			this._database.Name = "_database";

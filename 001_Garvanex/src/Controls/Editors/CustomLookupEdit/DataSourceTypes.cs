@@ -7,5 +7,9 @@ namespace Garvanex.Controls.Editors.CustomLookupEdit
     public enum DataSourceTypes
     {
         Unknown,
+        /// <summary>
+        /// A source a server reads through a serial port (<c>DataSourceComPortConfig</c>).
+        /// </summary>
+        ComPort,
     }
 }
