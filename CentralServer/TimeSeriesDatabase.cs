@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace CentralServer
 {
@@ -36,5 +38,26 @@ namespace CentralServer
         /// The configuration the clients read, as JSON; the server writes it.
         /// </summary>
         public string ClientConfigJson { get; set; }
+
+        /// <summary>
+        /// The tables of the database's schema.
+        /// </summary>
+        public List<TimeSeriesDbTable> Tables { get; set; } = new List<TimeSeriesDbTable>();
+
+        /// <summary>
+        /// The fields of the schema's tables.
+        /// </summary>
+        public List<TimeSeriesDbField> Fields { get; set; } = new List<TimeSeriesDbField>();
+
+        /// <summary>
+        /// A copy with its own lists of tables and fields.
+        /// </summary>
+        public override object Clone()
+        {
+            var copy = (TimeSeriesDatabase)base.Clone();
+            copy.Tables = Tables?.Select(x => x.Copy()).ToList();
+            copy.Fields = Fields?.Select(x => x.Copy()).ToList();
+            return copy;
+        }
     }
 }

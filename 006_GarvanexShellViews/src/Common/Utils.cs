@@ -61,6 +61,7 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.Indicator, () => new DetailViews.Indicator.IndicatorView() },
             { CSObjectTypes.DataSource, () => new DetailViews.DataSource.DataSourceView() },
             { CSObjectTypes.DataSourceProfile, () => new DetailViews.DataSourceProfile.DataSourceProfileView() },
+            { CSObjectTypes.TimeSeriesDatabase, () => new DetailViews.TimeSeriesDatabase.TimeSeriesDatabaseView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)

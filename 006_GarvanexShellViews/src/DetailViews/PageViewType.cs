@@ -135,5 +135,7 @@ namespace Garvanex.Shell.Views.DetailViews
         WriteToApplicationLogAction,
         WriteToAuditLogAction,
         ScheduledPermissionPermissions,
+        TimeSeriesDatabaseConfiguration,
+        TimeSeriesDatabaseTemp,
     }
 }

@@ -589,5 +589,11 @@ namespace Garvanex.Shell.Properties
         public static string OpcClientActionDetailViewModel_Value_Caption => ResourceManager.GetString(nameof(OpcClientActionDetailViewModel_Value_Caption), Culture);
         public static string LayoutTemplateView_Text => ResourceManager.GetString(nameof(LayoutTemplateView_Text), Culture);
         public static string LayoutTemplateDetailViewModel_SelectionText_Format => ResourceManager.GetString(nameof(LayoutTemplateDetailViewModel_SelectionText_Format), Culture);
+        public static string TimeSeriesDatabaseView_Schema => ResourceManager.GetString(nameof(TimeSeriesDatabaseView_Schema), Culture);
+        public static string TimeSeriesDatabaseView_Configuration => ResourceManager.GetString(nameof(TimeSeriesDatabaseView_Configuration), Culture);
+        public static string ItemsTableView_DisplayName => ResourceManager.GetString(nameof(ItemsTableView_DisplayName), Culture);
+        public static string ItemsTableView_ColumnAlias => ResourceManager.GetString(nameof(ItemsTableView_ColumnAlias), Culture);
+        public static string ItemsTableView_DataType => ResourceManager.GetString(nameof(ItemsTableView_DataType), Culture);
+        public static string ItemsTableView_TableName => ResourceManager.GetString(nameof(ItemsTableView_TableName), Culture);
     }
 }

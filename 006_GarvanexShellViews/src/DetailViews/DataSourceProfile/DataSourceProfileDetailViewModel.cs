@@ -22,7 +22,7 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
                 x => Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat, ValidationSeverity.Error);
             AddValidationRule(() => DatabaseId, () => this, x => x.DatabaseId != 0,
                 x => Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat, ValidationSeverity.Error);
-            this.SetCommand(x => x.SelectDatabaseCommand, Utils.CreateSelectResourceCommand<TimeSeriesDatabase>(() => DatabaseId, x => DatabaseId = x, false));
+            this.SetCommand(x => x.SelectDatabaseCommand, Utils.CreateSelectResourceCommand<global::CentralServer.TimeSeriesDatabase>(() => DatabaseId, x => DatabaseId = x, false));
         }
 
         public ICommand SelectDatabaseCommand { get; private set; }

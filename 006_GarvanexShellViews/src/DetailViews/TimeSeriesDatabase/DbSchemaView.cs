@@ -1,6 +1,4 @@
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Bindings.CS;
-using Garvanex.Shell.Navigation;
 using System;
 using System.Linq.Expressions;
 using System.Windows.Forms;

@@ -1,21 +1,12 @@
 using Garvanex.Infrastructure.Bindings;
-using CentralServer.Wrappers;
 using Garvanex.Infrastructure;
 using Garvanex.Infrastructure.Validation;
 using Garvanex.Infrastructure.Utililities;
-using Garvanex.Infrastructure.Formatters;
-using Garvanex.Infrastructure.Bindings.CS;
 using VMSTimeSeriesDatabases.Serialization;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Bindings.Filters;
 using System;
 using System.Linq.Expressions;
-using Garvanex.Shell.Navigation;
-using CentralServer.Wrappers.Filters;
-using CentralServer.Wrappers.TimeSeries;
-using CentralServer.Wrappers.AppFramework;
-using CentralServer.Wrappers.MachineOperations;
-using CentralServer.Wrappers.Processing;
 
 namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.UserControls;
-using Garvanex.Controls.Bases;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.Controls;
 using DevExpress.XtraEditors.Controls;

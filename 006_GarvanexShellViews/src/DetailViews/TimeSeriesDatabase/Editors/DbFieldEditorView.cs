@@ -109,8 +109,8 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Editors
                                                                                             : Resources
                                                                                               .DirectoryEditorView_AddButtonText_IsNotNew;
                                                                                });
-      ControlBindings.AddCommandBinding(_apply, EditorViewModel.ApplyCommand, BindingOptions.EnableUnbinding);
-      ControlBindings.AddCommandBinding(_cancel, EditorViewModel.CancelCommand, BindingOptions.EnableUnbinding);
+      ControlBindings.AddCommandBinding(_apply, EditorViewModel.ApplyCommand, BindingOptions.Enabled);
+      ControlBindings.AddCommandBinding(_cancel, EditorViewModel.CancelCommand, BindingOptions.Enabled);
 
       ControlBindings.Register(new DxPropertyErrorManager(this) { DataSource = ViewModel });
       // Keys must match the view model property names, or the captions will not be found.
