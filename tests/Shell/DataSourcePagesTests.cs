@@ -10,6 +10,9 @@ using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.DataSource;
 using Garvanex.Shell.Views.DetailViews.DataSourceProfile;
+using Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase;
+using Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Editors;
+using VMSTimeSeriesDatabases.Serialization;
 using Garvanex.Views;
 using Xunit;
 using ErrorInfo = DevExpress.XtraEditors.DXErrorProvider.ErrorInfo;
@@ -119,6 +122,133 @@ namespace Garvanex.Tests.Shell
                 Assert.Equal(DataSourceTypes.ComPort, page.DataSourceType);
                 Assert.Equal("COM2", ((ComPortConfigViewModel)page.ConfigModel).PortName);
                 Assert.True(page.HasProfile);
+            });
+        }
+
+        /// <summary>
+        /// A database with the main and detail tables and one stored system field of each.
+        /// </summary>
+        private TimeSeriesDatabase AddDatabase()
+        {
+            return Add(new TimeSeriesDatabase
+            {
+                Title = "Receipts", MaxDaysToKeep = 30, WritableInterval = System.TimeSpan.FromMinutes(1), ClientConfigJson = "{\"client\":1}",
+                Tables =
+                {
+                    new TimeSeriesDbTable { TableName = "Record", DisplayName = "Receipts", TableAlias = "rec" },
+                    new TimeSeriesDbTable { TableName = "RecordDetail", DisplayName = "Lines", TableAlias = "line" },
+                },
+                Fields =
+                {
+                    new TimeSeriesDbField { Uid = "u1", TableName = "Record", DisplayName = "Time", ColumnAlias = "time", IsSystem = true },
+                    new TimeSeriesDbField { Uid = "u2", TableName = "RecordDetail", DisplayName = "Item", ColumnAlias = "item" },
+                },
+            });
+        }
+
+        [Fact]
+        public void ATimeSeriesDatabaseIsSavedWithItsDetailsNewFieldAndConfigurationAndReopensWithThem()
+        {
+            Assert.True(Utils.HasEditor(CSObjectTypes.TimeSeriesDatabase));
+            var database = AddDatabase();
+            Edit(new TimeSeriesDatabaseView(), database.Id, (x, form) =>
+            {
+                var details = x.GetViewModel<TimeSeriesDatabaseDetailViewModel>(PageViewType.Details);
+                Assert.Equal(30, details.MaxDaysToKeep);
+                details.MaxDaysToKeep = 0;
+                Assert.False(details.Validate());
+                Assert.NotEmpty(ErrorOf(details, nameof(details.MaxDaysToKeep)));
+                details.MaxDaysToKeep = 90;
+                details.IsEnabled = true;
+
+                var schema = x.GetViewModel<TimeSeriesDatabaseConfigurationViewModel>(PageViewType.TimeSeriesDatabaseConfiguration).DbSchemaViewModel;
+                Assert.Equal(2, schema.Items.Count);
+                // With no field focused the editor makes a new field, in the main table at first.
+                var editor = schema.EditorViewModel;
+                Assert.True(editor.IsNew);
+                Assert.Equal("Record", editor.TableName);
+                editor.DisplayName = "Total";
+                editor.ColumnAlias = "total";
+                editor.ApplyCommand.Execute(null);
+                // The added field is focused, and the editor goes on with it.
+                Assert.Equal("total", schema.Current.ColumnAlias);
+                Assert.False(schema.EditorViewModel.IsNew);
+
+                var json = x.GetViewModel<TimeSeriesDatabaseTempViewModel>(PageViewType.TimeSeriesDatabaseTemp);
+                Assert.Equal("{\"client\":1}", json.ClientConfigJson);
+                json.ConfigJson = "{\"a\":2}";
+            });
+
+            var stored = Session.DataManager.LoadObjectEx<TimeSeriesDatabase>(database.Id);
+            Assert.Equal(90, stored.MaxDaysToKeep);
+            Assert.True(stored.IsEnabled);
+            Assert.Equal("{\"a\":2}", stored.ConfigJson);
+            var total = stored.Fields.Single(f => f.ColumnAlias == "total");
+            Assert.Equal("Record", total.TableName);
+            Assert.False(string.IsNullOrEmpty(total.Uid));
+            Edit(new TimeSeriesDatabaseView(), database.Id, (x, form) =>
+            {
+                var schema = x.GetViewModel<TimeSeriesDatabaseConfigurationViewModel>(PageViewType.TimeSeriesDatabaseConfiguration).DbSchemaViewModel;
+                Assert.Contains(schema.Items, f => f.DisplayName == "Total" && f.IsPersisted);
+            });
+        }
+
+        [Fact]
+        public void TheSchemaEditorKeepsStoredFieldsTablesAndTypesAndSystemFieldsListFlagAndWantsUniqueColumns()
+        {
+            var database = AddDatabase();
+            Edit(new TimeSeriesDatabaseView(), database.Id, (x, form) =>
+            {
+                var schema = x.GetViewModel<TimeSeriesDatabaseConfigurationViewModel>(PageViewType.TimeSeriesDatabaseConfiguration).DbSchemaViewModel;
+                // The schema page shows the field editor beside the table.
+                var pages = Find<ListBox>(form);
+                pages.SelectedItem = pages.Items.Cast<ViewInfo>().Single(p => p.Text == Garvanex.Shell.Properties.Resources.TimeSeriesDatabaseView_Schema);
+                Application.DoEvents();
+                Assert.NotNull(Find<DbFieldEditorView>(form));
+
+                // With no row focused the editor makes a new field; a column name is unique in its
+                // table, not across tables.
+                schema.Current = null;
+                var editor = schema.EditorViewModel;
+                Assert.True(editor.IsNew);
+                editor.DisplayName = "Time again";
+                editor.ColumnAlias = "TIME";
+                editor.ApplyCommand.Execute(null);
+                Assert.NotEmpty(ErrorOf(editor, nameof(editor.ColumnAlias)));
+                Assert.Equal(2, schema.Items.Count);
+                editor.TableName = "RecordDetail";
+                editor.ApplyCommand.Execute(null);
+                Assert.Equal(3, schema.Items.Count);
+                var added = schema.Current;
+
+                // A stored system field keeps its table and list flag; its name changes.
+                var system = schema.Items.First(f => f.IsSystem);
+                schema.Current = system;
+                editor = schema.EditorViewModel;
+                Assert.False(editor.IsNew);
+                Assert.False(editor.IsEditable);
+                Assert.False(editor.IsUser);
+                editor.TableName = "RecordDetail";
+                editor.IsList = true;
+                editor.DisplayName = "Sale time";
+                editor.ApplyCommand.Execute(null);
+                Assert.Equal("Record", system.TableName);
+                Assert.False(system.IsList);
+                Assert.Equal("Sale time", system.DisplayName);
+
+                // Cancel shows the field as the schema holds it.
+                editor.DisplayName = "Other";
+                editor.CancelCommand.Execute(null);
+                Assert.Equal("Sale time", editor.DisplayName);
+                Assert.False(editor.IsChanged);
+
+                // A user field that is not stored yet takes a new table and the list flag.
+                schema.Current = added;
+                editor = schema.EditorViewModel;
+                Assert.True(editor.IsEditable && editor.IsUser);
+                editor.IsList = true;
+                editor.ApplyCommand.Execute(null);
+                Assert.True(added.IsList);
             });
         }
     }

@@ -88,8 +88,8 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase
         }
 
         /// <summary>
-        /// Takes the editor's field: a new one is added as a row (and the editor starts another new
-        /// one); an existing one is refreshed in its row.
+        /// Takes the editor's field: a new one is added as a row and focused, so the editor goes on
+        /// with it; an existing one is refreshed in its row.
         /// </summary>
         internal void Apply(DbFieldViewModel field, bool isNew)
         {
@@ -97,7 +97,7 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase
             if (isNew)
             {
                 Items.Add(field);
-                EditorViewModel = new DbFieldEditorViewModel(this, null);
+                Current = field;
             }
             else
             {

@@ -34,8 +34,8 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Editors
                 x => Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat, ValidationSeverity.Error);
             AddValidationRule(() => ColumnAlias, () => this, x => !string.IsNullOrWhiteSpace(x.ColumnAlias),
                 x => Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat, ValidationSeverity.Error);
-            // Two columns of one table can't have one name.
-            AddValidationRule(() => ColumnAlias, () => this, x => !x.Parent.IsAliasTaken(x._field, x.TableName, x.ColumnAlias),
+            // Two columns of one table can't have one name (the table the field keeps, when stored).
+            AddValidationRule(() => ColumnAlias, () => this, x => !x.Parent.IsAliasTaken(x._field, x.IsEditable ? x.TableName : x._field.TableName, x.ColumnAlias),
                 x => Resources.GenericValidation_FieldNotUnique_ErrorFormat, ValidationSeverity.Error);
             AddValidationRule(() => TableName, () => this, x => !string.IsNullOrEmpty(x.TableName),
                 x => Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat, ValidationSeverity.Error);
