@@ -121,5 +121,12 @@ namespace CentralServer
         /// A directory of a server's storage where the server writes its recordings.
         /// </summary>
         StorageDirectory = 900,
+        /// How a data source's text is read into records, and the time-series database they go to.
+        /// </summary>
+        DataSourceProfile = 1200,
+        /// <summary>
+        /// A time-series database the servers keep records in.
+        /// </summary>
+        TimeSeriesDatabase = 1201,
     }
 }

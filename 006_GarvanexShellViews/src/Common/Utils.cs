@@ -59,6 +59,9 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.GsmModem, () => new DetailViews.GsmModem.GsmModemView() },
             { CSObjectTypes.ExternalDatabase, () => new DetailViews.ExternalDatabase.ExternalDatabaseView() },
             { CSObjectTypes.Indicator, () => new DetailViews.Indicator.IndicatorView() },
+            { CSObjectTypes.DataSource, () => new DetailViews.DataSource.DataSourceView() },
+            { CSObjectTypes.DataSourceProfile, () => new DetailViews.DataSourceProfile.DataSourceProfileView() },
+            { CSObjectTypes.TimeSeriesDatabase, () => new DetailViews.TimeSeriesDatabase.TimeSeriesDatabaseView() },
         };
 
         public static bool HasEditor(CSObjectTypes objectType)
