@@ -1,11 +1,9 @@
 using Garvanex.Controls;
 using Garvanex.Controls.Controls;
-using Garvanex.Controls.Grid;
 using Garvanex.Infrastructure.Extensions;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.UserControls;
-using Garvanex.Shell.Views.Editors;
 using Garvanex.Views;
 using System;
 using System.Linq;
