@@ -31,6 +31,11 @@ namespace Garvanex.D2D.VideoOverlay
             Items.Add(shape);
             return shape;
         }
+
+        /// <summary>
+        /// The zones, lines and counters drawn over the video.
+        /// </summary>
+        public VideoOverlayScene Scene { get; } = new VideoOverlayScene();
     }
 
     /// <summary>

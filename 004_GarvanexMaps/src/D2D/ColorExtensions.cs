@@ -17,5 +17,13 @@ namespace Garvanex.D2D
         {
             return new System.Windows.Media.Matrix(matrix.M11, matrix.M12, matrix.M21, matrix.M22, matrix.M31, matrix.M32);
         }
+
+        /// <summary>
+        /// The renderer's colour as a GDI+ colour, alpha kept.
+        /// </summary>
+        public static System.Drawing.Color ToColor(this SharpDX.Color color)
+        {
+            return System.Drawing.Color.FromArgb(color.A, color.R, color.G, color.B);
+        }
     }
 }

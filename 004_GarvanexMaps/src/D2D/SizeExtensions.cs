@@ -35,5 +35,36 @@ namespace Garvanex.D2D
         {
             return new System.Windows.Size(relative.Width * size.Width, relative.Height * size.Height);
         }
+
+        /// <summary>
+        /// A point in a size's units as fractions (0..1) of the size; the inverse of ToAbsolute.
+        /// </summary>
+        public static System.Windows.Point ToRelative(this System.Windows.Point absolute, System.Windows.Size size)
+        {
+            return new System.Windows.Point(absolute.X / size.Width, absolute.Y / size.Height);
+        }
+
+        /// <summary>
+        /// A size in another size's units as fractions (0..1) of it; the inverse of ToAbsolute.
+        /// </summary>
+        public static System.Windows.Size ToRelative(this System.Windows.Size absolute, System.Windows.Size size)
+        {
+            return new System.Windows.Size(absolute.Width / size.Width, absolute.Height / size.Height);
+        }
+
+        public static SharpDX.Vector2 ToVector2(this System.Windows.Point point)
+        {
+            return new SharpDX.Vector2((float)point.X, (float)point.Y);
+        }
+
+        public static SharpDX.Size2F ToSize2F(this System.Windows.Size size)
+        {
+            return new SharpDX.Size2F((float)size.Width, (float)size.Height);
+        }
+
+        public static System.Windows.Size ToSize(this SharpDX.Size2F size)
+        {
+            return new System.Windows.Size(size.Width, size.Height);
+        }
     }
 }

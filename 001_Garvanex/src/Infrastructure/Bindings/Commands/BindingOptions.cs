@@ -31,5 +31,13 @@ namespace Garvanex.Infrastructure.Bindings.Commands
         /// As Enabled: the binding only sets the control from the command's state.
         /// </summary>
         SetControlOnly = Enabled | 64,
+        /// <summary>
+        /// A click runs the command; the control does not follow the command's state.
+        /// </summary>
+        AttachOnly = 128,
+        /// <summary>
+        /// As Enabled: a click runs the command while it can run.
+        /// </summary>
+        ExecuteOnClick = Enabled | 256,
     }
 }

@@ -8,7 +8,6 @@ using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Tools;
 using Garvanex.Controls;
 using System.ComponentModel;
-using Garvanex.Infrastructure.Events.PubSubEvent;
 using Garvanex.Controls.Controls;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Controls.Layouts;

@@ -142,5 +142,13 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             channel.DataSourceId = _dataSourceId;
             channel.DataId = _dataId;
         }
+
+        /// <summary>
+        /// Takes the shape out of the editor's scene (the delete button of its properties panel).
+        /// </summary>
+        public void RemoveItem(VideoOverlayItem item)
+        {
+            _controller.Scene.Items.Remove(item);
+        }
     }
 }

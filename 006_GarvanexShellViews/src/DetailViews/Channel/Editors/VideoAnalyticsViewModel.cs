@@ -1,32 +1,23 @@
 using System;
 using System.Linq;
 using System.Windows;
-using CentralServerClient;
-using CentralServerClient.Data;
 using Garvanex.Controls;
 using Garvanex.Controls.Controls;
 using Garvanex.D2D;
-using Garvanex.D2D.Engine;
-using Garvanex.D2D.Utililities;
-using Garvanex.D2D.VideoDevice.VideoCloudClient;
 using Garvanex.D2D.VideoOverlay;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Tools;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Properties;
-using ManagedModels.Serialization;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SharpDX;
-using ActiveVmsDevice = CentralServerClient.Serialization.ActiveVmsDevice;
 using Point = System.Windows.Point;
 using Size = System.Windows.Size;
 using Garvanex.Shell.Views.DetailViews.Channel.Editors;
-using Garvanex.D2D.VideoOverlay.Commands;
 
 using System.Dynamic;
-using Garvanex.D2D.Utililities.UiProperties;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 
@@ -177,7 +168,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
     /// <summary>
     /// On-screen counter whose title always follows its linked resource.
     /// </summary>
-    class GarvanexCounter : Counter, IUiPropertiesProvider
+    class GarvanexCounter : Garvanex.D2D.VideoOverlay.Counter, IUiPropertiesProvider
     {
         private int _linkedResourceId;
         private IUiProperties _uiProperties;
