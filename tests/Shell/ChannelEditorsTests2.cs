@@ -1,0 +1,93 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows;
+using System.Windows.Forms;
+using CentralServer;
+using DevExpress.XtraEditors;
+using Garvanex.D2D.VideoOverlay;
+using Garvanex.Shell;
+using Garvanex.Shell.Views.DetailViews.Channel.Editors;
+using Xunit;
+using Point = System.Windows.Point;
+
+namespace Garvanex.Tests.Shell
+{
+    /// <summary>
+    /// The properties panels of the shapes over a channel's video, bound to a shape in the overlay
+    /// editor's scene (a 640 x 480 frame) as the panel shows them beside the video.
+    /// </summary>
+    public class ChannelEditorsTests2 : StandInSessionTest
+    {
+        private readonly VideoAnalyticsController _controller = new VideoAnalyticsController();
+        private readonly VideoAnalyticsViewModel _editor;
+
+        public ChannelEditorsTests2()
+        {
+            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
+            if (Garvanex.Controls.UiGlobals.ImageStore16 == null)
+            {
+                Program.LoadImageStores();
+            }
+
+            _controller.Scene.Bounds = new Rect(0, 0, 640, 480);
+            _editor = new VideoAnalyticsViewModel(new DeviceChannel { Title = "Gate" }, _controller, new VideoOverlayItemType[0], new string[0]);
+        }
+
+        /// <summary>
+        /// The shell's shape class of the name (the editor's classes are the shell's own), made
+        /// with its arguments.
+        /// </summary>
+        private static object Create(string name, params object[] args)
+        {
+            var type = typeof(VideoAnalyticsViewModel).Assembly.GetType("Garvanex.Shell.Views.DetailViews.Channel.Editors." + name, true);
+            return Activator.CreateInstance(type, args);
+        }
+
+        private static object Get(object target, string property)
+        {
+            return target.GetType().GetProperty(property, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly).GetValue(target);
+        }
+
+        private static T Find<T>(Control view, string name) where T : Control
+        {
+            return (T)view.Controls.Find(name, true).Single();
+        }
+
+        [Fact]
+        public void ZoneEditedInItsPanelTakesSecondsAsMillisecondsKeepsItsColourAndTitleAndIsDeleted()
+        {
+            var zone = (VideoOverlayItem)Create("GarvanexPolygon");
+            zone.GetType().GetProperty("DefaultTitle").SetValue(zone, "Zone 1");
+            zone.Title = "Zone 1";
+            ((Polygon)zone).BackColor = new SharpDX.Color(10, 20, 30, 128);
+            _controller.Scene.Items.Add(zone);
+            zone.GetType().GetProperty("RelativePoints").SetValue(zone, new[] { new Point(0, 0), new Point(0.5, 0), new Point(0.5, 0.5) });
+
+            var view = new PolygonPropertiesView { ViewModel = Create("GarvanexPolygonUiProperties", zone, _editor) };
+            using (var form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                Application.DoEvents();
+
+                // 2.5 s present, 1 s absent, half the colour's opacity; a blank title.
+                Find<SpinEdit>(view, "_objectPresenceTime").EditValue = 2.5m;
+                Find<SpinEdit>(view, "_objectAbsenseTime").EditValue = 1.25m;
+                Find<TrackBarControl>(view, "_opacity").EditValue = 51;
+                view.Validate();
+                ((IUiProperties)view.ViewModel).GetType().GetProperty("Title").SetValue(view.ViewModel, "  ");
+
+                Assert.Equal(2500, Get(zone, "ObjectPresenceTime"));
+                Assert.Equal(1250, Get(zone, "ObjectAbsenceTime"));
+                Assert.Equal(new SharpDX.Color(10, 20, 30, 51), ((Polygon)zone).BackColor);
+                Assert.Equal("Zone 1", zone.Title);
+                Assert.Equal(new[] { new Point(0, 0), new Point(320, 0), new Point(320, 240) }, ((Polygon)zone).Points);
+
+                Find<Control>(view, "_delete").GetType().GetMethod("PerformClick").Invoke(Find<Control>(view, "_delete"), null);
+                Assert.Empty(_controller.Scene.Items);
+                Assert.Null(zone.SceneData);
+            }
+        }
+    }
+}
