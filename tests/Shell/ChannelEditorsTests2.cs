@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using CentralServer;
 using DevExpress.XtraEditors;
 using Garvanex.D2D.VideoOverlay;
+using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell;
 using Garvanex.Shell.Views.DetailViews.Channel.Editors;
 using Xunit;
@@ -87,6 +88,62 @@ namespace Garvanex.Tests.Shell
                 Find<Control>(view, "_delete").GetType().GetMethod("PerformClick").Invoke(Find<Control>(view, "_delete"), null);
                 Assert.Empty(_controller.Scene.Items);
                 Assert.Null(zone.SceneData);
+            }
+        }
+
+        [Fact]
+        public void PosReceiptSettingsEditedInTheirPanelAreWrittenToTheChannel()
+        {
+            var channel = new DeviceChannel { Title = "Till", DataSourceId = 0, DataId = "T1" };
+            channel.SetPosOverlayConfig(new PosOverlayConfig { LineCount = 5, LineTimeout = 10, TextColor = System.Drawing.Color.White.ToArgb() });
+            _editor.LoadPosConfig(channel);
+            var settings = typeof(VideoAnalyticsViewModel).GetProperty("PosOutput", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_editor);
+
+            var view = new PosOutputPropertiesView { ViewModel = settings };
+            using (var form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                Application.DoEvents();
+
+                ((Garvanex.Controls.UserControls.GarvanexTextBox)view.Controls.Find("_lineCount", true).Single()).TextEdit.EditValue = "8";
+                ((Garvanex.Controls.UserControls.GarvanexTextBox)view.Controls.Find("_timeout", true).Single()).TextEdit.EditValue = "30";
+                ((Garvanex.Controls.UserControls.GarvanexTextBox)view.Controls.Find("_dataId", true).Single()).TextEdit.EditValue = "T2";
+                view.Validate();
+            }
+
+            _editor.UpdatePosConfig(channel);
+            var config = channel.GetPosOverlayConfig();
+            Assert.Equal(8, config.LineCount);
+            Assert.Equal(30, config.LineTimeout);
+            Assert.Equal(System.Drawing.Color.White.ToArgb(), config.TextColor);
+            Assert.Equal("T2", channel.DataId);
+        }
+
+        [Fact]
+        public void CounterTakesItsLinkedResourcesTitleAndShowsItsNameAsTheEmptyLabel()
+        {
+            var door = Add(new DeviceChannel { Title = "Door cam" });
+            var counter = (Counter)Create("GarvanexCounter");
+            _controller.Scene.Items.Add(counter);
+            var properties = Create("GarvanexCounterUiProperties", counter, _editor);
+
+            var view = new CounterPropertiesView { ViewModel = properties };
+            using (var form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                Application.DoEvents();
+
+                properties.GetType().GetProperty("LinkedResourceId").SetValue(properties, door.Id);
+                Find<CheckEdit>(view, "_textCheckEdit").EditValue = true;
+                Find<TrackBarControl>(view, "_opacity").EditValue = 102;
+                view.Validate();
+
+                Assert.Equal(door.Id.FormatWith(Globals.Formatters.ResourceDisplayNameFormatter), counter.Title);
+                Assert.True(counter.IsLabelSet);
+                Assert.Equal(102, counter.ForeColor.A);
+                Assert.Equal("Door cam" + Environment.NewLine + "#####", counter.GetDisplayText());
             }
         }
     }

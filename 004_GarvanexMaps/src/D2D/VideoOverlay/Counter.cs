@@ -23,6 +23,9 @@ namespace Garvanex.D2D.VideoOverlay
             Size = other.Size;
             IsLabelSet = other.IsLabelSet;
             Label = other.Label;
+            ForeColor = other.ForeColor;
+            FontName = other.FontName;
+            FontSize = other.FontSize;
         }
 
         /// <summary>
@@ -38,6 +41,18 @@ namespace Garvanex.D2D.VideoOverlay
         public bool IsLabelSet { get; set; }
 
         public string Label { get; set; }
+
+        /// <summary>
+        /// The text's colour; its alpha is the text's opacity.
+        /// </summary>
+        public SharpDX.Color ForeColor { get; set; } = SharpDX.Color.White;
+
+        public string FontName { get; set; } = "Arial";
+
+        /// <summary>
+        /// In points.
+        /// </summary>
+        public float FontSize { get; set; } = 12;
 
         public virtual object Clone()
         {

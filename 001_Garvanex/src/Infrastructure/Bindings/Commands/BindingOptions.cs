@@ -39,5 +39,9 @@ namespace Garvanex.Infrastructure.Bindings.Commands
         /// As Enabled: a click runs the command while it can run.
         /// </summary>
         ExecuteOnClick = Enabled | 256,
+        /// <summary>
+        /// As Enabled: the button starts the command (a picker dialog) while it can run.
+        /// </summary>
+        InitiateCommand = Enabled | 512,
     }
 }

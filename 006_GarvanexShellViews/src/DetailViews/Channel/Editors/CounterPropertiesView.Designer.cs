@@ -41,7 +41,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 			this._fontSize = new Garvanex.Controls.UserControls.GarvanexTextBox();
 			this.garvanexTableLayoutPanel1 = new Garvanex.Controls.Layouts.GarvanexTableLayoutPanel();
 			this._changeLinkedResource = new Garvanex.Controls.Controls.GarvanexSimpleButton();
-			this._resourceId = new Garvanex.Controls.Controls.GarvanexIconTextEdit();
+			this._resourceId = new Garvanex.Controls.Editors.CustomIconTextEdit.CustomIconTextEditControl();
 			this._opacityLabel = new Garvanex.Controls.Controls.GarvanexLabel();
 			this._colorLabel = new Garvanex.Controls.Controls.GarvanexLabel();
 			this._textLabel = new Garvanex.Controls.Controls.GarvanexLabel();

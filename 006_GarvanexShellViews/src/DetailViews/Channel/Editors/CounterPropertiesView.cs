@@ -8,12 +8,8 @@ using Garvanex.Controls.Helpers;
 using Garvanex.Infrastructure.Utililities;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
-using Garvanex.Controls.Const;
-using Garvanex.Infrastructure.Components;
-using Garvanex.Infrastructure.Modelling;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Shell.Services;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 {

@@ -33,9 +33,6 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
         private readonly VideoAnalyticsController _controller;
         private readonly List<IVideoOverlaysSource> _sources = new List<IVideoOverlaysSource>();
         private List<IVideoOverlaysSource> _loadedSources = new List<IVideoOverlaysSource>();
-        private PosOverlayConfig _posConfig;
-        private int _dataSourceId;
-        private string _dataId;
 
         /// <param name="channel">The channel whose video is edited.</param>
         /// <param name="controller">The scene of the editor's view.</param>
@@ -131,17 +128,20 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
         /// </summary>
         public void LoadPosConfig(DeviceChannel channel)
         {
-            _posConfig = channel.GetPosOverlayConfig();
-            _dataSourceId = channel.DataSourceId;
-            _dataId = channel.DataId;
+            PosOutput = new GarvanexPosOutputUiProperties(channel.GetPosOverlayConfig(), channel.DataSourceId, channel.DataId);
         }
 
         public void UpdatePosConfig(DeviceChannel channel)
         {
-            channel.SetPosOverlayConfig(_posConfig);
-            channel.DataSourceId = _dataSourceId;
-            channel.DataId = _dataId;
+            channel.SetPosOverlayConfig(PosOutput.Config);
+            channel.DataSourceId = PosOutput.DataSourceId;
+            channel.DataId = PosOutput.DataId;
         }
+
+        /// <summary>
+        /// The POS receipts' settings the editor's properties panel shows; set by LoadPosConfig.
+        /// </summary>
+        internal GarvanexPosOutputUiProperties PosOutput { get; private set; }
 
         /// <summary>
         /// Takes the shape out of the editor's scene (the delete button of its properties panel).
