@@ -9,6 +9,7 @@ using Garvanex.D2D.VideoOverlay;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell;
 using Garvanex.Shell.Views.DetailViews.Channel.Editors;
+using Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlerElements.Editors;
 using Xunit;
 using Point = System.Windows.Point;
 
@@ -144,6 +145,33 @@ namespace Garvanex.Tests.Shell
                 Assert.True(counter.IsLabelSet);
                 Assert.Equal(102, counter.ForeColor.A);
                 Assert.Equal("Door cam" + Environment.NewLine + "#####", counter.GetDisplayText());
+            }
+        }
+
+        [Fact]
+        public void MessageHandlerConditionEditedInTheValueEditorIsWrittenOnApplyOnlyWhenItsRegexIsValid()
+        {
+            var condition = new VMSManagedDevices.Serialization.Data.Condition { Name = "Topic", XPath = "//Topic/text()", Statement = "Motion" };
+            var viewModel = new ValueEditorViewModel(condition, false, null);
+            var view = new ValueEditorView { ViewModel = viewModel };
+            using (var form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                Application.DoEvents();
+
+                // A pattern that is not a regular expression is refused.
+                Find<MemoEdit>(view, "_expression").EditValue = "Motion(";
+                ((Garvanex.Controls.UserControls.GarvanexCheckBox)view.Controls.Find("_isRegExp", true).Single()).Edit.EditValue = true;
+                Find<SimpleButton>(view, "_apply").PerformClick();
+                Assert.Equal("Motion", condition.Statement);
+                Assert.False(condition.IsRegexp);
+
+                Find<MemoEdit>(view, "_expression").EditValue = "Motion.*";
+                Find<SimpleButton>(view, "_apply").PerformClick();
+                Assert.Equal("Motion.*", condition.Statement);
+                Assert.True(condition.IsRegexp);
+                Assert.False(viewModel.IsChanged);
             }
         }
     }

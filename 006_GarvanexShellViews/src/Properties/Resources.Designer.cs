@@ -590,8 +590,6 @@ namespace Garvanex.Shell.Properties
         public static string LayoutTemplateView_Text => ResourceManager.GetString(nameof(LayoutTemplateView_Text), Culture);
         public static string LayoutTemplateDetailViewModel_SelectionText_Format => ResourceManager.GetString(nameof(LayoutTemplateDetailViewModel_SelectionText_Format), Culture);
         public static string GarvanexCounterUiProperties_Type_Counter => ResourceManager.GetString(nameof(GarvanexCounterUiProperties_Type_Counter), Culture);
-        public static string GarvanexCounterUiProperties_SelectResource_Caption => ResourceManager.GetString(nameof(GarvanexCounterUiProperties_SelectResource_Caption), Culture);
         public static string GarvanexPosOutputUiProperties_Type_PosOutput => ResourceManager.GetString(nameof(GarvanexPosOutputUiProperties_Type_PosOutput), Culture);
-        public static string GarvanexPosOutputUiProperties_SelectDataSource_Caption => ResourceManager.GetString(nameof(GarvanexPosOutputUiProperties_SelectDataSource_Caption), Culture);
     }
 }

@@ -5,6 +5,7 @@ using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Tools;
 using Garvanex.Shell.Properties;
+using Garvanex.Shell.Views.Common;
 using SharpDX;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
@@ -22,14 +23,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             Owner = owner;
 
             this.SetCommand(x => x.DeleteCommand, new HardCommand(() => videoAnalyticsViewModel.RemoveItem(owner)));
-            this.SetCommand(x => x.SelectResourceIdCommand, new HardCommand(() =>
-            {
-                var id = LinkedResourcePicker.Pick(LinkedResourceId, x => true, Resources.GarvanexCounterUiProperties_SelectResource_Caption);
-                if (id.HasValue)
-                {
-                    LinkedResourceId = id.Value;
-                }
-            }));
+            this.SetCommand(x => x.SelectResourceIdCommand, Utils.CreateSelectResourceCommand<Resource>(() => LinkedResourceId, x => LinkedResourceId = x, true));
         }
 
         public ICommand DeleteCommand { get; private set; }

@@ -3,6 +3,7 @@ using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Tools;
 using Garvanex.Shell.Properties;
+using Garvanex.Shell.Views.Common;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 {
@@ -23,14 +24,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             _dataSourceId = dataSourceId;
             _dataId = dataId;
 
-            this.SetCommand(x => x.ChangeDataSourceCommand, new HardCommand(() =>
-            {
-                var id = LinkedResourcePicker.Pick(DataSourceId, x => x.Type == ResourceType.DataSource, Resources.GarvanexPosOutputUiProperties_SelectDataSource_Caption);
-                if (id.HasValue)
-                {
-                    DataSourceId = id.Value;
-                }
-            }));
+            this.SetCommand(x => x.ChangeDataSourceCommand, Utils.CreateSelectResourceCommand<CentralServer.DataSource>(() => DataSourceId, x => DataSourceId = x, true));
         }
 
         /// <summary>

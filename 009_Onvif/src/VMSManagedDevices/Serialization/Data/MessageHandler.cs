@@ -52,5 +52,15 @@ namespace VMSManagedDevices.Serialization.Data
         public string XPath { get; set; }
 
         public string Statement { get; set; }
+
+        /// <summary>
+        /// Statement is a regular expression the value must match rather than equal.
+        /// </summary>
+        public bool IsRegexp { get; set; }
+
+        /// <summary>
+        /// The value is compared with Statement with its letters' case.
+        /// </summary>
+        public bool IsCaseSensitive { get; set; }
     }
 }

@@ -4,7 +4,6 @@ using Garvanex.Controls.Editors;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Helpers.StyleControllers;
 using Garvanex.Controls.Layouts;
-using Garvanex.Controls.Shapes;
 using Garvanex.Controls.UserControls;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlerElements.Editors
@@ -57,7 +56,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlerE
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AttributeEditorView));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ValueEditorView));
 			this._expressionWrapper = new GarvanexWrapper();
 			this._expression = new GarvanexMemoEdit();
 			this._xPathWrapper = new GarvanexWrapper();
