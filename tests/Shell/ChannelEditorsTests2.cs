@@ -10,6 +10,8 @@ using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell;
 using Garvanex.Shell.Views.DetailViews.Channel.Editors;
 using Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlerElements.Editors;
+using Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers;
+using VMSManagedDevices.Serialization.Data;
 using Xunit;
 using Point = System.Windows.Point;
 
@@ -172,6 +174,32 @@ namespace Garvanex.Tests.Shell
                 Assert.Equal("Motion.*", condition.Statement);
                 Assert.True(condition.IsRegexp);
                 Assert.False(viewModel.IsChanged);
+            }
+        }
+
+        [Fact]
+        public void ConditionAppliedOnTheMappingPageChangesThePageAndIsSavedToTheHandler()
+        {
+            var handler = new MessageHandler { Name = "Motion", Type = MessageHandlerType.Condition };
+            handler.Conditions.Add(new VMSManagedDevices.Serialization.Data.Condition { Name = "Topic", XPath = "//Topic/text()", Statement = "Motion" });
+            var page = new MappingPageViewModel(new MessageHandlerViewModel(handler, null));
+            page.Load();
+
+            var view = new MappingPageView { ViewModel = page };
+            using (var form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                Application.DoEvents();
+
+                Find<ListBox>(view, "_conditions").SelectedIndex = 0;
+                Find<MemoEdit>(view, "_expression").EditValue = "Tamper";
+                Find<SimpleButton>(view, "_apply").PerformClick();
+
+                Assert.True(page.IsChanged);
+                Assert.Equal("Motion", handler.Conditions.Single().Statement);
+                page.Save();
+                Assert.Equal("Tamper", handler.Conditions.Single().Statement);
             }
         }
     }

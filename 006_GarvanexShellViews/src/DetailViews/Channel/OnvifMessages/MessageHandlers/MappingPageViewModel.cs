@@ -1,7 +1,6 @@
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings;
-using Garvanex.Infrastructure.Validation.DomainValidation;
-using Garvanex.Shell.Globals;
+using static Garvanex.Shell.Globals;
 using Garvanex.Shell.Properties;
 using Garvanex.Views;
 using System.Linq.Expressions;
