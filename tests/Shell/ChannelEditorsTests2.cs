@@ -8,7 +8,9 @@ using DevExpress.XtraEditors;
 using Garvanex.D2D.VideoOverlay;
 using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell;
+using Garvanex.Shell.Data.VideoAnalytics;
 using Garvanex.Shell.Views.DetailViews.Channel.Editors;
+using Garvanex.Shell.Views.DetailViews.Channel.Editors.Elements;
 using Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlerElements.Editors;
 using Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers;
 using VMSManagedDevices.Serialization.Data;
@@ -201,6 +203,49 @@ namespace Garvanex.Tests.Shell
                 page.Save();
                 Assert.Equal("Tamper", handler.Conditions.Single().Statement);
             }
+        }
+
+        private class Zone : IRuleSource
+        {
+            public ItemType ItemType => ItemType.Zone;
+
+            public string Title => "Entrance";
+
+            public ImageType ImageType => ImageType.LoiteringPolygon;
+        }
+
+        [Fact]
+        public void ZoneRuleOffersOnlyZoneEventsTakesItsClassesAndNeedsAnEvent()
+        {
+            EventId.Events.Clear();
+            EventId.Events.Add(new EventId(1, "Line crossed", ZoneType.Line));
+            EventId.Events.Add(new EventId(2, "Zone entered", ZoneType.Zone));
+            var editor = new VideoAnalyticsViewModel(new DeviceChannel { Title = "Gate" }, _controller, new VideoOverlayItemType[0], new[] { "Person", "Car" });
+            var rule = new GarvanexRule(new Zone(), editor) { Title = "Entry" };
+            editor.Rules.Add(rule);
+
+            var view = new RulePropertiesView { ViewModel = rule };
+            using (var form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                Application.DoEvents();
+
+                var events = (System.Collections.IEnumerable)((Garvanex.Controls.UserControls.GarvanexLookupEditBox2)view.Controls.Find("_eventId", true).Single()).LookUpEdit.Properties.DataSource;
+                Assert.Equal(new[] { "Zone entered" }, events.Cast<ILookupEntry>().Select(x => x.Text).ToArray());
+
+                Assert.False(rule.Validate());
+                ((Garvanex.Controls.UserControls.GarvanexLookupEditBox2)view.Controls.Find("_eventId", true).Single()).LookUpEdit.EditValue = 2;
+                ((Garvanex.Shell.Views.Common.TokenEdit.TokenEditButtonBox)view.Controls.Find("_classes", true).Single()).SelectedItems = new[] { "Car" };
+                Assert.Equal(2, rule.EventId);
+                Assert.Equal(new[] { "Car" }, rule.Classes);
+                Assert.True(rule.Validate());
+
+                Find<SimpleButton>(view, "_delete").PerformClick();
+                Assert.Empty(editor.Rules);
+            }
+
+            EventId.Events.Clear();
         }
     }
 }

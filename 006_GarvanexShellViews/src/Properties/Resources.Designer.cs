@@ -591,5 +591,6 @@ namespace Garvanex.Shell.Properties
         public static string LayoutTemplateDetailViewModel_SelectionText_Format => ResourceManager.GetString(nameof(LayoutTemplateDetailViewModel_SelectionText_Format), Culture);
         public static string GarvanexCounterUiProperties_Type_Counter => ResourceManager.GetString(nameof(GarvanexCounterUiProperties_Type_Counter), Culture);
         public static string GarvanexPosOutputUiProperties_Type_PosOutput => ResourceManager.GetString(nameof(GarvanexPosOutputUiProperties_Type_PosOutput), Culture);
+        public static string GarvanexRule_Type_Rule => ResourceManager.GetString(nameof(GarvanexRule_Type_Rule), Culture);
     }
 }

@@ -43,5 +43,9 @@ namespace Garvanex.Infrastructure.Bindings.Commands
         /// As Enabled: the button starts the command (a picker dialog) while it can run.
         /// </summary>
         InitiateCommand = Enabled | 512,
+        /// <summary>
+        /// As Enabled: a click validates the focused editor's value before the command runs.
+        /// </summary>
+        ValidateValueStack = Enabled | 1024,
     }
 }

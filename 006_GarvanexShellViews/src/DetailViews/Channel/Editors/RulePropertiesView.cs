@@ -4,8 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Garvanex.Controls;
 using Garvanex.Controls.Controls;
-using Garvanex.Controls.Editors.CustomDevExpressEditors;
-using Garvanex.Controls.Extensions;
 using Garvanex.Controls.Helpers;
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings;

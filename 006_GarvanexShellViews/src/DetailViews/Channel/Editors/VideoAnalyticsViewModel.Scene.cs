@@ -150,5 +150,10 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
         {
             _controller.Scene.Items.Remove(item);
         }
+
+        /// <summary>
+        /// The analytics rules of the scene's lines and zones.
+        /// </summary>
+        public System.ComponentModel.BindingList<Elements.GarvanexRule> Rules { get; } = new System.ComponentModel.BindingList<Elements.GarvanexRule>();
     }
 }
