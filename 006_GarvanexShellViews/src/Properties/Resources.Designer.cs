@@ -596,5 +596,8 @@ namespace Garvanex.Shell.Properties
         public static string ItemsTableView_ColumnAlias => ResourceManager.GetString(nameof(ItemsTableView_ColumnAlias), Culture);
         public static string ItemsTableView_DataType => ResourceManager.GetString(nameof(ItemsTableView_DataType), Culture);
         public static string ItemsTableView_TableName => ResourceManager.GetString(nameof(ItemsTableView_TableName), Culture);
+        public static string GarvanexCounterUiProperties_Type_Counter => ResourceManager.GetString(nameof(GarvanexCounterUiProperties_Type_Counter), Culture);
+        public static string GarvanexPosOutputUiProperties_Type_PosOutput => ResourceManager.GetString(nameof(GarvanexPosOutputUiProperties_Type_PosOutput), Culture);
+        public static string GarvanexRule_Type_Rule => ResourceManager.GetString(nameof(GarvanexRule_Type_Rule), Culture);
     }
 }

@@ -19,6 +19,11 @@ namespace Garvanex.Infrastructure.Tools
         public event EventHandler<ControlMessageEventArgs> ControlMessageFilter;
 
         /// <summary>
+        /// While false, presses pass unwatched.
+        /// </summary>
+        public bool IsEnabled { get; set; } = true;
+
+        /// <summary>
         /// The editor whose presses outside are watched; the handler stops with the owner's disposal.
         /// </summary>
         public Control Owner
@@ -48,7 +53,7 @@ namespace Garvanex.Infrastructure.Tools
                 return false;
             }
 
-            if (_owner == null || !_owner.Visible || !_owner.IsHandleCreated)
+            if (!IsEnabled || _owner == null || !_owner.Visible || !_owner.IsHandleCreated)
             {
                 return false;
             }

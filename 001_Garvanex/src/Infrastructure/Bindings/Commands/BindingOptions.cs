@@ -31,5 +31,21 @@ namespace Garvanex.Infrastructure.Bindings.Commands
         /// As Enabled: the binding only sets the control from the command's state.
         /// </summary>
         SetControlOnly = Enabled | 64,
+        /// <summary>
+        /// A click runs the command; the control does not follow the command's state.
+        /// </summary>
+        AttachOnly = 128,
+        /// <summary>
+        /// As Enabled: a click runs the command while it can run.
+        /// </summary>
+        ExecuteOnClick = Enabled | 256,
+        /// <summary>
+        /// As Enabled: the button starts the command (a picker dialog) while it can run.
+        /// </summary>
+        InitiateCommand = Enabled | 512,
+        /// <summary>
+        /// As Enabled: a click validates the focused editor's value before the command runs.
+        /// </summary>
+        ValidateValueStack = Enabled | 1024,
     }
 }
