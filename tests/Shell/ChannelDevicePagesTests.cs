@@ -72,7 +72,7 @@ namespace Garvanex.Tests.Shell
                 {
                     foreach (var dialog in Application.OpenForms.OfType<ViewDialog>().ToList())
                     {
-                        if (dialog.Control is ListBox list)
+                        if (dialog.Control is Garvanex.Views.ViewWrapper { View: ListBox list })
                         {
                             list.SelectedItem = list.Items.Cast<object>().Single(x => list.GetItemText(x) == "Central server");
                             dialog.DialogResult = DialogResult.OK;
