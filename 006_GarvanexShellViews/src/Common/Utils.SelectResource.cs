@@ -72,9 +72,7 @@ namespace Garvanex.Shell.Views.Common
             {
                 var current = id;
                 list.HandleCreated += (s, e) => list.SelectedItem = items.FirstOrDefault(x => x.Id == current);
-                // The wrapper gives the dialog its OK and Cancel buttons.
-                var view = new Garvanex.Views.ViewWrapper { View = list, ViewHeaderControlMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Selectable };
-                if (!DialogUtils.ShowDialogView(view) || !(list.SelectedItem is ResourceItem selected))
+                if (!ShowSelectableDialog(list) || !(list.SelectedItem is ResourceItem selected))
                 {
                     return false;
                 }
@@ -82,6 +80,15 @@ namespace Garvanex.Shell.Views.Common
                 id = selected.Id;
                 return true;
             }
+        }
+
+        /// <summary>
+        /// Shows a plain control (a list, a text box) in a dialog with OK and Cancel; true for OK.
+        /// </summary>
+        internal static bool ShowSelectableDialog(Control control)
+        {
+            var view = new Garvanex.Views.ViewWrapper { View = control, ViewHeaderControlMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Selectable };
+            return DialogUtils.ShowDialogView(view);
         }
 
         internal sealed class ResourceItem

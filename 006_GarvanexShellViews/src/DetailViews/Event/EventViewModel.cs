@@ -121,7 +121,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                 list.Format += (s, e) => e.Value = ((EventTypes)e.ListItem).GetDisplayName();
                 var current = EventType;
                 list.HandleCreated += (s, e) => list.SelectedItem = current;
-                if (DialogUtils.ShowDialogView(list) && list.SelectedItem is EventTypes selected)
+                if (Common.Utils.ShowSelectableDialog(list) && list.SelectedItem is EventTypes selected)
                 {
                     EventType = selected;
                 }

@@ -33,7 +33,7 @@ namespace Garvanex.Shell
             // Back on the window thread: the code is typed into a plain text box.
             using (var code = new TextBox { Dock = DockStyle.Top, Width = 200 })
             {
-                if (!DialogUtils.ShowDialogView(code) || string.IsNullOrWhiteSpace(code.Text))
+                if (!Views.Common.Utils.ShowSelectableDialog(code) || string.IsNullOrWhiteSpace(code.Text))
                 {
                     return null;
                 }
