@@ -20,6 +20,7 @@ namespace Garvanex.Shell.Views.DetailViews
         private readonly Panel _pageHost;
         private readonly List<KeyValuePair<PageViewType, ViewInfo>> _pages = new List<KeyValuePair<PageViewType, ViewInfo>>();
         private bool _isPagesCreated;
+        private bool _isRefreshQueued;
 
         public BaseObjectView()
         {
@@ -99,7 +100,7 @@ namespace Garvanex.Shell.Views.DetailViews
         protected override void BindViewModel()
         {
             CreatePages();
-            ShowPageList();
+            ShowPageList(GetShownPages());
             ((BaseObjectViewModel)ViewModel).StateChanged += ViewModel_StateChanged;
             base.BindViewModel();
         }
@@ -116,17 +117,26 @@ namespace Garvanex.Shell.Views.DetailViews
         /// </summary>
         private void ViewModel_StateChanged(object sender, EventArgs e)
         {
-            if (IsHandleCreated)
+            // State changes come in bursts: one refresh is queued for all of them.
+            if (IsHandleCreated && !_isRefreshQueued)
             {
+                _isRefreshQueued = true;
                 BeginInvoke(new MethodInvoker(RefreshPageList));
             }
         }
 
         private void RefreshPageList()
         {
-            if (!IsDisposed && !GetShownPages().SequenceEqual((IEnumerable<ViewInfo>)_pageList.DataSource ?? Enumerable.Empty<ViewInfo>()))
+            _isRefreshQueued = false;
+            if (IsDisposed)
             {
-                ShowPageList();
+                return;
+            }
+
+            var shown = GetShownPages();
+            if (!shown.SequenceEqual((IEnumerable<ViewInfo>)_pageList.DataSource ?? Enumerable.Empty<ViewInfo>()))
+            {
+                ShowPageList(shown);
             }
         }
 
@@ -140,10 +150,9 @@ namespace Garvanex.Shell.Views.DetailViews
         /// Lists the pages that are visible now; a page whose feature or state disables it is
         /// listed but not opened.
         /// </summary>
-        private void ShowPageList()
+        private void ShowPageList(List<ViewInfo> shown)
         {
             var viewModel = (BaseObjectViewModel)ViewModel;
-            var shown = GetShownPages();
             // Read before the list changes: a new data source selects its first page.
             var active = _pages.FirstOrDefault(x => x.Key == viewModel.ActiveViewType).Value;
             _pageList.DataSource = shown;
