@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
+using Garvanex.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.Common;
 using Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers;
@@ -33,7 +33,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlerE
 
             AddValidationRule(() => Name, () => this, x => !string.IsNullOrWhiteSpace(x.Name), x => Resources.GenericValidation_FieldMustContainValue_ErrorFormat);
             AddValidationRule(() => XPath, () => this, x => !string.IsNullOrWhiteSpace(x.XPath), x => Resources.GenericValidation_FieldMustContainValue_ErrorFormat);
-            AddValidationRule(() => Text, () => this, x => !x.IsRegexp || IsValidRegex(x.Text), x => Resources.GenericValidation_Field_NotValidRegexp_ErrorFormat);
+            AddValidationRule(() => Text, () => this, x => !x.IsRegexp || BoostRegex.QuickValidate(x.Text), x => Resources.GenericValidation_Field_NotValidRegexp_ErrorFormat);
 
             this.SetCommand(x => x.ApplyCommand, new HardCommand(ExecuteApplyCommand));
             this.SetCommand(x => x.CancelCommand, new HardCommand(ExecuteCancelCommand));
@@ -83,24 +83,6 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlerE
 
         [TrackChanges]
         public bool IsCaseSensitive { get; set; }
-
-        private static bool IsValidRegex(string pattern)
-        {
-            if (pattern == null)
-            {
-                return false;
-            }
-
-            try
-            {
-                Regex.Match(string.Empty, pattern);
-                return true;
-            }
-            catch (ArgumentException)
-            {
-                return false;
-            }
-        }
 
         private void Read()
         {
