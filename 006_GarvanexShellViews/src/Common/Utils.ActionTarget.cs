@@ -50,15 +50,7 @@ namespace Garvanex.Shell.Views.Common
         private static bool SelectActionTarget(ref IResource target, ActionTypes actionType, UseOption targetUse, IEnumerable<IResource> resources)
         {
             var types = Globals.CurrentSession.ActionTypeMap.GetValueOrDefault(actionType);
-            var offered = resources.Where(x => types != null && types.Contains(x.Type)).ToList();
-            var id = target?.Id ?? 0;
-            if (!SelectResource(ref id, offered, targetUse != UseOption.Required))
-            {
-                return false;
-            }
-
-            target = offered.FirstOrDefault(x => x.Id == id) ?? new Resource();
-            return true;
+            return SelectResource(ref target, resources.Where(x => types != null && types.Contains(x.Type)), targetUse != UseOption.Required);
         }
     }
 }

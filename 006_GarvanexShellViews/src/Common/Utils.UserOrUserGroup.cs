@@ -14,17 +14,7 @@ namespace Garvanex.Shell.Views.Common
         public static bool SelectUserOrUserGroup(ref IResource resource, bool allowNone)
         {
             var reader = Globals.CurrentSession.DataReader;
-            var resources = reader.GetCache<User>().Values.Cast<IResource>()
-                .Concat(reader.GetCache<UserGroup>().Values)
-                .ToList();
-            var id = resource?.Id ?? 0;
-            if (!SelectResource(ref id, resources, allowNone))
-            {
-                return false;
-            }
-
-            resource = resources.FirstOrDefault(x => x.Id == id) ?? new Resource { Id = 0 };
-            return true;
+            return SelectResource(ref resource, reader.GetCache<User>().Values.Cast<IResource>().Concat(reader.GetCache<UserGroup>().Values), allowNone);
         }
 
         /// <summary>

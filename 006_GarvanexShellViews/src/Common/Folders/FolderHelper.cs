@@ -51,13 +51,5 @@ namespace Garvanex.Shell.Views.Common.Folders
             var all = Globals.CurrentSession.DataReader.Cache.GetReadOnlyEntityMap<CentralServer.Folder>();
             return Utils.ShowPicker(ref folderId, folders.Select(x => new Utils.ResourceItem(x.Id, GetPath(x, all))).OrderBy(x => x.Title).ToList());
         }
-
-        /// <summary>
-        /// Lets the user pick one of the resources, by title, starting at the given one.
-        /// </summary>
-        public static bool SelectResource(ref int resourceId, IEnumerable<CentralServer.IResource> resources)
-        {
-            return Utils.ShowPicker(ref resourceId, resources.Select(x => new Utils.ResourceItem(x.Id, x.Title)).OrderBy(x => x.Title).ToList());
-        }
     }
 }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Data;
 using Garvanex.Data.Localization;
@@ -115,16 +114,11 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
         private void ExecuteSelectEventTypeCommand()
         {
-            var types = KnownPages.Keys.OrderBy(x => x.GetDisplayName()).ToList();
-            using (var list = new ListBox { Dock = DockStyle.Fill, Width = 300, Height = 300, FormattingEnabled = true, DataSource = types })
+            var types = KnownPages.Keys.OrderBy(x => x.GetDisplayName()).Select(x => new Common.Utils.ResourceItem((int)x, x.GetDisplayName())).ToList();
+            var id = (int)EventType;
+            if (Common.Utils.ShowPicker(ref id, types))
             {
-                list.Format += (s, e) => e.Value = ((EventTypes)e.ListItem).GetDisplayName();
-                var current = EventType;
-                list.HandleCreated += (s, e) => list.SelectedItem = current;
-                if (Common.Utils.ShowSelectableDialog(list) && list.SelectedItem is EventTypes selected)
-                {
-                    EventType = selected;
-                }
+                EventType = (EventTypes)id;
             }
         }
     }

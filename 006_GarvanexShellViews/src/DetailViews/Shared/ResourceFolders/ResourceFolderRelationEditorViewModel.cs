@@ -154,7 +154,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.ResourceFolders
             // Any resource but a folder may be linked into a folder.
             var resources = Globals.CurrentSession.DataReader.Cache.Items.OfType<IResource>().Where(x => !(x is CentralServer.Folder));
             var id = ResourceId;
-            if (FolderHelper.SelectResource(ref id, resources))
+            if (Common.Utils.SelectResource(ref id, resources, false))
             {
                 ResourceId = id;
                 Update();
