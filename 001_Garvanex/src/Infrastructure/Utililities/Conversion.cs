@@ -26,8 +26,7 @@ namespace Garvanex.Infrastructure.Utililities
         /// </summary>
         public static string GetMemberName<T>(System.Linq.Expressions.Expression<System.Func<T, object>> selector)
         {
-            var body = selector.Body is System.Linq.Expressions.UnaryExpression unary ? unary.Operand : selector.Body;
-            return ((System.Linq.Expressions.MemberExpression)body).Member.Name;
+            return ReflectionHelpers.GetPropertyName(selector);
         }
     }
 }
