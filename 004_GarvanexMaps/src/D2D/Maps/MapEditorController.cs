@@ -87,12 +87,17 @@ namespace Garvanex.D2D.Maps
 
         public Point SceneToClient(Point scene)
         {
-            return new Point((scene.X - Origin.X) * Scale, (scene.Y - Origin.Y) * Scale);
+            // Origin and Scale are computed on each read (a geo map projects its centre): read once.
+            var origin = Origin;
+            var scale = Scale;
+            return new Point((scene.X - origin.X) * scale, (scene.Y - origin.Y) * scale);
         }
 
         public Point ClientToScene(Point client)
         {
-            return new Point(client.X / Scale + Origin.X, client.Y / Scale + Origin.Y);
+            var origin = Origin;
+            var scale = Scale;
+            return new Point(client.X / scale + origin.X, client.Y / scale + origin.Y);
         }
 
         /// <summary>
