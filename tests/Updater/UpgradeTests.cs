@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Text.Json;
@@ -23,7 +21,7 @@ namespace Garvanex.Tests.Updater
         private const string Ticket = "ticket-42";
         private const string ServicePath = "api/updater";
         private const string PackagePath = "files/setup.exe";
-        private readonly UpdateService.Stub.UpdateService _service = new UpdateService.Stub.UpdateService(FreePort());
+        private readonly UpdateService.Stub.UpdateService _service = new UpdateService.Stub.UpdateService(OnvifServer.OnvifDeviceTests.FreePort());
         private readonly UpdaterData _data;
 
         public UpgradeTests()
@@ -54,15 +52,6 @@ namespace Garvanex.Tests.Updater
         {
             _service.Dispose();
             base.Dispose();
-        }
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         private UpgradeSystem CreateUpgrade(int phase = 2)
