@@ -19,6 +19,16 @@ namespace CentralServer
         /// </summary>
         public int DefaultFolderId { get; set; }
 
+        /// <summary>
+        /// How long archive records are kept before they are deleted; zero keeps them.
+        /// </summary>
+        public TimeSpan ArchiveDeletionInterval { get; set; }
+
+        /// <summary>
+        /// How long each access to the archive is written to the audit in detail; zero writes none.
+        /// </summary>
+        public TimeSpan DetailedArchiveAccessInterval { get; set; }
+
         private ServerBookmarkPolicy _bookmarkPolicy = new ServerBookmarkPolicy();
 
         /// <summary>

@@ -91,6 +91,25 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
+        public void TheArchiveDeletionIntervalIsSavedWithTheInstallationsPoliciesAndReadBack()
+        {
+            var page = StoragePage(OpenServer());
+            Assert.True(page.HasPolicy);
+            Assert.False(page.IsArchiveDeletionEnabled);
+            page.IsArchiveDeletionEnabled = true;
+            page.Interval = 0;
+            Assert.False(page.Validate());
+            page.Interval = 30;
+            Assert.True(((ServerViewModel)page.ParentViewModel).Save());
+
+            var reopened = StoragePage(OpenServer());
+            Assert.True(reopened.IsArchiveDeletionEnabled);
+            Assert.Equal(30, reopened.Interval);
+            Assert.Equal(IntervalUnit.Days, reopened.IntervalUnit);
+            Assert.False(reopened.IsDetailedArchiveAccessEnabled);
+        }
+
+        [Fact]
         public void AQuotaOutsideItsBoundsOrAMalformedPathIsRefused()
         {
             var page = StoragePage(OpenServer());

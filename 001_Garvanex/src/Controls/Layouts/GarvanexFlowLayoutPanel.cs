@@ -14,5 +14,15 @@ namespace Garvanex.Controls.Layouts
         }
 
         public GarvanexControlProperties GarvanexControlProperties { get; }
+
+        /// <summary>
+        /// Mono lays out no flow panel that its designer resumed without layout until its size
+        /// changes: the panel lays its controls out once it has a window.
+        /// </summary>
+        protected override void OnHandleCreated(System.EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            PerformLayout();
+        }
     }
 }

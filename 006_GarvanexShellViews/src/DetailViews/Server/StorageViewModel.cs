@@ -157,7 +157,24 @@ namespace Garvanex.Shell.Views.DetailViews.Server
         {
             _resource = (CentralServer.Server)resource;
             DirectoriesPage.Load(response?.GetCsObjects<StorageDirectory>().Where(x => x.ServerId == _resource.Id) ?? Enumerable.Empty<StorageDirectory>());
-            HasPolicy = ParentViewModel != null && ParentViewModel.Objects.OfType<Policies>().Any();
+            var policies = ParentViewModel?.Objects.OfType<Policies>().FirstOrDefault();
+            HasPolicy = policies != null;
+            if (policies != null)
+            {
+                // A zero interval means the option is off; the count and unit then keep their defaults.
+                _isArchiveDeletionEnabled = policies.ArchiveDeletionInterval > TimeSpan.Zero;
+                if (_isArchiveDeletionEnabled)
+                {
+                    IntervalUnitHelpers.DetermineInterval((int)policies.ArchiveDeletionInterval.TotalSeconds, IntervalUnits, out _interval, out _intervalUnit);
+                }
+
+                _isDetailedArchiveAccessEnabled = policies.DetailedArchiveAccessInterval > TimeSpan.Zero;
+                if (_isDetailedArchiveAccessEnabled)
+                {
+                    IntervalUnitHelpers.DetermineInterval((int)policies.DetailedArchiveAccessInterval.TotalSeconds, DetailedArchiveIntervalUnits, out _detailedInterval, out _detailedIntervalUnit);
+                }
+            }
+
             ResetChanges();
             UpdateState();
         }
@@ -165,6 +182,17 @@ namespace Garvanex.Shell.Views.DetailViews.Server
         public void Save(ICSObject resource, UpdateRequest request)
         {
             DirectoriesPage.Save(request);
+            var policies = ParentViewModel?.Objects.OfType<Policies>().FirstOrDefault();
+            if (policies != null)
+            {
+                policies.ArchiveDeletionInterval = IsArchiveDeletionEnabled ? TimeSpan.FromSeconds(IntervalUnitHelpers.GetIntervalSeconds(Interval, IntervalUnit)) : TimeSpan.Zero;
+                policies.DetailedArchiveAccessInterval = IsDetailedArchiveAccessEnabled ? TimeSpan.FromSeconds(IntervalUnitHelpers.GetIntervalSeconds(DetailedInterval, DetailedIntervalUnit)) : TimeSpan.Zero;
+                // Once in the request, also when the bookmark policy page has already added it.
+                if (!request.UpdateRequestObjects.Any(x => ReferenceEquals(x.CSObject, policies)))
+                {
+                    request.UpdateRequestObjects.Add(policies.ToUpdateRequestObject());
+                }
+            }
         }
 
         /// <summary>
