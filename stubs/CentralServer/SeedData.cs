@@ -60,8 +60,13 @@ namespace Garvanex.Data
             });
 
             // The stand-in sets no bookmark limit of its own: a server may keep up to int.MaxValue.
+            // Each severity starts with a colour of its own.
             var policies = server.GetObjects(new[] { CSObjectTypes.Policies }, DatabaseType.Configuration).GetCsObjects<Policies>().Single();
-            policies.SetBookmarkPolicy(new ServerBookmarkPolicy { LimitMaxRecordsToHold = int.MaxValue });
+            var bookmarkPolicy = new ServerBookmarkPolicy { LimitMaxRecordsToHold = int.MaxValue };
+            bookmarkPolicy.SeverityColors[Severity.Low] = System.Drawing.Color.Green;
+            bookmarkPolicy.SeverityColors[Severity.Medium] = System.Drawing.Color.Orange;
+            bookmarkPolicy.SeverityColors[Severity.High] = System.Drawing.Color.Red;
+            policies.SetBookmarkPolicy(bookmarkPolicy);
             server.AddSystemObject(policies, DatabaseType.Configuration);
 
             // The directory service the server reaches holds the two groups of a plain domain.

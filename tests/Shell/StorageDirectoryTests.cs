@@ -178,15 +178,6 @@ namespace Garvanex.Tests.Shell
         [Fact]
         public void TheSeveritiesPageShowsThePolicysColoursAndSavesAnAppliedColour()
         {
-            var policies = Session.DataManager.LoadObjectEx<Policies>(SystemId.PoliciesId);
-            var policy = policies.GetBookmarkPolicy();
-            policy.SeverityColors[Severity.Low] = System.Drawing.Color.Green;
-            policy.SeverityColors[Severity.High] = System.Drawing.Color.Red;
-            policies.SetBookmarkPolicy(policy);
-            var request = new UpdateRequest();
-            request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Update, policies));
-            Session.DataManager.Update(request);
-
             var viewModel = new ServerViewModel();
             var view = new BaseObjectView { ViewModel = viewModel };
             view.ViewInfos.Add(PageViewType.BookmarkPolicy, new ViewInfo
@@ -204,7 +195,7 @@ namespace Garvanex.Tests.Shell
                 form.Show();
                 Application.DoEvents();
                 var page = ((BookmarkPolicyViewModel)viewModel.PageViewModelInfos[PageViewType.BookmarkPolicy].ViewModel).SeverityPageViewModel;
-                Assert.Equal(new[] { Severity.Low, Severity.High }, page.TableViewModel.Items.Select(x => x.Severity).ToArray());
+                Assert.Equal(new[] { Severity.Low, Severity.Medium, Severity.High }, page.TableViewModel.Items.Select(x => x.Severity).ToArray());
 
                 // The high severity's row, recoloured in the page's editor and applied.
                 page.TableViewModel.Current = page.TableViewModel.Items.Single(x => x.Severity == Severity.High);
