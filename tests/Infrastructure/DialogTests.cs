@@ -57,6 +57,17 @@ namespace Garvanex.Tests.Infrastructure
         }
 
         [Fact]
+        public void EscapeInADialogOfAPlainControlIsTakenWithoutAViewModel()
+        {
+            using (var dialog = new ViewDialog { Control = new Garvanex.Views.ViewWrapper { View = new ListBox() } })
+            {
+                var processDialogKey = typeof(ViewDialog).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
+                Assert.True((bool)processDialogKey.Invoke(dialog, new object[] { Keys.Escape }));
+            }
+        }
+
+        [Fact]
         public void CancelledCloseLeavesTheResultUntouched()
         {
             var vm = new DialogViewModel();

@@ -271,12 +271,12 @@ namespace Garvanex.Infrastructure.Bindings
                 switch (keyData & Keys.KeyCode)
                 {
                     case Keys.Return:
-                        if (_dialogView?.DialogViewModel.AutoAccept ?? false)
+                        if (_dialogView?.DialogViewModel?.AutoAccept ?? false)
                             AcceptButton?.PerformClick();
                         return true;
 
                     case Keys.Escape:
-                        if (_dialogView?.DialogViewModel.AutoCancel ?? false)
+                        if (_dialogView?.DialogViewModel?.AutoCancel ?? false)
                             CancelButton?.PerformClick();
                         return true;
                 }
