@@ -10,8 +10,9 @@ namespace Garvanex.Shell.Views
 {
     /// <summary>
     /// The view of a multi-page dialog: a panel for commands on the left, a tab for each page of
-    /// the content (the view its [View] attribute names, captioned with the view's text) and OK
-    /// and Cancel at the bottom. OK saves the content and closes the dialog accepted; Cancel
+    /// the content (the view its [View] attribute names, captioned with the text of the page's
+    /// navigation item or else the view's; a page whose item is hidden has none) and OK and
+    /// Cancel at the bottom. OK saves the content and closes the dialog accepted; Cancel
     /// closes it without saving.
     /// </summary>
     public class MultiDetailPageView : GarvanexXtraView, IDialogView
@@ -65,7 +66,7 @@ namespace Garvanex.Shell.Views
             foreach (var page in content?.Pages ?? new List<PageViewModel>())
             {
                 var attribute = page.GetType().GetCustomAttributes(typeof(ViewAttribute), true).OfType<ViewAttribute>().FirstOrDefault();
-                if (attribute == null)
+                if (attribute == null || page.NavBarItem?.IsVisible == false)
                 {
                     continue;
                 }
@@ -73,7 +74,7 @@ namespace Garvanex.Shell.Views
                 var view = (Control)Activator.CreateInstance(attribute.ViewType);
                 ((IView)view).ViewModel = page;
                 view.Dock = DockStyle.Fill;
-                var tab = new TabPage(view.Text);
+                var tab = new TabPage(page.NavBarItem?.Text ?? view.Text) { Name = "_" + (page.NavBarItem?.Value ?? view.Name) };
                 tab.Controls.Add(view);
                 _pages.TabPages.Add(tab);
             }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using CentralServer;
-using CentralServer.Audit;
+using AuditData;
 
 namespace Garvanex.Data
 {
@@ -85,15 +85,15 @@ namespace Garvanex.Data
 
         public UpdateResult Update(UpdateRequest request)
         {
-            return Server.Update(request);
+            return Server.Update(request, UserId);
         }
 
         /// <summary>
-        /// The records of the server's audit journal.
+        /// The records of the server's audit journal that the filter asks for.
         /// </summary>
-        public List<AuditRecord> GetAuditRecords()
+        public AuditRecordsResult GetAuditRecords(AuditRecordsFilter filter)
         {
-            return Server.GetAuditRecords();
+            return Server.GetAuditRecords(filter);
         }
 
         public ServerVersionInfo GetServerVersionInfo()

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using CentralServer;
+using AuditData;
 using CentralServer.Audit;
 
 namespace Garvanex.Data
@@ -60,11 +61,11 @@ namespace Garvanex.Data
                 string hash;
                 if (user == null || !user.Enabled || !_passwordHashes.TryGetValue(user.Id, out hash) || hash != Hash(user.Id, password))
                 {
-                    WriteAuditRecord(user?.Id ?? 0, userName, Error.LoginFailed);
+                    WriteLoginAuditRecord(user?.Id ?? 0, userName, Error.LoginFailed);
                     throw new CSException(Error.LoginFailed);
                 }
 
-                WriteAuditRecord(user.Id, userName, Error.None);
+                WriteLoginAuditRecord(user.Id, userName, Error.None);
 
                 return (User)user.Clone();
             }
@@ -113,9 +114,11 @@ namespace Garvanex.Data
         /// <summary>
         /// Applies the request as one step on a copy of the database, which replaces the database
         /// only when every change applied. Added objects get stored ids, and every id field of the
-        /// request's objects that holds one of their temporary ids gets the stored id.
+        /// request's objects that holds one of their temporary ids gets the stored id. The audit
+        /// journal gets a record of the user's for each object added, changed or deleted; the
+        /// server's own changes (no user) are not written there.
         /// </summary>
-        public UpdateResult Update(UpdateRequest request)
+        public UpdateResult Update(UpdateRequest request, int? userId)
         {
             lock (_lock)
             {
@@ -124,6 +127,7 @@ namespace Garvanex.Data
                 int nextId = _nextId;
 
                 var newIds = new Dictionary<int, int>();
+                var auditRecords = new List<AuditRecord>();
                 foreach (UpdateRequestObject item in request.UpdateRequestObjects.Where(x => x.Operation == RequestOperationType.Add))
                 {
                     if (item.CSObject.Id < 0)
@@ -156,6 +160,7 @@ namespace Garvanex.Data
                             }
 
                             ((CSObject)csObject).IsSystemObject = false;
+                            auditRecords.Add(NewObjectAuditRecord(0, csObject, userId ?? 0));
                             break;
                         case RequestOperationType.Update:
                             if (stored == null || stored.GetType() != csObject.GetType())
@@ -164,6 +169,8 @@ namespace Garvanex.Data
                             }
 
                             ((CSObject)csObject).IsSystemObject = stored.IsSystemObject;
+                            auditRecords.Add(NewObjectAuditRecord(1, csObject, userId ?? 0));
+                            auditRecords[auditRecords.Count - 1].Text1 = string.Join(", ", GetChangedProperties(stored, csObject));
                             break;
                         case RequestOperationType.Delete:
                             if (stored == null)
@@ -178,6 +185,7 @@ namespace Garvanex.Data
 
                             database.RemoveItem(stored);
                             passwordHashes.Remove(stored.Id);
+                            auditRecords.Add(NewObjectAuditRecord(2, stored, userId ?? 0));
                             continue;
                         default:
                             throw new CSException(Error.InvalidRequest);
@@ -204,6 +212,10 @@ namespace Garvanex.Data
                 _databases[request.DatabaseType] = database;
                 _passwordHashes = passwordHashes;
                 _nextId = nextId;
+                if (userId != null)
+                {
+                    auditRecords.ForEach(AddAuditRecord);
+                }
                 return new UpdateResult(newIds);
             }
         }
@@ -234,20 +246,62 @@ namespace Garvanex.Data
         }
 
         /// <summary>
-        /// Copies of the audit journal's records, oldest first.
+        /// Copies of the audit journal's records the filter asks for: those of its period (an end
+        /// at 0 is open), of its events, servers, users and resources (either resource slot), and
+        /// of one of its classes (an empty list asks for all), in its order, at most its limit of
+        /// them (0: no limit).
         /// </summary>
-        public List<AuditRecord> GetAuditRecords()
+        public AuditRecordsResult GetAuditRecords(AuditRecordsFilter filter)
         {
             lock (_lock)
             {
-                return _auditRecords.Select(x => new AuditRecord
+                IEnumerable<AuditRecord> records = _auditRecords.Where(x =>
+                    (filter.DateFrom == 0 || x.Timestamp >= filter.DateFrom) && (filter.DateTo == 0 || x.Timestamp <= filter.DateTo)
+                    && (filter.Events.Count == 0 || filter.Events.Contains(x.EventId))
+                    && (filter.Servers.Count == 0 || filter.Servers.Contains(x.ServerId))
+                    && (filter.Users.Count == 0 || filter.Users.Contains(x.UserId))
+                    && (filter.Resources.Count == 0 || filter.Resources.Contains(x.ResourceId1) || filter.Resources.Contains(x.ResourceId2))
+                    && (filter.Classes.Count == 0 || filter.Classes.Any(c => IsOfClass(x, c))));
+                records = filter.OrderBy == AuditRecordsOrder.ByTimestampAscenging
+                    ? records.OrderBy(x => x.Timestamp).ThenBy(x => x.Id)
+                    : records.OrderByDescending(x => x.Timestamp).ThenByDescending(x => x.Id);
+                if (filter.RecordLimit > 0)
                 {
-                    Id = x.Id, Timestamp = x.Timestamp, ServerId = x.ServerId, UserId = x.UserId, UserName = x.UserName, Result = x.Result,
-                    EventId = x.EventId, ResourceId1 = x.ResourceId1, ResourceTitle1 = x.ResourceTitle1, ResourceId2 = x.ResourceId2,
-                    ResourceTitle2 = x.ResourceTitle2, Text1 = x.Text1, Text2 = x.Text2, Text3 = x.Text3, Number1 = x.Number1,
-                    Number2 = x.Number2, Number3 = x.Number3, Date1 = x.Date1, Date2 = x.Date2, Date3 = x.Date3,
-                    RemoteAddress = x.RemoteAddress, ConnectionType = x.ConnectionType, ConnectionId = x.ConnectionId
-                }).ToList();
+                    records = records.Take(filter.RecordLimit);
+                }
+
+                return new AuditRecordsResult { AuditRecords = records.Select(Copy).ToList() };
+            }
+        }
+
+        private static AuditRecord Copy(AuditRecord x)
+        {
+            return new AuditRecord
+            {
+                Id = x.Id, Timestamp = x.Timestamp, ServerId = x.ServerId, UserId = x.UserId, UserName = x.UserName, Result = x.Result,
+                EventId = x.EventId, ResourceId1 = x.ResourceId1, ResourceTitle1 = x.ResourceTitle1, ResourceId2 = x.ResourceId2,
+                ResourceTitle2 = x.ResourceTitle2, Text1 = x.Text1, Text2 = x.Text2, Text3 = x.Text3, Number1 = x.Number1,
+                Number2 = x.Number2, Number3 = x.Number3, Date1 = x.Date1, Date2 = x.Date2, Date3 = x.Date3,
+                RemoteAddress = x.RemoteAddress, ConnectionType = x.ConnectionType, ConnectionId = x.ConnectionId
+            };
+        }
+
+        /// <summary>
+        /// The journals' classes: a server's records are those a server wrote, a user's those
+        /// about a user of the server, the problems those of what failed.
+        /// </summary>
+        private static bool IsOfClass(AuditRecord record, int recordClass)
+        {
+            switch (recordClass)
+            {
+                case AuditRecordClasses.Servers:
+                    return record.ServerId != 0;
+                case AuditRecordClasses.Users:
+                    return record.UserId != 0;
+                case AuditRecordClasses.Problems:
+                    return record.Result != 0;
+                default:
+                    throw new CSException(Error.InvalidRequest, "No audit record class has the number " + recordClass + ".");
             }
         }
 
@@ -269,20 +323,91 @@ namespace Garvanex.Data
         /// Adds a login record of the built-in central server to the audit journal; its start
         /// time (Date1) is the time of the login.
         /// </summary>
-        private void WriteAuditRecord(int userId, string userName, Error result)
+        private void WriteLoginAuditRecord(int userId, string userName, Error result)
         {
-            double now = DateTime.UtcNow.ToOADate();
-            _auditRecords.Add(new AuditRecord
+            AuditRecord record = NewAuditRecord(EventType.ClientLogin, userId, userName);
+            record.Date1 = record.Timestamp;
+            record.Result = (int)result;
+            AddAuditRecord(record);
+        }
+
+        /// <summary>
+        /// A record of the built-in central server, written now.
+        /// </summary>
+        private static AuditRecord NewAuditRecord(EventType eventId, int userId, string userName)
+        {
+            return new AuditRecord
             {
-                Id = _auditRecords.Count + 1,
-                EventId = EventType.ClientLogin,
-                Date1 = now,
-                Timestamp = now,
+                EventId = eventId,
+                Timestamp = DateTime.UtcNow.ToOADate(),
                 ServerId = SystemId.BuiltInCentralServerId,
                 UserId = userId,
-                UserName = userName,
-                Result = (int)result
-            });
+                UserName = userName
+            };
+        }
+
+        private void AddAuditRecord(AuditRecord record)
+        {
+            record.Id = _auditRecords.Count + 1;
+            _auditRecords.Add(record);
+        }
+
+        /// <summary>
+        /// The events of an object's addition, change and deletion: those of servers, maps, data
+        /// sources and user profiles are their own; the journal has none for the other objects,
+        /// which are written with the servers' events.
+        /// </summary>
+        private static readonly Dictionary<CSObjectTypes, EventType[]> ObjectChangeEvents = new Dictionary<CSObjectTypes, EventType[]>
+        {
+            { CSObjectTypes.Server, new[] { EventType.AddServer, EventType.UpdateServer, EventType.DeleteServer } },
+            { CSObjectTypes.Maps, new[] { EventType.AddMap, EventType.UpdateMap, EventType.DeleteMap } },
+            { CSObjectTypes.DataSource, new[] { EventType.AddDataSource, EventType.UpdateDataSource, EventType.DeleteDataSource } },
+            { CSObjectTypes.UserProfile, new[] { EventType.AddUserProfile, EventType.UpdateUserProfile, EventType.DeleteUserProfile } },
+        };
+
+        /// <summary>
+        /// The user's record of an object's addition (0), change (1) or deletion (2): the object
+        /// in the first resource slot, with its title when it has one.
+        /// </summary>
+        private AuditRecord NewObjectAuditRecord(int change, ICSObject csObject, int userId)
+        {
+            EventType[] events;
+            if (!ObjectChangeEvents.TryGetValue(csObject.ObjectType, out events))
+            {
+                events = ObjectChangeEvents[CSObjectTypes.Server];
+            }
+
+            User user;
+            GetDatabase(DatabaseType.Configuration).TryGetItem(userId, out user);
+            AuditRecord record = NewAuditRecord(events[change], userId, user?.Title);
+            record.ResourceId1 = csObject.Id;
+            record.ResourceTitle1 = (csObject as IResource)?.Title;
+            return record;
+        }
+
+        /// <summary>
+        /// The names of the public properties whose values differ between the stored object and
+        /// its new state; lists differ when their items do.
+        /// </summary>
+        private static IEnumerable<string> GetChangedProperties(ICSObject stored, ICSObject changed)
+        {
+            foreach (PropertyInfo property in changed.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+            {
+                if (!property.CanRead || property.GetIndexParameters().Length > 0)
+                {
+                    continue;
+                }
+
+                object before = property.GetValue(stored);
+                object after = property.GetValue(changed);
+                bool same = before is System.Collections.IEnumerable list && !(before is string) && after is System.Collections.IEnumerable
+                    ? list.Cast<object>().SequenceEqual(((System.Collections.IEnumerable)after).Cast<object>())
+                    : Equals(before, after);
+                if (!same)
+                {
+                    yield return property.Name;
+                }
+            }
         }
 
         private EntitySet GetDatabase(DatabaseType databaseType)

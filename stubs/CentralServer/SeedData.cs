@@ -57,7 +57,7 @@ namespace Garvanex.Data
                         Password = AdminPassword,
                     }),
                 },
-            });
+            }, null);
 
             // The stand-in sets no bookmark limit of its own: a server may keep up to int.MaxValue.
             var policies = server.GetObjects(new[] { CSObjectTypes.Policies }, DatabaseType.Configuration).GetCsObjects<Policies>().Single();

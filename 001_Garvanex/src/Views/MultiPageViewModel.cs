@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using Garvanex.Controls.NavBar;
 using Garvanex.Infrastructure.Bindings;
 
 namespace Garvanex.Views
@@ -18,8 +20,25 @@ namespace Garvanex.Views
 
         public List<PageViewModel> Pages { get; } = new List<PageViewModel>();
 
+        /// <summary>
+        /// The groups of the pages' navigation items.
+        /// </summary>
+        public List<INavBarGroup> Groups { get; } = new List<INavBarGroup>();
+
+        /// <summary>
+        /// The pages' navigation items (a page's <see cref="PageViewModel.NavBarItem"/>); a page
+        /// whose item is hidden is not shown.
+        /// </summary>
+        public List<INavBarItem> Items { get; } = new List<INavBarItem>();
+
+        /// <summary>
+        /// Raised when the pages are about to load.
+        /// </summary>
+        public event EventHandler Loading;
+
         public virtual void Load()
         {
+            Loading?.Invoke(this, EventArgs.Empty);
             foreach (var page in Pages)
             {
                 page.StateChanged -= Page_StateChanged;
@@ -34,6 +53,14 @@ namespace Garvanex.Views
             {
                 page.Save();
             }
+        }
+
+        /// <summary>
+        /// Asked when the dialog closes, accepted or not; false keeps it open.
+        /// </summary>
+        public virtual bool Closing(bool result)
+        {
+            return true;
         }
 
         public override bool Validate()

@@ -1,3 +1,4 @@
+using Garvanex.Controls.NavBar;
 using Garvanex.Infrastructure.Bindings;
 
 namespace Garvanex.Views
@@ -8,6 +9,11 @@ namespace Garvanex.Views
     /// </summary>
     public abstract class PageViewModel : ChangeableViewModel
     {
+        /// <summary>
+        /// The page's item in the dialog's navigation, if it has one.
+        /// </summary>
+        public INavBarItem NavBarItem { get; set; }
+
         public abstract void Load();
 
         public abstract void Save();

@@ -46,6 +46,20 @@ namespace Garvanex.Infrastructure.Bindings
             Close(true);
         }
 
+        /// <summary>
+        /// The content may keep the dialog open.
+        /// </summary>
+        protected override void OnClosing(ClosingEventArgs e)
+        {
+            if (MultiPageViewModel != null && !MultiPageViewModel.Closing(e.IsAccepted))
+            {
+                e.Cancel = true;
+                return;
+            }
+
+            base.OnClosing(e);
+        }
+
         private void Apply()
         {
             if (MultiPageViewModel != null && MultiPageViewModel.Validate())

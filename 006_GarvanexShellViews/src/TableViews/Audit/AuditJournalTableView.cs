@@ -3,13 +3,16 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using AuditData;
 using CentralServer.Audit;
 using Garvanex.Controls;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Data.AuditRecords;
+using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.ViewModels;
+using Garvanex.Shell.Views.TableViews.Audit.Filter;
 using DevExpress.XtraGrid;
 
 namespace Garvanex.Shell.Views.TableViews.Audit
@@ -50,25 +53,57 @@ namespace Garvanex.Shell.Views.TableViews.Audit
 
     /// <summary>
     /// A read-only table of the records of the server's audit journal that one view lists, newest
-    /// first.
+    /// first until the user filters them otherwise.
     /// </summary>
     public abstract class AuditJournalTableViewModel : BaseTableViewModel<AuditRecordTableItem>
     {
         /// <summary>
-        /// Whether the table lists the record.
+        /// A table of the records of a class (<see cref="AuditRecordClasses"/>) of the current
+        /// database of the session's server.
         /// </summary>
-        protected abstract bool Lists(AuditRecord record);
+        protected AuditJournalTableViewModel(int recordClass)
+        {
+            Query = new AuditQuery
+            {
+                Database = SourceDatabase.CurrentDatabase,
+                ServerId = Globals.CurrentSession?.Server?.Id ?? 0,
+                Filter = { OrderBy = AuditRecordsOrder.ByTimestampDecreasing, Classes = { recordClass } }
+            };
+            Actions.Add(new UserAction(ExecuteFilterCommand)
+            {
+                Text = Resources.FilterViewModel_Filter,
+                Image = Images.icon_16_search_active
+            });
+        }
+
+        /// <summary>
+        /// The query whose records the table lists; the filter action edits it.
+        /// </summary>
+        public AuditQuery Query { get; }
 
         protected override async Task<GetDataResponse> GetResourceData(GetDataOptions options, CancellationToken cancellationToken)
         {
-            var records = await Globals.CurrentSession.DataManager.DoAsync(x => x.GetAuditRecords(), cancellationToken);
-            return new GetDataResponse(records.Where(Lists).OrderByDescending(x => x.Timestamp).ThenByDescending(x => x.Id)
-                                              .Select(x => new AuditRecordTableItem(x)).ToList());
+            var result = await Query.GetAuditRecordsResultAsync(cancellationToken);
+            return new GetDataResponse(result.AuditRecords.Select(x => new AuditRecordTableItem(x)).ToList());
         }
 
         protected override object GetItemKey(AuditRecordTableItem item)
         {
             return item.Record.Id;
+        }
+
+        /// <summary>
+        /// Opens the filter dialog on the table's query; the records are read again after OK.
+        /// </summary>
+        private async void ExecuteFilterCommand()
+        {
+            var dialog = new FilterMultiPageDialogViewModel();
+            dialog.FilterViewModel.AuditQuery = Query;
+            dialog.FilterViewModel.Load();
+            if (DialogUtils.ShowDialogView(new FilterView { ViewModel = dialog }).IsSuccess)
+            {
+                await RefreshAsync();
+            }
         }
     }
 

@@ -8,6 +8,16 @@ namespace Garvanex.Shell.Helpers
     public static class ConversionHelpers
     {
         /// <summary>
+        /// 0 as an OLE Automation date: the server's "no time".
+        /// </summary>
+        public static readonly DateTime ZeroTime = DateTime.FromOADate(0);
+
+        /// <summary>
+        /// What <see cref="FromAODate"/> gives for a number that is no date.
+        /// </summary>
+        public static readonly DateTime InvalidTime = DateTime.MinValue;
+
+        /// <summary>
         /// A time the server sends as a number: an OLE Automation date.
         /// </summary>
         public static DateTime DoubleToDate(double time)
@@ -21,6 +31,23 @@ namespace Garvanex.Shell.Helpers
         public static DateTime FromServerToUiTime(this DateTime time)
         {
             return DateTime.SpecifyKind(time, DateTimeKind.Utc).ToLocalTime();
+        }
+
+        /// <summary>
+        /// A time the user entered as the server's UTC time.
+        /// </summary>
+        public static DateTime FromUiToServerTime(this DateTime time)
+        {
+            return DateTime.SpecifyKind(time, DateTimeKind.Local).ToUniversalTime();
+        }
+
+        /// <summary>
+        /// The time rounded up to a whole second.
+        /// </summary>
+        public static DateTime Ceil(this DateTime time)
+        {
+            DateTime floor = time.Floor();
+            return floor == time ? time : floor.AddSeconds(1);
         }
 
         /// <summary>

@@ -1,4 +1,4 @@
-using CentralServer.Audit;
+using AuditData;
 
 namespace Garvanex.Shell.Views.TableViews.Audit.AuditJournalProblems
 {
@@ -7,9 +7,9 @@ namespace Garvanex.Shell.Views.TableViews.Audit.AuditJournalProblems
     /// </summary>
     public class AuditJournalProblemsTableViewModel : AuditJournalTableViewModel
     {
-        protected override bool Lists(AuditRecord record)
+        public AuditJournalProblemsTableViewModel()
+            : base(AuditRecordClasses.Problems)
         {
-            return record.Result != 0;
         }
     }
 }

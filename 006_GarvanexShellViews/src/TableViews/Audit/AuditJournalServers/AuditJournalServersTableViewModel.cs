@@ -1,4 +1,4 @@
-using CentralServer.Audit;
+using AuditData;
 
 namespace Garvanex.Shell.Views.TableViews.Audit.AuditJournalServers
 {
@@ -7,9 +7,9 @@ namespace Garvanex.Shell.Views.TableViews.Audit.AuditJournalServers
     /// </summary>
     public class AuditJournalServersTableViewModel : AuditJournalTableViewModel
     {
-        protected override bool Lists(AuditRecord record)
+        public AuditJournalServersTableViewModel()
+            : base(AuditRecordClasses.Servers)
         {
-            return record.ServerId != 0;
         }
     }
 }

@@ -1,4 +1,4 @@
-using CentralServer.Audit;
+using AuditData;
 
 namespace Garvanex.Shell.Views.TableViews.Audit.AuditJournalUsers
 {
@@ -7,9 +7,9 @@ namespace Garvanex.Shell.Views.TableViews.Audit.AuditJournalUsers
     /// </summary>
     public class AuditJournalUsersTableViewModel : AuditJournalTableViewModel
     {
-        protected override bool Lists(AuditRecord record)
+        public AuditJournalUsersTableViewModel()
+            : base(AuditRecordClasses.Users)
         {
-            return record.UserId != 0;
         }
     }
 }

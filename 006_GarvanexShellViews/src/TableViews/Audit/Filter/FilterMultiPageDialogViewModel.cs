@@ -1,4 +1,5 @@
 using System.Drawing;
+using Garvanex.Infrastructure.Bindings;
 using Garvanex.Views;
 using Garvanex.Shell.Helpers;
 

@@ -2,7 +2,6 @@ using System;
 using Garvanex.Infrastructure.Annotations;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Bindings.Commands.Generic;
 using Garvanex.Shell.Helpers;
 using Garvanex.Views;
 

@@ -1,9 +1,7 @@
 using System.Threading;
 using System.Linq;
 using System.Threading.Tasks;
-using GarvanexMigration.Helpers;
 using Garvanex.Infrastructure.Bindings.Commands;
-using Garvanex.Infrastructure.Bindings.Commands.Generic;
 using Garvanex.Controls.NavBar;
 
 using Garvanex.Data;
