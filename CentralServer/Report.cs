@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using CentralServer.Audit;
 
 namespace CentralServer
 {
@@ -9,5 +11,9 @@ namespace CentralServer
     [CSObjectType(CSObjectTypes.Report)]
     public class Report : Resource
     {
+        /// <summary>
+        /// The audit events whose records the report covers.
+        /// </summary>
+        public List<EventType> AuditEvents { get; set; } = new List<EventType>();
     }
 }

@@ -38,6 +38,7 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.QuickAccessItem, () => new DetailViews.QuickAccess.QuickAccessItemView() },
             { CSObjectTypes.EventCondition, () => new DetailViews.EventCondition.EventConditionView() },
             { CSObjectTypes.Tag, () => new DetailViews.Tag.TagView() },
+            { CSObjectTypes.Report, () => new DetailViews.Report.ReportView() },
             { CSObjectTypes.Subject, NewSubjectLprView },
             { CSObjectTypes.Variable, () => new DetailViews.Variable.VariableView() },
             { CSObjectTypes.Network, () => new DetailViews.Network.NetworkView() },

@@ -30,6 +30,7 @@ namespace Garvanex.Shell.Views.DetailViews
         ActiveGuardEvents,
         AdministrationProfile,
         AuditPolicy,
+        AuditReportEvents,
         AuthenticationPolicy,
         BolidOrionAction,
         BolidOrionCameraEvent,

@@ -324,6 +324,8 @@ namespace Garvanex.Shell.Properties
         public static string RecordingScheduleItemViewModel_Caption => ResourceManager.GetString(nameof(RecordingScheduleItemViewModel_Caption), Culture);
         public static string RecordingScheduleItemViewModel_RecordingProfileTitle_Empty => ResourceManager.GetString(nameof(RecordingScheduleItemViewModel_RecordingProfileTitle_Empty), Culture);
         public static string RecordingScheduleView_Text => ResourceManager.GetString(nameof(RecordingScheduleView_Text), Culture);
+        public static string ReportView_AuditEvents_Text => ResourceManager.GetString(nameof(ReportView_AuditEvents_Text), Culture);
+        public static string ReportView_Text => ResourceManager.GetString(nameof(ReportView_Text), Culture);
         public static string ResourceDisplayNameFormatter_Default => ResourceManager.GetString(nameof(ResourceDisplayNameFormatter_Default), Culture);
         public static string ResourceDisplayNameFormatter_Missing => ResourceManager.GetString(nameof(ResourceDisplayNameFormatter_Missing), Culture);
         public static string ResourceGroupDetailPageViewModel_TitleField_Error => ResourceManager.GetString(nameof(ResourceGroupDetailPageViewModel_TitleField_Error), Culture);

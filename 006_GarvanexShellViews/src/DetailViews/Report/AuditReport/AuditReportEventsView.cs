@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 using Garvanex.Controls.Helpers;
-using Garvanex.Infrastructure.DataModel;
-using Garvanex.Resources;
 using Garvanex.Shell.Views.DetailViews.Shared.Audit;
 
 namespace Garvanex.Shell.Views.DetailViews.Report.AuditReport

@@ -1,3 +1,5 @@
+using Garvanex.Data;
+
 namespace Garvanex.Shell.Views.TableViews.Configuration.Reports
 {
     /// <summary>
@@ -5,5 +7,10 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Reports
     /// </summary>
     public class ReportsTableViewModel : ResourcesTableViewModel<CentralServer.Report>
     {
+        public ReportsTableViewModel()
+        {
+            // The table stays disabled unless the Reports feature is present.
+            IsEnabled = Globals.Features.Contains(Feature.Reports);
+        }
     }
 }
