@@ -55,11 +55,6 @@ namespace Garvanex.Tests.Shell
             return target.GetType().GetProperty(property, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly).GetValue(target);
         }
 
-        private static T Find<T>(Control view, string name) where T : Control
-        {
-            return (T)view.Controls.Find(name, true).Single();
-        }
-
         [Fact]
         public void ZoneEditedInItsPanelTakesSecondsAsMillisecondsKeepsItsColourAndTitleAndIsDeleted()
         {

@@ -64,11 +64,6 @@ namespace Garvanex.Tests.Shell
             }
         }
 
-        private static T Find<T>(Control root, string name) where T : Control
-        {
-            return (T)root.Controls.Find(name, true).Single();
-        }
-
         [Fact]
         public void TheReplicationPageShowsTheAlertFieldsOnlyWithAlertRecordingAndSavesThem()
         {

@@ -92,11 +92,6 @@ namespace Garvanex.Tests.Shell
             }
         }
 
-        private static T Find<T>(Control root, string name) where T : Control
-        {
-            return (T)root.Controls.Find(name, true).Single();
-        }
-
         [Fact]
         public void AScheduledEventIsSavedWithItsTimesAndIntervalAndReopensShowingThem()
         {

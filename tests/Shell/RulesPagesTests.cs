@@ -64,11 +64,6 @@ namespace Garvanex.Tests.Shell
             return editor;
         }
 
-        private static T Find<T>(Control root, string name) where T : Control
-        {
-            return (T)root.Controls.Find(name, true).Single();
-        }
-
         private static System.Collections.Generic.IEnumerable<T> FindAll<T>(Control root) where T : Control
         {
             foreach (Control child in root.Controls)

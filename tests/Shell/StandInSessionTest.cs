@@ -38,6 +38,14 @@ namespace Garvanex.Tests.Shell
         }
 
         /// <summary>
+        /// The one control of the name and type in the view.
+        /// </summary>
+        protected static T Find<T>(System.Windows.Forms.Control view, string name) where T : System.Windows.Forms.Control
+        {
+            return (T)System.Linq.Enumerable.Single(view.Controls.Find(name, true));
+        }
+
+        /// <summary>
         /// Stores a new object on the server and gives it back as stored.
         /// </summary>
         protected T Add<T>(T csObject) where T : CSObject, new()
