@@ -29,6 +29,11 @@ namespace CentralServer
         /// </summary>
         public TimeSpan DetailedArchiveAccessInterval { get; set; }
 
+        /// <summary>
+        /// Where the server sends push notifications to mobile clients.
+        /// </summary>
+        public CloudPushNotificationFlags CloudPushNotifications { get; set; }
+
         private ServerBookmarkPolicy _bookmarkPolicy = new ServerBookmarkPolicy();
 
         /// <summary>

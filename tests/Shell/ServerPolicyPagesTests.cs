@@ -5,15 +5,18 @@ using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell;
 using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.DetailViews.Server;
+using Garvanex.Shell.Views.TableViews;
 using Garvanex.Views;
 using Xunit;
 
 namespace Garvanex.Tests.Shell
 {
     /// <summary>
-    /// The server editor's failover and bookmark policy pages in the editor frame, over the
-    /// stand-in server.
+    /// The server editor's pages in the editor frame, over the stand-in server: which it lists,
+    /// failover, bookmark policy, identity providers, external databases, push notifications and
+    /// external audit.
     /// </summary>
     public class ServerPolicyPagesTests : StandInSessionTest
     {
@@ -29,10 +32,18 @@ namespace Garvanex.Tests.Shell
         /// <summary>
         /// Opens the server in the server's own editor, showing only the given page; the details
         /// page is joined without a view, since the failover page reads the server's role from it.
+        /// Behind the check, a page the stand-in's licence keeps shut opens as if it were granted.
         /// </summary>
-        private static BaseObjectView OpenServer(int id, PageViewType page, System.Func<IView> createView)
+        private static BaseObjectView OpenServer(int id, PageViewType page, System.Func<IView> createView, bool behindCheck = false)
         {
             var viewModel = new ServerViewModel();
+            if (behindCheck)
+            {
+                var info = viewModel.PageViewModelInfos[page];
+                info.IsFeatureDisabled = false;
+                info.IsLoadableDelegate = info.IsVisibleDelegate = null;
+            }
+
             var view = new BaseObjectView { ViewModel = viewModel };
             view.ViewInfos.Add(page, new ViewInfo { Text = page.ToString(), Activator = createView });
             view.CreatePages();
@@ -57,6 +68,107 @@ namespace Garvanex.Tests.Shell
                 edit(form);
                 ((Button)wrapper.AcceptButton).PerformClick();
             }
+        }
+
+        /// <summary>
+        /// Runs the action while each window it opens modally is answered: the object picker picks
+        /// the title (none: cancels) and gives back the titles it listed, a message box is closed.
+        /// </summary>
+        private static string[] Answering(string pick, System.Action action)
+        {
+            string[] listed = null;
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var form in Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToList())
+                    {
+                        if (form is ViewDialog { Control: ViewWrapper { View: ListBox list } } dialog)
+                        {
+                            listed = list.Items.Cast<object>().Select(list.GetItemText).ToArray();
+                            list.SelectedIndex = System.Array.IndexOf(listed, pick);
+                            dialog.DialogResult = pick == null ? DialogResult.Cancel : DialogResult.OK;
+                        }
+                        else
+                        {
+                            form.Close();
+                        }
+                    }
+                };
+                timer.Start();
+                action();
+            }
+
+            return listed;
+        }
+
+        [Fact]
+        public void APageWhoseFeatureTheLicenceLacksOpensOnItsBannerAndIsNotLoaded()
+        {
+            var view = new ServerView();
+            var viewModel = (ServerViewModel)view.ViewModel;
+            viewModel.Open(SystemId.BuiltInCentralServerId);
+            Accept(view, form =>
+            {
+                var list = Find<ListBox>(view, "_pageList");
+                list.SelectedItem = list.Items.Cast<ViewInfo>().Single(x => x.Text == Resources.GarvanexObjectView_GetDefaultViewInfo_ExternalDatabases);
+                Assert.True(((TableViewBannerView)((ViewWrapper)Find<Panel>(view, "_pageHost").Controls[0]).View).BannerViewModel.IsLimited);
+            });
+
+            Assert.Null(viewModel.PageViewModelInfos[PageViewType.AuthenticationPolicy].ViewModel);
+        }
+
+        [Fact]
+        public void TheAuthProvidersPageCountsTheProvidersAndItsButtonListsThem()
+        {
+            Add(new OAuth2AuthProvider { Title = "Okta" });
+            var view = OpenServer(SystemId.BuiltInCentralServerId, PageViewType.OAuth2, () => new ViewWrapper { View = new AuthProvidersView { ViewModel = new AuthProvidersViewModel() } });
+            string[] listed = null;
+            Accept(view, form => listed = Answering(null, () => Find<Button>(view, "_configureProviders").PerformClick()));
+
+            Assert.Equal(new[] { "Okta" }, listed);
+            Assert.Equal(1, ((AuthProvidersViewModel)((ServerViewModel)view.ViewModel).PageViewModelInfos[PageViewType.OAuth2].ViewModel).Providers);
+        }
+
+        [Fact]
+        public void TheExternalDatabasesPageShowsAndSavesThePickedHistoryDatabase()
+        {
+            var database = Add(new ExternalDatabase { Title = "History" });
+            var view = OpenServer(SystemId.BuiltInCentralServerId, PageViewType.ExternalDatabases,
+                () => new ViewWrapper { View = new ExternalDatabasesView { ViewModel = new ExternalDatabasesViewModel() } }, true);
+            Accept(view, form =>
+            {
+                var box = Find<GarvanexIconEditBox>(view, "_vaHistoryDatabaseId").GarvanexIconTextEditButton;
+                Answering("History", () => box.SimpleButton.PerformClick());
+                Assert.Equal("History", box.IconTextEdit.Text);
+            });
+
+            Assert.Equal(database.Id, Session.DataManager.LoadObjectEx<global::CentralServer.Server>(SystemId.BuiltInCentralServerId).VAHistoryDatabaseId);
+        }
+
+        [Fact]
+        public void ThePushNotificationsOptionIsKeptInThePolicies()
+        {
+            System.Func<IView> page = () => new ViewWrapper { View = new PushNotificationsView { ViewModel = new PushNotificationsViewModel() } };
+            Accept(OpenServer(SystemId.BuiltInCentralServerId, PageViewType.PushNotifications, page, true),
+                form => Find<GarvanexCheckBox>(form, "_enableDirectPushNotification").CheckEdit.Checked = true);
+
+            Assert.Equal(CloudPushNotificationFlags.Direct, Session.DataManager.LoadObjectEx<Policies>(SystemId.PoliciesId).CloudPushNotifications);
+            Accept(OpenServer(SystemId.BuiltInCentralServerId, PageViewType.PushNotifications, page, true),
+                form => Assert.True(Find<GarvanexCheckBox>(form, "_enableDirectPushNotification").CheckEdit.Checked));
+        }
+
+        [Fact]
+        public void TheExternalAuditPageWarnsWithTheServersAnswerWhenItsDatabaseCannotBeSetUp()
+        {
+            var view = OpenServer(SystemId.BuiltInCentralServerId, PageViewType.ExternalAudit,
+                () => new ViewWrapper { View = new ExternalAuditView { ViewModel = new ExternalAuditViewModel() } }, true);
+            Accept(view, form =>
+            {
+                Answering(null, () => Find<Button>(view, "_setupConnection").PerformClick());
+                Assert.True(Find<Control>(view, "_warnining").Visible);
+                Assert.Equal(new CSException(Error.NotAvailable).Message, Find<Control>(view, "_warnining").Text);
+            });
         }
 
         [Fact]

@@ -78,7 +78,21 @@ namespace Garvanex.Shell.Views.DetailViews
                     continue;
                 }
 
-                viewInfo.CreateView();
+                // A page whose feature the licence lacks shows its banner, saying so, instead; its
+                // view model is not joined, so it is never loaded or saved.
+                if (info.IsFeatureDisabled && viewInfo.BannerActivator != null)
+                {
+                    viewInfo.CreateBannerView();
+                    if (viewInfo.View?.ViewModel is Views.TableViews.TableViewBannerViewModel banner)
+                    {
+                        banner.IsLimited = true;
+                    }
+                }
+                else
+                {
+                    viewInfo.CreateView();
+                }
+
                 if (viewInfo.View?.ViewModel is GarvanexPageViewModel page)
                 {
                     viewModel.SetPageViewModel(info.Type, page);
@@ -147,8 +161,8 @@ namespace Garvanex.Shell.Views.DetailViews
         }
 
         /// <summary>
-        /// Lists the pages that are visible now; a page whose feature or state disables it is
-        /// listed but not opened.
+        /// Lists the pages that are visible now; a page whose feature the licence lacks opens on
+        /// its banner, one that its state disables is listed but not opened.
         /// </summary>
         private void ShowPageList(List<ViewInfo> shown)
         {
@@ -168,7 +182,8 @@ namespace Garvanex.Shell.Views.DetailViews
             var viewInfo = _pageList.SelectedItem as ViewInfo;
             var page = _pages.FirstOrDefault(x => x.Value == viewInfo);
             var viewModel = (BaseObjectViewModel)ViewModel;
-            if (viewInfo == null || !viewModel.PageViewModelInfos[page.Key].IsEnabled)
+            var info = viewInfo == null ? null : viewModel.PageViewModelInfos[page.Key];
+            if (info == null || !info.IsEnabled && !(info.IsFeatureDisabled && viewInfo.BannerActivator != null))
             {
                 return;
             }

@@ -80,11 +80,13 @@ namespace Garvanex.Shell.Helpers
 
         /// <summary>
         /// The display text of the cached object with the id and type (any type for
-        /// <see cref="CSObjectTypes.Iid_Any"/>), or null when there is no such titled object.
+        /// <see cref="CSObjectTypes.Iid_Any"/>), or null when there is no such titled object. A
+        /// video-analytics history database is an external database (the one kind there is).
         /// </summary>
         public static string GetDisplayString(int id, CSObjectTypes objectType, EntitySet cache, bool isHtml, bool withImage)
         {
             IResource resource;
+            objectType = objectType == CSObjectTypes.VAHistoryDatabase ? CSObjectTypes.ExternalDatabase : objectType;
             if (!cache.TryGetItem(id, out resource) || (objectType != CSObjectTypes.Iid_Any && resource.ObjectType != objectType))
             {
                 return null;
