@@ -1,10 +1,13 @@
 // Stands in for the central server (it commands cameras and can't be had here): the session a client holds on it.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
 using CentralServer;
 using CentralServer.Audit;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
 
 namespace Garvanex.Data
 {
@@ -86,6 +89,72 @@ namespace Garvanex.Data
         public UpdateResult Update(UpdateRequest request)
         {
             return Server.Update(request);
+        }
+
+        /// <summary>
+        /// Writes every object of the server's configuration database to a configuration file,
+        /// the form <see cref="GetObjectsFromFile"/> reads: JSON of the objects' fields, each
+        /// object with its class.
+        /// </summary>
+        public void SaveConfigurationToFile(string filename)
+        {
+            List<CSObject> objects = Server.GetObjects(GetAllowedObjectTypes(), DatabaseType.Configuration).Objects.Cast<CSObject>().ToList();
+            using (StreamWriter writer = File.CreateText(filename))
+            {
+                CreateConfigurationFileSerializer().Serialize(writer, objects, typeof(List<CSObject>));
+            }
+        }
+
+        /// <summary>
+        /// Reads the objects of the requested types from a configuration file (the request's value
+        /// is the most objects of the type wanted, 0 for all). A file that can't be read or is not
+        /// a configuration file throws InvalidRequest.
+        /// </summary>
+        public static ObjectResult GetObjectsFromFile(string filename, ObjectRequest request)
+        {
+            List<CSObject> objects;
+            try
+            {
+                using (var reader = new JsonTextReader(File.OpenText(filename)))
+                {
+                    objects = CreateConfigurationFileSerializer().Deserialize<List<CSObject>>(reader) ?? throw new JsonSerializationException("The file is empty.");
+                }
+            }
+            catch (Exception exception) when (exception is JsonException || exception is IOException || exception is UnauthorizedAccessException)
+            {
+                throw new CSException(Error.InvalidRequest, "The file is not a configuration file: " + exception.Message);
+            }
+
+            return new ObjectResult(request.SelectMany(x => objects.Where(o => (int)o.ObjectType == x.Key).Take(x.Value == 0 ? int.MaxValue : x.Value)));
+        }
+
+        /// <summary>
+        /// Writes and reads the objects' fields, as the model's serializable classes hold them; a
+        /// class is named only where the declared type doesn't give it, and only classes of the
+        /// model are read.
+        /// </summary>
+        private static JsonSerializer CreateConfigurationFileSerializer()
+        {
+            return JsonSerializer.Create(new JsonSerializerSettings
+            {
+                TypeNameHandling = TypeNameHandling.Auto,
+                SerializationBinder = new ModelSerializationBinder(),
+                ContractResolver = new DefaultContractResolver { IgnoreSerializableAttribute = false },
+            });
+        }
+
+        private sealed class ModelSerializationBinder : ISerializationBinder
+        {
+            public Type BindToType(string assemblyName, string typeName)
+            {
+                return typeof(CSObject).Assembly.GetType(typeName) ?? throw new JsonSerializationException("The class " + typeName + " is not one of the model's.");
+            }
+
+            public void BindToName(Type serializedType, out string assemblyName, out string typeName)
+            {
+                assemblyName = null;
+                typeName = serializedType.FullName;
+            }
         }
 
         /// <summary>

@@ -14,5 +14,15 @@ namespace CentralServer
         {
             return ProductTypes.Monitor;
         }
+
+        /// <summary>
+        /// Upgrades a configuration database of an older version in place (keeping a copy of it
+        /// when asked). The stand-in writes its configuration files in one version only and has
+        /// no older one to upgrade from: NotAvailable.
+        /// </summary>
+        public static void UpgradeConfigurationDB(string filename, bool keepCopy)
+        {
+            throw new CSException(Error.NotAvailable);
+        }
     }
 }

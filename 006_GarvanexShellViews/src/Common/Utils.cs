@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Controls.UserControls;
@@ -63,6 +64,22 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.DataSourceProfile, () => new DetailViews.DataSourceProfile.DataSourceProfileView() },
             { CSObjectTypes.TimeSeriesDatabase, () => new DetailViews.TimeSeriesDatabase.TimeSeriesDatabaseView() },
         };
+
+        /// <summary>
+        /// Stores the objects in one update request, away from the UI thread: the new ones are
+        /// added, the others updated.
+        /// </summary>
+        public static Task<UpdateResult> UpdateObjectsAsync(IEnumerable<ICSObject> objects)
+        {
+            var request = new UpdateRequest();
+            foreach (var csObject in objects)
+            {
+                request.UpdateRequestObjects.Add(csObject.ToUpdateRequestObject());
+            }
+
+            var dataManager = Globals.CurrentSession.DataManager;
+            return Task.Run(() => dataManager.Update(request));
+        }
 
         public static bool HasEditor(CSObjectTypes objectType)
         {

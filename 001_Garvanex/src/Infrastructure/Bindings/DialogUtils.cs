@@ -207,6 +207,52 @@ namespace Garvanex.Infrastructure.Bindings
         }
 
         /// <summary>
+        /// A message box with the caption, the text and its details, and the standard buttons, the
+        /// first one the default. Returns the button clicked.
+        /// </summary>
+        public static DialogResult ShowMessageBox2(string caption, string text, string details, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            return ShowMessageBox(caption, text, details, buttons, icon, MessageBoxDefaultButton.Button1);
+        }
+
+        /// <summary>
+        /// A dialog option that lets the dialog's keys reach the view models of type T its views
+        /// show: a key such a view model takes (IInputEventPerformer) runs there and goes no further.
+        /// </summary>
+        public static Action<DialogShowingEventArgs> AddHotKeys<T>() where T : class, IInputEventPerformer
+        {
+            return e =>
+            {
+                e.Form.KeyPreview = true;
+                e.Form.KeyDown += (sender, args) =>
+                {
+                    var performer = GetViews(e.Form).Select(x => x.ViewModel).OfType<T>().FirstOrDefault(x => x.CanPerformOnKeyDown(args));
+                    if (performer != null)
+                    {
+                        performer.PerformOnKeyDown(args);
+                        args.Handled = true;
+                    }
+                };
+            };
+        }
+
+        private static System.Collections.Generic.IEnumerable<IView> GetViews(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                if (child is IView view)
+                {
+                    yield return view;
+                }
+
+                foreach (IView inner in GetViews(child))
+                {
+                    yield return inner;
+                }
+            }
+        }
+
+        /// <summary>
         /// A dialog holding the view, set up as the options say but not shown yet: it can be
         /// shown several times with <see cref="ShowDialog"/> and is disposed by the caller.
         /// </summary>

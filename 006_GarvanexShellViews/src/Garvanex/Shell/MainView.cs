@@ -46,6 +46,8 @@ namespace Garvanex.Shell
             var tools = new ToolStripMenuItem("Tools") { Name = "_toolsMenuItem" };
             tools.DropDownItems.Add(new ToolStripMenuItem("Log", null, (s, e) => ShowLog()) { Name = "_logMenuItem" });
             tools.DropDownItems.Add(new ToolStripMenuItem("System upgrade", null, (s, e) => ShowSystemUpgrade()) { Name = "_systemUpgradeMenuItem" });
+            tools.DropDownItems.Add(new ToolStripMenuItem("Import configuration database...", null, (s, e) => ImportHelpers.ImportFromSqlite()) { Name = "_importDbMenuItem" });
+            tools.DropDownItems.Add(new ToolStripMenuItem("Import configuration XML...", null, (s, e) => ImportHelpers.ImportFromXml()) { Name = "_importXmlMenuItem" });
             _menu.Items.Add(tools);
             Controls.Add(_menu);
             MainMenuStrip = _menu;

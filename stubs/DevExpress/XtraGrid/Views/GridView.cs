@@ -263,6 +263,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 _grid.CellValueNeeded -= Grid_CellValueNeeded;
                 _grid.CellValuePushed -= Grid_CellValuePushed;
+                _grid.CurrentCellDirtyStateChanged -= Grid_CurrentCellDirtyStateChanged;
                 _grid.RowPrePaint -= Grid_RowPrePaint;
                 _grid.CellPainting -= Grid_CellPainting;
                 _grid.ColumnHeaderMouseClick -= Grid_ColumnHeaderMouseClick;
@@ -282,6 +283,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 GridControl.MainView = this;
                 _grid.CellValueNeeded += Grid_CellValueNeeded;
                 _grid.CellValuePushed += Grid_CellValuePushed;
+                _grid.CurrentCellDirtyStateChanged += Grid_CurrentCellDirtyStateChanged;
                 _grid.RowPrePaint += Grid_RowPrePaint;
                 _grid.CellPainting += Grid_CellPainting;
                 _grid.ColumnHeaderMouseClick += Grid_ColumnHeaderMouseClick;
@@ -585,7 +587,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             foreach (var column in Columns.Where(c => c.Visible && c.GroupIndex < 0).OrderBy(c => c.VisibleIndex))
             {
                 DataGridViewColumn gridColumn = column.ColumnEdit is RepositoryItemCheckEdit
-                    ? new DataGridViewCheckBoxColumn { ThreeState = true }
+                    ? new DataGridViewCheckBoxColumn()
                     : (DataGridViewColumn)new DataGridViewTextBoxColumn();
                 gridColumn.HeaderText = HtmlText.ToPlain(column.Caption);
                 gridColumn.Width = column.Width;
@@ -711,6 +713,17 @@ namespace DevExpress.XtraGrid.Views.Grid
                     ? converter.ConvertFrom(e.Value)
                     : e.Value;
                 property.SetValue(record, value);
+            }
+        }
+
+        /// <summary>
+        /// A click on a check posts its value at once, as the check edit does.
+        /// </summary>
+        private void Grid_CurrentCellDirtyStateChanged(object sender, EventArgs e)
+        {
+            if (_grid.CurrentCell is DataGridViewCheckBoxCell)
+            {
+                _grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
             }
         }
 

@@ -13,6 +13,7 @@ using Garvanex.Migration;
 using Garvanex.Migration.Migrations;
 using Garvanex.Migration.SourceDataProviders.Db;
 using Garvanex.Migration.Views;
+using Garvanex.Shell.Data;
 using Garvanex.Shell.Properties;
 using Views.Common;
 
