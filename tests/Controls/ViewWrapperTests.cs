@@ -59,5 +59,21 @@ namespace Garvanex.Tests.Controls
                 dialog.Dispose();
             }
         }
+
+        [Fact]
+        public void AnEditorThatFillsAWrappersPanelIsShownAtItsOwnHeight()
+        {
+            using (var form = new Form())
+            {
+                var wrapper = new GarvanexWrapper { Dock = DockStyle.Top, Caption = "Colour" };
+                var editor = new Button { Text = "Orange" };
+                wrapper.Panel.Controls.Add(editor);
+                editor.Dock = DockStyle.Fill;
+                form.Controls.Add(wrapper);
+                form.Show();
+
+                Assert.Equal(editor.PreferredSize.Height, editor.Height);
+            }
+        }
     }
 }

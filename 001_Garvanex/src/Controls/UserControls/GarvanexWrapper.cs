@@ -17,7 +17,7 @@ namespace Garvanex.Controls.UserControls
 
         public GarvanexWrapper()
         {
-            Panel = new Panel
+            Panel = new ContentPanel
             {
                 Name = "Panel",
                 AutoSize = true,
@@ -48,6 +48,27 @@ namespace Garvanex.Controls.UserControls
                 {
                     Panel.Dock = value.Value;
                 }
+            }
+        }
+
+        /// <summary>
+        /// The wrapper's content, which grows with its editors; an editor that fills it (as a
+        /// designer docks a single editor) counts with its own preferred height.
+        /// </summary>
+        private sealed class ContentPanel : Panel
+        {
+            public override System.Drawing.Size GetPreferredSize(System.Drawing.Size proposedSize)
+            {
+                var size = base.GetPreferredSize(proposedSize);
+                foreach (Control control in Controls)
+                {
+                    if (control.Visible && control.Dock == DockStyle.Fill)
+                    {
+                        size.Height = System.Math.Max(size.Height, control.PreferredSize.Height + control.Margin.Vertical + Padding.Vertical);
+                    }
+                }
+
+                return size;
             }
         }
     }
