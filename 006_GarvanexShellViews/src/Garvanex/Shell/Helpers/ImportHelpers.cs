@@ -32,7 +32,7 @@ public static class ImportHelpers
         OpenFileDialog dialog = new OpenFileDialog
         {
             Title = Resources.ConsoleApplication_StartImportConfiguration_Open_db_file,
-            InitialDirectory = Environment.SpecialFolder.Personal.ToString(),
+            InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal),
             Filter = Resources.ConsoleApplication_StartImportConfiguration_Db_FileFilter,
             FilterIndex = 1,
         };
@@ -223,7 +223,7 @@ public static class ImportHelpers
         OpenFileDialog dialog = new OpenFileDialog
         {
             Title = Resources.ConsoleApplication_StartImportConfiguration_Open_xml_file,
-            InitialDirectory = Environment.SpecialFolder.Personal.ToString(),
+            InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal),
             Filter = Resources.ConsoleApplication_StartImportConfiguration_XML_FileFilter,
             FilterIndex = 1
         };
