@@ -15,6 +15,8 @@ using Garvanex.Shell.Views.DetailViews.RecordingConfig;
 using Garvanex.Shell.Views.DetailViews.RecordingProfile;
 using Garvanex.Shell.Views.DetailViews.RecordingSchedule;
 using Garvanex.Shell.Views.DetailViews.ServerStorage;
+using Garvanex.Shell.Views.DetailViews.UserCalendar;
+using Garvanex.Infrastructure.Bindings.Filters;
 using Garvanex.Shell.Views.DetailViews.UserGroupLdap;
 using Garvanex.Shell.Views.TableViews.Monitoring;
 using MonitorServers = Garvanex.Shell.Views.TableViews.Monitoring.Servers;
@@ -186,10 +188,9 @@ namespace Garvanex.Tests.Shell
         }
 
         /// <summary>
-        /// Runs the schedule page's add or edit command, answering the slot dialog with the day,
-        /// time and profile given.
+        /// Runs a page's add or edit command, answering the dialog it opens and accepting it.
         /// </summary>
-        private static void RunSlotDialog(Garvanex.Infrastructure.Bindings.Commands.ICommand command, int day, TimeSpan time, IResource profile)
+        private static void AnswerDialog<T>(Garvanex.Infrastructure.Bindings.Commands.ICommand command, Action<T> answer)
         {
             using (var timer = new Timer { Interval = 200 })
             {
@@ -197,16 +198,75 @@ namespace Garvanex.Tests.Shell
                 {
                     foreach (var dialog in Application.OpenForms.OfType<ViewDialog>().ToList())
                     {
-                        var slot = (RecordingScheduleItemViewModel)dialog.DialogViewModel;
-                        slot.Day = day;
-                        slot.Time = DateTime.Today + time;
-                        slot.RecordingProfile = profile;
+                        answer((T)dialog.DialogViewModel);
                         dialog.AcceptButton.PerformClick();
                     }
                 };
                 timer.Start();
                 command.Execute(null);
             }
+        }
+
+        /// <summary>
+        /// Runs the schedule page's add or edit command, answering the slot dialog with the day,
+        /// time and profile given.
+        /// </summary>
+        private static void RunSlotDialog(Garvanex.Infrastructure.Bindings.Commands.ICommand command, int day, TimeSpan time, IResource profile)
+        {
+            AnswerDialog<RecordingScheduleItemViewModel>(command, slot =>
+            {
+                slot.Day = day;
+                slot.Time = DateTime.Today + time;
+                slot.RecordingProfile = profile;
+            });
+        }
+
+        [Fact]
+        public void ANewUserCalendarStoresItsDaysAndReopensWithThem()
+        {
+            Assert.True(Utils.HasEditor(CSObjectTypes.UserCalendar));
+            var christmas = new DateTime(2025, 12, 25);
+            var editor = Edit(new UserCalendarView(), 0, x =>
+            {
+                x.GetViewModel<UserCalendarDetailViewModel>(PageViewType.Details).Title = "Holidays";
+                var days = x.GetViewModel<DaysPageViewModel>(PageViewType.RecordingScheduleDays).DayItems;
+                AnswerDialog<DayItemViewModel>(days.AddCommand, day => { day.Date = christmas; day.Day = 0; });
+            });
+            Assert.True(editor.Result.IsApplied);
+
+            var stored = Session.DataManager.LoadObjectEx<UserCalendar>(editor.Result.Id);
+            Assert.Equal(0, stored.GetDayMapping()[christmas]);
+            Edit(new UserCalendarView(), stored.Id, x =>
+            {
+                Assert.Equal("Holidays", x.GetViewModel<UserCalendarDetailViewModel>(PageViewType.Details).Title);
+                var day = x.GetViewModel<DaysPageViewModel>(PageViewType.RecordingScheduleDays).DayItems.Items.Single();
+                Assert.Equal(christmas, day.Date);
+            });
+        }
+
+        [Fact]
+        public void TheDayDialogRefusesADateTheCalendarHasAndWritesTheDayOnlyWhenAccepted()
+        {
+            var items = new System.Collections.Generic.List<DayItem>
+            {
+                new DayItem { Date = new DateTime(2025, 12, 25), Day = 0 },
+                new DayItem { Date = new DateTime(2025, 12, 26), Day = 6 }
+            };
+            var dialog = new DayItemViewModel { Items = items, RecordingScheduleItem = items[1] };
+            dialog.FieldNames[nameof(dialog.Date)] = "Date";
+            dialog.Date = items[0].Date;
+            dialog.Day = 3;
+            dialog.OkCommand.Execute(null);
+            var error = new DevExpress.XtraEditors.DXErrorProvider.ErrorInfo();
+            dialog.GetPropertyError(nameof(dialog.Date), error);
+            Assert.Equal("Date must be unique.", error.ErrorText);
+            Assert.Equal(new DateTime(2025, 12, 26), items[1].Date);
+            Assert.Equal(6, items[1].Day);
+
+            // Keeping its own date passes.
+            dialog.Date = items[1].Date;
+            dialog.OkCommand.Execute(null);
+            Assert.Equal(3, items[1].Day);
         }
 
         [Fact]

@@ -45,6 +45,7 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.ReadableRecordingConfiguration, () => new DetailViews.RecordingConfig.RecordingConfigView() },
             { CSObjectTypes.RecordingProfile, () => new DetailViews.RecordingProfile.RecordingProfileView() },
             { CSObjectTypes.RecordingSchedule, () => new DetailViews.RecordingSchedule.RecordingScheduleView() },
+            { CSObjectTypes.UserCalendar, () => new DetailViews.UserCalendar.UserCalendarView() },
             { CSObjectTypes.UserGroupLdap, () => new DetailViews.UserGroupLdap.UserGroupLdapView() },
             { CSObjectTypes.ExternalService, () => new DetailViews.ExternalService.ExternalServiceView() },
             { CSObjectTypes.ExternalServicesGroup, () => new DetailViews.ExternalServiceGroup.ExternalServiceGroupView() },

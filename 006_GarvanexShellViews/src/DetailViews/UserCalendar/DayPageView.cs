@@ -31,8 +31,9 @@ namespace Garvanex.Shell.Views.DetailViews.UserCalendar
                 var item = (DayItem)a.ListItem;
                 a.Value = item.Date.ToShortDateString() + "  " + item.Day.FormatWith(Globals.Formatters.DayFormatter);
             };
-            List.DataSource = grid.Items;
+            // Joined first, so the row the list selects when it is filled is the current one.
             List.SelectedIndexChanged += (s, a) => grid.Current = List.SelectedItem as DayItem;
+            List.DataSource = grid.Items;
             List.DoubleClick += (s, a) => grid.EditCommand.Execute(null);
             ControlBindings.AddCommandBinding(_add, grid.AddCommand);
             ControlBindings.AddCommandBinding(_edit, grid.EditCommand);
