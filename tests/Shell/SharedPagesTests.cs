@@ -200,17 +200,17 @@ namespace Garvanex.Tests.Shell
             LoadImagesAndFormatters();
             var camera = Add(new Device { Title = "Gate camera" });
             var grant = Add(new ScheduledPermission { RecipientId = Admin.Id, ResourceId = camera.Id, Permissions = UserPermissions.View | UserPermissions.Control, StartTime = System.DateTime.Today, EndTime = System.DateTime.Today.AddDays(2) });
-            var editor = new ScheduledPermissionViewModel();
-            var view = new BaseObjectView { ViewModel = editor };
-            view.ViewInfos.Add(PageViewType.Details, new ViewInfo { Text = "Details", Activator = () => new ViewWrapper { View = new ScheduledPermissionDetailView { ViewModel = new ScheduledPermissionDetailViewModel() } } });
-            view.ViewInfos.Add(PageViewType.ScheduledPermissionPermissions, new ViewInfo { Text = "Permissions", Activator = () => new ViewWrapper { View = new ScheduledPermissionPermissionsView { ViewModel = new ScheduledPermissionPermissionsViewModel() } } });
+            Assert.True(Garvanex.Shell.Views.Common.Utils.HasEditor(CSObjectTypes.ScheduledPermission));
+            var view = new ScheduledPermissionView();
+            var editor = (ScheduledPermissionViewModel)view.ViewModel;
             view.CreatePages();
             editor.Open(grant.Id);
             ShowAndAccept(view, () =>
             {
                 var recipient = (Garvanex.Controls.UserControls.GarvanexIconEditBox)view.Controls.Find("_recipientId", true).Single();
                 Assert.Equal("admin", recipient.GarvanexIconTextEditButton.IconTextEdit.Text);
-                ((ListBox)view.Controls.Find("_pageList", true).Single()).SelectedIndex = 1;
+                var pages = (ListBox)view.Controls.Find("_pageList", true).Single();
+                pages.SelectedIndex = view.VisiblePages.ToList().IndexOf(PageViewType.ScheduledPermissionPermissions);
                 Application.DoEvents();
                 var tree = view.Controls.Find("_tree", true).OfType<TreeView>().Single();
                 Assert.All(tree.Nodes.Cast<TreeNode>().Single().Nodes.Cast<TreeNode>(), x => Assert.True(x.Checked));
@@ -221,6 +221,22 @@ namespace Garvanex.Tests.Shell
 
             Assert.True(editor.Result.IsApplied);
             Assert.Equal(UserPermissions.None, Session.DataManager.LoadObjectEx<ScheduledPermission>(grant.Id).Permissions);
+        }
+
+        [Fact]
+        public void AScheduledPermissionEndingBeforeItStartsIsNotSaved()
+        {
+            var camera = Add(new Device { Title = "Gate camera" });
+            var editor = new ScheduledPermissionViewModel();
+            editor.SetPageViewModel(PageViewType.Details, new ScheduledPermissionDetailViewModel());
+            editor.Open(0);
+            editor.Details.RecipientId = Admin.Id;
+            editor.Details.ResourceId = camera.Id;
+            editor.Details.EndDateTime.Value = editor.Details.StartDateTime.Value.AddHours(-1);
+            editor.Close(true);
+
+            Assert.False(editor.Result.IsApplied);
+            Assert.Empty(Session.DataReader.GetData<ScheduledPermission>().Values);
         }
     }
 }

@@ -46,6 +46,7 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.RecordingProfile, () => new DetailViews.RecordingProfile.RecordingProfileView() },
             { CSObjectTypes.RecordingSchedule, () => new DetailViews.RecordingSchedule.RecordingScheduleView() },
             { CSObjectTypes.UserCalendar, () => new DetailViews.UserCalendar.UserCalendarView() },
+            { CSObjectTypes.ScheduledPermission, () => new DetailViews.ScheduledPermission.ScheduledPermissionView() },
             { CSObjectTypes.UserGroupLdap, () => new DetailViews.UserGroupLdap.UserGroupLdapView() },
             { CSObjectTypes.ExternalService, () => new DetailViews.ExternalService.ExternalServiceView() },
             { CSObjectTypes.ExternalServicesGroup, () => new DetailViews.ExternalServiceGroup.ExternalServiceGroupView() },

@@ -29,6 +29,10 @@ namespace Garvanex.Shell.Views.DetailViews.ScheduledPermission
             AddValidationRule(() => ResourceId, () => this, x => x.ResourceId != 0,
                 x => string.Format(Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat),
                 ValidationSeverity.Error);
+            // The times are validated with the page, so an end before the start keeps it from
+            // being saved and shows on the end's editors.
+            RegisterSubModel(() => StartDateTime);
+            RegisterSubModel(() => EndDateTime);
             EndDateTime.AddValidationRule(() => EndDateTime.Time, () => this, x => x.EndDateTime.Value > x.StartDateTime.Value,
                 x => Resources.ScheduledPermissionDetailViewModel_EndBeforeStart_Error,
                 ValidationSeverity.Error);
