@@ -60,6 +60,15 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
             ControlBindings.AddCommandBinding(_remove, viewModel.RemoveItemCommand);
             viewModel.FieldNames[nameof(viewModel.Title)] = _title.Caption;
             ControlBindings.Register(new DxPropertyErrorManager(this) { DataSource = viewModel });
+
+            // The slots' error (two at the same time) has no edit to show it: it shows beside the list.
+            var itemsError = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
+            viewModel.Validated += (s, a) =>
+            {
+                var info = new DevExpress.XtraEditors.DXErrorProvider.ErrorInfo();
+                viewModel.GetPropertyError(nameof(viewModel.Items), info);
+                itemsError.SetError(_items, info.ErrorText);
+            };
         }
     }
 }
