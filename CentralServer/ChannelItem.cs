@@ -3,8 +3,9 @@ using System;
 namespace CentralServer
 {
     /// <summary>
-    /// An overlay drawn over a channel's video (a motion detection or recording preview frame, a
-    /// counter), stored with the channel and read with it. Its place and size are fractions of the
+    /// An overlay drawn over a channel's video (a motion detection or recording preview, a
+    /// counter): a box that shows its linked resource's state, under a label when the label is on,
+    /// stored with the channel and read with it. Its place and size are fractions of the
     /// video's width and height.
     /// </summary>
     [Serializable]
@@ -35,5 +36,27 @@ namespace CentralServer
         public float Width { get; set; }
 
         public float Height { get; set; }
+
+        /// <summary>
+        /// Whether the overlay shows a label line above its value.
+        /// </summary>
+        public bool IsLabelSet { get; set; }
+
+        /// <summary>
+        /// The label line; empty, the linked resource's name is shown.
+        /// </summary>
+        public string Label { get; set; }
+
+        /// <summary>
+        /// The text's colour as ARGB; its alpha is the text's opacity.
+        /// </summary>
+        public int ForeColor { get; set; }
+
+        public string FontName { get; set; }
+
+        /// <summary>
+        /// In points.
+        /// </summary>
+        public float FontSize { get; set; }
     }
 }

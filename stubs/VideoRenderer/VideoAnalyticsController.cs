@@ -53,5 +53,10 @@ namespace Garvanex.D2D.VideoOverlay
         /// The object the overlay was made from, for its owner.
         /// </summary>
         public object Tag { get; set; }
+
+        /// <summary>
+        /// The view model of the overlay's properties panel, given by the owner; null for none.
+        /// </summary>
+        public object Properties { get; set; }
     }
 }

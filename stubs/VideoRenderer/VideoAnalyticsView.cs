@@ -4,18 +4,21 @@ using System.Drawing;
 using System.Windows.Forms;
 using Clt;
 using Garvanex.Infrastructure.Bindings;
+using Garvanex.Views;
 
 namespace Garvanex.D2D.VideoOverlay
 {
     /// <summary>
     /// Edits a scene's overlays in a dialog. The plain renderer draws no video: the video area is
     /// black and each overlay a frame with its title; a list beside it selects, adds and removes
-    /// overlays, and OK or Cancel closes the dialog's view model.
+    /// overlays, the selected overlay's properties panel shows beside the video, and OK or Cancel
+    /// closes the dialog's view model.
     /// </summary>
     public class VideoAnalyticsView : UserControl, IDialogView
     {
         private readonly Panel _video;
         private readonly ListBox _items;
+        private readonly PlaceHolderView _properties;
         private readonly FlowLayoutPanel _addButtons;
         private readonly Button _remove;
         private readonly Button _ok;
@@ -24,11 +27,12 @@ namespace Garvanex.D2D.VideoOverlay
         public VideoAnalyticsView()
         {
             Name = "VideoAnalyticsView";
-            Size = new Size(640, 400);
+            Size = new Size(900, 480);
             _video = new Panel { Name = "_video", Dock = DockStyle.Fill, BackColor = Color.Black };
             _video.Paint += Video_Paint;
             _items = new ListBox { Name = "_items", Dock = DockStyle.Fill, DisplayMember = nameof(VideoOverlayShape.Title), DataSource = Controller.Items };
-            _items.SelectedIndexChanged += (s, e) => _video.Invalidate();
+            _properties = new PlaceHolderView { Name = "_properties", Dock = DockStyle.Right, Width = 300, UseDefaultBindings = true };
+            _items.SelectedIndexChanged += (s, e) => ShowSelected();
             _addButtons = new FlowLayoutPanel { Name = "_addButtons", Dock = DockStyle.Top, AutoSize = true };
             _remove = new Button { Name = "_remove", Text = "Remove", Dock = DockStyle.Bottom };
             _remove.Click += (s, e) =>
@@ -43,16 +47,21 @@ namespace Garvanex.D2D.VideoOverlay
             side.Controls.Add(_addButtons);
             side.Controls.Add(_remove);
             _ok = new Button { Name = "_ok", Text = "OK" };
-            _ok.Click += (s, e) => DialogViewModel?.Close(true);
+            _ok.Click += (s, e) =>
+            {
+                (_properties.Control as Garvanex.Controls.Controls.IEditor)?.Accept();
+                DialogViewModel?.Close(true);
+            };
             _cancel = new Button { Name = "_cancel", Text = "Cancel" };
             _cancel.Click += (s, e) => DialogViewModel?.Close();
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true, FlowDirection = FlowDirection.RightToLeft };
             buttons.Controls.Add(_cancel);
             buttons.Controls.Add(_ok);
             Controls.Add(_video);
+            Controls.Add(_properties);
             Controls.Add(side);
             Controls.Add(buttons);
-            Controller.Items.ListChanged += (s, e) => _video.Invalidate();
+            Controller.Items.ListChanged += (s, e) => ShowSelected();
         }
 
         public VideoAnalyticsController Controller { get; } = new VideoAnalyticsController();
@@ -83,6 +92,17 @@ namespace Garvanex.D2D.VideoOverlay
             }
 
             base.OnLoad(e);
+        }
+
+        /// <summary>
+        /// Shows the selected overlay's properties panel (none once it is removed: the list may
+        /// still hold it as selected) and draws the overlays again.
+        /// </summary>
+        private void ShowSelected()
+        {
+            var shape = _items.SelectedItem as VideoOverlayShape;
+            _properties.ViewModel = shape != null && Controller.Items.Contains(shape) ? shape.Properties : null;
+            _video.Invalidate();
         }
 
         private void Video_Paint(object sender, PaintEventArgs e)

@@ -1,9 +1,12 @@
 using System.Linq;
 using System.Windows.Forms;
 using CentralServer;
+using DevExpress.XtraEditors;
 using Garvanex.D2D.VideoOverlay;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings;
+using Garvanex.Infrastructure.Utililities;
+using Garvanex.Shell;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.Channel;
 using Xunit;
@@ -54,13 +57,20 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
-        public void AnOverlayAddedInTheEditorIsSavedWithTheChannelAndLoadedOnReopen()
+        public void AnOverlayAddedAndLabelledInTheEditorIsSavedWithTheChannelAndLoadedOnReopen()
         {
+            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
+            if (Garvanex.Controls.UiGlobals.ImageStore16 == null)
+            {
+                Program.LoadImageStores();
+            }
+
             var id = AddChannel(new DeviceChannel { Title = "Gate" });
             string[] shown = null;
+            object label = null;
 
             // The warning that the channel has no video is closed; in the editor the user adds a
-            // motion detection frame and accepts.
+            // motion detection overlay, labels it in its counter panel and accepts.
             var timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
@@ -76,7 +86,11 @@ namespace Garvanex.Tests.Shell
                     if (shown.Length == 0)
                     {
                         ((Button)dialog.Controls.Find("_add" + VideoOverlayItemType.MotionDetection, true).Single()).PerformClick();
+                        ((CheckEdit)dialog.Controls.Find("_textCheckEdit", true).Single()).EditValue = true;
+                        ((TextEdit)dialog.Controls.Find("_text", true).Single()).EditValue = "Exit";
                     }
+
+                    label = ((TextEdit)dialog.Controls.Find("_text", true).Single()).EditValue;
 
                     ((Button)dialog.AcceptButton).PerformClick();
                 }
@@ -89,11 +103,14 @@ namespace Garvanex.Tests.Shell
             Assert.Equal(id, stored.LinkedResourceId);
             Assert.Equal((int)VideoOverlayItemType.MotionDetection, stored.ItemType);
             Assert.True(stored.Width > 0 && stored.Height > 0);
+            Assert.True(stored.IsLabelSet);
+            Assert.Equal("Exit", stored.Label);
 
-            // Reopened, the editor shows the stored overlay and, accepted unchanged, leaves the
-            // page unchanged.
+            // Reopened, the editor shows the stored overlay, titled by its channel, with its label
+            // and, accepted unchanged, leaves the page unchanged.
             var reopened = EditOverlays(id, timer, false);
-            Assert.Equal(new[] { "MotionDetection" }, shown);
+            Assert.Equal(new[] { id.FormatWith(Globals.Formatters.ResourceDisplayNameFormatter) }, shown);
+            Assert.Equal("Exit", label);
             Assert.False(reopened.PageViewModelInfos[PageViewType.VideoOverlays].ViewModel.IsChanged);
         }
     }

@@ -187,6 +187,13 @@ namespace DevExpress.XtraEditors
 
         private void MaskBox_KeyPress(object sender, KeyPressEventArgs e)
         {
+            if (_showingPrompt && !char.IsControl(e.KeyChar))
+            {
+                // The prompt shown in a focused edit gives way to the first typed character.
+                _showingPrompt = false;
+                _maskBox.ForeColor = ForeColor;
+                _maskBox.Text = string.Empty;
+            }
             if (Properties.Mask.MaskType != MaskType.Numeric || char.IsControl(e.KeyChar) || char.IsDigit(e.KeyChar))
             {
                 return;

@@ -1,9 +1,12 @@
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using CentralServer;
+using Garvanex.D2D;
 using Garvanex.D2D.VideoOverlay;
 using Garvanex.Infrastructure.Bindings;
+using Garvanex.Shell.Properties;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 {
@@ -43,6 +46,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             _channel = channel;
             _controller = controller;
             _controller.VideoItemTypes = videoItemTypes;
+            _controller.Items.ListChanged += Items_ListChanged;
             AvailableClasses = availableClasses;
         }
 
@@ -75,7 +79,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
         }
 
         /// <summary>
-        /// Puts the channel's overlays into the scene; each shape keeps its item.
+        /// Puts the channel's overlays into the scene; each shape keeps its item, and its counter
+        /// is made when it is added.
         /// </summary>
         public void LoadChannelItems(IEnumerable<ChannelItem> items)
         {
@@ -92,29 +97,78 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
         }
 
         /// <summary>
+        /// A channel overlay added to the editor's scene becomes a counter showing its item's
+        /// linked resource (a new one the channel's), edited in the counter's properties panel;
+        /// the overlay takes the counter's title.
+        /// </summary>
+        private void Items_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType != ListChangedType.ItemAdded || _controller.Items[e.NewIndex].Properties != null)
+            {
+                return;
+            }
+
+            var shape = _controller.Items[e.NewIndex];
+            var counter = new GarvanexCounter { LinkedResourceId = _channel.Id };
+            if (shape.Tag is ChannelItem item)
+            {
+                counter.Id = item.Id;
+                counter.LinkedResourceId = item.LinkedResourceId;
+                counter.IsLabelSet = item.IsLabelSet;
+                counter.Label = item.Label;
+                counter.ForeColor = System.Drawing.Color.FromArgb(item.ForeColor).ToColor();
+                counter.FontName = item.FontName;
+                counter.FontSize = item.FontSize;
+            }
+
+            _controller.Scene.Items.Add(counter);
+            var properties = new GarvanexCounterUiProperties(counter, this);
+            counter.SetUiProperties(properties);
+            properties.Updated += (s, a) =>
+            {
+                shape.Title = counter.Title;
+                _controller.Items.ResetItem(_controller.Items.IndexOf(shape));
+            };
+            shape.Title = counter.Title;
+            shape.Properties = properties;
+        }
+
+        /// <summary>
         /// Replaces the items with the scene's channel overlays: the loaded ones with their edits,
-        /// and the added ones of the kinds the user may add as new items (id 0) linked to the
-        /// channel. A removed shape leaves its item out.
+        /// and the added ones of the kinds the user may add as new items (id 0) on the channel.
+        /// A removed shape leaves its item out; each item takes its counter's settings.
         /// </summary>
         public void UpdateChannelItems(List<ChannelItem> items)
         {
             items.Clear();
             foreach (var shape in _controller.Items)
             {
+                var counter = (shape.Properties as IUiProperties)?.Owner as GarvanexCounter;
+                if (counter == null)
+                {
+                    continue;
+                }
+
                 var item = shape.Tag as ChannelItem;
                 if (item == null)
                 {
-                    if (shape.Tag != null || !NewItemTypes.Contains(shape.Type))
+                    if (!NewItemTypes.Contains(shape.Type))
                     {
                         continue;
                     }
 
-                    item = new ChannelItem { ResourceId = _channel.Id, LinkedResourceId = _channel.Id };
+                    item = new ChannelItem { ResourceId = _channel.Id };
                     shape.Tag = item;
                 }
 
                 item.ItemType = (int)shape.Type;
-                item.Title = shape.Title;
+                item.Title = counter.Title;
+                item.LinkedResourceId = counter.LinkedResourceId;
+                item.IsLabelSet = counter.IsLabelSet;
+                item.Label = counter.Label;
+                item.ForeColor = counter.ForeColor.ToColor().ToArgb();
+                item.FontName = counter.FontName;
+                item.FontSize = counter.FontSize;
                 item.X = shape.Bounds.X;
                 item.Y = shape.Bounds.Y;
                 item.Width = shape.Bounds.Width;
@@ -129,6 +183,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
         public void LoadPosConfig(DeviceChannel channel)
         {
             PosOutput = new GarvanexPosOutputUiProperties(channel.GetPosOverlayConfig(), channel.DataSourceId, channel.DataId);
+            _controller.Items.Add(new VideoOverlayShape { Title = Resources.GarvanexPosOutputUiProperties_Type_PosOutput, Properties = PosOutput });
         }
 
         public void UpdatePosConfig(DeviceChannel channel)
@@ -144,11 +199,13 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
         internal GarvanexPosOutputUiProperties PosOutput { get; private set; }
 
         /// <summary>
-        /// Takes the shape out of the editor's scene (the delete button of its properties panel).
+        /// Takes the shape out of the editor's scene and its overlay out of the view's list (the
+        /// delete button of its properties panel).
         /// </summary>
         public void RemoveItem(VideoOverlayItem item)
         {
             _controller.Scene.Items.Remove(item);
+            _controller.Items.Remove(_controller.Items.FirstOrDefault(x => ReferenceEquals((x.Properties as IUiProperties)?.Owner, item)));
         }
 
         /// <summary>
