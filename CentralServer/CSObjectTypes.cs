@@ -114,6 +114,11 @@ namespace CentralServer
         /// </summary>
         ChannelItem = 70,
         /// <summary>
+        /// A device model of the catalog the server's drivers make up; the server holds it, the
+        /// client only reads it.
+        /// </summary>
+        DeviceModel = 71,
+        /// <summary>
         /// The connection to a Bolid Orion alarm panel.
         /// </summary>
         BolidOrionConfig = 300,

@@ -2,12 +2,14 @@
 using System;
 using System.Linq;
 using CentralServer;
+using Garvanex.Infrastructure.Bindings;
 
 namespace Garvanex.Data
 {
     /// <summary>
     /// What every stand-in server holds when it starts: the built-in central server, the system
-    /// and default folders, the anonymous user, the policies and one administrator.
+    /// and default folders, the anonymous user, the policies, one administrator and the device
+    /// model catalog of its drivers.
     /// </summary>
     internal static class SeedData
     {
@@ -20,6 +22,11 @@ namespace Garvanex.Data
         /// The administrator's password.
         /// </summary>
         public const string AdminPassword = "garvanex";
+
+        /// <summary>
+        /// The catalog's one camera model: any ONVIF camera, driven by the server's ONVIF driver.
+        /// </summary>
+        private const int OnvifCameraModelId = 12;
 
         public static void Seed(InMemoryServer server)
         {
@@ -41,6 +48,19 @@ namespace Garvanex.Data
                 IsFoldersAllowed = true,
                 DefaultFolderId = SystemId.DefaultFolderId,
             }, DatabaseType.Configuration);
+
+            // The device model catalog: the server's own replication models and a generic ONVIF
+            // camera, which carries the ONVIF feature (its defaults are the driver's).
+            server.AddSystemObject(new DeviceModelWrapper(BuiltInDeviceModels.Replication) { Title = "Replication", ChannelCount = 1 }, DatabaseType.Configuration);
+            server.AddSystemObject(new DeviceModelWrapper(BuiltInDeviceModels.FileBasedReplication)
+            {
+                Title = "File-based replication",
+                ChannelCount = 1,
+                Capabilities = DeviceModelCapabilities.FileBased,
+            }, DatabaseType.Configuration);
+            var onvifCamera = new DeviceModelWrapper(OnvifCameraModelId) { Title = "ONVIF camera", ChannelCount = 1, Capabilities = DeviceModelCapabilities.ManagedDevice };
+            onvifCamera.DataDictionary.Add(DeviceModelFeature.DeviceOnvif, "{}");
+            server.AddSystemObject(onvifCamera, DatabaseType.Configuration);
 
             server.Update(new UpdateRequest
             {

@@ -122,8 +122,8 @@ namespace Garvanex.Tests.Shell
             var table = SelectDevices(first);
             Assert.False(table.AllowedActions.Single(x => x.Text == Resources.BulkEdit).CanExecute(null));
 
-            // The stand-in's catalog holds no models, so the devices' model 0 is unknown: the
-            // model stays as it is.
+            // The catalog has no model 0, so the devices' model is unknown: the model stays as
+            // it is.
             var content = new DeviceViewModel();
             content.Load(new[] { first, second });
             var page = (DeviceDetailViewModel)content.Pages.Single();

@@ -2,6 +2,8 @@ using System.Linq;
 using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Controls.UserControls;
+using Garvanex.Data;
+using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.Device;
 using Garvanex.Views;
@@ -23,6 +25,44 @@ namespace Garvanex.Tests.Shell
             editor.SetPageViewModel(PageViewType.DeviceOnvif, onvif);
             editor.Open(id);
             return editor;
+        }
+
+        [Fact]
+        public void TheModelPickerOffersTheServersCatalogAndADeviceSavedWithTheOnvifModelReopensWithIt()
+        {
+            var editor = new DeviceViewModel();
+            var details = new DeviceDetailViewModel();
+            var network = new NetworkPageDetailViewModel();
+            editor.SetPageViewModel(PageViewType.Details, details);
+            editor.SetPageViewModel(PageViewType.DeviceNetwork, network);
+            editor.Open(0);
+            string[] offered = null;
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var dialog in Application.OpenForms.OfType<ViewDialog>().Where(x => x.Control is ViewWrapper { View: ListBox }).ToList())
+                    {
+                        var list = (ListBox)((ViewWrapper)dialog.Control).View;
+                        offered = list.Items.Cast<object>().Select(list.GetItemText).ToArray();
+                        list.SelectedItem = list.Items.Cast<object>().FirstOrDefault(x => list.GetItemText(x) == "ONVIF camera");
+                        dialog.DialogResult = DialogResult.OK;
+                    }
+                };
+                timer.Start();
+                details.SelectDeviceModelCommand.Execute(null);
+            }
+
+            Assert.Equal(Session.DataReader.GetData<DeviceModelWrapper>().Values.Select(x => x.Title).OrderBy(x => x), offered);
+            details.Title = "Gate";
+            network.Host = "10.0.0.1";
+            network.Port = 80;
+            network.Password = "secret";
+            editor.Close(true);
+
+            var model = OpenEditor<DeviceViewModel, DeviceDetailViewModel>(editor.Result.Id).GetViewModel<DeviceDetailViewModel>(PageViewType.Details).DeviceModel;
+            Assert.Equal("ONVIF camera", model.Title);
+            Assert.True(model.IsNewOnvif());
         }
 
         [Fact]

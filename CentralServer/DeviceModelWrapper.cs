@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using CentralServer;
 using Garvanex.Infrastructure.Bindings;
@@ -6,7 +7,11 @@ namespace Garvanex.Data
 {
     /// <summary>
     /// A device model of the server's catalog, as the client lists and picks it: its id and title.
+    /// The server hands its catalog out as these; they live beside the server's objects so that it
+    /// can.
     /// </summary>
+    [Serializable]
+    [CSObjectType(CSObjectTypes.DeviceModel)]
     public class DeviceModelWrapper : Resource
     {
         public DeviceModelWrapper(int id)
@@ -18,7 +23,7 @@ namespace Garvanex.Data
         /// The model's defaults of each feature it offers, as JSON under the feature's key (see
         /// DeviceModelFeature).
         /// </summary>
-        public IDictionary<string, string> DataDictionary { get; } = new Dictionary<string, string>();
+        public IDictionary<string, string> DataDictionary { get; private set; } = new Dictionary<string, string>();
 
         /// <summary>
         /// What the model can do.
@@ -53,6 +58,13 @@ namespace Garvanex.Data
         public bool IsExternalSource()
         {
             return Capabilities.HasFlag(DeviceModelCapabilities.ExternalSource);
+        }
+
+        public override object Clone()
+        {
+            var clone = (DeviceModelWrapper)base.Clone();
+            clone.DataDictionary = new Dictionary<string, string>(DataDictionary);
+            return clone;
         }
     }
 }
