@@ -102,14 +102,21 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
-        public void AnInvalidHostKeepsTheDeviceFromBeingSaved()
+        public void AnInvalidHostOrPortKeepsTheDeviceFromBeingSavedAndItsMessageNamesTheField()
         {
             var editor = OpenDevice(0, out var network, out _);
             network.Host = "not a host";
-            network.Port = 80;
+            network.Port = 70000;
             network.Password = "secret";
 
             Assert.False(editor.Save());
+            foreach (var field in new[] { nameof(network.Host), nameof(network.Port) })
+            {
+                var error = new DevExpress.XtraEditors.DXErrorProvider.ErrorInfo();
+                network.GetPropertyError(field, error);
+                Assert.StartsWith(field + " is not a valid ", error.ErrorText);
+            }
+
             Assert.Empty(Session.DataManager.GetObjects(new ObjectRequestEx { ObjectTypes = { CSObjectTypes.Device } }).GetCsObjects<global::CentralServer.Device>());
         }
 

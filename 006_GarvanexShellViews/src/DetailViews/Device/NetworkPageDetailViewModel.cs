@@ -29,9 +29,9 @@ namespace Garvanex.Shell.Views.DetailViews.Device
         public NetworkPageDetailViewModel()
         {
             AddValidationRule(() => Host, () => this, x => IsValidHost(x.Host),
-                              x => Resources.GenericValidation_Field_NotValidHostOrIpAddress_ErrorFormat, ValidationSeverity.Error);
+                              x => string.Format(Resources.GenericValidation_Field_NotValidHostOrIpAddress_ErrorFormat), ValidationSeverity.Error);
             AddValidationRule(() => Port, () => this, x => x.Port.IsValidPort(),
-                              x => Resources.GenericValidation_Field_NotValidPort_ErrorFormat, ValidationSeverity.Error);
+                              x => string.Format(Resources.GenericValidation_Field_NotValidPort_ErrorFormat), ValidationSeverity.Error);
 
             _openDeviceInBrowserCommand = new HardCommand(ExecuteOpenDeviceInBrowserCommand, () => IsValidHost(Host) && Port.IsValidPort());
             RegisterCommand(_openDeviceInBrowserCommand);
