@@ -687,6 +687,29 @@ namespace DevExpress.XtraGrid.Views.Grid
             var column = (GridColumn)_grid.Columns[e.ColumnIndex].Tag;
             var value = GetValue(_dataRows[_rows[e.RowIndex]], column);
             e.Value = column.ColumnEdit is RepositoryItemCheckEdit ? value : GetDisplayText(column, value);
+            // Mono's grid asks no error texts of a virtual grid, so the cell is given its error
+            // when it is drawn.
+            var cell = _grid.Rows[e.RowIndex].Cells[e.ColumnIndex];
+            var errorText = GetErrorText(_records[_dataRows[_rows[e.RowIndex]]], column);
+            if (cell.ErrorText != errorText)
+            {
+                cell.ErrorText = errorText;
+            }
+        }
+
+        /// <summary>
+        /// The error the record reports for the column's field (IDXDataErrorInfo or
+        /// IDataErrorInfo), or an empty text.
+        /// </summary>
+        private static string GetErrorText(object record, GridColumn column)
+        {
+            if (record is DevExpress.XtraEditors.DXErrorProvider.IDXDataErrorInfo info)
+            {
+                var error = new DevExpress.XtraEditors.DXErrorProvider.ErrorInfo();
+                info.GetPropertyError(column.FieldName, error);
+                return error.ErrorText;
+            }
+            return record is IDataErrorInfo dataErrorInfo && !string.IsNullOrEmpty(column.FieldName) ? dataErrorInfo[column.FieldName] ?? string.Empty : string.Empty;
         }
 
         private void Grid_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)

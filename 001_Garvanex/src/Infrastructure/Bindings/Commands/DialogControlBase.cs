@@ -24,7 +24,9 @@ namespace Garvanex.Infrastructure.Bindings.Commands
             buttons.Controls.Add(_cancelButton);
             buttons.Controls.Add(_okButton);
             LeftCommandPanel = new FlowLayoutPanel { Name = "LeftCommandPanel", Dock = DockStyle.Fill, AutoSize = true, WrapContents = false };
-            var footer = new Panel { Name = "_footer", Dock = DockStyle.Bottom, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Padding = new Padding(0, 8, 0, 0) };
+            // Mono sizes an auto-sized panel by its undocked children only, so the footer keeps
+            // room for the buttons itself.
+            var footer = new Panel { Name = "_footer", Dock = DockStyle.Bottom, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Padding = new Padding(0, 8, 0, 0), MinimumSize = new Size(0, 8 + 26) };
             footer.Controls.Add(LeftCommandPanel);
             footer.Controls.Add(buttons);
             Controls.Add(Panel);

@@ -36,6 +36,8 @@ namespace Garvanex.Shell.Views.Wizards.DeviceAutoDiscovery.Pages.DeviceParameter
     public DeviceParametersView()
     {
       InitializeComponent();
+      // The fields take the room the buttons leave (Mono can't read row styles from resources).
+      _tableLayout.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
 
       // A regex mask of one or more digits, so letters and signs cannot be typed into the port.
       _port.TextEdit.Properties.Mask.EditMask = "\\d+";
