@@ -75,5 +75,13 @@ namespace Garvanex.Tests.Shell
             Assert.NotEmpty(viewModel.Items.Where(x => x.CsObject is Server));
             Assert.Empty(viewModel.Actions);
         }
+
+        [Fact]
+        public void ATableWhoseTypeHasNoEditorOffersOnlyDelete()
+        {
+            var viewModel = new Garvanex.Shell.Views.TableViews.Configuration.VideoWalls.VideoWallsTableViewModel();
+
+            Assert.Equal(Garvanex.Shell.Views.TableViews.UserActionType.Delete, Assert.Single(viewModel.Actions).ActionType);
+        }
     }
 }

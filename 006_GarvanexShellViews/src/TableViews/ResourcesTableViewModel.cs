@@ -27,8 +27,14 @@ namespace Garvanex.Shell.Views.TableViews
                 return;
             }
 
-            AddDefaultCreateUserActions(ObjectType);
-            AddDefaultEditAction();
+            // Create and edit open the type's editor: a type whose editor is not in the build is
+            // only listed and deleted.
+            if (Common.Utils.HasEditor(ObjectType))
+            {
+                AddDefaultCreateUserActions(ObjectType);
+                AddDefaultEditAction();
+            }
+
             AddDefaultDeleteAction();
         }
 
