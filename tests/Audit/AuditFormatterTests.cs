@@ -23,10 +23,6 @@ namespace Garvanex.Tests.Audit
         /// <summary>
         /// Resource ids show as names from the signed-in session's cache, as in the program.
         /// </summary>
-        public AuditFormatterTests()
-        {
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
-        }
 
         private static IDictionary<AuditRecordFieldType, string> Values(AuditRecord record)
         {

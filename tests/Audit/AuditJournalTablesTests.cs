@@ -16,7 +16,6 @@ namespace Garvanex.Tests.Audit
         public AuditJournalTablesTests()
         {
             // The program's formatters, as its start sets them.
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
             UiGlobals.FormaterCollection = Globals.Formatters;
         }
 

@@ -23,14 +23,6 @@ namespace Garvanex.Tests.Shell
     /// </summary>
     public class AccessControlPagesTests : StandInSessionTest
     {
-        public AccessControlPagesTests()
-        {
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
-            if (Garvanex.Controls.UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-        }
 
         /// <summary>
         /// The editor as the tables open it (0: a new configuration), shown in a window so its

@@ -15,14 +15,6 @@ namespace Garvanex.Tests.Shell
     /// </summary>
     public class ActionEditorTests : StandInSessionTest
     {
-        public ActionEditorTests()
-        {
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
-            if (Garvanex.Controls.UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-        }
 
         [Fact]
         public void TheEditorsPageListFollowsTheChosenTypeOntoItsPage()

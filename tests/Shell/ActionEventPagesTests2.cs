@@ -23,14 +23,6 @@ namespace Garvanex.Tests.Shell
     /// </summary>
     public class ActionEventPagesTests2 : StandInSessionTest
     {
-        public ActionEventPagesTests2()
-        {
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
-            if (Garvanex.Controls.UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-        }
 
         /// <summary>
         /// The action editor's frame with the page of one action type, opened on the action (0:

@@ -23,11 +23,6 @@ namespace Garvanex.Tests.Shell
         [Fact]
         public void TheTableListsTheActionsTheServerHolds()
         {
-            if (UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
             var request = new UpdateRequest();
             request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Add, new global::CentralServer.Action { Id = -1, Title = "Sound the alarm" }));
             request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Add, new global::CentralServer.Action { Id = -2, Title = "Send a message" }));

@@ -22,11 +22,6 @@ namespace Garvanex.Tests.Shell
 
         public AuditJournalFilterTests()
         {
-            if (UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
             UiGlobals.FormaterCollection = Globals.Formatters;
             _users = new AuditJournalUsersTableViewModel();
         }

@@ -17,14 +17,6 @@ namespace Garvanex.Tests.Shell
     /// </summary>
     public class AuditReportEventsTests : StandInSessionTest
     {
-        public AuditReportEventsTests()
-        {
-            if (Garvanex.Controls.UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
-        }
 
         private static ReportViewModel Open(ReportView view, int id)
         {

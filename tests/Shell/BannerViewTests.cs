@@ -18,10 +18,6 @@ namespace Garvanex.Tests.Shell
         [Fact]
         public void TheFirstPageNamesTheServerAndSaysTheLicenceGrantsNoFeatures()
         {
-            if (UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
             using (var form = new Form())
             {
                 form.Controls.Add(new BannerView { ViewModel = new BannerViewModel(), Dock = DockStyle.Fill });

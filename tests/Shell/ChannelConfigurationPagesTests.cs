@@ -20,7 +20,6 @@ namespace Garvanex.Tests.Shell
         public ChannelConfigurationPagesTests()
         {
             // The program's formatters, which the tables' columns read.
-            Garvanex.Shell.Globals.Formatters = Garvanex.Shell.Globals.Formatters ?? new Garvanex.Shell.FormatterCollection();
         }
 
         private int AddChannel(DeviceChannel channel)

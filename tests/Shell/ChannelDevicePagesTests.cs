@@ -27,12 +27,6 @@ namespace Garvanex.Tests.Shell
     {
         public ChannelDevicePagesTests()
         {
-            if (UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
             UiGlobals.FormaterCollection = Globals.Formatters;
         }
 

@@ -16,15 +16,6 @@ namespace Garvanex.Tests.Shell
     /// </summary>
     public class ChannelEditorTests : StandInSessionTest
     {
-        public ChannelEditorTests()
-        {
-            if (Garvanex.Controls.UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
-        }
 
         [Fact]
         public void TheDetailsPageShowsTheStoredTitleAndSavesTheNewOne()

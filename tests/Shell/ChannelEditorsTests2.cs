@@ -30,12 +30,6 @@ namespace Garvanex.Tests.Shell
 
         public ChannelEditorsTests2()
         {
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
-            if (Garvanex.Controls.UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-
             _controller.Scene.Bounds = new Rect(0, 0, 640, 480);
             _editor = new VideoAnalyticsViewModel(new DeviceChannel { Title = "Gate" }, _controller, new VideoOverlayItemType[0], new string[0]);
         }

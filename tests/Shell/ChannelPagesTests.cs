@@ -28,10 +28,6 @@ namespace Garvanex.Tests.Shell
             }
         }
 
-        public ChannelPagesTests()
-        {
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
-        }
 
         private int AddChannel(DeviceChannel channel)
         {

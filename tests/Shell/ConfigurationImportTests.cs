@@ -21,14 +21,6 @@ namespace Garvanex.Tests.Shell
     {
         private readonly string _file = Path.GetTempFileName();
 
-        public ConfigurationImportTests()
-        {
-            if (UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
-        }
 
         [Fact]
         public void TheImportFromTheToolsMenuAddsTheFilesDeviceAndItsChannelToThisServerInTheSystemFolder()

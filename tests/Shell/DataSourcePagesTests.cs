@@ -25,15 +25,6 @@ namespace Garvanex.Tests.Shell
     /// </summary>
     public class DataSourcePagesTests : StandInSessionTest
     {
-        public DataSourcePagesTests()
-        {
-            if (UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
-        }
 
         /// <summary>
         /// Opens the object (0: a new one) in the editor as the tables do (its pages made, shown in

@@ -23,15 +23,6 @@ namespace Garvanex.Tests.Shell
     /// </summary>
     public class EditorFramesTests : StandInSessionTest
     {
-        public EditorFramesTests()
-        {
-            if (UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
-        }
 
         /// <summary>
         /// Opens the object in the editor as the tables' create and edit actions do (its pages made,

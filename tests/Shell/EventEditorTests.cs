@@ -234,11 +234,6 @@ namespace Garvanex.Tests.Shell
         [Fact]
         public void AGlobalEventIsSavedWithItsTitleAndReopensShowingIt()
         {
-            if (UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-
             var view = new GlobalEventView();
             view.CreatePages();
             var editor = (GlobalEventViewModel)view.ViewModel;
@@ -257,7 +252,6 @@ namespace Garvanex.Tests.Shell
         public void AnMqttEventNeedsATopicAndIsSavedWithItsTopicTextAndQualityOfService()
         {
             // The page fills its quality of service list with display names when it is made.
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
             var view = OpenEventView(0, EventTypes.MqttClientEvent, PageViewType.MqttClientEvent,
                 () => new ViewWrapper { View = new MqttClientEventDetailView { ViewModel = new MqttClientEventDetailViewModel() } });
             var editor = (EventViewModel)view.ViewModel;

@@ -18,11 +18,6 @@ namespace Garvanex.Tests.Shell
         [Fact]
         public void WithoutItsFeatureTheTableShowsNoneOfTheServersServicesAndOffersNoActions()
         {
-            if (UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
             var request = new UpdateRequest();
             request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Add, new ExternalServiceGroup { Id = -1, Title = "Cloud" }));
             request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Add,

@@ -24,13 +24,6 @@ namespace Garvanex.Tests.Shell
         [Fact]
         public void AResourceLinkedOnAFoldersPageIsStoredAndListedOnTheResourcesFoldersPage()
         {
-            if (UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
-
             var view = new BaseObjectView { ViewModel = new FolderViewModel() };
             view.ViewInfos.Add(PageViewType.FolderLinkedResources, new ViewInfo
             {

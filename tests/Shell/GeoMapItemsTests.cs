@@ -110,7 +110,6 @@ namespace Garvanex.Tests.Shell
         [Fact]
         public void AZoneLinkedToAnIndicatorAndRetitledInTheGridIsStoredSoAndReopenedSo()
         {
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
             var indicator = Add(new global::CentralServer.Indicator { Title = "Water level" });
             var map = Add(new global::CentralServer.GeoMap { Title = "Campus" });
 
@@ -144,7 +143,6 @@ namespace Garvanex.Tests.Shell
         [Fact]
         public void AnAccessControlIconLinkedAndMovedByCoordinateInTheGridIsStoredThere()
         {
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
             var system = Add(new AccessControlConfig { Title = "Main gate system" });
             var map = Add(new global::CentralServer.GeoMap { Title = "Campus" });
             System.Windows.Point placed = default;

@@ -33,15 +33,6 @@ namespace Garvanex.Tests.Shell
     /// </summary>
     public class IntegrationPagesTests : StandInSessionTest
     {
-        public IntegrationPagesTests()
-        {
-            if (UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
-        }
 
         /// <summary>
         /// Opens the object (0: a new one made in the context) in the editor as the tables do (its

@@ -17,14 +17,6 @@ namespace Garvanex.Tests.Shell
     /// </summary>
     public class MainViewTests : StandInSessionTest
     {
-        public MainViewTests()
-        {
-            if (UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
-        }
 
         [Fact]
         public void ChoosingAnItemShowsItsTableAndTellsTheShell()

@@ -56,7 +56,6 @@ namespace Garvanex.Tests.Shell
         [Fact]
         public void ACameraDraggedOnTheMapIsStoredAtItsNewPlaceAndShownThereOnReopen()
         {
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
             byte[] png;
             using (var bitmap = new Bitmap(200, 100))
             using (var stream = new MemoryStream())

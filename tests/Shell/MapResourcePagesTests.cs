@@ -26,15 +26,6 @@ namespace Garvanex.Tests.Shell
     /// </summary>
     public class MapResourcePagesTests : StandInSessionTest
     {
-        public MapResourcePagesTests()
-        {
-            if (Garvanex.Controls.UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
-        }
 
         /// <summary>
         /// Shows the editor in a window on the object (0: a new one), on its first page, runs the

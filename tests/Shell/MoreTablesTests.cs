@@ -23,12 +23,7 @@ namespace Garvanex.Tests.Shell
     {
         public MoreTablesTests()
         {
-            if (UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
             // The program's formatters, as its start sets them.
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
             UiGlobals.FormaterCollection = Globals.Formatters;
         }
 

@@ -31,14 +31,6 @@ namespace Garvanex.Tests.Shell
     /// </summary>
     public class RulesPagesTests : StandInSessionTest
     {
-        public RulesPagesTests()
-        {
-            if (UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
-        }
 
         /// <summary>
         /// Opens the editor view on the object (0: a new one) as the tables do, shows it in a

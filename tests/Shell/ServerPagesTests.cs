@@ -33,7 +33,6 @@ namespace Garvanex.Tests.Shell
         /// </summary>
         private static BaseObjectView OpenServer(PageViewType page, Func<Control> createView)
         {
-            Garvanex.Shell.Globals.Formatters = Garvanex.Shell.Globals.Formatters ?? new Garvanex.Shell.FormatterCollection();
             var viewModel = new ServerEditor(page);
             var view = new BaseObjectView { ViewModel = viewModel };
             view.ViewInfos.Add(page, new ViewInfo

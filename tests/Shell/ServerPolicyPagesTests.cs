@@ -20,14 +20,6 @@ namespace Garvanex.Tests.Shell
     /// </summary>
     public class ServerPolicyPagesTests : StandInSessionTest
     {
-        public ServerPolicyPagesTests()
-        {
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
-            if (Garvanex.Controls.UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-        }
 
         /// <summary>
         /// Opens the server in the server's own editor, showing only the given page; the details

@@ -34,15 +34,6 @@ namespace Garvanex.Tests.Shell
     /// </summary>
     public class ServerRecordingPagesTests : StandInSessionTest
     {
-        public ServerRecordingPagesTests()
-        {
-            if (UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
-        }
 
         /// <summary>
         /// Opens the object (0: a new one) in its editor with its pages shown in a window, lets the

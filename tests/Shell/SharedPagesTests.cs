@@ -41,11 +41,6 @@ namespace Garvanex.Tests.Shell
         /// </summary>
         private static void LoadImagesAndFormatters()
         {
-            if (UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
         }
 
         /// <summary>

@@ -15,6 +15,13 @@ namespace Garvanex.Tests.Shell
 
         protected StandInSessionTest()
         {
+            // The program's icons and formatters, as its start sets them.
+            if (Garvanex.Controls.UiGlobals.ImageStore16 == null)
+            {
+                Program.LoadImageStores();
+            }
+
+            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
             Host = GetType().Name + "-" + System.Guid.NewGuid();
             Session = GarvanexSession.Open(new GarvanexConnection(Host, "admin", "garvanex"));
             Globals.CurrentSession = Session;

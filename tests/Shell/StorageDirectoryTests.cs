@@ -26,12 +26,6 @@ namespace Garvanex.Tests.Shell
 
         public StorageDirectoryTests()
         {
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
-            if (Garvanex.Controls.UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-
             Directory.CreateDirectory(_directory);
         }
 

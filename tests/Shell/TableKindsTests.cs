@@ -17,14 +17,6 @@ namespace Garvanex.Tests.Shell
     /// </summary>
     public class TableKindsTests : StandInSessionTest
     {
-        public TableKindsTests()
-        {
-            // The program's icons, which the create actions read.
-            if (UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-        }
 
         /// <summary>
         /// Reads the table's rows away from the test's thread, so no form's message loop is

@@ -14,14 +14,6 @@ namespace Garvanex.Tests.Shell
     /// </summary>
     public class ToolsTests2 : StandInSessionTest
     {
-        public ToolsTests2()
-        {
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
-            if (Garvanex.Controls.UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-        }
 
         [Fact]
         public void TheItemListEditorMovesItemsAcrossAndCountsTheListChangedOnlyWhenItDiffersFromTheLoadedOne()

@@ -32,12 +32,6 @@ namespace Garvanex.Tests.Shell
 
         public UsersTableTests()
         {
-            // The program's icons and formatters, which the columns and actions read.
-            if (UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
             _viewModel = new UsersTableViewModel();
             _view = new UsersTableView { Dock = DockStyle.Fill };
         }

@@ -59,12 +59,6 @@ namespace Garvanex.Tests.Shell
         [Fact]
         public void AnOverlayAddedAndLabelledInTheEditorIsSavedWithTheChannelAndLoadedOnReopen()
         {
-            Globals.Formatters = Globals.Formatters ?? new FormatterCollection();
-            if (Garvanex.Controls.UiGlobals.ImageStore16 == null)
-            {
-                Program.LoadImageStores();
-            }
-
             var id = AddChannel(new DeviceChannel { Title = "Gate" });
             string[] shown = null;
             object label = null;
