@@ -11,6 +11,7 @@ using Garvanex.Controls.Helpers;
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings;
 using Xunit;
+using static Garvanex.Tests.ControlTree;
 
 namespace Garvanex.Tests.Controls
 {
@@ -216,18 +217,6 @@ namespace Garvanex.Tests.Controls
 
             entries.Add(new Entry(5, "Five"));
             Assert.Equal("Five", lookup.Text);
-        }
-
-        private static IEnumerable<Control> AllControls(Control parent)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                yield return child;
-                foreach (var grandChild in AllControls(child))
-                {
-                    yield return grandChild;
-                }
-            }
         }
     }
 }

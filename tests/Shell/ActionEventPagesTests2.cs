@@ -13,6 +13,7 @@ using Garvanex.Shell.Views.DetailViews.Event;
 using Garvanex.Views;
 using Xunit;
 using Action = CentralServer.Action;
+using static Garvanex.Tests.ControlTree;
 
 namespace Garvanex.Tests.Shell
 {
@@ -174,18 +175,6 @@ namespace Garvanex.Tests.Shell
             var empty = OpenActionView(0, new ResourceContext(), ActionTypes.ActivatePtzTourAction, PageViewType.ActivatePtzTourAction, page);
             Assert.Equal(new[] { false }, Accept<ActivatePtzTourActionDetailViewModel>(empty, PageViewType.ActivatePtzTourAction, vm => { }));
             timer.Dispose();
-        }
-
-        private static System.Collections.Generic.IEnumerable<Control> AllControls(Control root)
-        {
-            foreach (Control child in root.Controls)
-            {
-                yield return child;
-                foreach (var grandChild in AllControls(child))
-                {
-                    yield return grandChild;
-                }
-            }
         }
 
         [Fact]

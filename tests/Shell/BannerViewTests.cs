@@ -6,6 +6,7 @@ using Garvanex.Shell;
 using Garvanex.Shell.Views.MainView;
 using Xunit;
 using Resources = Garvanex.Shell.Properties.Resources;
+using static Garvanex.Tests.ControlTree;
 
 namespace Garvanex.Tests.Shell
 {
@@ -28,11 +29,6 @@ namespace Garvanex.Tests.Shell
                 Assert.Contains(string.Format(Resources.BannerView_Information_Content_Format, Host), shown);
                 Assert.Contains(Resources.BannerView_Limitation_Content, shown);
             }
-        }
-
-        private static IEnumerable<Control> AllControls(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(AllControls(x)));
         }
     }
 }

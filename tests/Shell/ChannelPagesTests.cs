@@ -46,19 +46,6 @@ namespace Garvanex.Tests.Shell
             return view;
         }
 
-        private static void Accept(BaseObjectView view, System.Action<Form> edit)
-        {
-            var wrapper = new ViewWrapper { View = view, ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons };
-            using (var form = new Form())
-            {
-                form.Controls.Add(wrapper);
-                form.Show();
-                Application.DoEvents();
-                edit(form);
-                form.ValidateChildren();
-                ((Button)wrapper.AcceptButton).PerformClick();
-            }
-        }
 
         [Fact]
         public void TheReplicationPageShowsTheAlertFieldsOnlyWithAlertRecordingAndSavesThem()

@@ -47,12 +47,6 @@ namespace Garvanex.Tests.Shell
             return (ICSObjectViewModel)editor;
         }
 
-        private static string ErrorOf(Garvanex.Infrastructure.Bindings.ValidatableViewModel page, string propertyName)
-        {
-            var info = new ErrorInfo();
-            page.GetPropertyError(propertyName, info);
-            return info.ErrorText;
-        }
 
         private static T Find<T>(Control root) where T : Control
         {

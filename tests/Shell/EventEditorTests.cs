@@ -78,19 +78,6 @@ namespace Garvanex.Tests.Shell
         /// <summary>
         /// Shows the editor in a window, lets the test edit it, then accepts it.
         /// </summary>
-        private static void Accept(BaseObjectView view, Action<Form> edit)
-        {
-            var wrapper = new ViewWrapper { View = view, ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons };
-            using (var form = new Form())
-            {
-                form.Controls.Add(wrapper);
-                form.Show();
-                Application.DoEvents();
-                edit(form);
-                form.ValidateChildren();
-                ((Button)wrapper.AcceptButton).PerformClick();
-            }
-        }
 
         [Fact]
         public void AScheduledEventIsSavedWithItsTimesAndIntervalAndReopensShowingThem()
@@ -127,12 +114,6 @@ namespace Garvanex.Tests.Shell
             Assert.False(reopened.IsAnyPageChanged);
         }
 
-        private static string ErrorOf(ValidatableViewModel page, string propertyName)
-        {
-            var info = new ErrorInfo();
-            page.GetPropertyError(propertyName, info);
-            return info.ErrorText;
-        }
 
         [Fact]
         public void TheIntervalMustBe15To86400SecondsOnlyForAPeriodicalEvent()

@@ -6,6 +6,7 @@ using Garvanex.Controls.Controls;
 using Garvanex.Shell;
 using Garvanex.Shell.Views.TableViews.Configuration.ExternalServices;
 using Xunit;
+using static Garvanex.Tests.ControlTree;
 
 namespace Garvanex.Tests.Shell
 {
@@ -41,11 +42,6 @@ namespace Garvanex.Tests.Shell
                 Assert.NotEmpty(viewModel.Actions);
                 Assert.DoesNotContain(AllControls(view).OfType<GarvanexSimpleButton>(), x => viewModel.Actions.Any(a => a.Text == x.Text));
             }
-        }
-
-        private static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(AllControls(x)));
         }
     }
 }

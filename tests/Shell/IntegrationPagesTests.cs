@@ -84,12 +84,6 @@ namespace Garvanex.Tests.Shell
             }
         }
 
-        private static string ErrorOf(Garvanex.Infrastructure.Bindings.ValidatableViewModel page, string propertyName)
-        {
-            var info = new ErrorInfo();
-            page.GetPropertyError(propertyName, info);
-            return info.ErrorText;
-        }
 
         [Fact]
         public void AnExternalServiceActionNeedsOneOfTheServicesActionsAndIsSavedWithIt()

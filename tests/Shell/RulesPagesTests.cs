@@ -72,12 +72,6 @@ namespace Garvanex.Tests.Shell
             }
         }
 
-        private static string ErrorOf(ValidatableViewModel page, string propertyName)
-        {
-            var info = new ErrorInfo();
-            page.GetPropertyError(propertyName, info);
-            return info.ErrorText;
-        }
 
         private global::CentralServer.Server BuiltInServer => Session.DataManager.LoadObjectEx<global::CentralServer.Server>(SystemId.BuiltInCentralServerId);
 

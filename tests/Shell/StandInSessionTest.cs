@@ -53,6 +53,33 @@ namespace Garvanex.Tests.Shell
         }
 
         /// <summary>
+        /// The error the page shows for the property, or null.
+        /// </summary>
+        protected static string ErrorOf(Garvanex.Infrastructure.Bindings.ValidatableViewModel page, string propertyName)
+        {
+            var info = new DevExpress.XtraEditors.DXErrorProvider.ErrorInfo();
+            page.GetPropertyError(propertyName, info);
+            return info.ErrorText;
+        }
+
+        /// <summary>
+        /// Shows the editor in a form, makes the edits in it and presses its OK.
+        /// </summary>
+        protected static void Accept(BaseObjectView view, System.Action<System.Windows.Forms.Form> edit)
+        {
+            var wrapper = new Garvanex.Views.ViewWrapper { View = view, ViewHeaderControlMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons };
+            using (var form = new System.Windows.Forms.Form())
+            {
+                form.Controls.Add(wrapper);
+                form.Show();
+                System.Windows.Forms.Application.DoEvents();
+                edit(form);
+                form.ValidateChildren();
+                ((System.Windows.Forms.Button)wrapper.AcceptButton).PerformClick();
+            }
+        }
+
+        /// <summary>
         /// Stores a new object on the server and gives it back as stored.
         /// </summary>
         protected T Add<T>(T csObject) where T : CSObject, new()

@@ -17,6 +17,7 @@ using Garvanex.Shell.Views.TableViews;
 using Garvanex.Shell.Views.TableViews.Configuration.Users;
 using Xunit;
 using Resources = Garvanex.Shell.Properties.Resources;
+using static Garvanex.Tests.ControlTree;
 
 namespace Garvanex.Tests.Shell
 {
@@ -67,10 +68,6 @@ namespace Garvanex.Tests.Shell
             task.GetAwaiter().GetResult();
         }
 
-        private static IEnumerable<Control> AllControls(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(AllControls(x)));
-        }
 
         private string CellText(UsersTableItem row, string fieldName)
         {
