@@ -351,7 +351,7 @@ namespace Garvanex.Tests.Shell
                 x => Assert.Equal(sourceGuid, x.GetViewModel<DataChannelDetailViewModel>(PageViewType.Details).SourceGuid));
         }
         [Fact]
-        public void AModbusClientIsCreatedOnWithAUnitIdOfOneByteAndReopens()
+        public void AModbusClientIsCreatedOnWithAUnitIdOfOneByteAndReopensAndItsHostMessageNamesTheField()
         {
             Assert.True(Utils.HasEditor(CSObjectTypes.ModbusClient));
             var created = Edit(new ModbusClientView(), 0, null, x =>
@@ -360,11 +360,13 @@ namespace Garvanex.Tests.Shell
                 Assert.True(page.IsEnabled);
                 page.Title = "Pump controller";
                 page.ServerId = SystemId.BuiltInCentralServerId;
-                page.Host = "plc.local";
+                page.Host = "not a host";
                 page.Port = 502;
                 page.DeviceId = 256;
                 page.Validate();
                 Assert.NotEmpty(ErrorOf(page, nameof(page.DeviceId)));
+                Assert.StartsWith("Host is not a valid ", ErrorOf(page, nameof(page.Host)));
+                page.Host = "plc.local";
                 page.DeviceId = 17;
             });
 

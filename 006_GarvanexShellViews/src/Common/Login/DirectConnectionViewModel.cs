@@ -18,7 +18,7 @@ namespace Garvanex.Shell.Views.Common.Login
                 () => Host,
                 () => this,
                 x => !string.IsNullOrEmpty(x.Host) && (x.Host.IsValidHostName() || IsValidHostPort(x.Host)),
-                x => Garvanex.Properties.Resources.GenericValidation_NotValidHost_ErrorFormat);
+                x => string.Format(Garvanex.Properties.Resources.GenericValidation_NotValidHost_ErrorFormat));
         }
 
         [NotifyPropertyChanged(false)]

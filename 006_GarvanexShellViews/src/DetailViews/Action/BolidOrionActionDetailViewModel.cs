@@ -26,7 +26,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             : base(ActionTypes.BolidOrionAction, UseOption.Required)
         {
             AddValidationRule(() => Code, () => this, x => Codes.Contains(x.Code),
-                x => Resources.GenericValidation_FieldValueNotInList_ErrorFormat);
+                x => string.Format(Resources.GenericValidation_FieldValueNotInList_ErrorFormat));
         }
 
         [TrackChanges, NotifyPropertyChanged(false)]

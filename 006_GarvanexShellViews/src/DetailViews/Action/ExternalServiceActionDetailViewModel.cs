@@ -27,9 +27,9 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             : base(ActionTypes.ExternalServiceAction)
         {
             AddValidationRule(() => ExternalServiceId, () => this, x => x.ExternalServiceId != 0,
-                x => Resources.GenericValidation_FieldMustContainValue_ErrorFormat);
+                x => string.Format(Resources.GenericValidation_FieldMustContainValue_ErrorFormat));
             AddValidationRule(() => ActionId, () => this, x => !string.IsNullOrEmpty(x.ActionId),
-                x => Resources.GenericValidation_FieldMustContainValue_ErrorFormat);
+                x => string.Format(Resources.GenericValidation_FieldMustContainValue_ErrorFormat));
 
             var selectService = Common.Utils.CreateSelectResourceCommand<CentralServer.ExternalService>(() => ExternalServiceId, x =>
             {

@@ -30,7 +30,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             TrackChanges(() => _valueType);
 
             AddValidationRule(() => VariableId, () => this, x => x.VariableId.Id != 0,
-                x => Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat);
+                x => string.Format(Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat));
 
             var selectVariable = new HardCommand(() =>
             {

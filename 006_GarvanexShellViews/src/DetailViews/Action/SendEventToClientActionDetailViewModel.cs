@@ -41,7 +41,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             RegisterCommand(SelectSendToCommand);
             RegisterProperty((SendEventToClientActionDetailViewModel x) => x.SendToProperty);
             AddValidationRule(() => Message, () => this, x => !string.IsNullOrWhiteSpace(x.Message),
-                x => Resources.GenericValidation_FieldMustContainValue_ErrorFormat);
+                x => string.Format(Resources.GenericValidation_FieldMustContainValue_ErrorFormat));
             // A sound is needed only when one is to be played.
             AddValidationRule(() => AudioId, () => this, x => !x.IsPlayAudio || !string.IsNullOrEmpty(x.AudioId),
                 x => string.Format(Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat));

@@ -34,7 +34,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
         {
             // The port is checked only when it is used: overridden with a port of its own.
             AddValidationRule(() => Port, () => this, x => !x.IsCustomPort || x.GetPort() != null,
-                x => Resources.GenericValidation_Field_NotValidPort_ErrorFormat);
+                x => string.Format(Resources.GenericValidation_Field_NotValidPort_ErrorFormat));
         }
 
         /// <summary>

@@ -27,7 +27,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
         {
             // An overridden port must be a valid one; without the override the camera's is used.
             AddValidationRule(() => Port, () => this, x => !x.OverridePort || (x.Port ?? 0).IsValidPort(),
-                x => Resources.GenericValidation_Field_NotValidPort_ErrorFormat);
+                x => string.Format(Resources.GenericValidation_Field_NotValidPort_ErrorFormat));
         }
 
         /// <summary>

@@ -27,10 +27,10 @@ namespace Garvanex.Shell.Views.DetailViews.DataSource
             AddValidationRule(() => Title, () => this, x => !string.IsNullOrWhiteSpace(x.Title),
                 x => Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat, ValidationSeverity.Error);
             AddValidationRule(() => DataSourceType, () => this, x => x.DataSourceType != DataSourceTypes.Unknown,
-                x => Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat, ValidationSeverity.Error);
+                x => string.Format(Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat), ValidationSeverity.Error);
             // An id of 0 means no server has been chosen yet.
             AddValidationRule(() => ServerId, () => this, x => x.ServerId != 0,
-                x => Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat, ValidationSeverity.Error);
+                x => string.Format(Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat), ValidationSeverity.Error);
             this.SetCommand(x => x.SelectServerIdCommand, new HardCommand(ExecuteSelectServerIdCommand));
             this.SetCommand(x => x.SelectDataSourceProfileIdCommand,
                 Utils.CreateSelectResourceCommand<global::CentralServer.DataSourceProfile>(() => DataSourceProfileId, x => DataSourceProfileId = x, true));

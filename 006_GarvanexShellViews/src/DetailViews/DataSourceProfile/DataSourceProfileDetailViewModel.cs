@@ -21,7 +21,7 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
             AddValidationRule(() => Title, () => this, x => !string.IsNullOrWhiteSpace(x.Title),
                 x => Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat, ValidationSeverity.Error);
             AddValidationRule(() => DatabaseId, () => this, x => x.DatabaseId != 0,
-                x => Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat, ValidationSeverity.Error);
+                x => string.Format(Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat), ValidationSeverity.Error);
             this.SetCommand(x => x.SelectDatabaseCommand, Utils.CreateSelectResourceCommand<global::CentralServer.TimeSeriesDatabase>(() => DatabaseId, x => DatabaseId = x, false));
         }
 

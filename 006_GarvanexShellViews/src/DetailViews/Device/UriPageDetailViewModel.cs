@@ -16,7 +16,7 @@ namespace Garvanex.Shell.Views.DetailViews.Device
         public UriPageDetailViewModel()
         {
             AddValidationRule(() => Uri, () => this, x => System.Uri.TryCreate(x.Uri?.Trim(), UriKind.Absolute, out _),
-                              x => Resources.GenericValidation_Field_NotValidHost_ErrorFormat, ValidationSeverity.Error);
+                              x => string.Format(Resources.GenericValidation_Field_NotValidHost_ErrorFormat), ValidationSeverity.Error);
         }
 
         [TrackChanges, NotifyPropertyChanged(false)]

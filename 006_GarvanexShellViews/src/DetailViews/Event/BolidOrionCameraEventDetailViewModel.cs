@@ -28,9 +28,9 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             : base(EventTypes.BolidOrionCamera, UseOption.Required)
         {
             AddValidationRule(() => Code, () => this, x => Codes.Contains(x.Code),
-                x => Resources.GenericValidation_FieldValueNotInList_ErrorFormat);
+                x => string.Format(Resources.GenericValidation_FieldValueNotInList_ErrorFormat));
             AddValidationRule(() => BolidOrionId, () => this, x => x.BolidOrionId != 0,
-                x => Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat);
+                x => string.Format(Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat));
 
             var selectPanel = Common.Utils.CreateSelectResourceCommand<CentralServer.BolidOrionConfig>(() => BolidOrionId, x =>
             {

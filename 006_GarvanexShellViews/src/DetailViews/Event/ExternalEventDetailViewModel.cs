@@ -19,7 +19,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             Validation |= ValidationType.Cached;
             AddValidationRule(() => EventId, () => this,
                 x => !string.IsNullOrWhiteSpace(x.EventId),
-                x => Resources.GenericValidation_FieldMustContainValue_ErrorFormat);
+                x => string.Format(Resources.GenericValidation_FieldMustContainValue_ErrorFormat));
         }
 
         /// <summary>

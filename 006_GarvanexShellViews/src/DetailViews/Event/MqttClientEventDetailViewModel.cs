@@ -23,11 +23,11 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             Validation |= ValidationType.Cached;
             AddValidationRule(() => Topic, () => this,
                 x => !string.IsNullOrWhiteSpace(x.Topic),
-                x => Resources.GenericValidation_FieldMustContainValue_ErrorFormat);
+                x => string.Format(Resources.GenericValidation_FieldMustContainValue_ErrorFormat));
             // Only a regular-expression text is checked; any literal text passes.
             AddValidationRule(() => Text, () => this,
                 x => !x.IsRegExp || BoostRegex.QuickValidate(x.Text),
-                x => Resources.GenericValidation_Field_NotValidRegexp_ErrorFormat);
+                x => string.Format(Resources.GenericValidation_Field_NotValidRegexp_ErrorFormat));
         }
 
         [NotifyPropertyChanged(false)]

@@ -26,7 +26,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             // The value must read as the chosen type.
             AddValidationRule(() => Value, () => this,
                 x => IsValueOfType(x.Value, x.ValueType),
-                x => Resources.GenericValidation_FieldMustContainValue_ErrorFormat);
+                x => string.Format(Resources.GenericValidation_FieldMustContainValue_ErrorFormat));
         }
 
         public IList<VariableConditionOperator> Operators { get; } = Enum.GetValues(typeof(VariableConditionOperator)).Cast<VariableConditionOperator>().ToList();

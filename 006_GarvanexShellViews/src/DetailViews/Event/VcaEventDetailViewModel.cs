@@ -26,7 +26,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             Validation |= ValidationType.Cached;
             AddValidationRule(() => VcaId, () => this,
                 x => !string.IsNullOrEmpty(x.VcaId),
-                x => Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat);
+                x => string.Format(Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat));
 
             LoadServerDataCommand = new HardCommand(ExecuteLoadServerDataCommand, () => HasServer);
             SelectVcaRuleCommand = new HardCommand(ExecuteSelectVcaRuleCommand, () => _vcaRules.Count > 0);

@@ -27,9 +27,9 @@ namespace Garvanex.Shell.Views.DetailViews.MailServer
             AddValidationRule(() => Title, () => this, x => !string.IsNullOrWhiteSpace(x.Title),
                 x => Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat, ValidationSeverity.Error);
             AddValidationRule(() => Host, () => this, x => ValidationHelpers.IsValidHostName(x.Host),
-                x => Resources.GenericValidation_Field_NotValidHost_ErrorFormat, ValidationSeverity.Error);
+                x => string.Format(Resources.GenericValidation_Field_NotValidHost_ErrorFormat), ValidationSeverity.Error);
             AddValidationRule(() => Port, () => this, x => x.Port.IsValidPort(),
-                x => Resources.GenericValidation_Field_NotValidPort_ErrorFormat, ValidationSeverity.Error);
+                x => string.Format(Resources.GenericValidation_Field_NotValidPort_ErrorFormat), ValidationSeverity.Error);
             AddValidationRule(() => Sender, () => this, x => !string.IsNullOrWhiteSpace(x.Sender),
                 x => Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat, ValidationSeverity.Error);
             AddValidationRule(() => AggregationCount, () => this, x => x.AggregationCount >= 0,

@@ -27,11 +27,11 @@ namespace Garvanex.Shell.Views.DetailViews.ModbusClient
             AddValidationRule(() => Title, () => this, x => !string.IsNullOrWhiteSpace(x.Title),
                 x => Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat, ValidationSeverity.Error);
             AddValidationRule(() => ServerId, () => this, x => x.ServerId != 0,
-                x => Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat, ValidationSeverity.Error);
+                x => string.Format(Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat), ValidationSeverity.Error);
             AddValidationRule(() => Host, () => this, x => ValidationHelpers.IsValidHostName(x.Host),
-                x => Resources.GenericValidation_Field_NotValidHost_ErrorFormat, ValidationSeverity.Error);
+                x => string.Format(Resources.GenericValidation_Field_NotValidHost_ErrorFormat), ValidationSeverity.Error);
             AddValidationRule(() => Port, () => this, x => x.Port.IsValidPort(),
-                x => Resources.GenericValidation_Field_NotValidPort_ErrorFormat, ValidationSeverity.Error);
+                x => string.Format(Resources.GenericValidation_Field_NotValidPort_ErrorFormat), ValidationSeverity.Error);
             // A Modbus unit id is one byte.
             AddValidationRule(() => DeviceId, () => this, x => x.DeviceId.IsInRange(0, 255),
                 x => Resources.GenericValidation_FieldOutOfRange_ErrorFormat, ValidationSeverity.Error);

@@ -23,9 +23,9 @@ namespace Garvanex.Shell.Views.DetailViews.OnvifServer
             AddValidationRule(() => Title, () => this, x => !string.IsNullOrWhiteSpace(x.Title),
                               x => Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat, ValidationSeverity.Error);
             AddValidationRule(() => ServerId, () => this, x => x.ServerId != 0,
-                              x => Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat, ValidationSeverity.Error);
+                              x => string.Format(Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat), ValidationSeverity.Error);
             AddValidationRule(() => ListenPort, () => this, x => x.ListenPort.IsValidPort(),
-                              x => Resources.GenericValidation_Field_NotValidPort_ErrorFormat, ValidationSeverity.Error);
+                              x => string.Format(Resources.GenericValidation_Field_NotValidPort_ErrorFormat), ValidationSeverity.Error);
             AddValidationRule(() => Password, () => this, x => !x.IsSetPassword || !string.IsNullOrEmpty(x.Password),
                               x => Resources.Passwordbox_Description_PasswordNotSet, ValidationSeverity.Error);
 

@@ -30,9 +30,9 @@ namespace Garvanex.Shell.Views.DetailViews.OpcClientConfig
             AddValidationRule(() => Title, () => this, x => !string.IsNullOrWhiteSpace(x.Title),
                 x => Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat, ValidationSeverity.Error);
             AddValidationRule(() => ServerId, () => this, x => x.ServerId != 0,
-                x => Resources.GenericValidation_FieldMustContainValue_ErrorFormat, ValidationSeverity.Error);
+                x => string.Format(Resources.GenericValidation_FieldMustContainValue_ErrorFormat), ValidationSeverity.Error);
             AddValidationRule(() => Host, () => this, x => ValidationHelpers.IsValidHostName(x.Host),
-                x => Resources.GenericValidation_Field_NotValidHost_ErrorFormat, ValidationSeverity.Error);
+                x => string.Format(Resources.GenericValidation_Field_NotValidHost_ErrorFormat), ValidationSeverity.Error);
             AddValidationRule(() => ProgId, () => this, x => !string.IsNullOrWhiteSpace(x.ProgId),
                 x => Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat, ValidationSeverity.Error);
 

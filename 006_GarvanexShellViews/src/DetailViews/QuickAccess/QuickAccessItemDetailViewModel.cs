@@ -29,7 +29,7 @@ namespace Garvanex.Shell.Views.DetailViews.QuickAccess
             AddValidationRule(() => QuickAccessId, () => this, x => x.QuickAccessId == null || x.QuickAccessId.Length <= MaxQuickAccessIdLength,
                               x => string.Format(Resources.GenericValidation_FieldCannotBeGreaterThan_ErrorFormat, MaxQuickAccessIdLength), ValidationSeverity.Error);
             AddValidationRule(() => ResourceId, () => this, x => x.ResourceId != 0,
-                              x => Resources.GenericValidation_FieldMustContainValue_ErrorFormat, ValidationSeverity.Error);
+                              x => string.Format(Resources.GenericValidation_FieldMustContainValue_ErrorFormat), ValidationSeverity.Error);
 
             // Any resource but another quick-access record may be reached.
             var select = new HardCommand(() =>

@@ -39,7 +39,7 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingConfig
                               x => string.Format(Resources.GenericValidation_FieldCannotBeLessThan_ErrorFormat, 0),
                               ValidationSeverity.Error);
             AddValidationRule(() => ControllerResourceId, () => this, x => x.ControllerResourceId != 0,
-                              x => Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat,
+                              x => string.Format(Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat),
                               ValidationSeverity.Error);
         }
 

@@ -46,7 +46,7 @@ namespace Garvanex.Shell.Views.DetailViews.User
             AddValidationRule(() => Password, () => this, x => !x.IsSetPassword || !string.IsNullOrEmpty(x.Password),
                               x => Resources.Passwordbox_Description_PasswordNotSet, ValidationSeverity.Error);
             AddValidationRule(() => PhoneNumber, () => this, x => string.IsNullOrEmpty(x.PhoneNumber) || ValidationHelpers.IsValidPhoneNumber(x.PhoneNumber),
-                              x => Resources.GenericValidation_FieldIsNotValidPhoneNumber_ErrorFormat, ValidationSeverity.Error);
+                              x => string.Format(Resources.GenericValidation_FieldIsNotValidPhoneNumber_ErrorFormat), ValidationSeverity.Error);
             // An overridden connection limit must allow at least one connection.
             AddValidationRule(() => MaximumNumberOfSimultaneousConnections, () => this, x => !x.OverrideDefaultConnectionLimit || x.MaximumNumberOfSimultaneousConnections > 0,
                               x => string.Format(Resources.GenericValidation_FieldCannotBeLessThan_ErrorFormat, 1), ValidationSeverity.Error);

@@ -36,9 +36,9 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Editors
                 x => Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat, ValidationSeverity.Error);
             // Two columns of one table can't have one name (the table the field keeps, when stored).
             AddValidationRule(() => ColumnAlias, () => this, x => !x.Parent.IsAliasTaken(x._field, x.IsEditable ? x.TableName : x._field.TableName, x.ColumnAlias),
-                x => Resources.GenericValidation_FieldNotUnique_ErrorFormat, ValidationSeverity.Error);
+                x => string.Format(Resources.GenericValidation_FieldNotUnique_ErrorFormat), ValidationSeverity.Error);
             AddValidationRule(() => TableName, () => this, x => !string.IsNullOrEmpty(x.TableName),
-                x => Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat, ValidationSeverity.Error);
+                x => string.Format(Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat), ValidationSeverity.Error);
             this.SetCommand(x => x.ApplyCommand, new HardCommand(ExecuteApplyCommand));
             this.SetCommand(x => x.CancelCommand, new HardCommand(ExecuteCancelCommand));
             Read();

@@ -29,8 +29,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors.Elements
         {
             Source = source;
             VideoAnalyticsViewModel = videoAnalyticsViewModel;
-            AddValidationRule(() => Title, () => this, x => !string.IsNullOrWhiteSpace(x.Title), x => Resources.GenericValidation_FieldMustContainValue_ErrorFormat);
-            AddValidationRule(() => EventId, () => this, x => x.EventId != 0, x => Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat);
+            AddValidationRule(() => Title, () => this, x => !string.IsNullOrWhiteSpace(x.Title), x => string.Format(Resources.GenericValidation_FieldMustContainValue_ErrorFormat));
+            AddValidationRule(() => EventId, () => this, x => x.EventId != 0, x => string.Format(Resources.GenericValidation_FieldValueIsNotSelected_ErrorFormat));
             this.SetCommand(x => x.DeleteCommand, new HardCommand(() => videoAnalyticsViewModel.Rules.Remove(this)));
         }
 

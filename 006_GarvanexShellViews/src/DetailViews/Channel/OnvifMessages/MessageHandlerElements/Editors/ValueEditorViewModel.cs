@@ -31,9 +31,9 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlerE
             _messageXml = messageXml;
             IsNew = isNew;
 
-            AddValidationRule(() => Name, () => this, x => !string.IsNullOrWhiteSpace(x.Name), x => Resources.GenericValidation_FieldMustContainValue_ErrorFormat);
-            AddValidationRule(() => XPath, () => this, x => !string.IsNullOrWhiteSpace(x.XPath), x => Resources.GenericValidation_FieldMustContainValue_ErrorFormat);
-            AddValidationRule(() => Text, () => this, x => !x.IsRegexp || BoostRegex.QuickValidate(x.Text), x => Resources.GenericValidation_Field_NotValidRegexp_ErrorFormat);
+            AddValidationRule(() => Name, () => this, x => !string.IsNullOrWhiteSpace(x.Name), x => string.Format(Resources.GenericValidation_FieldMustContainValue_ErrorFormat));
+            AddValidationRule(() => XPath, () => this, x => !string.IsNullOrWhiteSpace(x.XPath), x => string.Format(Resources.GenericValidation_FieldMustContainValue_ErrorFormat));
+            AddValidationRule(() => Text, () => this, x => !x.IsRegexp || BoostRegex.QuickValidate(x.Text), x => string.Format(Resources.GenericValidation_Field_NotValidRegexp_ErrorFormat));
 
             this.SetCommand(x => x.ApplyCommand, new HardCommand(ExecuteApplyCommand));
             this.SetCommand(x => x.CancelCommand, new HardCommand(ExecuteCancelCommand));
