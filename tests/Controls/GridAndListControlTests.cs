@@ -114,6 +114,21 @@ namespace Garvanex.Tests.Controls
         }
 
         [Fact]
+        public void ListBoxShowsAReplacedRowAndKeepsTheSelection()
+        {
+            var items = new BindingList<Entry> { new Entry(PauseMode.Never, "Never"), new Entry(PauseMode.Once, "Once") };
+            var list = new GarvanexListBox { DataSource = items, DisplayMember = nameof(Entry.Text) };
+            _form.Controls.Add(list);
+            _form.Show();
+            list.SelectedIndex = 1;
+
+            items[1] = new Entry(PauseMode.Always, "Always");
+
+            Assert.Equal("Always", list.GetItemText(list.Items[1]));
+            Assert.Equal(1, list.SelectedIndex);
+        }
+
+        [Fact]
         public void CustomGridGroupsRowsByItsGroupingColumnAndAsksForTheGroupText()
         {
             var grid = new GarvanexGridControl { Dock = DockStyle.Fill };

@@ -17,7 +17,7 @@ namespace Garvanex.Shell.Views.DetailViews
             Panel.Controls.Add(List);
         }
 
-        protected ListBox List { get; } = new ListBox { Name = "_list", Dock = DockStyle.Top, Height = 200, IntegralHeight = false, FormattingEnabled = true };
+        protected ListBox List { get; } = new GarvanexListBox { Name = "_list", Dock = DockStyle.Top, Height = 200, IntegralHeight = false, FormattingEnabled = true };
 
         /// <summary>
         /// Adds a button to the end of the command row.

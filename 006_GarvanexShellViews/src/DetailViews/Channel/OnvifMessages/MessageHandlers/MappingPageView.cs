@@ -18,7 +18,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
         {
             Name = "MappingPageView";
             _editor = new ValueEditorView { Name = "_editor", Dock = DockStyle.Fill, Visible = false };
-            _conditions = new ListBox { Name = "_conditions", Dock = DockStyle.Left, Width = 200, DisplayMember = nameof(Condition.Name) };
+            _conditions = new Garvanex.Controls.Controls.GarvanexListBox { Name = "_conditions", Dock = DockStyle.Left, Width = 200, DisplayMember = nameof(Condition.Name) };
             _conditions.SelectedIndexChanged += Conditions_SelectedIndexChanged;
             Controls.Add(_editor);
             Controls.Add(_conditions);
