@@ -343,6 +343,8 @@ namespace Garvanex.Tests.Shell
             {
                 var page = x.GetViewModel<ModbusClientDetailViewModel>(PageViewType.Details);
                 Assert.True(page.IsEnabled);
+                // Checked before its view named the fields, the page's first messages name them too.
+                Assert.StartsWith("Server ", ErrorOf(page, nameof(page.ServerId)));
                 page.Title = "Pump controller";
                 page.ServerId = SystemId.BuiltInCentralServerId;
                 page.Host = "not a host";
@@ -361,6 +363,7 @@ namespace Garvanex.Tests.Shell
             Edit(new ModbusClientView(), stored.Id, null,
                 x => Assert.Equal("plc.local", x.GetViewModel<ModbusClientDetailViewModel>(PageViewType.Details).Host));
         }
+
         [Fact]
         public void AMailServerIsCreatedWithItsPasswordAndAValidPortAndReopensWithoutIt()
         {

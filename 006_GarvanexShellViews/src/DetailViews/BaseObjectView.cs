@@ -194,6 +194,13 @@ namespace Garvanex.Shell.Views.DetailViews
             control.Dock = DockStyle.Fill;
             _pageHost.Controls.Add(control);
             _pageHost.ResumeLayout(true);
+            // The page's view names its fields once it is bound: messages of a check made before
+            // that are made again with the names the user sees.
+            if (viewModel.PageViewModelInfos[page.Key].ViewModel is ValidatableViewModel validatable && validatable.LastValidationResult != null)
+            {
+                validatable.Validate();
+            }
+
             viewModel.ActiveViewType = page.Key;
         }
 
