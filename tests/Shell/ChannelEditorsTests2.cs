@@ -173,7 +173,7 @@ namespace Garvanex.Tests.Shell
         {
             var handler = new MessageHandler { Name = "Motion", Type = MessageHandlerType.Condition };
             handler.Conditions.Add(new VMSManagedDevices.Serialization.Data.Condition { Name = "Topic", XPath = "//Topic/text()", Statement = "Motion" });
-            var page = new MappingPageViewModel(new MessageHandlerViewModel(handler, null));
+            var page = new MessageHandlerViewModel(handler, null).Pages.OfType<MappingPageViewModel>().Single();
             page.Load();
 
             var view = new MappingPageView { ViewModel = page };

@@ -7,7 +7,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
     /// <summary>
     /// The content of the dialog that edits one message handler, with the messages it is made
     /// from. Its title is the handler's name. A handler that makes events from messages has the
-    /// event page; the others have the variable page.
+    /// event page; the others have the variable page. Every handler has the mapping page of its
+    /// conditions.
     /// </summary>
     public class MessageHandlerViewModel : MultiPageViewModel
     {
@@ -23,6 +24,9 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
             {
                 Pages.Add(new VariableDetailPageViewModel(this));
             }
+
+            // Every handler picks its messages by its conditions, which the mapping page edits.
+            Pages.Add(new MappingPageViewModel(this));
         }
 
         public MessageHandler Item { get; }
