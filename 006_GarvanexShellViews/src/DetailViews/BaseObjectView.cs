@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
-using Garvanex.Infrastructure.Bindings;
+using Garvanex.Shell.Helpers;
 using Garvanex.Views;
 
 namespace Garvanex.Shell.Views.DetailViews
@@ -109,6 +109,28 @@ namespace Garvanex.Shell.Views.DetailViews
         protected virtual ViewInfo GetDefaultViewInfo(PageViewType viewType)
         {
             return null;
+        }
+
+        /// <summary>
+        /// Adds the editor's own page of the type, listed as text with the 16-pixel image; each
+        /// activation wraps a new view from create under caption (text when none is given).
+        /// </summary>
+        protected void AddPage(PageViewType type, ImageType image, string text, Func<Control> create, string caption = null)
+        {
+            ViewInfos.Add(type, new ViewInfo
+            {
+                Text = text,
+                Image = ImageHelper.GetImage16(image),
+                Activator = () => new ViewWrapper { View = create(), Caption = caption ?? text }
+            });
+        }
+
+        /// <summary>
+        /// Adds the details page, listed and headed "Details".
+        /// </summary>
+        protected void AddDetailsPage(ImageType image, Func<Control> create)
+        {
+            AddPage(PageViewType.Details, image, Properties.Resources.Caption_Details, create);
         }
 
         protected override void BindViewModel()

@@ -1,7 +1,5 @@
 using System;
 using CentralServer;
-using Garvanex.Shell.Helpers;
-using Garvanex.Views;
 
 namespace Garvanex.Shell.Views.DetailViews
 {
@@ -13,16 +11,11 @@ namespace Garvanex.Shell.Views.DetailViews
     {
         public SubjectView(Func<DetailPageView> createPage)
         {
-            ViewInfos.Add(PageViewType.Details, new ViewInfo
+            AddPage(PageViewType.Details, ImageType.Subject, Properties.Resources.SubjectView_Text, () =>
             {
-                Text = Properties.Resources.SubjectView_Text,
-                Image = ImageHelper.GetImage16(ImageType.Subject),
-                Activator = () =>
-                {
-                    var page = createPage();
-                    page.Margin = new System.Windows.Forms.Padding(0);
-                    return new ViewWrapper { View = page, Caption = Properties.Resources.SubjectView_Text };
-                }
+                var page = createPage();
+                page.Margin = new System.Windows.Forms.Padding(0);
+                return page;
             });
 
             // Set after the Details page is registered in ViewInfos.
@@ -33,11 +26,7 @@ namespace Garvanex.Shell.Views.DetailViews
     /// <summary>
     /// A recognition subject of kind T in the configuration; its own page is Details.
     /// </summary>
-    public class SubjectViewModel<T> : ResourceViewModel<T> where T : Subject, new()
+    public class SubjectViewModel<T> : ResourcePagesViewModel<T> where T : Subject, new()
     {
-        public SubjectViewModel() : base(DatabaseType.Configuration)
-        {
-            PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.Details));
-        }
     }
 }

@@ -1,7 +1,4 @@
 using System.Windows.Forms;
-using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Properties;
-using Garvanex.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.DataSource
 {
@@ -12,17 +9,7 @@ namespace Garvanex.Shell.Views.DetailViews.DataSource
     {
         public DataSourceView()
         {
-            Name = "DataSourceView";
-            ViewInfos.Add(PageViewType.Details, new ViewInfo
-            {
-                Text = Resources.Caption_Details,
-                Image = ImageHelper.GetImage16(ImageType.DataSource),
-                Activator = () => new ViewWrapper
-                {
-                    View = new DataSourceDetailView { ViewModel = new DataSourceDetailViewModel(), Margin = new Padding(0) },
-                    Caption = Resources.Caption_Details,
-                },
-            });
+            AddDetailsPage(ImageType.DataSource, () => new DataSourceDetailView { ViewModel = new DataSourceDetailViewModel(), Margin = new Padding(0) });
             ViewModel = new DataSourceViewModel();
         }
     }

@@ -1,7 +1,4 @@
 using System.Windows.Forms;
-using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Properties;
-using Garvanex.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
 {
@@ -12,17 +9,7 @@ namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
     {
         public DataSourceProfileView()
         {
-            Name = "DataSourceProfileView";
-            ViewInfos.Add(PageViewType.Details, new ViewInfo
-            {
-                Text = Resources.Caption_Details,
-                Image = ImageHelper.GetImage16(ImageType.DataSourceProfile),
-                Activator = () => new ViewWrapper
-                {
-                    View = new DataSourceProfileDetailView { ViewModel = new DataSourceProfileDetailViewModel(), Margin = new Padding(0) },
-                    Caption = Resources.Caption_Details,
-                },
-            });
+            AddDetailsPage(ImageType.DataSourceProfile, () => new DataSourceProfileDetailView { ViewModel = new DataSourceProfileDetailViewModel(), Margin = new Padding(0) });
             ViewModel = new DataSourceProfileViewModel();
         }
     }

@@ -1,19 +1,12 @@
 using CentralServer;
-using Garvanex.Data;
 
 namespace Garvanex.Shell.Views.DetailViews.DataSourceProfile
 {
     /// <summary>
     /// The data source profile editor: its one details page.
     /// </summary>
-    public class DataSourceProfileViewModel : ResourceViewModel<global::CentralServer.DataSourceProfile>
+    public class DataSourceProfileViewModel : ResourcePagesViewModel<global::CentralServer.DataSourceProfile>
     {
-        public DataSourceProfileViewModel()
-            : base(DatabaseType.Configuration)
-        {
-            PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.Details));
-        }
-
         protected override void BeforeLoad()
         {
             // The database picker lists the cached time-series databases.

@@ -1,7 +1,3 @@
-using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Properties;
-using Garvanex.Views;
-
 namespace Garvanex.Shell.Views.DetailViews.Device
 {
     /// <summary>
@@ -12,16 +8,7 @@ namespace Garvanex.Shell.Views.DetailViews.Device
     {
         public DeviceView()
         {
-            ViewInfos.Add(PageViewType.Details, new ViewInfo
-            {
-                Text = Resources.Caption_Details,
-                Image = ImageHelper.GetImage16(ImageType.Device),
-                Activator = () => new ViewWrapper
-                {
-                    View = new DeviceDetailView { ViewModel = new DeviceDetailViewModel() },
-                    Caption = Resources.Caption_Details
-                }
-            });
+            AddDetailsPage(ImageType.Device, () => new DeviceDetailView { ViewModel = new DeviceDetailViewModel() });
             ViewModel = new DeviceViewModel();
         }
     }

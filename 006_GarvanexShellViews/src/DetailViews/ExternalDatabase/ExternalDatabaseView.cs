@@ -5,9 +5,7 @@ using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Validation;
-using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Views;
 using DatabaseType = Garvanex.Shell.Views.Common.ExternalDatabases.DatabaseType;
 using ExternalDatabaseType = CentralServer.ExternalDatabase.ExternalDatabaseType;
 
@@ -172,30 +170,8 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalDatabase
     {
         public ExternalDatabaseView()
         {
-            ViewInfos.Add(PageViewType.Details, new ViewInfo
-            {
-                Text = Resources.Caption_Details,
-                Image = ImageHelper.GetImage16(ImageType.ExternalDatabase),
-                Activator = () => new ViewWrapper
-                {
-                    View = new ExternalDatabaseDetailView { ViewModel = new ExternalDatabaseDetailViewModel(), Margin = new Padding(0) },
-                    Caption = Resources.Caption_Details
-                }
-            });
-
-            ViewModel = new ExternalDatabaseViewModel();
-        }
-    }
-
-    /// <summary>
-    /// The view model of the external database's editor.
-    /// </summary>
-    public class ExternalDatabaseViewModel : ResourceViewModel<CentralServer.ExternalDatabase>
-    {
-        public ExternalDatabaseViewModel()
-            : base(CentralServer.DatabaseType.Configuration)
-        {
-            PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.Details));
+            AddDetailsPage(ImageType.ExternalDatabase, () => new ExternalDatabaseDetailView { ViewModel = new ExternalDatabaseDetailViewModel(), Margin = new Padding(0) });
+            ViewModel = new ResourcePagesViewModel<CentralServer.ExternalDatabase>();
         }
     }
 }

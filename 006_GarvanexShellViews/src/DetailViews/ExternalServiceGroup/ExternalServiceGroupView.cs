@@ -2,9 +2,7 @@ using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Validation;
-using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.ExternalServiceGroup
 {
@@ -48,30 +46,10 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalServiceGroup
     {
         public ExternalServiceGroupView()
         {
-            ViewInfos.Add(PageViewType.Details, new ViewInfo
-            {
-                Text = Resources.GenericGroupView_Text,
-                Image = ImageHelper.GetImage16(ImageType.Group),
-                Activator = () => new ViewWrapper
-                {
-                    View = new ExternalServiceGroupDetailView { ViewModel = new ExternalServiceGroupDetailViewModel(), Margin = new Padding(0) },
-                    Caption = Resources.GenericGroupView_Caption
-                }
-            });
-
-            ViewModel = new ExternalServiceGroupViewModel();
-        }
-    }
-
-    /// <summary>
-    /// The view model of the external service group's editor.
-    /// </summary>
-    public class ExternalServiceGroupViewModel : ResourceViewModel<CentralServer.ExternalServiceGroup>
-    {
-        public ExternalServiceGroupViewModel()
-            : base(DatabaseType.Configuration)
-        {
-            PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.Details));
+            AddPage(PageViewType.Details, ImageType.Group, Resources.GenericGroupView_Text,
+                () => new ExternalServiceGroupDetailView { ViewModel = new ExternalServiceGroupDetailViewModel(), Margin = new Padding(0) },
+                Resources.GenericGroupView_Caption);
+            ViewModel = new ResourcePagesViewModel<CentralServer.ExternalServiceGroup>();
         }
     }
 }

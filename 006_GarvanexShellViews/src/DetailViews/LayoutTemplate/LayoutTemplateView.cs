@@ -1,6 +1,4 @@
-using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.LayoutTemplate
 {
@@ -12,16 +10,8 @@ namespace Garvanex.Shell.Views.DetailViews.LayoutTemplate
     {
         public LayoutTemplateView()
         {
-            ViewInfos.Add(PageViewType.Details, new ViewInfo
-            {
-                Text = Resources.LayoutTemplateView_Text,
-                Image = ImageHelper.GetImage16(ImageType.LayoutTemplate),
-                Activator = () => new ViewWrapper
-                {
-                    View = new LayoutTemplateDetailView(),
-                    Caption = Resources.LayoutTemplateView_Text
-                }
-            });
+            AddPage(PageViewType.Details, ImageType.LayoutTemplate, Resources.LayoutTemplateView_Text,
+                () => new LayoutTemplateDetailView());
             ViewModel = new LayoutTemplateViewModel();
         }
     }

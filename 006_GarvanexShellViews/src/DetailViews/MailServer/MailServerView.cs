@@ -2,9 +2,7 @@ using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Validation;
-using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.MailServer
 {
@@ -127,30 +125,8 @@ namespace Garvanex.Shell.Views.DetailViews.MailServer
     {
         public MailServerView()
         {
-            ViewInfos.Add(PageViewType.Details, new ViewInfo
-            {
-                Text = Resources.Caption_Details,
-                Image = ImageHelper.GetImage16(ImageType.MailServer),
-                Activator = () => new ViewWrapper
-                {
-                    View = new MailServerDetailView { ViewModel = new MailServerDetailViewModel(), Margin = new Padding(0) },
-                    Caption = Resources.Caption_Details
-                }
-            });
-
-            ViewModel = new MailServerViewModel();
-        }
-    }
-
-    /// <summary>
-    /// The view model of the mail server's editor.
-    /// </summary>
-    public class MailServerViewModel : ResourceViewModel<CentralServer.MailServer>
-    {
-        public MailServerViewModel()
-            : base(CentralServer.DatabaseType.Configuration)
-        {
-            PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.Details));
+            AddDetailsPage(ImageType.MailServer, () => new MailServerDetailView { ViewModel = new MailServerDetailViewModel(), Margin = new Padding(0) });
+            ViewModel = new ResourcePagesViewModel<CentralServer.MailServer>();
         }
     }
 }

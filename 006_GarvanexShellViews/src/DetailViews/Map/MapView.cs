@@ -1,6 +1,4 @@
-using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.Map
 {
@@ -12,16 +10,8 @@ namespace Garvanex.Shell.Views.DetailViews.Map
     {
         public MapView()
         {
-            ViewInfos.Add(PageViewType.Details, new ViewInfo
-            {
-                Text = Resources.MapView_Text,
-                Image = ImageHelper.GetImage16(ImageType.Map),
-                Activator = () => new ViewWrapper
-                {
-                    View = new MapDetailView { ViewModel = new MapDetailViewModel() },
-                    Caption = Resources.MapView_Caption
-                }
-            });
+            AddPage(PageViewType.Details, ImageType.Map, Resources.MapView_Text,
+                () => new MapDetailView { ViewModel = new MapDetailViewModel() }, Resources.MapView_Caption);
             ViewModel = new MapViewModel();
         }
     }

@@ -11,14 +11,12 @@ namespace Garvanex.Shell.Views.DetailViews.Map
     /// The editor of a map drawn on an image: its details and marking pages, and the background
     /// image they share, which is saved with the map.
     /// </summary>
-    public class MapViewModel : ResourceViewModel<CentralServer.Map>
+    public class MapViewModel : ResourcePagesViewModel<CentralServer.Map>
     {
         private byte[] _imageData = new byte[0];
 
-        public MapViewModel() : base(DatabaseType.Configuration)
+        public MapViewModel() : base(PageViewType.MapMarking)
         {
-            PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.Details));
-            PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.MapMarking));
         }
 
         /// <summary>

@@ -3,9 +3,7 @@ using CentralServer;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Validation;
-using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.ModbusClient
 {
@@ -122,30 +120,8 @@ namespace Garvanex.Shell.Views.DetailViews.ModbusClient
     {
         public ModbusClientView()
         {
-            ViewInfos.Add(PageViewType.Details, new ViewInfo
-            {
-                Text = Resources.Caption_Details,
-                Image = ImageHelper.GetImage16(ImageType.ModbusClient),
-                Activator = () => new ViewWrapper
-                {
-                    View = new ModbusClientDetailView { ViewModel = new ModbusClientDetailViewModel(), Margin = new Padding(0) },
-                    Caption = Resources.Caption_Details
-                }
-            });
-
-            ViewModel = new ModbusClientViewModel();
-        }
-    }
-
-    /// <summary>
-    /// The view model of the Modbus client's editor.
-    /// </summary>
-    public class ModbusClientViewModel : ResourceViewModel<CentralServer.ModbusClient>
-    {
-        public ModbusClientViewModel()
-            : base(CentralServer.DatabaseType.Configuration)
-        {
-            PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.Details));
+            AddDetailsPage(ImageType.ModbusClient, () => new ModbusClientDetailView { ViewModel = new ModbusClientDetailViewModel(), Margin = new Padding(0) });
+            ViewModel = new ResourcePagesViewModel<CentralServer.ModbusClient>();
         }
     }
 }

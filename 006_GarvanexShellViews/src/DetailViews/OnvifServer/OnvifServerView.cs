@@ -1,7 +1,3 @@
-using Garvanex.Shell.Helpers;
-using Garvanex.Shell.Properties;
-using Garvanex.Views;
-
 namespace Garvanex.Shell.Views.DetailViews.OnvifServer
 {
     /// <summary>
@@ -12,16 +8,7 @@ namespace Garvanex.Shell.Views.DetailViews.OnvifServer
     {
         public OnvifServerView()
         {
-            ViewInfos.Add(PageViewType.Details, new ViewInfo
-            {
-                Text = Resources.Caption_Details,
-                Image = ImageHelper.GetImage16(ImageType.Onvif),
-                Activator = () => new ViewWrapper
-                {
-                    View = new OnvifServerDetailView { ViewModel = new OnvifServerDetailViewModel() },
-                    Caption = Resources.Caption_Details
-                }
-            });
+            AddDetailsPage(ImageType.Onvif, () => new OnvifServerDetailView { ViewModel = new OnvifServerDetailViewModel() });
             ViewModel = new OnvifServerViewModel();
         }
     }

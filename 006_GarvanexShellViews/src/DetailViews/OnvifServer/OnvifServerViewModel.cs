@@ -1,17 +1,13 @@
-using CentralServer;
-
 namespace Garvanex.Shell.Views.DetailViews.OnvifServer
 {
     /// <summary>
     /// The editor of an ONVIF server: besides the resource pages, its details and the channels it
     /// gives to other systems.
     /// </summary>
-    public class OnvifServerViewModel : ResourceViewModel<CentralServer.OnvifServer>
+    public class OnvifServerViewModel : ResourcePagesViewModel<CentralServer.OnvifServer>
     {
-        public OnvifServerViewModel() : base(DatabaseType.Configuration)
+        public OnvifServerViewModel() : base(PageViewType.OnvifChannels)
         {
-            PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.Details));
-            PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.OnvifChannels));
         }
     }
 }

@@ -1,6 +1,4 @@
-using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.QuickAccess
 {
@@ -12,16 +10,8 @@ namespace Garvanex.Shell.Views.DetailViews.QuickAccess
     {
         public QuickAccessItemView()
         {
-            ViewInfos.Add(PageViewType.Details, new ViewInfo
-            {
-                Text = Resources.ViewType_QuickAccess,
-                Image = ImageHelper.GetImage16(ImageType.QuickAccess),
-                Activator = () => new ViewWrapper
-                {
-                    View = new QuickAccessItemDetailView { ViewModel = new QuickAccessItemDetailViewModel() },
-                    Caption = Resources.ViewType_QuickAccess
-                }
-            });
+            AddPage(PageViewType.Details, ImageType.QuickAccess, Resources.ViewType_QuickAccess,
+                () => new QuickAccessItemDetailView { ViewModel = new QuickAccessItemDetailViewModel() });
             ViewModel = new QuickAccessItemViewModel();
         }
     }

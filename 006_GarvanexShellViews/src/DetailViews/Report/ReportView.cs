@@ -1,6 +1,4 @@
-using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Views.DetailViews.Report.AuditReport;
-using Garvanex.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.Report
 {
@@ -12,26 +10,10 @@ namespace Garvanex.Shell.Views.DetailViews.Report
     {
         public ReportView()
         {
-            ViewInfos.Add(PageViewType.Details, new ViewInfo
-            {
-                Text = Properties.Resources.ReportView_Text,
-                Image = ImageHelper.GetImage16(ImageType.Report),
-                Activator = () => new ViewWrapper
-                {
-                    View = new Shared.GroupDetail.GroupDetailPageView<CentralServer.Report> { ViewModel = new GroupDetailPageViewModel<CentralServer.Report>() },
-                    Caption = Properties.Resources.ReportView_Text
-                }
-            });
-            ViewInfos.Add(PageViewType.AuditReportEvents, new ViewInfo
-            {
-                Text = Properties.Resources.ReportView_AuditEvents_Text,
-                Image = ImageHelper.GetImage16(ImageType.Events),
-                Activator = () => new ViewWrapper
-                {
-                    View = new AuditReportEventsView { ViewModel = new AuditReportEventsViewModel() },
-                    Caption = Properties.Resources.ReportView_AuditEvents_Text
-                }
-            });
+            AddPage(PageViewType.Details, ImageType.Report, Properties.Resources.ReportView_Text,
+                () => new Shared.GroupDetail.GroupDetailPageView<CentralServer.Report> { ViewModel = new GroupDetailPageViewModel<CentralServer.Report>() });
+            AddPage(PageViewType.AuditReportEvents, ImageType.Events, Properties.Resources.ReportView_AuditEvents_Text,
+                () => new AuditReportEventsView { ViewModel = new AuditReportEventsViewModel() });
 
             ViewModel = new ReportViewModel();
         }

@@ -1,6 +1,4 @@
-using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.ScheduledPermission
 {
@@ -12,26 +10,9 @@ namespace Garvanex.Shell.Views.DetailViews.ScheduledPermission
     {
         public ScheduledPermissionView()
         {
-            ViewInfos.Add(PageViewType.Details, new ViewInfo
-            {
-                Text = Resources.Caption_Details,
-                Image = ImageHelper.GetImage16(ImageType.ScheduledPermission),
-                Activator = () => new ViewWrapper
-                {
-                    View = new ScheduledPermissionDetailView { ViewModel = new ScheduledPermissionDetailViewModel() },
-                    Caption = Resources.Caption_Details
-                }
-            });
-            ViewInfos.Add(PageViewType.ScheduledPermissionPermissions, new ViewInfo
-            {
-                Text = Resources.GarvanexObjectView_GetDefaultViewInfo_Permissions,
-                Image = ImageHelper.GetImage16(ImageType.ManageScheduledPermission),
-                Activator = () => new ViewWrapper
-                {
-                    View = new ScheduledPermissionPermissionsView { ViewModel = new ScheduledPermissionPermissionsViewModel() },
-                    Caption = Resources.GarvanexObjectView_GetDefaultViewInfo_Permissions
-                }
-            });
+            AddDetailsPage(ImageType.ScheduledPermission, () => new ScheduledPermissionDetailView { ViewModel = new ScheduledPermissionDetailViewModel() });
+            AddPage(PageViewType.ScheduledPermissionPermissions, ImageType.ManageScheduledPermission, Resources.GarvanexObjectView_GetDefaultViewInfo_Permissions,
+                () => new ScheduledPermissionPermissionsView { ViewModel = new ScheduledPermissionPermissionsViewModel() });
             ViewModel = new ScheduledPermissionViewModel();
         }
     }

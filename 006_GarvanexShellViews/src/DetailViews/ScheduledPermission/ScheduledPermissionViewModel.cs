@@ -5,12 +5,10 @@ namespace Garvanex.Shell.Views.DetailViews.ScheduledPermission
     /// <summary>
     /// The editor of a scheduled permission: its details page and the page of the verbs it grants.
     /// </summary>
-    public class ScheduledPermissionViewModel : ResourceViewModel<CentralServer.ScheduledPermission>
+    public class ScheduledPermissionViewModel : ResourcePagesViewModel<CentralServer.ScheduledPermission>
     {
-        public ScheduledPermissionViewModel()
+        public ScheduledPermissionViewModel() : base(PageViewType.ScheduledPermissionPermissions)
         {
-            PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.Details));
-            PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.ScheduledPermissionPermissions));
         }
 
         public ScheduledPermissionDetailViewModel Details => (ScheduledPermissionDetailViewModel)PageViewModelInfos[PageViewType.Details].ViewModel;

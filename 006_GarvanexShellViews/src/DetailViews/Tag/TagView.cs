@@ -1,6 +1,3 @@
-using Garvanex.Shell.Helpers;
-using Garvanex.Views;
-
 namespace Garvanex.Shell.Views.DetailViews.Tag
 {
     /// <summary>
@@ -11,16 +8,8 @@ namespace Garvanex.Shell.Views.DetailViews.Tag
     {
         public TagView()
         {
-            ViewInfos.Add(PageViewType.Details, new ViewInfo
-            {
-                Text = Properties.Resources.TagView_Text,
-                Image = ImageHelper.GetImage16(ImageType.Texter),
-                Activator = () => new ViewWrapper
-                {
-                    View = new TagDetailView { ViewModel = new TagDetailViewModel(), Margin = new System.Windows.Forms.Padding(0) },
-                    Caption = Properties.Resources.TagView_Text
-                }
-            });
+            AddPage(PageViewType.Details, ImageType.Texter, Properties.Resources.TagView_Text,
+                () => new TagDetailView { ViewModel = new TagDetailViewModel(), Margin = new System.Windows.Forms.Padding(0) });
 
             // Set after the Details page is registered in ViewInfos.
             ViewModel = new TagViewModel();

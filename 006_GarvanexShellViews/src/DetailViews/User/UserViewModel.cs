@@ -5,13 +5,8 @@ namespace Garvanex.Shell.Views.DetailViews.User
     /// <summary>
     /// The editor of a user account: the account's details page plus the pages every resource has.
     /// </summary>
-    public class UserViewModel : ResourceViewModel<CentralServer.User>
+    public class UserViewModel : ResourcePagesViewModel<CentralServer.User>
     {
-        public UserViewModel() : base(DatabaseType.Configuration)
-        {
-            PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.Details));
-        }
-
         /// <summary>
         /// A new account can log in until an administrator disables it.
         /// </summary>

@@ -1,6 +1,3 @@
-using Garvanex.Shell.Helpers;
-using Garvanex.Views;
-
 namespace Garvanex.Shell.Views.DetailViews.Variable
 {
     /// <summary>
@@ -10,16 +7,8 @@ namespace Garvanex.Shell.Views.DetailViews.Variable
     {
         public VariableView()
         {
-            ViewInfos.Add(PageViewType.Details, new ViewInfo
-            {
-                Text = Properties.Resources.VariableView_Text,
-                Image = ImageHelper.GetImage16(ImageType.Variable),
-                Activator = () => new ViewWrapper
-                {
-                    View = new VariableDetailPageView { ViewModel = new VariableDetailViewModel(), Margin = new System.Windows.Forms.Padding(0) },
-                    Caption = Properties.Resources.VariableView_Text
-                }
-            });
+            AddPage(PageViewType.Details, ImageType.Variable, Properties.Resources.VariableView_Text,
+                () => new VariableDetailPageView { ViewModel = new VariableDetailViewModel(), Margin = new System.Windows.Forms.Padding(0) });
 
             // Set after the Details page is registered in ViewInfos.
             ViewModel = new VariableViewModel();
@@ -29,13 +18,8 @@ namespace Garvanex.Shell.Views.DetailViews.Variable
     /// <summary>
     /// A variable in the configuration; its own page is Details, matching VariableView.
     /// </summary>
-    public class VariableViewModel : ResourceViewModel<CentralServer.Variable>
+    public class VariableViewModel : ResourcePagesViewModel<CentralServer.Variable>
     {
-        public VariableViewModel() : base(CentralServer.DatabaseType.Configuration)
-        {
-            PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.Details));
-        }
-
         protected override void LoadContext()
         {
             base.LoadContext();

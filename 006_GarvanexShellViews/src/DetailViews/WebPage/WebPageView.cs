@@ -1,6 +1,4 @@
-using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Views;
 
 namespace Garvanex.Shell.Views.DetailViews.WebPage
 {
@@ -12,16 +10,8 @@ namespace Garvanex.Shell.Views.DetailViews.WebPage
     {
         public WebPageView()
         {
-            ViewInfos.Add(PageViewType.Details, new ViewInfo
-            {
-                Text = Resources.GarvanexObjectView_GetDefaultViewInfo_WebPage_configuraton,
-                Image = ImageHelper.GetImage16(ImageType.WebPage),
-                Activator = () => new ViewWrapper
-                {
-                    View = new WebPageDetailView { ViewModel = new WebPageDetailViewModel() },
-                    Caption = Resources.GarvanexObjectView_GetDefaultViewInfo_WebPage_configuraton
-                }
-            });
+            AddPage(PageViewType.Details, ImageType.WebPage, Resources.GarvanexObjectView_GetDefaultViewInfo_WebPage_configuraton,
+                () => new WebPageDetailView { ViewModel = new WebPageDetailViewModel() });
             ViewModel = new WebPageViewModel();
         }
     }
