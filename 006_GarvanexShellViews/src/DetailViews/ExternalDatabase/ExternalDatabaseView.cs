@@ -1,7 +1,5 @@
-using System;
 using System.Windows.Forms;
 using CentralServer;
-using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Validation;
@@ -16,7 +14,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalDatabase
     /// records are kept, and the server's database calls (set up the connection, check, mend or
     /// remake the schema).
     /// </summary>
-    public class ExternalDatabaseDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
+    public class ExternalDatabaseDetailViewModel : ServerDatabasePageViewModel, ICSObjectPageViewModel, ITitleProvider
     {
         private string _title;
         private string _displayConnectionInfo;
@@ -55,13 +53,6 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalDatabase
         {
             get { return ExternalDatabaseType.VaHistory; }
         }
-
-        /// <summary>
-        /// Why the server's database calls are not available; shown while they are not.
-        /// </summary>
-        public string Warning { get; private set; }
-
-        public bool IsServiceAvailable { get; private set; } = true;
 
         /// <summary>
         /// The kind of database the connection reaches, which the connection set-up tells.
@@ -133,33 +124,6 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalDatabase
             database.MaxDaysToKeep = MaxDaysToKeep;
             database.MaxRecordsToKeep = MaxRecordsToKeep;
             database.IsEnabled = IsEnabled;
-        }
-
-        /// <summary>
-        /// Runs one of the server's database calls; when the server can't make it, the page says
-        /// why and the calls stay marked unavailable.
-        /// </summary>
-        private void CallServer(Action<AdminSession> call)
-        {
-            try
-            {
-                Globals.CurrentSession.DataManager.Do(x =>
-                {
-                    call(x);
-                    return true;
-                });
-            }
-            catch (CSException ex)
-            {
-                if (ex.ErrorCode == Error.NotAvailable)
-                {
-                    IsServiceAvailable = false;
-                    Warning = ex.Message;
-                    Update();
-                }
-
-                DialogUtils.ShowError(ex.Message);
-            }
         }
     }
 

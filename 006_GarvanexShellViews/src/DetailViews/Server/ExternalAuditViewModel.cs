@@ -1,6 +1,4 @@
-using System;
 using CentralServer;
-using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Validation;
@@ -14,7 +12,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
     /// testing and resetting the database are done by the server; when it answers that the
     /// service is not available, the page shows its answer as a warning.
     /// </summary>
-    public class ExternalAuditViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
+    public class ExternalAuditViewModel : ServerDatabasePageViewModel, ICSObjectPageViewModel
     {
         private int _maxDaysToKeep;
         private long _maxRecordsToKeep;
@@ -37,16 +35,6 @@ namespace Garvanex.Shell.Views.DetailViews.Server
         public ICommand TestDatabaseCommand { get; private set; }
 
         public ICommand ResetDatabaseCommand { get; private set; }
-
-        /// <summary>
-        /// The server's answer to the last call it could not serve.
-        /// </summary>
-        public string Warning { get; private set; }
-
-        /// <summary>
-        /// False once the server has answered that the export service is not available.
-        /// </summary>
-        public bool IsServiceAvailable { get; private set; } = true;
 
         /// <summary>
         /// The connection as set up on the server; empty until one is.
@@ -84,28 +72,6 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 
         public void Save(ICSObject resource, UpdateRequest request)
         {
-        }
-
-        private void CallServer(Action<AdminSession> call)
-        {
-            try
-            {
-                Globals.CurrentSession.DataManager.Do(x =>
-                {
-                    call(x);
-                    return true;
-                });
-            }
-            catch (CSException ex)
-            {
-                if (ex.ErrorCode == Error.NotAvailable)
-                {
-                    IsServiceAvailable = false;
-                    Warning = ex.Message;
-                    Update();
-                }
-                DialogUtils.ShowError(ex.Message);
-            }
         }
     }
 }
