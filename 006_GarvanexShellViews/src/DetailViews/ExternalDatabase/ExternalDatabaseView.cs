@@ -1,13 +1,9 @@
-using System;
 using System.Windows.Forms;
 using CentralServer;
-using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Infrastructure.Validation;
-using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
-using Garvanex.Views;
 using DatabaseType = Garvanex.Shell.Views.Common.ExternalDatabases.DatabaseType;
 using ExternalDatabaseType = CentralServer.ExternalDatabase.ExternalDatabaseType;
 
@@ -18,7 +14,7 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalDatabase
     /// records are kept, and the server's database calls (set up the connection, check, mend or
     /// remake the schema).
     /// </summary>
-    public class ExternalDatabaseDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, ITitleProvider
+    public class ExternalDatabaseDetailViewModel : ServerDatabasePageViewModel, ICSObjectPageViewModel, ITitleProvider
     {
         private string _title;
         private string _displayConnectionInfo;
@@ -57,13 +53,6 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalDatabase
         {
             get { return ExternalDatabaseType.VaHistory; }
         }
-
-        /// <summary>
-        /// Why the server's database calls are not available; shown while they are not.
-        /// </summary>
-        public string Warning { get; private set; }
-
-        public bool IsServiceAvailable { get; private set; } = true;
 
         /// <summary>
         /// The kind of database the connection reaches, which the connection set-up tells.
@@ -136,33 +125,6 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalDatabase
             database.MaxRecordsToKeep = MaxRecordsToKeep;
             database.IsEnabled = IsEnabled;
         }
-
-        /// <summary>
-        /// Runs one of the server's database calls; when the server can't make it, the page says
-        /// why and the calls stay marked unavailable.
-        /// </summary>
-        private void CallServer(Action<AdminSession> call)
-        {
-            try
-            {
-                Globals.CurrentSession.DataManager.Do(x =>
-                {
-                    call(x);
-                    return true;
-                });
-            }
-            catch (CSException ex)
-            {
-                if (ex.ErrorCode == Error.NotAvailable)
-                {
-                    IsServiceAvailable = false;
-                    Warning = ex.Message;
-                    Update();
-                }
-
-                DialogUtils.ShowError(ex.Message);
-            }
-        }
     }
 
     /// <summary>
@@ -172,30 +134,8 @@ namespace Garvanex.Shell.Views.DetailViews.ExternalDatabase
     {
         public ExternalDatabaseView()
         {
-            ViewInfos.Add(PageViewType.Details, new ViewInfo
-            {
-                Text = Resources.Caption_Details,
-                Image = ImageHelper.GetImage16(ImageType.ExternalDatabase),
-                Activator = () => new ViewWrapper
-                {
-                    View = new ExternalDatabaseDetailView { ViewModel = new ExternalDatabaseDetailViewModel(), Margin = new Padding(0) },
-                    Caption = Resources.Caption_Details
-                }
-            });
-
-            ViewModel = new ExternalDatabaseViewModel();
-        }
-    }
-
-    /// <summary>
-    /// The view model of the external database's editor.
-    /// </summary>
-    public class ExternalDatabaseViewModel : ResourceViewModel<CentralServer.ExternalDatabase>
-    {
-        public ExternalDatabaseViewModel()
-            : base(CentralServer.DatabaseType.Configuration)
-        {
-            PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.Details));
+            AddDetailsPage(ImageType.ExternalDatabase, () => new ExternalDatabaseDetailView { ViewModel = new ExternalDatabaseDetailViewModel(), Margin = new Padding(0) });
+            ViewModel = new ResourcePagesViewModel<CentralServer.ExternalDatabase>();
         }
     }
 }
