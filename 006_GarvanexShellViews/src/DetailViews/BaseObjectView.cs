@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
+using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
 using Garvanex.Views;
 
