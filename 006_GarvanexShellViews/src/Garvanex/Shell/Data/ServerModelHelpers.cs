@@ -16,8 +16,9 @@ namespace Garvanex.Shell.Data
         {
             CsObjectType = csObjectType;
             ImageType = imageType;
-            // A type with no text of its own is created by "New" and its name.
-            NewItemCommandTitle = newItemCommandTitle ?? string.Format(Resources.ServerModelHelpers_CsObjectInfos_New_Format, Garvanex.Data.Localization.Utils.GetDisplayName(csObjectType));
+            // A type with no text of its own is created by "New" and its name, in words.
+            NewItemCommandTitle = newItemCommandTitle ?? string.Format(Resources.ServerModelHelpers_CsObjectInfos_New_Format,
+                System.Text.RegularExpressions.Regex.Replace(Garvanex.Data.Localization.Utils.GetDisplayName(csObjectType), "(?<=[a-z])(?=[A-Z])", " "));
             IsConfigDb = isConfigDb;
         }
 
