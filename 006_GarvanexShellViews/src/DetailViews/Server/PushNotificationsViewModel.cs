@@ -1,6 +1,4 @@
-using System.Linq;
 using CentralServer;
-using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings;
 
 namespace Garvanex.Shell.Views.DetailViews.Server
@@ -27,7 +25,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
         /// </summary>
         public void Load(ICSObject resource, ObjectResult response)
         {
-            var policies = ParentViewModel?.Objects.OfType<Policies>().FirstOrDefault();
+            var policies = (ParentViewModel as ServerViewModel)?.Policies;
             if (policies != null)
             {
                 _cloudPushNotificationFlags = policies.CloudPushNotifications;
@@ -42,14 +40,11 @@ namespace Garvanex.Shell.Views.DetailViews.Server
         /// </summary>
         public void Save(ICSObject resource, UpdateRequest request)
         {
-            var policies = ParentViewModel?.Objects.OfType<Policies>().FirstOrDefault();
-            if (policies != null && CloudPushNotificationFlags.HasValue)
+            var server = ParentViewModel as ServerViewModel;
+            if (server?.Policies != null && CloudPushNotificationFlags.HasValue)
             {
-                policies.CloudPushNotifications = CloudPushNotificationFlags.Value;
-                if (!request.UpdateRequestObjects.Any(x => ReferenceEquals(x.CSObject, policies)))
-                {
-                    request.UpdateRequestObjects.Add(policies.ToUpdateRequestObject());
-                }
+                server.Policies.CloudPushNotifications = CloudPushNotificationFlags.Value;
+                server.AddPolicies(request);
             }
         }
     }

@@ -71,6 +71,23 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 			}
 		}
 
+		/// <summary>
+		/// The copy of the installation's policies read with the server, which the policy pages
+		/// edit; null when none came with it.
+		/// </summary>
+		internal Policies Policies => _policies;
+
+		/// <summary>
+		/// Puts the policies into the request once, whichever policy page saves first.
+		/// </summary>
+		internal void AddPolicies(UpdateRequest request)
+		{
+			if (!request.UpdateRequestObjects.Any(x => ReferenceEquals(x.CSObject, _policies)))
+			{
+				request.UpdateRequestObjects.Add(_policies.ToUpdateRequestObject());
+			}
+		}
+
 		#endregion
 
 		#region Private properties

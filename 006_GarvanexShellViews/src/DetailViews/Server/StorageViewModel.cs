@@ -157,7 +157,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
         {
             _resource = (CentralServer.Server)resource;
             DirectoriesPage.Load(response?.GetCsObjects<StorageDirectory>().Where(x => x.ServerId == _resource.Id) ?? Enumerable.Empty<StorageDirectory>());
-            var policies = ParentViewModel?.Objects.OfType<Policies>().FirstOrDefault();
+            var policies = (ParentViewModel as ServerViewModel)?.Policies;
             HasPolicy = policies != null;
             if (policies != null)
             {
@@ -182,16 +182,13 @@ namespace Garvanex.Shell.Views.DetailViews.Server
         public void Save(ICSObject resource, UpdateRequest request)
         {
             DirectoriesPage.Save(request);
-            var policies = ParentViewModel?.Objects.OfType<Policies>().FirstOrDefault();
+            var server = ParentViewModel as ServerViewModel;
+            var policies = server?.Policies;
             if (policies != null)
             {
                 policies.ArchiveDeletionInterval = IsArchiveDeletionEnabled ? TimeSpan.FromSeconds(IntervalUnitHelpers.GetIntervalSeconds(Interval, IntervalUnit)) : TimeSpan.Zero;
                 policies.DetailedArchiveAccessInterval = IsDetailedArchiveAccessEnabled ? TimeSpan.FromSeconds(IntervalUnitHelpers.GetIntervalSeconds(DetailedInterval, DetailedIntervalUnit)) : TimeSpan.Zero;
-                // Once in the request, also when the bookmark policy page has already added it.
-                if (!request.UpdateRequestObjects.Any(x => ReferenceEquals(x.CSObject, policies)))
-                {
-                    request.UpdateRequestObjects.Add(policies.ToUpdateRequestObject());
-                }
+                server.AddPolicies(request);
             }
         }
 
