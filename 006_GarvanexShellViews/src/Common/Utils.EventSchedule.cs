@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Linq;
 using CentralServer;
 
 namespace Garvanex.Shell.Views.Common
@@ -12,8 +10,7 @@ namespace Garvanex.Shell.Views.Common
         /// </summary>
         public static bool SelectEventSchedule(ref int scheduleId)
         {
-            var none = new Resource { Title = Properties.Resources.None };
-            return SelectResource(ref scheduleId, new[] { none }.Concat(Globals.CurrentSession.DataReader.GetCache<EventSchedule>().Values.OrderBy(x => x.Title)));
+            return SelectResource(ref scheduleId, Globals.CurrentSession.DataReader.GetCache<EventSchedule>().Values, true);
         }
     }
 }

@@ -41,6 +41,14 @@ namespace Garvanex.Shell.Views.Common
         /// </summary>
         public static bool SelectResource(ref int id, IEnumerable<IResource> resources, bool allowNone)
         {
+            return ShowPicker(ref id, GetResourceItems(resources, allowNone));
+        }
+
+        /// <summary>
+        /// The picker's items of the resources, by title; with allowNone "none" (id 0) first.
+        /// </summary>
+        private static List<ResourceItem> GetResourceItems(IEnumerable<IResource> resources, bool allowNone)
+        {
             var items = resources
                 .OrderBy(x => x.Title)
                 .Select(x => new ResourceItem(x.Id, x.Title))
@@ -50,7 +58,7 @@ namespace Garvanex.Shell.Views.Common
                 items.Insert(0, new ResourceItem(0, Properties.Resources.None));
             }
 
-            return ShowPicker(ref id, items);
+            return items;
         }
 
         /// <summary>

@@ -34,15 +34,7 @@ namespace Garvanex.Shell.Views.Common
         /// </summary>
         private static bool SelectResource<T>(ref int id, bool allowNone, ResourceContext context, bool allowCreate, string newText) where T : class, IResource
         {
-            var items = Globals.CurrentSession.DataReader.GetCache<T>(DatabaseType.Configuration).Values
-                .OrderBy(x => x.Title)
-                .Select(x => new ResourceItem(x.Id, x.Title))
-                .ToList();
-            if (allowNone)
-            {
-                items.Insert(0, new ResourceItem(0, Resources.None));
-            }
-
+            var items = GetResourceItems(Globals.CurrentSession.DataReader.GetCache<T>(DatabaseType.Configuration).Values, allowNone);
             var create = new ResourceItem(-1, newText);
             if (allowCreate && HasEditor(CSObject.GetObjectType(typeof(T))))
             {
