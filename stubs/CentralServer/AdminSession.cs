@@ -321,14 +321,7 @@ namespace Garvanex.Data
         /// </summary>
         public CentralServer.Server GetServerWithConnection(int serverId)
         {
-            var request = new ObjectRequestEx { Resources = { new CentralServer.Server { Id = serverId } } };
-            var server = Server.GetObjects(request).GetCsObjects<CentralServer.Server>().FirstOrDefault(x => x.Id == serverId);
-            if (server == null)
-            {
-                throw new CSException(Error.ObjectNotFound);
-            }
-
-            server = (CentralServer.Server)server.Clone();
+            var server = (CentralServer.Server)GetStored<CentralServer.Server>(serverId).Clone();
             server.Host = server.ServerVmsPort == 0 ? server.ServerIp : server.ServerIp + ":" + server.ServerVmsPort;
             return server;
         }
@@ -469,8 +462,16 @@ namespace Garvanex.Data
 
         private DeviceChannel GetStoredChannel(int channelId)
         {
-            var request = new ObjectRequestEx { Resources = { new DeviceChannel { Id = channelId } } };
-            var stored = Server.GetObjects(request).GetCsObjects<DeviceChannel>().FirstOrDefault(x => x.Id == channelId);
+            return GetStored<DeviceChannel>(channelId);
+        }
+
+        /// <summary>
+        /// The stored object of the class and id; an unknown one throws ObjectNotFound.
+        /// </summary>
+        private T GetStored<T>(int id) where T : CSObject, new()
+        {
+            var request = new ObjectRequestEx { Resources = { new T { Id = id } } };
+            var stored = Server.GetObjects(request).GetCsObjects<T>().FirstOrDefault(x => x.Id == id);
             if (stored == null)
             {
                 throw new CSException(Error.ObjectNotFound);
