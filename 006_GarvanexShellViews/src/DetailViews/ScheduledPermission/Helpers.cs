@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using Garvanex.Infrastructure.Utililities;
 
 namespace Garvanex.Shell.Views.DetailViews.ScheduledPermission
 {
@@ -11,32 +12,7 @@ namespace Garvanex.Shell.Views.DetailViews.ScheduledPermission
         /// </summary>
         public static IDisposable SuspendListChangedEvents<T>(BindingList<T> list, bool reset)
         {
-            var raised = list.RaiseListChangedEvents;
-            list.RaiseListChangedEvents = false;
-            return new Resumer(() =>
-            {
-                list.RaiseListChangedEvents = raised;
-                if (reset && raised)
-                {
-                    list.ResetBindings();
-                }
-            });
-        }
-
-        private sealed class Resumer : IDisposable
-        {
-            private System.Action _resume;
-
-            public Resumer(System.Action resume)
-            {
-                _resume = resume;
-            }
-
-            public void Dispose()
-            {
-                _resume?.Invoke();
-                _resume = null;
-            }
+            return list.SuspendListChangedEvents(reset);
         }
     }
 }
