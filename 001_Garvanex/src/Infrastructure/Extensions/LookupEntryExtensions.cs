@@ -33,18 +33,7 @@ namespace Garvanex.Infrastructure.Extensions
         public static System.ComponentModel.BindingList<ILookupEntry> ToLookupEntryList<T, TKey>(this System.ComponentModel.BindingList<T> items, Func<T, TKey> keySelector, IFormatter formatter)
         {
             var entries = new System.ComponentModel.BindingList<ILookupEntry>();
-            Action fill = () =>
-            {
-                entries.RaiseListChangedEvents = false;
-                entries.Clear();
-                foreach (var item in items)
-                {
-                    entries.Add(new LookupEntry<TKey>(keySelector(item), formatter.Format(null, item, null)));
-                }
-
-                entries.RaiseListChangedEvents = true;
-                entries.ResetBindings();
-            };
+            Action fill = () => entries.Reset(items.Select(item => (ILookupEntry)new LookupEntry<TKey>(keySelector(item), formatter.Format(null, item, null))));
             fill();
             items.ListChanged += (sender, e) => fill();
             return entries;
