@@ -31,10 +31,9 @@ namespace Garvanex.Shell.Views.TableViews.Audit
                     // A number the enum names no value for shows as the number.
                     return Enum.ToObject(valueType, value).FormatWith(formatters.EnumDisplayNameFormatter);
                 case FormatType.Date:
-                    return value.FormatWith(formatters.ServerToUiDoubleDateTimeFormatter);
                 case FormatType.DateUtc:
-                    return DateTime.SpecifyKind(DateTime.FromOADate((double)value), DateTimeKind.Utc).ToLocalTime()
-                                   .FormatWith(formatters.GeneralDateTimeFormatter);
+                    // The server's dates are UTC: both kinds show in the computer's local time.
+                    return value.FormatWith(formatters.ServerToUiDoubleDateTimeFormatter);
                 case FormatType.Error:
                     return value.FormatWith(formatters.ResultFormatter);
                 case FormatType.Hex:
