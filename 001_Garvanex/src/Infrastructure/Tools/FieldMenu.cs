@@ -48,6 +48,16 @@ namespace Garvanex.Infrastructure.Tools
         /// </summary>
         public static ContextMenuStrip CreateAndAttach(Control edit, ICollection<KeyValuePair<string, string>> fieldMap)
         {
+            var menu = CreateMenu(edit, fieldMap);
+            edit.ContextMenuStrip = menu;
+            return menu;
+        }
+
+        /// <summary>
+        /// A menu with an item per field, each putting its field into the editor.
+        /// </summary>
+        internal static ContextMenuStrip CreateMenu(Control edit, ICollection<KeyValuePair<string, string>> fieldMap)
+        {
             var menu = new ContextMenuStrip();
             foreach (var field in fieldMap)
             {
@@ -55,7 +65,6 @@ namespace Garvanex.Infrastructure.Tools
                 menu.Items.Add(field.Value, null, (s, e) => Insert(edit, text));
             }
 
-            edit.ContextMenuStrip = menu;
             return menu;
         }
 
@@ -107,14 +116,7 @@ namespace Garvanex.Infrastructure.Tools
 
                 // The typed brace is dropped: the chosen field brings its own.
                 e.Handled = true;
-                var menu = new ContextMenuStrip();
-                foreach (var field in _fieldMap)
-                {
-                    var text = field.Key;
-                    menu.Items.Add(field.Value, null, (o, a) => FieldMenu.Insert(edit, text));
-                }
-
-                menu.Show(textBox, textBox.PointToClient(Cursor.Position));
+                FieldMenu.CreateMenu(edit, _fieldMap).Show(textBox, textBox.PointToClient(Cursor.Position));
             };
         }
     }
