@@ -102,11 +102,7 @@ namespace OnvifServer
         {
             if (!string.IsNullOrEmpty(configurationToken))
             {
-                if (!configurationToProfile.TryGetValue(configurationToken, out var profile))
-                {
-                    throw new OnvifFaultException(true, "The requested configuration does not exist", "InvalidArgVal", "NoConfig");
-                }
-                return new List<MediaStream> { _streams.Streams[profile] };
+                return new List<MediaStream> { MediaConfigurations.GetConfiguredStream(_streams, configurationToProfile, configurationToken) };
             }
             if (!string.IsNullOrEmpty(profileToken))
             {

@@ -79,14 +79,10 @@ namespace OnvifServer
 
         public GetVideoSourceConfigurationResponse GetVideoSourceConfiguration(GetVideoSourceConfigurationRequest request)
         {
-            var token = request?.ConfigurationToken;
-            if (token == null || !_streams.TokenMapVideoSourceConfToProfile.TryGetValue(token, out var profileToken))
-            {
-                throw new OnvifFaultException(true, "The requested configuration does not exist", "InvalidArgVal", "NoConfig");
-            }
+            var stream = MediaConfigurations.GetConfiguredStream(_streams, _streams.TokenMapVideoSourceConfToProfile, request?.ConfigurationToken);
             return new GetVideoSourceConfigurationResponse
             {
-                Configuration = MediaConfigurations.VideoSourceConfiguration(_streams, _streams.Streams[profileToken])
+                Configuration = MediaConfigurations.VideoSourceConfiguration(_streams, stream)
             };
         }
 
@@ -117,6 +113,16 @@ namespace OnvifServer
                 throw new OnvifFaultException(true, "The requested profile token does not exist", "InvalidArgVal", "NoProfile");
             }
             return stream;
+        }
+
+        /// <summary>The stream a configuration token names through the map, or the ter:NoConfig fault.</summary>
+        public static MediaStream GetConfiguredStream(StreamCollection streams, Dictionary<string, string> configurationToProfile, string configurationToken)
+        {
+            if (configurationToken == null || !configurationToProfile.TryGetValue(configurationToken, out var profileToken))
+            {
+                throw new OnvifFaultException(true, "The requested configuration does not exist", "InvalidArgVal", "NoConfig");
+            }
+            return streams.Streams[profileToken];
         }
 
         public static string Name(MediaStream stream)
