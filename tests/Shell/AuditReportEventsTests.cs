@@ -6,7 +6,6 @@ using Garvanex.Shell;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.Report;
 using Garvanex.Shell.Views.DetailViews.Report.AuditReport;
-using Garvanex.Shell.Views.TableViews.Configuration.Reports;
 using Xunit;
 
 namespace Garvanex.Tests.Shell
@@ -29,7 +28,6 @@ namespace Garvanex.Tests.Shell
         [Fact]
         public void AReportsAuditEventsAreStoredAndShownCheckedWhenItIsReopened()
         {
-            Assert.False(new ReportsTableViewModel().IsEnabled);
             var report = Add(new Report { Title = "Logins" });
             var editor = Open(new ReportView(), report.Id);
             var events = editor.GetViewModel<AuditReportEventsViewModel>(PageViewType.AuditReportEvents).EventFilterViewModel;

@@ -4,11 +4,15 @@ using System.Linq;
 using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Controls;
+using Garvanex.Controls.Controls;
 using Garvanex.Data;
 using Garvanex.Shell;
+using Garvanex.Shell.ViewModels;
 using Garvanex.Shell.Views;
+using Garvanex.Shell.Views.TableViews;
 using Garvanex.Shell.Views.TableViews.Configuration.Users;
 using Xunit;
+using static Garvanex.Tests.ControlTree;
 
 namespace Garvanex.Tests.Shell
 {
@@ -40,6 +44,28 @@ namespace Garvanex.Tests.Shell
                     Application.DoEvents();
                 }
                 Assert.Contains(((UsersTableViewModel)((UsersTableView)main.CurrentView).ViewModel).Items, x => x.Title == "admin");
+            }
+        }
+
+        [Fact]
+        public void AViewWhoseFeatureTheLicenceLacksOpensDisabledWithItsBannerWhileAnUngatedViewStaysUsable()
+        {
+            using (var main = new MainView(new AppViewModel()))
+            {
+                main.Show();
+                main.ShowView(ViewType.Events);
+                Application.DoEvents();
+                var events = (BaseTableViewModel)((GarvanexXtraView)main.CurrentView).ViewModel;
+                Assert.False(events.IsEnabled);
+                Assert.Contains(AllControls(main.CurrentView).OfType<Label>(), x => x.Visible && x.Text.Contains(nameof(Feature.EventsSupport)));
+                Assert.NotEmpty(events.Actions);
+                Assert.DoesNotContain(AllControls(main.CurrentView).OfType<GarvanexSimpleButton>(), x => events.Actions.Any(a => a.Text == x.Text));
+
+                main.ShowView(ViewType.Servers);
+                Application.DoEvents();
+                var servers = (BaseTableViewModel)((GarvanexXtraView)main.CurrentView).ViewModel;
+                Assert.True(servers.IsEnabled);
+                Assert.Contains(AllControls(main.CurrentView).OfType<GarvanexSimpleButton>(), x => servers.Actions.Any(a => a.ActionType == UserActionType.Create && a.Text == x.Text));
             }
         }
 

@@ -491,6 +491,7 @@ namespace Garvanex.Shell.Properties
         public static string CloudConnectionViewModel_NotAvailable => ResourceManager.GetString(nameof(CloudConnectionViewModel_NotAvailable), Culture);
         public static string BannerView_Information_Content_Format => ResourceManager.GetString(nameof(BannerView_Information_Content_Format), Culture);
         public static string BannerView_Limitation_Content => ResourceManager.GetString(nameof(BannerView_Limitation_Content), Culture);
+        public static string TableView_Limitation_Content_Format => ResourceManager.GetString(nameof(TableView_Limitation_Content_Format), Culture);
         public static string ServerModelHelpers_CsObjectInfos_New_ExternalServicesGroup => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_ExternalServicesGroup), Culture);
         public static string AuditJournalTableView_TimeColumn_Caption => ResourceManager.GetString(nameof(AuditJournalTableView_TimeColumn_Caption), Culture);
         public static string AuditJournalTableView_ServerColumn_Caption => ResourceManager.GetString(nameof(AuditJournalTableView_ServerColumn_Caption), Culture);

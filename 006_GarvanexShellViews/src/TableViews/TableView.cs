@@ -106,9 +106,12 @@ namespace Garvanex.Shell.Views.TableViews
             model.CurrentChanged += ViewModel_StateChanged;
             model.SelectedItemsChanged += ViewModel_StateChanged;
             model.Refreshed += ViewModel_StateChanged;
-            if (BannerDelegate != null)
+            // A table with no banner of its own that the licence disables gets one saying why.
+            var bannerDelegate = BannerDelegate ?? (model.Limitation == null ? null
+                : (Func<Control>)(() => new TableViewBannerView { ViewModel = new TableViewBannerViewModel(null, model.Limitation) }));
+            if (bannerDelegate != null)
             {
-                _banner = BannerDelegate();
+                _banner = bannerDelegate();
                 _banner.Dock = DockStyle.Top;
                 // A table the licence disables says so in its banner.
                 if ((_banner as TableViewBannerView)?.ViewModel is TableViewBannerViewModel banner)

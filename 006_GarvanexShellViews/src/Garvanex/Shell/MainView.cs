@@ -130,11 +130,13 @@ namespace Garvanex.Shell
 
         /// <summary>
         /// Shows the view the member's [View] names with a new view model of the type the view
-        /// shows, and tells the shell the view changed.
+        /// shows, and tells the shell the view changed. A table whose feature the licence lacks
+        /// opens disabled, its banner naming the feature.
         /// </summary>
         public void ShowView(ViewType viewType)
         {
-            var attribute = typeof(ViewType).GetField(viewType.ToString()).GetCustomAttribute<ViewAttribute>();
+            FieldInfo field = typeof(ViewType).GetField(viewType.ToString());
+            var attribute = field.GetCustomAttribute<ViewAttribute>();
             var view = (GarvanexXtraView)Activator.CreateInstance(attribute.ViewType);
             view.Dock = DockStyle.Fill;
             _content.SuspendLayout();
@@ -147,7 +149,15 @@ namespace Garvanex.Shell
             _content.ResumeLayout(true);
             if (view.ViewModelType != null)
             {
-                view.ViewModel = Activator.CreateInstance(view.ViewModelType);
+                var viewModel = Activator.CreateInstance(view.ViewModelType);
+                var lacked = field.GetCustomAttributes<RequiredFeatureAttribute>().Select(x => x.Feature).Where(x => !Globals.Features.Contains(x)).ToList();
+                if (viewModel is BaseTableViewModel table && lacked.Count > 0)
+                {
+                    table.IsEnabled = false;
+                    table.Limitation = new LimitiationViewModel(viewType.GetEnumDisplayName(),
+                        string.Format(Properties.Resources.TableView_Limitation_Content_Format, string.Join(", ", lacked)));
+                }
+                view.ViewModel = viewModel;
             }
 
             var context = (view.ViewModel as BaseTableViewModel)?.Context ?? new TableViewContext();

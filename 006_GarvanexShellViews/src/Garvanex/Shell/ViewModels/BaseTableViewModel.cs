@@ -38,6 +38,12 @@ namespace Garvanex.Shell.ViewModels
             set { SetField2(ref _isEnabled, value); }
         }
 
+        /// <summary>
+        /// What the licence withholds from the table, shown in its banner while it is disabled
+        /// (set where the main window shows a view whose feature the licence lacks).
+        /// </summary>
+        public LimitiationViewModel Limitation { get; set; }
+
         public TableViewContext Context { get; set; } = new TableViewContext();
 
         public List<UserAction> Actions { get; } = new List<UserAction>();

@@ -1,5 +1,3 @@
-using Garvanex.Data;
-
 namespace Garvanex.Shell.Views.TableViews.Configuration.Reports
 {
     /// <summary>
@@ -7,10 +5,5 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Reports
     /// </summary>
     public class ReportsTableViewModel : ResourcesTableViewModel<CentralServer.Report>
     {
-        public ReportsTableViewModel()
-        {
-            // The table stays disabled unless the Reports feature is present.
-            IsEnabled = Globals.Features.Contains(Feature.Reports);
-        }
     }
 }
