@@ -44,6 +44,9 @@ namespace UpdateService.Stub
         /// <summary>The answer to every message but GetUpdateCommand.</summary>
         public UpdaterAction Action { get; set; }
 
+        /// <summary>Raised for each message received with a valid signature, as it comes.</summary>
+        public event Action<UpdaterRequest> MessageReceived;
+
         /// <summary>The messages received with a valid signature, in order.</summary>
         public IReadOnlyList<UpdaterRequest> Messages
         {
@@ -212,6 +215,8 @@ namespace UpdateService.Stub
             {
                 _messages.Add(request);
             }
+
+            MessageReceived?.Invoke(request);
 
             object answer = request.MessageType == UpdaterMessageType.GetUpdateCommand
                 ? ticket.UpdateCommand
