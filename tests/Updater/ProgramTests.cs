@@ -1,6 +1,8 @@
+using System;
 using System.Diagnostics;
 using System.IO;
 using Install.Updater;
+using Microsoft.Win32.TaskScheduler;
 using Xunit;
 
 namespace Garvanex.Tests.Updater
@@ -54,6 +56,26 @@ namespace Garvanex.Tests.Updater
 
             // ArgumentException from the duplicate key: its HResult is printed (and returned).
             Assert.Equal("-2147024809", output);
+        }
+
+        [Fact]
+        public void Upgrade_RemovesTheBootTaskItFindsAtItsStart()
+        {
+            Environment.SetEnvironmentVariable(TaskService.FolderVariable, Directory);
+            try
+            {
+                UpgradeSystem.ScheduleTask(UpdaterPath, "job", Directory);
+
+                // No host: the run fails at its initialization, which comes after the removal.
+                var (_, output) = Run($"-Task Upgrade -Directory \"{Directory}\"");
+
+                Assert.Equal(new ArgumentNullException().HResult.ToString(), output);
+                Assert.Empty(new TaskService().RootFolder.AllTasks);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable(TaskService.FolderVariable, null);
+            }
         }
 
         [Fact]

@@ -13,8 +13,8 @@ namespace Garvanex.Tests.Updater
 {
     /// <summary>
     /// The upgrade task in phase 2 against the stand-in update service: the package is fetched,
-    /// checked and run. The run starts after Process's first step, the removal of the Windows boot
-    /// task, which Mono's Task Scheduler library refuses; the progress worker likewise.
+    /// checked and run. The phase's work runs alone, without Process's removal of the boot task and
+    /// its progress worker.
     /// </summary>
     public class UpgradeTests : TempDirectory
     {
