@@ -4,6 +4,7 @@ using CentralServer;
 using Garvanex.Controls;
 using Garvanex.Shell;
 using Garvanex.Shell.ViewModels;
+using Garvanex.Shell.Views.TableViews;
 using Garvanex.Shell.Views.TableViews.Configuration.Maps;
 using Garvanex.Shell.Views.TableViews.Configuration.Recording;
 using Xunit;
@@ -40,6 +41,15 @@ namespace Garvanex.Tests.Shell
 
             Assert.Equal(new[] { "City: GeoMap", "Floor plan: ImageMap" },
                 viewModel.Items.Select(x => x.Title + ": " + x.Resource.Type).OrderBy(x => x));
+        }
+
+        [Fact]
+        public void TheMapsTableCreatesAnImageMapAndAGeoMapEachByItsOwnText()
+        {
+            var viewModel = new MapsTableViewModel();
+
+            Assert.Equal(new[] { "New image map", "New geo map" },
+                viewModel.AllowedActions.Where(x => x.ActionType == UserActionType.Create).Select(x => x.Text));
         }
 
         [Fact]

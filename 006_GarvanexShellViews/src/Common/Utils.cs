@@ -94,6 +94,12 @@ namespace Garvanex.Shell.Views.Common
         /// </summary>
         public static CsObjectViewDialogResult CreateResource<T>(ResourceContext context) where T : ICSObject
         {
+            // A geo map is stored under the maps type as the image maps are, but has its own editor.
+            if (typeof(T) == typeof(GeoMap))
+            {
+                return OpenEditor(() => new DetailViews.GeoMap.GeoMapView(), 0, context);
+            }
+
             return CreateResource(CSObject.GetObjectType(typeof(T)), context);
         }
 

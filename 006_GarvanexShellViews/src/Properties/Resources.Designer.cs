@@ -483,6 +483,8 @@ namespace Garvanex.Shell.Properties
         public static string ServerModelHelpers_CsObjectInfos_New_UserGroup => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_UserGroup), Culture);
         public static string ServerModelHelpers_CsObjectInfos_New_Folder => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_Folder), Culture);
         public static string ServerModelHelpers_CsObjectInfos_New_Server => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_Server), Culture);
+        public static string ServerModelHelpers_CsObjectInfos_New_Map => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_Map), Culture);
+        public static string ServerModelHelpers_CsObjectInfos_New_GeoMap => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_GeoMap), Culture);
         public static string LoginView1_AdvancedMode_Link => ResourceManager.GetString(nameof(LoginView1_AdvancedMode_Link), Culture);
         public static string LoginView2_Connection_Caption => ResourceManager.GetString(nameof(LoginView2_Connection_Caption), Culture);
         public static string LoginView2_SimpleMode_Link => ResourceManager.GetString(nameof(LoginView2_SimpleMode_Link), Culture);

@@ -50,6 +50,7 @@ namespace Garvanex.Shell.Data
             new CsObjectInfo(CSObjectTypes.ExternalService, ImageType.ExternalService),
             new CsObjectInfo(CSObjectTypes.ExternalServicesGroup, ImageType.ExternalServiceGroup, Resources.ServerModelHelpers_CsObjectInfos_New_ExternalServicesGroup),
             new CsObjectInfo(CSObjectTypes.VAHistoryDatabase, ImageType.ItsDatabase),
+            new CsObjectInfo(CSObjectTypes.Maps, ImageType.Map, Resources.ServerModelHelpers_CsObjectInfos_New_Map),
         }.ToDictionary(x => x.CsObjectType);
 
         /// <summary>
