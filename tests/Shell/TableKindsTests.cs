@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Threading.Tasks;
 using CentralServer;
@@ -5,6 +6,7 @@ using Garvanex.Controls;
 using Garvanex.Shell;
 using Garvanex.Shell.ViewModels;
 using Garvanex.Shell.Views.TableViews;
+using Garvanex.Shell.Views.TableViews.Configuration.AccessControl;
 using Garvanex.Shell.Views.TableViews.Configuration.Maps;
 using Garvanex.Shell.Views.TableViews.Configuration.Recording;
 using Xunit;
@@ -50,6 +52,22 @@ namespace Garvanex.Tests.Shell
 
             Assert.Equal(new[] { "New image map", "New geo map" },
                 viewModel.AllowedActions.Where(x => x.ActionType == UserActionType.Create).Select(x => x.Text));
+        }
+
+        [Fact]
+        public void TheAccessControlTableListsAndCreatesAlarmPanelsBehindTheirFeature()
+        {
+            Func<string[]> createTexts = () => new AccessControlTableViewModel().AllowedActions.Where(x => x.ActionType == UserActionType.Create).Select(x => x.Text).ToArray();
+            Assert.DoesNotContain("New alarm panel", createTexts());
+            Session.Features.Add(Garvanex.Data.Feature.BolidOrionIntegration);
+            Assert.Contains("New alarm panel", createTexts());
+
+            var request = new UpdateRequest();
+            request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Add, new BolidOrionConfig { Id = -1, Title = "Panel" }));
+            Session.DataManager.Update(request);
+            var viewModel = new AccessControlTableViewModel();
+            Refresh(viewModel);
+            Assert.Equal("Panel", Assert.Single(viewModel.Items).Title);
         }
 
         [Fact]

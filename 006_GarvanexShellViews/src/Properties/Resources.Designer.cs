@@ -485,6 +485,8 @@ namespace Garvanex.Shell.Properties
         public static string ServerModelHelpers_CsObjectInfos_New_Server => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_Server), Culture);
         public static string ServerModelHelpers_CsObjectInfos_New_Map => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_Map), Culture);
         public static string ServerModelHelpers_CsObjectInfos_New_GeoMap => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_GeoMap), Culture);
+        public static string ServerModelHelpers_CsObjectInfos_New_BolidOrionConfig => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_BolidOrionConfig), Culture);
+        public static string ServerModelHelpers_CsObjectInfos_New_TimeSeriesDatabase => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_TimeSeriesDatabase), Culture);
         public static string LoginView1_AdvancedMode_Link => ResourceManager.GetString(nameof(LoginView1_AdvancedMode_Link), Culture);
         public static string LoginView2_Connection_Caption => ResourceManager.GetString(nameof(LoginView2_Connection_Caption), Culture);
         public static string LoginView2_SimpleMode_Link => ResourceManager.GetString(nameof(LoginView2_SimpleMode_Link), Culture);

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using CentralServer;
+using Garvanex.Infrastructure.Bindings.Commands;
 using Garvanex.Shell.ViewModels;
 
 namespace Garvanex.Shell.Views.TableViews
@@ -19,6 +20,11 @@ namespace Garvanex.Shell.Views.TableViews
         /// The object type the class is stored under on the server.
         /// </summary>
         private static readonly CSObjectTypes ObjectType = CSObject.GetObjectType(typeof(TResource));
+
+        /// <summary>
+        /// The object types the table lists: the class's own and those added by AddResourceType.
+        /// </summary>
+        private readonly List<CSObjectTypes> _objectTypes = new List<CSObjectTypes> { ObjectType };
 
         protected ResourcesTableViewModel(bool editable = true)
         {
@@ -38,15 +44,31 @@ namespace Garvanex.Shell.Views.TableViews
             AddDefaultDeleteAction();
         }
 
+        /// <summary>
+        /// Lists the resources of another type too, created by an action of their own after the
+        /// table's create actions, offered while the restrictions grant access.
+        /// </summary>
+        protected void AddResourceType<T>(params IRestriction[] restrictions) where T : Resource
+        {
+            var objectType = CSObject.GetObjectType(typeof(T));
+            _objectTypes.Add(objectType);
+            var count = Actions.Count;
+            AddDefaultCreateUserActions(objectType);
+            var action = Actions[count];
+            Actions.RemoveAt(count);
+            action.Restrictions.AddRange(restrictions);
+            Actions.Insert(Actions.FindLastIndex(x => x.ActionType == UserActionType.Create) + 1, action);
+        }
+
         protected override async Task<GetDataResponse> GetResourceData(GetDataOptions options, CancellationToken cancellationToken)
         {
-            var entitySet = await GetServerDataAsync(new List<CSObjectTypes> { ObjectType }, cancellationToken);
+            var entitySet = await GetServerDataAsync(_objectTypes, cancellationToken);
             if (entitySet == null)
             {
                 return null;
             }
 
-            return new GetDataResponse(entitySet.GetReadOnlyEntityMap<TResource>().Values.Select(x => new ResourceTableItem(x)).ToList());
+            return new GetDataResponse(entitySet.Items.OfType<Resource>().Select(x => new ResourceTableItem(x)).ToList());
         }
     }
 }

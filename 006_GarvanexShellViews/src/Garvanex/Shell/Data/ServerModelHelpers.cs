@@ -51,6 +51,8 @@ namespace Garvanex.Shell.Data
             new CsObjectInfo(CSObjectTypes.ExternalServicesGroup, ImageType.ExternalServiceGroup, Resources.ServerModelHelpers_CsObjectInfos_New_ExternalServicesGroup),
             new CsObjectInfo(CSObjectTypes.VAHistoryDatabase, ImageType.ItsDatabase),
             new CsObjectInfo(CSObjectTypes.Maps, ImageType.Map, Resources.ServerModelHelpers_CsObjectInfos_New_Map),
+            new CsObjectInfo(CSObjectTypes.BolidOrionConfig, ImageType.None, Resources.ServerModelHelpers_CsObjectInfos_New_BolidOrionConfig),
+            new CsObjectInfo(CSObjectTypes.TimeSeriesDatabase, ImageType.Database, Resources.ServerModelHelpers_CsObjectInfos_New_TimeSeriesDatabase),
         }.ToDictionary(x => x.CsObjectType);
 
         /// <summary>
