@@ -42,6 +42,20 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
+        public void TwoPasswordsThatDifferAreRefusedWithAMessage()
+        {
+            var editor = OpenEditor<UserViewModel, UserDetailViewModel>(0);
+            var page = editor.GetViewModel<UserDetailViewModel>(PageViewType.Details);
+            page.Login = "typo";
+            page.Password = "secret";
+            page.Password2 = "secert";
+            editor.Close(true);
+
+            Assert.False(editor.Result.IsApplied);
+            Assert.Equal(Garvanex.Shell.Properties.Resources.UserEditorViewModel_PasswordsDiffer_Error, ErrorOf(page, nameof(page.Password2)));
+        }
+
+        [Fact]
         public void AnEditThenCancelLeavesTheUserUnchangedAndItsPasswordKept()
         {
             var admin = Session.DataReader.Cache.GetReadOnlyEntityMap<User>().Values.Single(x => x.Title == "admin");

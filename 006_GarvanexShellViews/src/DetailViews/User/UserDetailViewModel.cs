@@ -42,9 +42,11 @@ namespace Garvanex.Shell.Views.DetailViews.User
         {
             AddValidationRule(() => Login, () => this, x => !string.IsNullOrWhiteSpace(x.Login),
                               x => Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat, ValidationSeverity.Error);
-            // A new account, or a password being changed, needs a password.
+            // A new account, or a password being changed, needs a password typed the same twice.
             AddValidationRule(() => Password, () => this, x => !x.IsSetPassword || !string.IsNullOrEmpty(x.Password),
                               x => Resources.Passwordbox_Description_PasswordNotSet, ValidationSeverity.Error);
+            AddValidationRule(() => Password2, () => this, x => !x.IsSetPassword || x.Password == x.Password2,
+                              x => Resources.UserEditorViewModel_PasswordsDiffer_Error, ValidationSeverity.Error);
             AddValidationRule(() => PhoneNumber, () => this, x => string.IsNullOrEmpty(x.PhoneNumber) || ValidationHelpers.IsValidPhoneNumber(x.PhoneNumber),
                               x => string.Format(Resources.GenericValidation_FieldIsNotValidPhoneNumber_ErrorFormat), ValidationSeverity.Error);
             // An overridden connection limit must allow at least one connection.
