@@ -212,5 +212,25 @@ namespace Garvanex.Tests.Shell
 
             Assert.Equal(6, Session.DataManager.LoadObjectEx<global::CentralServer.LayoutTemplate>(stored.Id).Cells.Count);
         }
+
+        [Fact]
+        public void TheLayoutTemplateSizeListsShowTheirNumbersAndAChoiceIsKept()
+        {
+            var editor = (LayoutTemplateViewModel)Edit(new LayoutTemplateView(), 0, view =>
+            {
+                var page = ((LayoutTemplateViewModel)view.ViewModel).GetViewModel<LayoutTemplateDetailViewModel>(PageViewType.Details);
+                page.Title = "Quad";
+                var rows = view.Controls.Find("_rowsLookupEdit", true).OfType<DevExpress.XtraEditors.LookUpEdit>().Single();
+                var columns = view.Controls.Find("_columnsLookupEdit", true).OfType<DevExpress.XtraEditors.LookUpEdit>().Single();
+                rows.EditValue = 2;
+                columns.EditValue = 2;
+                Assert.Equal("2", rows.Text);
+                Assert.Equal(4, page.MaximumViewPortCount);
+            });
+
+            var stored = Session.DataManager.LoadObjectEx<global::CentralServer.LayoutTemplate>(editor.Result.Id);
+            Assert.Equal(2, stored.RowCount);
+            Assert.Equal(2, stored.ColumnCount);
+        }
     }
 }

@@ -5,6 +5,7 @@ using CentralServer;
 using Garvanex.D2D.LayoutTemplate;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
+using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Validation;
 using Garvanex.Shell.Properties;
 
@@ -25,9 +26,10 @@ namespace Garvanex.Shell.Views.DetailViews.LayoutTemplate
         public LayoutTemplateDetailViewModel(LayoutTemplateController controller)
         {
             _controller = controller;
-            var sizes = Enumerable.Range(1, LayoutTemplateController.MaxGridSize).ToList();
-            RowLookup = new BindingList<int>(sizes.ToList());
-            ColumnLookup = new BindingList<int>(sizes.ToList());
+            // The view's lookups show the entries' Text and store their Key.
+            var sizes = Enumerable.Range(1, LayoutTemplateController.MaxGridSize).Select(x => new LookupEntry<int>(x, x.ToString()));
+            RowLookup = new BindingList<LookupEntry<int>>(sizes.ToList());
+            ColumnLookup = new BindingList<LookupEntry<int>>(sizes.ToList());
 
             AddValidationRule(() => Title, () => this, x => !string.IsNullOrWhiteSpace(x.Title),
                               x => Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat, ValidationSeverity.Error);
@@ -47,9 +49,9 @@ namespace Garvanex.Shell.Views.DetailViews.LayoutTemplate
             set { SetField2(ref _title, value); }
         }
 
-        public BindingList<int> RowLookup { get; }
+        public BindingList<LookupEntry<int>> RowLookup { get; }
 
-        public BindingList<int> ColumnLookup { get; }
+        public BindingList<LookupEntry<int>> ColumnLookup { get; }
 
         public int RowCount
         {
