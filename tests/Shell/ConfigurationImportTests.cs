@@ -42,6 +42,27 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
+        public void AfterAnImportTheOpenTableListsTheImportedDevice()
+        {
+            WriteFile(new Device { Title = "Dock camera", ParentId = SystemId.BuiltInCentralServerId });
+            using (var main = new MainView(new AppViewModel()))
+            {
+                main.Show();
+                main.ShowView(Garvanex.Shell.Views.ViewType.Devices);
+                var table = (Garvanex.Shell.Views.TableViews.Configuration.Devices.DevicesTableViewModel)((Garvanex.Controls.Controls.GarvanexXtraView)main.CurrentView).ViewModel;
+                var item = main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(x => x.DropDownItems.Cast<ToolStripItem>()).Single(x => x.Name == "_importXmlMenuItem");
+                Assert.Equal(0, Import(item.PerformClick, null));
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                while (!table.Items.Any() && watch.Elapsed < TimeSpan.FromSeconds(10))
+                {
+                    Application.DoEvents();
+                }
+
+                Assert.Equal("Dock camera", Assert.Single(table.Items).Title);
+            }
+        }
+
+        [Fact]
         public void AFileOfAnotherKindOrWithTwoServersIsRefusedWithAWarning()
         {
             File.WriteAllText(_file, "not a configuration");

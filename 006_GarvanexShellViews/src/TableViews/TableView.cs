@@ -106,6 +106,7 @@ namespace Garvanex.Shell.Views.TableViews
             model.CurrentChanged += ViewModel_StateChanged;
             model.SelectedItemsChanged += ViewModel_StateChanged;
             model.Refreshed += ViewModel_StateChanged;
+            Globals.Events.RefreshRequested += Events_RefreshRequested;
             if (BannerDelegate != null)
             {
                 _banner = BannerDelegate();
@@ -127,6 +128,7 @@ namespace Garvanex.Shell.Views.TableViews
             model.CurrentChanged -= ViewModel_StateChanged;
             model.SelectedItemsChanged -= ViewModel_StateChanged;
             model.Refreshed -= ViewModel_StateChanged;
+            Globals.Events.RefreshRequested -= Events_RefreshRequested;
             ControlBindings.Clear();
             _buttonPanel.Dispose();
             _buttonPanel = null;
@@ -144,6 +146,15 @@ namespace Garvanex.Shell.Views.TableViews
             {
                 action.RaiseCanExecuteChanged();
             }
+        }
+
+        /// <summary>
+        /// After the server's objects changed elsewhere (an import), the rows are read again.
+        /// </summary>
+        private void Events_RefreshRequested(object sender, Events.RefreshRequestedEventArgs e)
+        {
+            var model = TableViewModel;
+            ViewRefresh.Run(() => model.RefreshAsync());
         }
 
         private void GridView_RowDoubleClicked(object sender, RowDoubleClickedEventArgs e)

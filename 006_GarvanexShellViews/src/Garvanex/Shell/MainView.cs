@@ -46,8 +46,8 @@ namespace Garvanex.Shell
             var tools = new ToolStripMenuItem("Tools") { Name = "_toolsMenuItem" };
             tools.DropDownItems.Add(new ToolStripMenuItem("Log", null, (s, e) => ShowLog()) { Name = "_logMenuItem" });
             tools.DropDownItems.Add(new ToolStripMenuItem("System upgrade", null, (s, e) => ShowSystemUpgrade()) { Name = "_systemUpgradeMenuItem" });
-            tools.DropDownItems.Add(new ToolStripMenuItem("Import configuration database...", null, (s, e) => ImportHelpers.ImportFromSqlite()) { Name = "_importDbMenuItem" });
-            tools.DropDownItems.Add(new ToolStripMenuItem("Import configuration XML...", null, (s, e) => ImportHelpers.ImportFromXml()) { Name = "_importXmlMenuItem" });
+            tools.DropDownItems.Add(new ToolStripMenuItem("Import configuration database...", null, (s, e) => Import(ImportHelpers.ImportFromSqlite)) { Name = "_importDbMenuItem" });
+            tools.DropDownItems.Add(new ToolStripMenuItem("Import configuration XML...", null, (s, e) => Import(ImportHelpers.ImportFromXml)) { Name = "_importXmlMenuItem" });
             _menu.Items.Add(tools);
             Controls.Add(_menu);
             MainMenuStrip = _menu;
@@ -152,6 +152,18 @@ namespace Garvanex.Shell
 
             var context = (view.ViewModel as BaseTableViewModel)?.Context ?? new TableViewContext();
             Globals.Events.OnViewChanged(new Events.ViewChangedEventArgs(viewType, context));
+        }
+
+        /// <summary>
+        /// Runs an import; once a file was chosen, the open table is read again to list what the
+        /// server now holds.
+        /// </summary>
+        private static void Import(Func<bool> import)
+        {
+            if (import())
+            {
+                Globals.Events.OnRefreshRequested(new Events.RefreshRequestedEventArgs());
+            }
         }
 
         /// <summary>
