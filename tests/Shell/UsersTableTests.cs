@@ -88,6 +88,22 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
+        public void TheTableCreatesAndListsLdapUserGroupsAndTheMonitorListsTheDirectorysGroups()
+        {
+            Assert.Contains("New LDAP user group", _viewModel.AllowedActions.Select(x => x.Text));
+            var request = new UpdateRequest();
+            request.UpdateRequestObjects.Add(new UserGroupLdap { Id = -1, Title = "CN=Users,CN=Builtin,DC=garvanex,DC=local" }.ToUpdateRequestObject());
+            Session.DataManager.Update(request);
+            ShowTable();
+            Pump(() => Rows.Count == 3);
+            Assert.Contains("CN=Users,CN=Builtin,DC=garvanex,DC=local", Rows.Select(x => x.Title));
+
+            var monitor = new Garvanex.Shell.Views.TableViews.Monitoring.ExternalUserGroups.ExternalUserGroupsTableViewModel();
+            Task.Run(() => monitor.RefreshAsync()).Wait();
+            Assert.Equal(new[] { "CN=Administrators,CN=Builtin,DC=garvanex,DC=local", "CN=Users,CN=Builtin,DC=garvanex,DC=local" }, monitor.Items.Select(x => x.FullName));
+        }
+
+        [Fact]
         public void AUserSavedInTheEditorTheCreateActionOpensBecomesTheTablesCurrentRow()
         {
             ShowTable();

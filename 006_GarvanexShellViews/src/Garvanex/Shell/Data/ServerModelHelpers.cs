@@ -47,6 +47,7 @@ namespace Garvanex.Shell.Data
             new CsObjectInfo(CSObjectTypes.UserFolder, ImageType.Folder, Resources.ServerModelHelpers_CsObjectInfos_New_Folder),
             new CsObjectInfo(CSObjectTypes.User, ImageType.User, Resources.ServerModelHelpers_CsObjectInfos_New_User),
             new CsObjectInfo(CSObjectTypes.UserGroup, ImageType.Users, Resources.ServerModelHelpers_CsObjectInfos_New_UserGroup),
+            new CsObjectInfo(CSObjectTypes.UserGroupLdap, ImageType.UserGroupLdap, Resources.ServerModelHelpers_CsObjectInfos_New_UserGroupLdap),
             new CsObjectInfo(CSObjectTypes.ExternalService, ImageType.ExternalService),
             new CsObjectInfo(CSObjectTypes.ExternalServicesGroup, ImageType.ExternalServiceGroup, Resources.ServerModelHelpers_CsObjectInfos_New_ExternalServicesGroup),
             new CsObjectInfo(CSObjectTypes.VAHistoryDatabase, ImageType.ItsDatabase),
