@@ -71,6 +71,24 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
+        public void AnUntitledScheduledPermissionIsNamedByItsRecipientResourceAndPeriod()
+        {
+            var admin = Session.DataReader.Cache.GetReadOnlyEntityMap<User>().Values.Single(x => x.Title == "admin");
+            var request = new UpdateRequest();
+            request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Add, new Device { Id = -1, Title = "Gate" }));
+            request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Add, new ScheduledPermission
+            {
+                Id = -2, RecipientId = admin.Id, ResourceId = -1, StartTime = new DateTime(2026, 1, 1, 8, 0, 0), EndTime = new DateTime(2026, 1, 2, 8, 0, 0)
+            }));
+            Session.DataManager.Update(request);
+
+            var viewModel = new Garvanex.Shell.Views.TableViews.Configuration.ScheduledPermissions.ScheduledPermissionsTableViewModel();
+            Refresh(viewModel);
+
+            Assert.StartsWith("admin: Gate, ", Assert.Single(viewModel.Items).Title);
+        }
+
+        [Fact]
         public void TheRecordingTableListsConfigurationsProfilesAndSchedules()
         {
             var request = new UpdateRequest();

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Infrastructure.Bindings.Commands;
+using Garvanex.Shell.Data;
 
 namespace Garvanex.Shell.Views.Common
 {
@@ -50,8 +51,8 @@ namespace Garvanex.Shell.Views.Common
         private static List<ResourceItem> GetResourceItems(IEnumerable<IResource> resources, bool allowNone)
         {
             var items = resources
+                .Select(x => new ResourceItem(x.Id, x.GetTitle()))
                 .OrderBy(x => x.Title)
-                .Select(x => new ResourceItem(x.Id, x.Title))
                 .ToList();
             if (allowNone)
             {
@@ -67,7 +68,7 @@ namespace Garvanex.Shell.Views.Common
         /// </summary>
         public static bool SelectResource(ref int id, IEnumerable<IResource> resources)
         {
-            return ShowPicker(ref id, resources.Select(x => new ResourceItem(x.Id, x.Title)).ToList());
+            return ShowPicker(ref id, resources.Select(x => new ResourceItem(x.Id, x.GetTitle())).ToList());
         }
 
         /// <summary>

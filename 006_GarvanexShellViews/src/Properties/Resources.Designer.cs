@@ -483,6 +483,7 @@ namespace Garvanex.Shell.Properties
         public static string ServerModelHelpers_CsObjectInfos_New_UserGroup => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_UserGroup), Culture);
         public static string ServerModelHelpers_CsObjectInfos_New_Folder => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_Folder), Culture);
         public static string ServerModelHelpers_CsObjectInfos_New_Server => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_Server), Culture);
+        public static string ServerModelHelpers_ScheduledPermission_Title_Format => ResourceManager.GetString(nameof(ServerModelHelpers_ScheduledPermission_Title_Format), Culture);
         public static string ServerModelHelpers_CsObjectInfos_New_UserGroupLdap => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_UserGroupLdap), Culture);
         public static string ServerModelHelpers_CsObjectInfos_New_Map => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_Map), Culture);
         public static string ServerModelHelpers_CsObjectInfos_New_GeoMap => ResourceManager.GetString(nameof(ServerModelHelpers_CsObjectInfos_New_GeoMap), Culture);

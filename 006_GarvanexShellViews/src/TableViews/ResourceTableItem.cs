@@ -17,7 +17,7 @@ namespace Garvanex.Shell.Views.TableViews
 
         public int Id => Resource.Id;
 
-        public string Title => Resource.Title;
+        public string Title => Resource.GetTitle();
 
         public ResourceType ItemType => Resource.Type;
 

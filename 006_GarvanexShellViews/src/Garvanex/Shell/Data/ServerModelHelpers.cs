@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CentralServer;
+using Garvanex.Shell.Helpers;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.DetailViews.Shared.Permissions;
 
@@ -179,6 +180,24 @@ namespace Garvanex.Shell.Data
         /// properties, as the pages compare what they loaded with what the user edited.
         /// </summary>
         public static readonly Garvanex.Infrastructure.Utililities.EqualityComparer Comparer = new Garvanex.Infrastructure.Utililities.EqualityComparer();
+
+        /// <summary>
+        /// The name of a resource in tables and pickers: its title; an untitled scheduled
+        /// permission is named by its recipient, resource and period.
+        /// </summary>
+        public static string GetTitle(this IResource resource)
+        {
+            var permission = resource as ScheduledPermission;
+            if (!string.IsNullOrEmpty(resource.Title) || permission == null)
+            {
+                return resource.Title;
+            }
+
+            var reader = Globals.CurrentSession.DataReader;
+            return string.Format(Resources.ServerModelHelpers_ScheduledPermission_Title_Format,
+                reader.GetCachedItem<Resource>(permission.RecipientId)?.Title, reader.GetCachedItem<Resource>(permission.ResourceId)?.Title,
+                permission.StartTime.FromServerToUiTime(), permission.EndTime.FromServerToUiTime());
+        }
 
         /// <summary>
         /// The description of the object type the resources of this type are.
