@@ -15,6 +15,24 @@ namespace Garvanex.Tests.Shell
     /// </summary>
     public class FoldersTreeTests : StandInSessionTest
     {
+        /// <summary>
+        /// Shows the folders view in the form and waits until the tree holds the folder.
+        /// </summary>
+        private static TreeList ShowTree(Form form, FoldersTreeViewModel model, string folder)
+        {
+            var view = new FoldersTreeView2 { ViewModel = model, Dock = DockStyle.Fill };
+            form.Controls.Add(view);
+            form.Show();
+            var tree = (TreeList)view.Controls.Find("_treeList", true).Single();
+            var watch = Stopwatch.StartNew();
+            while (tree.FindNodeByFieldValue(nameof(Folder.Title), folder) == null && watch.Elapsed < TimeSpan.FromSeconds(10))
+            {
+                Application.DoEvents();
+            }
+
+            return tree;
+        }
+
         [Fact]
         public void TheTreeShowsEachOfTheServersFoldersUnderItsParent()
         {
@@ -25,22 +43,29 @@ namespace Garvanex.Tests.Shell
 
             using (var form = new Form())
             {
-                var view = new FoldersTreeView2 { ViewModel = new FoldersTreeViewModel(), Dock = DockStyle.Fill };
-                form.Controls.Add(view);
-                form.Show();
-                var tree = (TreeList)view.Controls.Find("_treeList", true).Single();
-                var watch = Stopwatch.StartNew();
-                while (tree.FindNodeByFieldValue(nameof(Folder.Title), "Floor 1") == null && watch.Elapsed < TimeSpan.FromSeconds(10))
-                {
-                    Application.DoEvents();
-                }
-
+                var tree = ShowTree(form, new FoldersTreeViewModel(), "Floor 1");
                 Func<TreeListNode, string> title = x => (string)x.GetValue(nameof(Folder.Title));
                 var floor = tree.FindNodeByFieldValue(nameof(Folder.Title), "Floor 1");
                 Assert.Equal("Building A", title(floor.ParentNode));
                 Assert.Null(floor.ParentNode.ParentNode);
                 Assert.Equal("System", title(tree.FindNodeByFieldValue(nameof(Folder.Title), "Default").ParentNode));
                 Assert.True(floor.ParentNode.Expanded);
+            }
+        }
+
+        [Fact]
+        public void TheTreesActionsFollowTheFocusedFolderAndASystemFolderIsNotDeleted()
+        {
+            using (var form = new Form())
+            {
+                var model = new FoldersTreeViewModel();
+                var tree = ShowTree(form, model, "Default");
+                Func<string, bool> offered = text => form.Controls.Find("_buttonPanel", true).Single().Controls.Cast<Control>().Single(x => x.Text == text).Enabled;
+                Assert.Equal(new[] { "New folder", "Edit", "Delete" }, model.Actions.Select(x => x.Text));
+                tree.FocusedNode = tree.FindNodeByFieldValue(nameof(Folder.Title), "Default");
+                Assert.Equal("Default", model.Current.Title);
+                Assert.True(offered("Edit"));
+                Assert.False(offered("Delete"));
             }
         }
     }
