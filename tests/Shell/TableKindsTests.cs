@@ -1,9 +1,12 @@
+using System;
 using System.Linq;
 using System.Threading.Tasks;
 using CentralServer;
 using Garvanex.Controls;
 using Garvanex.Shell;
 using Garvanex.Shell.ViewModels;
+using Garvanex.Shell.Views.TableViews;
+using Garvanex.Shell.Views.TableViews.Configuration.AccessControl;
 using Garvanex.Shell.Views.TableViews.Configuration.Maps;
 using Garvanex.Shell.Views.TableViews.Configuration.Recording;
 using Xunit;
@@ -40,6 +43,49 @@ namespace Garvanex.Tests.Shell
 
             Assert.Equal(new[] { "City: GeoMap", "Floor plan: ImageMap" },
                 viewModel.Items.Select(x => x.Title + ": " + x.Resource.Type).OrderBy(x => x));
+        }
+
+        [Fact]
+        public void TheMapsTableCreatesAnImageMapAndAGeoMapEachByItsOwnText()
+        {
+            var viewModel = new MapsTableViewModel();
+
+            Assert.Equal(new[] { "New image map", "New geo map" },
+                viewModel.AllowedActions.Where(x => x.ActionType == UserActionType.Create).Select(x => x.Text));
+        }
+
+        [Fact]
+        public void TheAccessControlTableListsAndCreatesAlarmPanelsBehindTheirFeature()
+        {
+            Func<string[]> createTexts = () => new AccessControlTableViewModel().AllowedActions.Where(x => x.ActionType == UserActionType.Create).Select(x => x.Text).ToArray();
+            Assert.DoesNotContain("New alarm panel", createTexts());
+            Session.Features.Add(Garvanex.Data.Feature.BolidOrionIntegration);
+            Assert.Contains("New alarm panel", createTexts());
+
+            var request = new UpdateRequest();
+            request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Add, new BolidOrionConfig { Id = -1, Title = "Panel" }));
+            Session.DataManager.Update(request);
+            var viewModel = new AccessControlTableViewModel();
+            Refresh(viewModel);
+            Assert.Equal("Panel", Assert.Single(viewModel.Items).Title);
+        }
+
+        [Fact]
+        public void AnUntitledScheduledPermissionIsNamedByItsRecipientResourceAndPeriod()
+        {
+            var admin = Session.DataReader.Cache.GetReadOnlyEntityMap<User>().Values.Single(x => x.Title == "admin");
+            var request = new UpdateRequest();
+            request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Add, new Device { Id = -1, Title = "Gate" }));
+            request.UpdateRequestObjects.Add(new UpdateRequestObject(RequestOperationType.Add, new ScheduledPermission
+            {
+                Id = -2, RecipientId = admin.Id, ResourceId = -1, StartTime = new DateTime(2026, 1, 1, 8, 0, 0), EndTime = new DateTime(2026, 1, 2, 8, 0, 0)
+            }));
+            Session.DataManager.Update(request);
+
+            var viewModel = new Garvanex.Shell.Views.TableViews.Configuration.ScheduledPermissions.ScheduledPermissionsTableViewModel();
+            Refresh(viewModel);
+
+            Assert.StartsWith("admin: Gate, ", Assert.Single(viewModel.Items).Title);
         }
 
         [Fact]
