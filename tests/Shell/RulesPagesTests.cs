@@ -296,6 +296,28 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
+        public void TheWizardPaintsAnActionWithoutATargetUnderTheNoResourceGroup()
+        {
+            Add(new global::CentralServer.Action { Title = "Log it", ActionType = ActionTypes.WriteToApplicationLogAction });
+            var wizard = new EventsActionRulesConfiguratorViewModel();
+            wizard.Load();
+            using (var form = new Form { Size = new System.Drawing.Size(1000, 600) })
+            {
+                form.Controls.Add(new EventsActionRulesConfiguratorView(wizard) { Dock = DockStyle.Fill });
+                form.Show();
+                Application.DoEvents();
+                var actions = Find<ActionsView>(form, "_actions");
+                using (var bitmap = new System.Drawing.Bitmap(actions.Width, actions.Height))
+                {
+                    actions.DrawToBitmap(bitmap, new System.Drawing.Rectangle(System.Drawing.Point.Empty, actions.Size));
+                }
+
+                var view = (DevExpress.XtraGrid.Views.Grid.GridView)Find<DevExpress.XtraGrid.GridControl>(actions, "_grid").MainView;
+                Assert.Equal("(none)", view.GetGroupRowValue(view.GetParentRowHandle(0), view.Columns.ColumnByFieldName(nameof(ActionGridItem.ResourceHtml))));
+            }
+        }
+
+        [Fact]
         public void AVariableConditionEventIsStoredWithItsComparisonAndItsValueMustReadAsItsType()
         {
             var level = Add(new Variable { Title = "Level" });

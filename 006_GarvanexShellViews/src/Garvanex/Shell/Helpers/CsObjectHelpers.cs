@@ -97,10 +97,16 @@ namespace Garvanex.Shell.Helpers
 
         /// <summary>
         /// The title of the cached resource with the id (escaped as HTML when asked), the missing
-        /// title with the id when it is not cached, or null for id 0 (no resource).
+        /// title with the id when it is not cached; for id 0 (no resource) null, or in HTML (as the
+        /// rules wizard's group of actions without a target shows it) the default title.
         /// </summary>
         public static string GetResourceDisplayString(int resourceId, EntitySet cache, bool isHtml)
         {
+            if (resourceId == 0 && isHtml)
+            {
+                return WebUtility.HtmlEncode(Resources.ResourceDisplayNameFormatter_Default);
+            }
+
             return GetResourceDisplayString(resourceId, cache, isHtml, false);
         }
 
