@@ -318,6 +318,21 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
+        public void ASavedRuleIsNamedInTheRulesTableByItsEventAndAction()
+        {
+            var door = Add(new Event { Title = "Door opened", EventType = EventTypes.DataSource });
+            var log = Add(new global::CentralServer.Action { Title = "Log it", ActionType = ActionTypes.WriteToApplicationLogAction });
+            var wizard = new EventsActionRulesConfiguratorViewModel();
+            wizard.Load();
+            wizard.AddRules(wizard.Events.Items, wizard.Actions.Items);
+            wizard.OkCommand.Execute(null);
+
+            var table = new Garvanex.Shell.Views.TableViews.EventsActions.EventActionRules.EventActionRulesTableViewModel();
+            System.Threading.Tasks.Task.Run(() => table.RefreshAsync()).Wait();
+            Assert.Equal("Door opened >> Log it", table.Items.Single().Title);
+        }
+
+        [Fact]
         public void AVariableConditionEventIsStoredWithItsComparisonAndItsValueMustReadAsItsType()
         {
             var level = Add(new Variable { Title = "Level" });

@@ -1,5 +1,6 @@
 using CentralServer;
 using Garvanex.Shell.Data;
+using Garvanex.Shell.Helpers;
 
 namespace Garvanex.Shell.Views.TableViews
 {
@@ -17,7 +18,10 @@ namespace Garvanex.Shell.Views.TableViews
 
         public int Id => Resource.Id;
 
-        public string Title => Resource.Title;
+        /// <summary>
+        /// The resource's title; a rule, which has none, is named as the rules wizard names it.
+        /// </summary>
+        public string Title => Resource is EventActionRule rule ? CsObjectHelpers.GetRuleDisplayString(rule) : Resource.Title;
 
         public ResourceType ItemType => Resource.Type;
 

@@ -7,7 +7,7 @@ namespace Garvanex.Shell.Views.Wizards.EventActionRules
 	using Garvanex.Controls.Controls;
 	using Garvanex.Infrastructure.Bindings;
 	using Garvanex.Infrastructure.Bindings.Commands;
-	using Garvanex.Infrastructure.Utililities;
+	using Garvanex.Shell.Helpers;
 	using Garvanex.Shell.Properties;
 
 	/// <summary>
@@ -31,7 +31,7 @@ namespace Garvanex.Shell.Views.Wizards.EventActionRules
 			_events.Format += (s, e) => e.Value = ((EventGridItem)e.ListItem).Item.Title;
 			_actions = new ActionsView { Name = "_actions", Dock = DockStyle.Fill, ViewModel = viewModel.Actions };
 			_rules = new ListBox { Name = "_rules", Dock = DockStyle.Fill, SelectionMode = SelectionMode.MultiExtended, IntegralHeight = false, FormattingEnabled = true };
-			_rules.Format += (s, e) => e.Value = FormatRule((RuleGridItem)e.ListItem);
+			_rules.Format += (s, e) => e.Value = CsObjectHelpers.GetRuleDisplayString(((RuleGridItem)e.ListItem).Rule);
 
 			var table = new TableLayoutPanel { Name = "_table", Dock = DockStyle.Fill, ColumnCount = 3, RowCount = 1 };
 			for (int i = 0; i < 3; i++)
@@ -82,17 +82,6 @@ namespace Garvanex.Shell.Views.Wizards.EventActionRules
 			var button = new GarvanexSimpleButton { Name = name, Text = text, AutoSize = true };
 			this.LeftCommandPanel.Controls.Add(button);
 			this.ControlBindings.AddCommandBinding(button, command);
-		}
-
-		/// <summary>
-		/// A rule as "source event &gt;&gt; target action", by the titles the cache holds.
-		/// </summary>
-		private static string FormatRule(RuleGridItem item)
-		{
-			var formatter = Globals.Formatters.ResourceDisplayNameFormatter;
-			var @event = item.Rule.EventId.FormatWith(formatter);
-			var action = item.Rule.ActionId == 0 ? Resources.None : item.Rule.ActionId.FormatWith(formatter);
-			return @event + " >> " + action;
 		}
 	}
 }

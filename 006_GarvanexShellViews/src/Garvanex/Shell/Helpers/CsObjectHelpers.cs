@@ -4,6 +4,7 @@ namespace Garvanex.Shell.Helpers
     using System.Net;
     using CentralServer;
     using Garvanex.Infrastructure.Tools.Formatters;
+    using Garvanex.Infrastructure.Utililities;
     using Garvanex.Shell.Properties;
     using Garvanex.Shell.Data;
 
@@ -179,6 +180,17 @@ namespace Garvanex.Shell.Helpers
         public static string GetActionHtmlDisplayString(int actionId, int targetId, int actionParameter, EntitySet cache)
         {
             return GetResourceImageDisplayString(actionId, cache);
+        }
+
+        /// <summary>
+        /// A rule as "event &gt;&gt; action", by the titles the cache holds: what names a rule, which
+        /// has no title of its own (the rules wizard's list, the rules table, its delete question).
+        /// </summary>
+        public static string GetRuleDisplayString(EventActionRule rule)
+        {
+            var formatter = Globals.Formatters.ResourceDisplayNameFormatter;
+            var action = rule.ActionId == 0 ? Resources.None : rule.ActionId.FormatWith(formatter);
+            return rule.EventId.FormatWith(formatter) + " >> " + action;
         }
 
         /// <summary>
