@@ -47,5 +47,20 @@ namespace Garvanex.Tests.Shell
             Assert.Equal("Guests", stored.Title);
             Assert.Equal(5, stored.ResetValue);
         }
+
+        [Fact]
+        public void ACounterInTheCountersDatabaseIsListedInTheCountersTableAndDeletedFromIt()
+        {
+            // Where the counter's editor saves it.
+            var request = new UpdateRequest { DatabaseType = DatabaseType.CS_DIR_COUNTERS };
+            request.UpdateRequestObjects.Add(new SoftwareCounter { Id = Session.IdGenerator.GetNextId(), Title = "Visitors" }.ToUpdateRequestObject());
+            Session.DataManager.Update(request);
+
+            var table = new Garvanex.Shell.Views.TableViews.EventsActions.Counters.CountersTableViewModel();
+            System.Threading.Tasks.Task.Run(() => table.RefreshAsync()).Wait();
+            Assert.Equal("Visitors", table.Items.Single().Title);
+            System.Threading.Tasks.Task.Run(() => table.DeleteAsync(table.Items.ToList())).Wait();
+            Assert.Empty(table.Items);
+        }
     }
 }

@@ -100,13 +100,13 @@ namespace Garvanex.Data
         }
 
         /// <summary>
-        /// A set of the configuration's objects of the types that can be changed without touching
-        /// the cache; the objects themselves are shared.
+        /// A set of the database's objects of the types that can be changed without touching the
+        /// cache; the objects themselves are shared.
         /// </summary>
-        public EntitySet CopyCache(IEnumerable<CSObjectTypes> objectTypes)
+        public EntitySet CopyCache(IEnumerable<CSObjectTypes> objectTypes, DatabaseType databaseType = DatabaseType.Configuration)
         {
             CSObjectTypes[] types = objectTypes.Where(x => CSObject.GetClass(x) != null).ToArray();
-            EntitySet cache = GetLoadedCache(types, DatabaseType.Configuration);
+            EntitySet cache = GetLoadedCache(types, databaseType);
             lock (_lock)
             {
                 return cache.Copy(types.Select(CSObject.GetClass), false);

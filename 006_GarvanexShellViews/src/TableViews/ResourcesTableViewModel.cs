@@ -40,7 +40,7 @@ namespace Garvanex.Shell.Views.TableViews
 
         protected override async Task<GetDataResponse> GetResourceData(GetDataOptions options, CancellationToken cancellationToken)
         {
-            var entitySet = await GetServerDataAsync(new List<CSObjectTypes> { ObjectType }, cancellationToken);
+            var entitySet = await GetServerDataAsync(new List<CSObjectTypes> { ObjectType }, cancellationToken, DatabaseType);
             if (entitySet == null)
             {
                 return null;

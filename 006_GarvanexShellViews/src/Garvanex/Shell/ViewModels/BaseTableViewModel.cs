@@ -218,13 +218,13 @@ namespace Garvanex.Shell.ViewModels
         /// Reads the objects of the given types from the server into the session's cache and
         /// returns a copy of them.
         /// </summary>
-        protected async Task<EntitySet> GetServerDataAsync(IEnumerable<CSObjectTypes> objectTypes, CancellationToken cancellationToken)
+        protected async Task<EntitySet> GetServerDataAsync(IEnumerable<CSObjectTypes> objectTypes, CancellationToken cancellationToken, DatabaseType databaseType = DatabaseType.Configuration)
         {
             var types = objectTypes.ToList();
             var reader = Globals.CurrentSession.DataReader;
-            await reader.RefreshAsync(types);
+            await reader.RefreshAsync(types, databaseType);
             cancellationToken.ThrowIfCancellationRequested();
-            return reader.CopyCache(types);
+            return reader.CopyCache(types, databaseType);
         }
 
         /// <summary>

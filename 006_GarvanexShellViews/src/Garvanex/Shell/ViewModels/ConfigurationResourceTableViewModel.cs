@@ -25,6 +25,11 @@ namespace Garvanex.Shell.ViewModels
         }
 
         /// <summary>
+        /// The server's database the table's objects are read from and deleted in.
+        /// </summary>
+        protected DatabaseType DatabaseType { get; set; } = DatabaseType.Configuration;
+
+        /// <summary>
         /// Adds a "new …" action for each object type; each is offered only while the session
         /// allows that type.
         /// </summary>
@@ -91,7 +96,7 @@ namespace Garvanex.Shell.ViewModels
         /// </summary>
         public async Task DeleteAsync(IEnumerable<TTableItem> items)
         {
-            var request = new UpdateRequest();
+            var request = new UpdateRequest { DatabaseType = DatabaseType };
             foreach (var item in items.Where(x => !x.IsSystemObject))
             {
                 request.UpdateRequestObjects.Add(item.Resource.ToDeleteRequestObject());
