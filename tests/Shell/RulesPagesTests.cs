@@ -333,6 +333,32 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
+        public void TheConditionPickerOpensOnTheRulesCondition()
+        {
+            var night = Add(new EventCondition { Title = "Night" });
+            Add(new EventActionRule { ConditionId = night.Id });
+            var wizard = new EventsActionRulesConfiguratorViewModel();
+            wizard.Load();
+            wizard.Rules.SetSelectedItems(wizard.Rules.Items.ToList());
+            string shown = null;
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var dialog in Application.OpenForms.OfType<ViewDialog>().ToList())
+                    {
+                        shown = FindAll<ListBox>(dialog).Single().Text;
+                        dialog.Close();
+                    }
+                };
+                timer.Start();
+                wizard.Rules.SetConditionCommand.Execute(null);
+            }
+
+            Assert.Equal("Night", shown);
+        }
+
+        [Fact]
         public void AVariableConditionEventIsStoredWithItsComparisonAndItsValueMustReadAsItsType()
         {
             var level = Add(new Variable { Title = "Level" });

@@ -76,10 +76,13 @@ namespace Garvanex.Shell.Views.Common
         /// </summary>
         internal static bool ShowPicker(ref int id, List<ResourceItem> items)
         {
-            using (var list = new ListBox { Dock = DockStyle.Fill, Width = 300, Height = 300, DataSource = items, DisplayMember = nameof(ResourceItem.Title) })
+            using (var list = new ListBox { Dock = DockStyle.Fill, Width = 300, Height = 300, DisplayMember = nameof(ResourceItem.Title) })
             {
+                // Filled directly (not bound, whose binding would select the first item once the
+                // dialog shows it), so the given item (else the first) stays selected.
+                list.Items.AddRange(items.ToArray());
                 var current = id;
-                list.HandleCreated += (s, e) => list.SelectedItem = items.FirstOrDefault(x => x.Id == current);
+                list.SelectedItem = items.FirstOrDefault(x => x.Id == current) ?? items.FirstOrDefault();
                 if (!ShowSelectableDialog(list) || !(list.SelectedItem is ResourceItem selected))
                 {
                     return false;
