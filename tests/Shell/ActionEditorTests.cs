@@ -1,5 +1,6 @@
 using System.Linq;
 using CentralServer;
+using Garvanex.Controls.UserControls;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Tools.Formatters;
 using Garvanex.Shell;
@@ -399,6 +400,38 @@ namespace Garvanex.Tests.Shell
             Assert.Equal(profile.Id, stored.ResourceParameterId);
             var reopened = OpenActionEditor(stored.Id, null).GetViewModel<ActivateRecordingProfileActionDetailViewModel>(PageViewType.ActivateSubstreamRecordingProfileAction);
             Assert.Equal("Night", reopened.RecordingProfileTitle);
+        }
+
+        [Fact]
+        public void APickedTargetShowsAtOnceAndTheAutomaticTitleFollowsIt()
+        {
+            var view = new ActionView();
+            using (var form = new System.Windows.Forms.Form())
+            {
+                var editor = ShowNewAction(form, view, ActionTypes.SendMailAction, PageViewType.SendMailAction);
+                var page = editor.GetViewModel<SendMailActionDetailViewModel>(PageViewType.SendMailAction);
+                page.TargetId = SystemId.BuiltInCentralServerId;
+
+                var target = ControlTree.AllControls(view).OfType<GarvanexIconEditBox>().Single(x => x.Visible && x.Caption == "Server");
+                Assert.Equal("Central server", target.GarvanexIconTextEditButton.IconTextEdit.Text);
+                var title = ControlTree.AllControls(view).OfType<GarvanexTextBox>().Single(x => x.Visible && x.Caption == "Title");
+                Assert.Contains("Central server", title.TextEdit.Text);
+            }
+        }
+
+        /// <summary>
+        /// The editor of a new action of the type shown in the form on the type's page.
+        /// </summary>
+        private static ActionViewModel ShowNewAction(System.Windows.Forms.Form form, ActionView view, ActionTypes type, PageViewType page)
+        {
+            form.Controls.Add(view);
+            form.Show();
+            var editor = (ActionViewModel)view.ViewModel;
+            editor.Open(0, new ResourceContext());
+            editor.ActionType = type;
+            editor.ActiveViewType = page;
+            System.Windows.Forms.Application.DoEvents();
+            return editor;
         }
 
         /// <summary>

@@ -63,7 +63,7 @@ namespace Garvanex.Shell.Views.DetailViews
         {
             if (IsAutoTitle)
             {
-                _title = GenerateTitle();
+                ViewTitle = GenerateTitle();
             }
         }
     }

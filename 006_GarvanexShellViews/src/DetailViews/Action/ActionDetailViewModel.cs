@@ -90,7 +90,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 
                 // OnTargetChanged runs only when the value actually changes, so assigning the same
                 // id raises nothing.
-                if (SetField(ref _targetId, value))
+                if (SetProperty2(ref _targetId, value))
                 {
                     OnTargetChanged();
                 }
