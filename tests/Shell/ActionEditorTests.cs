@@ -419,6 +419,20 @@ namespace Garvanex.Tests.Shell
             }
         }
 
+        [Fact]
+        public void AnActionWithoutItsRequiredTargetIsRefusedNamingTheTargetsCaption()
+        {
+            var view = new ActionView();
+            using (var form = new System.Windows.Forms.Form())
+            {
+                var editor = ShowNewAction(form, view, ActionTypes.ControlDigitalOutputAction, PageViewType.ControlDigitalOutputAction);
+                editor.Close(true);
+
+                Assert.False(editor.Result.IsApplied);
+                Assert.Contains(ControlTree.AllControls(view).OfType<GarvanexIconEditBox>(), x => x.Visible && x.GarvanexIconTextEditButton.IconTextEdit.ErrorText == "Channel is not selected.");
+            }
+        }
+
         /// <summary>
         /// The editor of a new action of the type shown in the form on the type's page.
         /// </summary>

@@ -38,6 +38,26 @@ namespace Garvanex.Tests.Shell
             return editor;
         }
 
+        [Fact]
+        public void AnEventOfNoTypeIsRefusedWithTheMessageOnItsTypesBox()
+        {
+            var view = new EventView();
+            var editor = (EventViewModel)view.ViewModel;
+            using (var form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                editor.Open(0);
+                Application.DoEvents();
+                view.Controls.Find("_pageList", true).OfType<ListBox>().Single().SelectedItem = view.ViewInfos[PageViewType.DefaultEvent];
+                Application.DoEvents();
+                editor.Close(true);
+
+                Assert.False(editor.Result.IsApplied);
+                Assert.Contains(view.Controls.Find("_eventType", true).OfType<GarvanexIconEditBox>(), x => x.GarvanexIconTextEditButton.IconTextEdit.ErrorText == "Select the event type.");
+            }
+        }
+
         /// <summary>
         /// Runs the page's add or edit command, answering its dialog with the day and time given.
         /// </summary>

@@ -76,6 +76,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
                 x => x.Text,
                 _viewModel,
                 x => x.RecordingProfileTitle);
+            _viewModel.FieldNames[nameof(_viewModel.RecordingProfileTitle)] = _recordingProfile.Caption;
 
             // Text and image are one-way because the profile is chosen through the command below;
             // the edit only mirrors the view model's title and icon.

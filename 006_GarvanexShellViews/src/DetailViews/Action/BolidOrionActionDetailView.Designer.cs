@@ -65,6 +65,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             );
 
             myViewModel.FieldNames["Code"] = _code.Caption;
+            myViewModel.FieldNames["TargetId"] = _source.Caption;
      
             ControlBindings.Register( new DxPropertyErrorManager( this ) { DataSource = ViewModel } );
         }

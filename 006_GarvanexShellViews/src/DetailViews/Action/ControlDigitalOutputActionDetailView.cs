@@ -45,6 +45,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 			ControlBindings.AddBinding(_title.TextEdit, x => x.Text, _viewModel, x => x.Title);
 
 			ControlBindings.BindResourceId(_target.GarvanexIconTextEditButton.IconTextEdit, _viewModel, x => x.TargetId);
+			_viewModel.FieldNames[nameof(_viewModel.TargetId)] = _target.Caption;
 			ControlBindings.AddCommandBinding(_target.GarvanexIconTextEditButton.SimpleButton, _viewModel.ChangeTargetCommand);
 
 			// The data source wraps the live lists, so reloads in the view model reach the

@@ -29,6 +29,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             // to lose focus.
             ControlBindings.AddBinding(_title.TextEdit, x => x.EditValue, _viewModel, x => x.Title, dataSourceUpdateMode: DataSourceUpdateMode.OnPropertyChanged);
             ControlBindings.BindResourceId(_target.GarvanexIconTextEditButton.IconTextEdit, _viewModel, x => x.TargetId);
+            _viewModel.FieldNames[nameof(_viewModel.TargetId)] = _target.Caption;
             ControlBindings.AddCommandBinding(_target.GarvanexIconTextEditButton.SimpleButton, _viewModel.ChangeTargetCommand);
             // Map text and image are one-way: the map is changed only through
             // ChangeVideoWallCommand, never by editing the box.

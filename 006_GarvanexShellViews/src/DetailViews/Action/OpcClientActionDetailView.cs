@@ -63,6 +63,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             ControlBindings.AddBinding(_title.TextEdit, x => x.Text, viewModel, x => x.Title);
 
             ControlBindings.BindResourceId(_target.GarvanexIconTextEditButton.IconTextEdit, viewModel, x => x.TargetId);
+            viewModel.FieldNames[nameof(viewModel.TargetId)] = _target.Caption;
             ControlBindings.AddCommandBinding(_target.GarvanexIconTextEditButton.SimpleButton, viewModel.ChangeTargetCommand);
 
             ControlBindings.AddOneWayBinding(_variable.GarvanexIconTextEditButton.IconTextEdit, x => x.Text, viewModel.VariableId, x => x.Text);

@@ -49,6 +49,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             ControlBindings.AddBinding(_title.Edit, x => x.ReadOnly, viewModel, m => m.IsSystem);
 
             ControlBindings.BindResourceId(_target.GarvanexIconTextEditButton.IconTextEdit, viewModel, m => m.TargetId);
+            viewModel.FieldNames[nameof(viewModel.TargetId)] = _target.Caption;
             ControlBindings.AddCommandBinding(_target.GarvanexIconTextEditButton.SimpleButton, viewModel.ChangeTargetCommand);
 
             ControlBindings.Register(new Garvanex.Controls.Helpers.DxPropertyErrorManager(this) { DataSource = viewModel });

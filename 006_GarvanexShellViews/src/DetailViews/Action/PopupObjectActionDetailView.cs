@@ -84,6 +84,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             // The viewport field's caption is recorded under "ViewPortId", so messages about that
             // property name the field as the user sees it.
             viewModel.FieldNames["ViewPortId"] = _viewPortIndex.Caption;
+            viewModel.FieldNames["TargetId"] = _target.Caption;
         }
         #endregion
     }

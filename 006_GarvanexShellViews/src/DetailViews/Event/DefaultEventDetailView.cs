@@ -43,6 +43,8 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             ControlBindings.AddOneWayBinding(_eventType.GarvanexIconTextEditButton.IconTextEdit, x => x.EditValue, parent, x => x.EventType,
                 x => x.FormatWith(Globals.Formatters.EnumDisplayNameFormatter));
             ControlBindings.AddCommandBinding(_eventType.GarvanexIconTextEditButton.SimpleButton, parent.SelectEventTypeCommand);
+            // The page checks the type: bound to it too, the type's box shows the page's error.
+            ControlBindings.AddOneWayBinding(_eventType.GarvanexIconTextEditButton.IconTextEdit, x => x.Tag, viewModel, x => x.EventType);
 
             ControlBindings.AddBinding(_title.TextEdit, x => x.EditValue, viewModel, x => x.Title);
             // System events keep their title.
