@@ -433,6 +433,31 @@ namespace Garvanex.Tests.Shell
             }
         }
 
+        [Fact]
+        public void TheTypePickersSearchBoxLeavesOnlyTheTypesItFinds()
+        {
+            var editor = OpenActionEditor(0, new ResourceContext());
+            var shown = new System.Collections.Generic.List<string>();
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var dialog in System.Windows.Forms.Application.OpenForms.OfType<Garvanex.Infrastructure.Bindings.ViewDialog>().ToList())
+                    {
+                        ControlTree.AllControls(dialog).OfType<Garvanex.Controls.Controls.GarvanexSearchControl>().Single(x => x.Visible).EditValue = "mail";
+                        var grid = (DevExpress.XtraGrid.Views.Grid.GridView)ControlTree.AllControls(dialog).OfType<DevExpress.XtraGrid.GridControl>().Single().MainView;
+                        shown.AddRange(Enumerable.Range(0, grid.DataRowCount).Select(x => ((Garvanex.Shell.Views.Common.CategorizedItemGridItem)grid.GetRow(x)).Text));
+                        dialog.Close();
+                    }
+                };
+                timer.Start();
+                editor.SelectActionTypeCommand.Execute(null);
+            }
+
+            Assert.NotEmpty(shown);
+            Assert.All(shown, x => Assert.Contains("Mail", x));
+        }
+
         /// <summary>
         /// The editor of a new action of the type shown in the form on the type's page.
         /// </summary>

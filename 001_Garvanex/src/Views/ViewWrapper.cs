@@ -31,6 +31,8 @@ namespace Garvanex.Views
         {
             SuspendLayout();
             Header = new GarvanexViewHeaderControl { Name = "Header", Dock = DockStyle.Top, IsFormHeader = true, Padding = new Padding(0) };
+            // The header's search box (a picker's) filters a view that can search.
+            Header.SearchControl.SearchTextChanged += (s, e) => (_view as ISearchable)?.Search(e.SearchString);
             _okButton = new GarvanexSimpleButton { Name = "_okButton", Text = "OK", AutoSize = true, MinimumSize = new Size(80, 26), Margin = new Padding(6, 0, 0, 0) };
             _cancelButton = new GarvanexSimpleButton { Name = "_cancelButton", Text = "Cancel", AutoSize = true, MinimumSize = new Size(80, 26), Margin = new Padding(6, 0, 0, 0), DialogResult = DialogResult.Cancel };
             _okButton.Click += OkButton_Click;

@@ -3,6 +3,7 @@ using Garvanex.Controls.Controls;
 using Garvanex.Controls.Grids.CustomGrid;
 using Garvanex.Controls.Grids.Helpers;
 using Garvanex.Controls.UserControls;
+using Garvanex.Infrastructure.Bindings;
 using Mode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode;
 
 namespace Garvanex.Views.Grids
@@ -13,7 +14,7 @@ namespace Garvanex.Views.Grids
     /// keeps the focused row, the selection and the hidden rows in step with it. A derived view
     /// adds the columns (GridViewBinder) and its own bindings (BindViewModel, UnbindViewModel).
     /// </summary>
-    public class TableView : GarvanexXtraView
+    public class TableView : GarvanexXtraView, ISearchable
     {
         protected readonly GarvanexGridControl _grid;
         protected readonly GarvanexGridView _gridView;
@@ -33,6 +34,8 @@ namespace Garvanex.Views.Grids
             ResumeLayout(false);
             GridViewHandler = new GridViewHandler(_gridView);
             GridViewBinder = new GridViewBinder(_gridView);
+            // The header's search box filters the rows (the type picker's, the tables').
+            _header.SearchControl.SearchTextChanged += (s, e) => Search(e.SearchString);
         }
 
         protected GridViewHandler GridViewHandler { get; }
@@ -41,6 +44,14 @@ namespace Garvanex.Views.Grids
         /// Adds the grid's columns and filters its rows.
         /// </summary>
         protected GridViewBinder GridViewBinder { get; }
+
+        /// <summary>
+        /// Shows only the rows the search text is found in.
+        /// </summary>
+        public void Search(string criteria)
+        {
+            GridViewBinder.SetSearchString(criteria);
+        }
 
         protected override void BindViewModel()
         {
