@@ -458,6 +458,26 @@ namespace Garvanex.Tests.Shell
             Assert.All(shown, x => Assert.Contains("Mail", x));
         }
 
+        [Fact]
+        public void SendEventToClientsPlaySoundTickSurvivesItsRecipientPicker()
+        {
+            var view = new ActionView();
+            using (var form = new System.Windows.Forms.Form())
+            {
+                var editor = ShowNewAction(form, view, ActionTypes.SendEventToClientAction, PageViewType.SendEventToClientAction);
+                var page = editor.GetViewModel<SendEventToClientActionDetailViewModel>(PageViewType.SendEventToClientAction);
+                page.IsPlayAudio = true;
+                using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    timer.Tick += (s, e) => System.Windows.Forms.Application.OpenForms.OfType<Garvanex.Infrastructure.Bindings.ViewDialog>().ToList().ForEach(x => x.Close());
+                    timer.Start();
+                    page.SelectSendToCommand.Execute(null);
+                }
+
+                Assert.True(page.IsPlayAudio);
+            }
+        }
+
         /// <summary>
         /// The editor of a new action of the type shown in the form on the type's page.
         /// </summary>

@@ -123,7 +123,9 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 
             // The audio picker is enabled only while play-audio is set, so a sound can be chosen
             // only when it will be played; it shares IsPlayAudio with the checkbox binding above.
-            this.ControlBindings.AddBinding(
+            // One-way: the picker disabled with its page (while a dialog is over it) must not
+            // clear the tick.
+            this.ControlBindings.AddOneWayBinding(
                 this._audioId.LookUpEdit,
                 x => x.Enabled,
                 viewModel,
