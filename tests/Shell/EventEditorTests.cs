@@ -58,6 +58,32 @@ namespace Garvanex.Tests.Shell
             }
         }
 
+        [Fact]
+        public void TheSourcePickerListsOnlyTheResourcesTheEventTypeTakes()
+        {
+            Add(new DeviceChannel { Title = "Gate" });
+            var editor = OpenEvent<DigitalInputEventDetailViewModel>(PageViewType.DigitalInputEvent, 0);
+            editor.EventType = EventTypes.DigitalInput;
+            var page = editor.GetViewModel<DigitalInputEventDetailViewModel>(PageViewType.DigitalInputEvent);
+            var listed = new System.Collections.Generic.List<string>();
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var dialog in Application.OpenForms.OfType<ViewDialog>().ToList())
+                    {
+                        var list = Garvanex.Tests.ControlTree.AllControls(dialog).OfType<ListBox>().Single();
+                        listed.AddRange(list.Items.Cast<object>().Select(x => list.GetItemText(x)));
+                        dialog.Close();
+                    }
+                };
+                timer.Start();
+                page.ChangeSourceCommand.Execute(null);
+            }
+
+            Assert.Equal(new[] { "Gate" }, listed);
+        }
+
         /// <summary>
         /// Runs the page's add or edit command, answering its dialog with the day and time given.
         /// </summary>

@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.Linq;
 using CentralServer;
+using Garvanex.Infrastructure.Utililities;
 using Garvanex.Infrastructure.Validation;
 
 namespace Garvanex.Shell.Views.Common
@@ -7,9 +9,33 @@ namespace Garvanex.Shell.Views.Common
     public static partial class Utils
     {
         /// <summary>
-        /// Lets the user pick the resource that raises an event of the type, starting at the given
-        /// one; "none" is offered unless the source is required. Returns true and the picked
-        /// resource (null for none) when the user accepts a choice.
+        /// The kinds of resource that raise each event type (as its page names its source); a
+        /// type not listed takes no source.
+        /// </summary>
+        private static readonly IDictionary<EventTypes, ResourceType[]> EventSources = new Dictionary<EventTypes, ResourceType[]>
+        {
+            { EventTypes.Schedule, new[] { ResourceType.Server } },
+            { EventTypes.ExternalEvent, new[] { ResourceType.Server } },
+            { EventTypes.DigitalInput, new[] { ResourceType.Channel } },
+            { EventTypes.VcaEvent, new[] { ResourceType.Channel } },
+            { EventTypes.BolidOrionCamera, new[] { ResourceType.Channel } },
+            { EventTypes.DataSource, new[] { ResourceType.DataSource } },
+            { EventTypes.ExternalServiceEvent, new[] { ResourceType.ExternalService } },
+            { EventTypes.SmsMessageReceivedEvent, new[] { ResourceType.GsmModem } },
+            { EventTypes.BolidOrion, new[] { ResourceType.BolidOrionConfig } },
+            { EventTypes.GenericEvent11, new[] { ResourceType.VideoWall } },
+            { EventTypes.MqttClientEvent, new[] { ResourceType.MqttClient } },
+            { EventTypes.AccessControlSecurityZoneEvent, new[] { ResourceType.AccessControlZone } },
+            { EventTypes.AccessControlSecurityPartitionEvent, new[] { ResourceType.AccessControlPartition } },
+            { EventTypes.AccessControlSecurityOutputEvent, new[] { ResourceType.AccessControlOutput } },
+            { EventTypes.VariableCondition, new[] { ResourceType.Variable } },
+        };
+
+        /// <summary>
+        /// Lets the user pick the resource that raises an event of the type, among the resources
+        /// of the kinds the type takes, starting at the given one; "none" is offered unless the
+        /// source is required. Returns true and the picked resource (null for none) when the user
+        /// accepts a choice.
         /// </summary>
         public static bool SelectEventSource(ref IResource source, EventTypes eventType, UseOption sourceUse)
         {
@@ -18,8 +44,9 @@ namespace Garvanex.Shell.Views.Common
                 return false;
             }
 
+            var types = EventSources.GetValueOrDefault(eventType) ?? new ResourceType[0];
             var resources = Globals.CurrentSession.DataReader.GetCache<Resource>().Values
-                .Where(x => x.Type != ResourceType.Event)
+                .Where(x => types.Contains(x.Type))
                 .Cast<IResource>()
                 .ToList();
             var id = source?.Id ?? 0;
