@@ -64,9 +64,10 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             ControlBindings.AddBinding(_requestTimeOut.TextEdit, x => x.EditValue, vm, x => x.RequestTimeoutSeconds);
 
             // The timeout and recipient fields are enabled only while a user description is
-            // requested.
-            ControlBindings.AddBinding(_requestTimeOut, x => x.Enabled, vm, x => x.RequestUserDescription);
-            ControlBindings.AddBinding(_sendTo, x => x.Enabled, vm, x => x.RequestUserDescription);
+            // requested. One-way: the fields disabled with their page (while a dialog is over it)
+            // must not clear the tick.
+            ControlBindings.AddOneWayBinding(_requestTimeOut, x => x.Enabled, vm, x => x.RequestUserDescription);
+            ControlBindings.AddOneWayBinding(_sendTo, x => x.Enabled, vm, x => x.RequestUserDescription);
 
             this.ControlBindings.AddBinding(_alert.CheckEdit, x => x.EditValue, vm, x => x.Alert);
 
