@@ -59,12 +59,28 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
+        public void TheTypePickersSearchBoxLeavesTheTypesWhoseNameHasTheText()
+        {
+            var editor = OpenScheduledEvent(0);
+            Assert.Equal(new[] { "DigitalInput" }, PickerItems(editor.SelectEventTypeCommand, "digital"));
+        }
+
+        [Fact]
         public void TheSourcePickerListsOnlyTheResourcesTheEventTypeTakes()
         {
             Add(new DeviceChannel { Title = "Gate" });
             var editor = OpenEvent<DigitalInputEventDetailViewModel>(PageViewType.DigitalInputEvent, 0);
             editor.EventType = EventTypes.DigitalInput;
             var page = editor.GetViewModel<DigitalInputEventDetailViewModel>(PageViewType.DigitalInputEvent);
+            Assert.Equal(new[] { "Gate" }, PickerItems(page.ChangeSourceCommand, null));
+        }
+
+        /// <summary>
+        /// Runs the command and gives the items its picker lists (after typing the search text, if
+        /// any, into its search box), closing the picker.
+        /// </summary>
+        private static System.Collections.Generic.List<string> PickerItems(ICommand command, string search)
+        {
             var listed = new System.Collections.Generic.List<string>();
             using (var timer = new Timer { Interval = 200 })
             {
@@ -72,16 +88,21 @@ namespace Garvanex.Tests.Shell
                 {
                     foreach (var dialog in Application.OpenForms.OfType<ViewDialog>().ToList())
                     {
+                        if (search != null)
+                        {
+                            Garvanex.Tests.ControlTree.AllControls(dialog).OfType<Garvanex.Controls.Controls.GarvanexSearchControl>().Single(x => x.Visible).EditValue = search;
+                        }
+
                         var list = Garvanex.Tests.ControlTree.AllControls(dialog).OfType<ListBox>().Single();
                         listed.AddRange(list.Items.Cast<object>().Select(x => list.GetItemText(x)));
                         dialog.Close();
                     }
                 };
                 timer.Start();
-                page.ChangeSourceCommand.Execute(null);
+                command.Execute(null);
             }
 
-            Assert.Equal(new[] { "Gate" }, listed);
+            return listed;
         }
 
         /// <summary>

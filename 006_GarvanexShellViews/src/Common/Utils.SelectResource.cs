@@ -83,7 +83,13 @@ namespace Garvanex.Shell.Views.Common
                 list.Items.AddRange(items.ToArray());
                 var current = id;
                 list.SelectedItem = items.FirstOrDefault(x => x.Id == current) ?? items.FirstOrDefault();
-                if (!ShowSelectableDialog(list) || !(list.SelectedItem is ResourceItem selected))
+                // The search box leaves the items whose title has the text.
+                Action<string> search = text =>
+                {
+                    list.Items.Clear();
+                    list.Items.AddRange(items.Where(x => x.Title?.IndexOf(text, StringComparison.CurrentCultureIgnoreCase) >= 0).ToArray());
+                };
+                if (!ShowSelectableDialog(list, search) || !(list.SelectedItem is ResourceItem selected))
                 {
                     return false;
                 }
@@ -95,10 +101,16 @@ namespace Garvanex.Shell.Views.Common
 
         /// <summary>
         /// Shows a plain control (a list, a text box) in a dialog with OK and Cancel; true for OK.
+        /// The text of its search box, if any, goes to search.
         /// </summary>
-        internal static bool ShowSelectableDialog(Control control)
+        internal static bool ShowSelectableDialog(Control control, Action<string> search = null)
         {
             var view = new Garvanex.Views.ViewWrapper { View = control, ViewHeaderControlMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.Selectable };
+            if (search != null)
+            {
+                view.Header.SearchControl.SearchTextChanged += (s, e) => search(e.SearchString ?? string.Empty);
+            }
+
             return DialogUtils.ShowDialogView(view);
         }
 
