@@ -1,5 +1,6 @@
 using System.Linq;
 using CentralServer;
+using Garvanex.Controls.UserControls;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Tools.Formatters;
 using Garvanex.Shell;
@@ -399,6 +400,97 @@ namespace Garvanex.Tests.Shell
             Assert.Equal(profile.Id, stored.ResourceParameterId);
             var reopened = OpenActionEditor(stored.Id, null).GetViewModel<ActivateRecordingProfileActionDetailViewModel>(PageViewType.ActivateSubstreamRecordingProfileAction);
             Assert.Equal("Night", reopened.RecordingProfileTitle);
+        }
+
+        [Fact]
+        public void APickedTargetShowsAtOnceAndTheAutomaticTitleFollowsIt()
+        {
+            var view = new ActionView();
+            using (var form = new System.Windows.Forms.Form())
+            {
+                var editor = ShowNewAction(form, view, ActionTypes.SendMailAction, PageViewType.SendMailAction);
+                var page = editor.GetViewModel<SendMailActionDetailViewModel>(PageViewType.SendMailAction);
+                page.TargetId = SystemId.BuiltInCentralServerId;
+
+                var target = ControlTree.AllControls(view).OfType<GarvanexIconEditBox>().Single(x => x.Visible && x.Caption == "Server");
+                Assert.Equal("Central server", target.GarvanexIconTextEditButton.IconTextEdit.Text);
+                var title = ControlTree.AllControls(view).OfType<GarvanexTextBox>().Single(x => x.Visible && x.Caption == "Title");
+                Assert.Contains("Central server", title.TextEdit.Text);
+            }
+        }
+
+        [Fact]
+        public void AnActionWithoutItsRequiredTargetIsRefusedNamingTheTargetsCaption()
+        {
+            var view = new ActionView();
+            using (var form = new System.Windows.Forms.Form())
+            {
+                var editor = ShowNewAction(form, view, ActionTypes.ControlDigitalOutputAction, PageViewType.ControlDigitalOutputAction);
+                editor.Close(true);
+
+                Assert.False(editor.Result.IsApplied);
+                Assert.Contains(ControlTree.AllControls(view).OfType<GarvanexIconEditBox>(), x => x.Visible && x.GarvanexIconTextEditButton.IconTextEdit.ErrorText == "Channel is not selected.");
+            }
+        }
+
+        [Fact]
+        public void TheTypePickersSearchBoxLeavesOnlyTheTypesItFinds()
+        {
+            var editor = OpenActionEditor(0, new ResourceContext());
+            var shown = new System.Collections.Generic.List<string>();
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var dialog in System.Windows.Forms.Application.OpenForms.OfType<Garvanex.Infrastructure.Bindings.ViewDialog>().ToList())
+                    {
+                        ControlTree.AllControls(dialog).OfType<Garvanex.Controls.Controls.GarvanexSearchControl>().Single(x => x.Visible).EditValue = "mail";
+                        var grid = (DevExpress.XtraGrid.Views.Grid.GridView)ControlTree.AllControls(dialog).OfType<DevExpress.XtraGrid.GridControl>().Single().MainView;
+                        shown.AddRange(Enumerable.Range(0, grid.DataRowCount).Select(x => ((Garvanex.Shell.Views.Common.CategorizedItemGridItem)grid.GetRow(x)).Text));
+                        dialog.Close();
+                    }
+                };
+                timer.Start();
+                editor.SelectActionTypeCommand.Execute(null);
+            }
+
+            Assert.NotEmpty(shown);
+            Assert.All(shown, x => Assert.Contains("Mail", x));
+        }
+
+        [Fact]
+        public void SendEventToClientsPlaySoundTickSurvivesItsRecipientPicker()
+        {
+            var view = new ActionView();
+            using (var form = new System.Windows.Forms.Form())
+            {
+                var editor = ShowNewAction(form, view, ActionTypes.SendEventToClientAction, PageViewType.SendEventToClientAction);
+                var page = editor.GetViewModel<SendEventToClientActionDetailViewModel>(PageViewType.SendEventToClientAction);
+                page.IsPlayAudio = true;
+                using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    timer.Tick += (s, e) => System.Windows.Forms.Application.OpenForms.OfType<Garvanex.Infrastructure.Bindings.ViewDialog>().ToList().ForEach(x => x.Close());
+                    timer.Start();
+                    page.SelectSendToCommand.Execute(null);
+                }
+
+                Assert.True(page.IsPlayAudio);
+            }
+        }
+
+        /// <summary>
+        /// The editor of a new action of the type shown in the form on the type's page.
+        /// </summary>
+        private static ActionViewModel ShowNewAction(System.Windows.Forms.Form form, ActionView view, ActionTypes type, PageViewType page)
+        {
+            form.Controls.Add(view);
+            form.Show();
+            var editor = (ActionViewModel)view.ViewModel;
+            editor.Open(0, new ResourceContext());
+            editor.ActionType = type;
+            editor.ActiveViewType = page;
+            System.Windows.Forms.Application.DoEvents();
+            return editor;
         }
 
         /// <summary>

@@ -38,6 +38,73 @@ namespace Garvanex.Tests.Shell
             return editor;
         }
 
+        [Fact]
+        public void AnEventOfNoTypeIsRefusedWithTheMessageOnItsTypesBox()
+        {
+            var view = new EventView();
+            var editor = (EventViewModel)view.ViewModel;
+            using (var form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                editor.Open(0);
+                Application.DoEvents();
+                view.Controls.Find("_pageList", true).OfType<ListBox>().Single().SelectedItem = view.ViewInfos[PageViewType.DefaultEvent];
+                Application.DoEvents();
+                editor.Close(true);
+
+                Assert.False(editor.Result.IsApplied);
+                Assert.Contains(view.Controls.Find("_eventType", true).OfType<GarvanexIconEditBox>(), x => x.GarvanexIconTextEditButton.IconTextEdit.ErrorText == "Select the event type.");
+            }
+        }
+
+        [Fact]
+        public void TheTypePickersSearchBoxLeavesTheTypesWhoseNameHasTheText()
+        {
+            var editor = OpenScheduledEvent(0);
+            Assert.Equal(new[] { "DigitalInput" }, PickerItems(editor.SelectEventTypeCommand, "digital"));
+        }
+
+        [Fact]
+        public void TheSourcePickerListsOnlyTheResourcesTheEventTypeTakes()
+        {
+            Add(new DeviceChannel { Title = "Gate" });
+            var editor = OpenEvent<DigitalInputEventDetailViewModel>(PageViewType.DigitalInputEvent, 0);
+            editor.EventType = EventTypes.DigitalInput;
+            var page = editor.GetViewModel<DigitalInputEventDetailViewModel>(PageViewType.DigitalInputEvent);
+            Assert.Equal(new[] { "Gate" }, PickerItems(page.ChangeSourceCommand, null));
+        }
+
+        /// <summary>
+        /// Runs the command and gives the items its picker lists (after typing the search text, if
+        /// any, into its search box), closing the picker.
+        /// </summary>
+        private static System.Collections.Generic.List<string> PickerItems(ICommand command, string search)
+        {
+            var listed = new System.Collections.Generic.List<string>();
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var dialog in Application.OpenForms.OfType<ViewDialog>().ToList())
+                    {
+                        if (search != null)
+                        {
+                            Garvanex.Tests.ControlTree.AllControls(dialog).OfType<Garvanex.Controls.Controls.GarvanexSearchControl>().Single(x => x.Visible).EditValue = search;
+                        }
+
+                        var list = Garvanex.Tests.ControlTree.AllControls(dialog).OfType<ListBox>().Single();
+                        listed.AddRange(list.Items.Cast<object>().Select(x => list.GetItemText(x)));
+                        dialog.Close();
+                    }
+                };
+                timer.Start();
+                command.Execute(null);
+            }
+
+            return listed;
+        }
+
         /// <summary>
         /// Runs the page's add or edit command, answering its dialog with the day and time given.
         /// </summary>

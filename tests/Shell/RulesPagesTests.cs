@@ -296,6 +296,69 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
+        public void TheWizardPaintsAnActionWithoutATargetUnderTheNoResourceGroup()
+        {
+            Add(new global::CentralServer.Action { Title = "Log it", ActionType = ActionTypes.WriteToApplicationLogAction });
+            var wizard = new EventsActionRulesConfiguratorViewModel();
+            wizard.Load();
+            using (var form = new Form { Size = new System.Drawing.Size(1000, 600) })
+            {
+                form.Controls.Add(new EventsActionRulesConfiguratorView(wizard) { Dock = DockStyle.Fill });
+                form.Show();
+                Application.DoEvents();
+                var actions = Find<ActionsView>(form, "_actions");
+                using (var bitmap = new System.Drawing.Bitmap(actions.Width, actions.Height))
+                {
+                    actions.DrawToBitmap(bitmap, new System.Drawing.Rectangle(System.Drawing.Point.Empty, actions.Size));
+                }
+
+                var view = (DevExpress.XtraGrid.Views.Grid.GridView)Find<DevExpress.XtraGrid.GridControl>(actions, "_grid").MainView;
+                Assert.Equal("(none)", view.GetGroupRowValue(view.GetParentRowHandle(0), view.Columns.ColumnByFieldName(nameof(ActionGridItem.ResourceHtml))));
+            }
+        }
+
+        [Fact]
+        public void ASavedRuleIsNamedInTheRulesTableByItsEventAndAction()
+        {
+            var door = Add(new Event { Title = "Door opened", EventType = EventTypes.DataSource });
+            var log = Add(new global::CentralServer.Action { Title = "Log it", ActionType = ActionTypes.WriteToApplicationLogAction });
+            var wizard = new EventsActionRulesConfiguratorViewModel();
+            wizard.Load();
+            wizard.AddRules(wizard.Events.Items, wizard.Actions.Items);
+            wizard.OkCommand.Execute(null);
+
+            var table = new Garvanex.Shell.Views.TableViews.EventsActions.EventActionRules.EventActionRulesTableViewModel();
+            System.Threading.Tasks.Task.Run(() => table.RefreshAsync()).Wait();
+            Assert.Equal("Door opened >> Log it", table.Items.Single().Title);
+        }
+
+        [Fact]
+        public void TheConditionPickerOpensOnTheRulesCondition()
+        {
+            var night = Add(new EventCondition { Title = "Night" });
+            Add(new EventActionRule { ConditionId = night.Id });
+            var wizard = new EventsActionRulesConfiguratorViewModel();
+            wizard.Load();
+            wizard.Rules.SetSelectedItems(wizard.Rules.Items.ToList());
+            string shown = null;
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var dialog in Application.OpenForms.OfType<ViewDialog>().ToList())
+                    {
+                        shown = FindAll<ListBox>(dialog).Single().Text;
+                        dialog.Close();
+                    }
+                };
+                timer.Start();
+                wizard.Rules.SetConditionCommand.Execute(null);
+            }
+
+            Assert.Equal("Night", shown);
+        }
+
+        [Fact]
         public void AVariableConditionEventIsStoredWithItsComparisonAndItsValueMustReadAsItsType()
         {
             var level = Add(new Variable { Title = "Level" });

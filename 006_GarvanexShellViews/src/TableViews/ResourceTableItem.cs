@@ -1,5 +1,6 @@
 using CentralServer;
 using Garvanex.Shell.Data;
+using Garvanex.Shell.Helpers;
 
 namespace Garvanex.Shell.Views.TableViews
 {

@@ -62,7 +62,7 @@ namespace Garvanex.Shell.Views.TableViews
 
         protected override async Task<GetDataResponse> GetResourceData(GetDataOptions options, CancellationToken cancellationToken)
         {
-            var entitySet = await GetServerDataAsync(_objectTypes, cancellationToken);
+            var entitySet = await GetServerDataAsync(_objectTypes, cancellationToken, DatabaseType);
             if (entitySet == null)
             {
                 return null;

@@ -182,11 +182,17 @@ namespace Garvanex.Shell.Data
         public static readonly Garvanex.Infrastructure.Utililities.EqualityComparer Comparer = new Garvanex.Infrastructure.Utililities.EqualityComparer();
 
         /// <summary>
-        /// The name of a resource in tables and pickers: its title; an untitled scheduled
-        /// permission is named by its recipient, resource and period.
+        /// The name of a resource in tables and pickers: its title; a rule, which has none, is
+        /// named as the rules wizard names it, an untitled scheduled permission by its recipient,
+        /// resource and period.
         /// </summary>
         public static string GetTitle(this IResource resource)
         {
+            if (resource is EventActionRule rule)
+            {
+                return CsObjectHelpers.GetRuleDisplayString(rule);
+            }
+
             var permission = resource as ScheduledPermission;
             if (!string.IsNullOrEmpty(resource.Title) || permission == null)
             {
