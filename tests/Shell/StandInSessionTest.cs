@@ -63,9 +63,10 @@ namespace Garvanex.Tests.Shell
         }
 
         /// <summary>
-        /// Shows the editor in a form, makes the edits in it and presses its OK.
+        /// Shows the editor in a form, makes the edits in it and presses its OK (then looks at the
+        /// form as OK left it, when asked).
         /// </summary>
-        protected static void Accept(BaseObjectView view, System.Action<System.Windows.Forms.Form> edit)
+        protected static void Accept(BaseObjectView view, System.Action<System.Windows.Forms.Form> edit, System.Action<System.Windows.Forms.Form> accepted = null)
         {
             var wrapper = new Garvanex.Views.ViewWrapper { View = view, ViewHeaderControlMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons };
             using (var form = new System.Windows.Forms.Form())
@@ -76,6 +77,7 @@ namespace Garvanex.Tests.Shell
                 edit(form);
                 form.ValidateChildren();
                 ((System.Windows.Forms.Button)wrapper.AcceptButton).PerformClick();
+                accepted?.Invoke(form);
             }
         }
 

@@ -242,7 +242,7 @@ namespace Garvanex.Views
         }
 
         /// <summary>
-        /// OK validates the view and its dialog view model, then closes the dialog as accepted:
+        /// OK validates the view and its dialog view model (reporting its errors when it fails), then closes the dialog as accepted:
         /// through the dialog view model when there is one, else through the form's result.
         /// </summary>
         private void OkButton_Click(object sender, EventArgs e)
@@ -254,6 +254,8 @@ namespace Garvanex.Views
             var dialogViewModel = DialogViewModel;
             if (dialogViewModel is ValidatableViewModel validatable && !validatable.Validate())
             {
+                // Points the user at what failed (an editor shows its failing page).
+                validatable.RaiseValidationError();
                 return;
             }
             if (dialogViewModel != null)

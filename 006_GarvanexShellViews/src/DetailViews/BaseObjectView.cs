@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Garvanex.Controls.Controls;
+using Garvanex.Controls.Helpers;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Helpers;
 using Garvanex.Views;
@@ -20,6 +21,7 @@ namespace Garvanex.Shell.Views.DetailViews
         private readonly ListBox _pageList;
         private readonly Panel _pageHost;
         private readonly List<KeyValuePair<PageViewType, ViewInfo>> _pages = new List<KeyValuePair<PageViewType, ViewInfo>>();
+        private readonly List<ValidationErrorUiInformer> _informers = new List<ValidationErrorUiInformer>();
         private bool _isPagesCreated;
         private bool _isRefreshQueued;
 
@@ -97,6 +99,9 @@ namespace Garvanex.Shell.Views.DetailViews
                 if (viewInfo.View?.ViewModel is GarvanexPageViewModel page)
                 {
                     viewModel.SetPageViewModel(info.Type, page);
+                    // A page that fails on OK is shown first, then its first failing field takes the focus.
+                    page.ValidationError += Page_ValidationError;
+                    _informers.Add(new ValidationErrorUiInformer((Control)viewInfo.View) { DataSource = page });
                 }
 
                 _pages.Add(new KeyValuePair<PageViewType, ViewInfo>(info.Type, viewInfo));
@@ -200,6 +205,15 @@ namespace Garvanex.Shell.Views.DetailViews
             }
         }
 
+        private void Page_ValidationError(object sender, ValidatingEventArgs e)
+        {
+            var viewInfo = _pages.FirstOrDefault(x => ((BaseObjectViewModel)ViewModel).PageViewModelInfos[x.Key].ViewModel == sender).Value;
+            if (viewInfo != null && _pageList.Items.Contains(viewInfo))
+            {
+                _pageList.SelectedItem = viewInfo;
+            }
+        }
+
         private void PageList_SelectedIndexChanged(object sender, EventArgs e)
         {
             var viewInfo = _pageList.SelectedItem as ViewInfo;
@@ -231,6 +245,7 @@ namespace Garvanex.Shell.Views.DetailViews
         {
             if (disposing)
             {
+                _informers.ForEach(x => x.Dispose());
                 // Pages not on screen are not children of the frame, so they are disposed here.
                 foreach (var page in _pages.Select(x => x.Value.View).OfType<Control>().Where(x => x.Parent == null))
                 {

@@ -57,6 +57,24 @@ namespace Garvanex.Shell.Views.DetailViews
         }
 
         /// <summary>
+        /// Reports the first page that failed the last check (the details page first), so its
+        /// frame shows it with its message; the editor's own errors otherwise.
+        /// </summary>
+        public override void RaiseValidationError()
+        {
+            var failed = PageViewModelInfos.Values.OrderBy(x => x.Type != PageViewType.Details)
+                .FirstOrDefault(x => x.ViewModel != null && x.ViewModel.IsLoaded && x.IsEnabled && x.ViewModel.LastValidationResult?.IsValid == false);
+            if (failed == null)
+            {
+                base.RaiseValidationError();
+                return;
+            }
+
+            ActiveViewType = failed.Type;
+            failed.ViewModel.RaiseValidationError();
+        }
+
+        /// <summary>
         /// Whether a loaded page holds an edit not yet saved.
         /// </summary>
         public bool IsAnyPageChanged

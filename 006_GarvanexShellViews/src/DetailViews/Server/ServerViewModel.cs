@@ -127,6 +127,9 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 			// mirror.
 			server.Key = Guid.NewGuid().ToString();
 			server.Roles = ServerRoles.Local;
+			// The failover page accepts a safe-load timeout of 60 to 3600 seconds: a new server
+			// starts from the least of them.
+			server.FailoverSafeLoadTimeout = 60 * 1000;
 			return server;
 		}
 
