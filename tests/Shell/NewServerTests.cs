@@ -1,6 +1,8 @@
 using System.Linq;
 using System.Windows.Forms;
 using CentralServer;
+using Garvanex.Controls.UserControls;
+using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Views.DetailViews;
 using Garvanex.Shell.Views.DetailViews.Server;
 using Xunit;
@@ -48,6 +50,26 @@ namespace Garvanex.Tests.Shell
 
             Assert.Null(Stored("Recorder 2"));
             Assert.NotEmpty(ErrorOf(viewModel.GetViewModel<NtpServerViewModel>(PageViewType.NtpServer), nameof(NtpServerViewModel.NtpServer)));
+        }
+
+        [Fact]
+        public void ARecordersTimeTakenFromItsParentIsOfferedInWordsAndSavedWithoutAnInterval()
+        {
+            var view = OpenNewServer();
+            var viewModel = (ServerViewModel)view.ViewModel;
+            Accept(view, form =>
+            {
+                viewModel.ServerDetailViewModel.Title = "Recorder 3";
+                var pages = Find<ListBox>(view, "_pageList");
+                pages.SelectedItem = pages.Items.Cast<ViewInfo>().Single(x => x.Text == Garvanex.Shell.Properties.Resources.GarvanexObjectView_GetDefaultViewInfo_NtpServer);
+                Application.DoEvents();
+                var mode = Find<GarvanexLookupEditBox2>(view, "_ntpServerMode").LookUpEdit;
+                var fromParent = ((System.Collections.Generic.IEnumerable<ILookupEntry>)mode.Properties.DataSource).Single(x => (global::CentralServer.Server.NtpMode)x.Key == global::CentralServer.Server.NtpMode.FromParent);
+                Assert.Equal("Use settings from central server", fromParent.Text);
+                mode.EditValue = global::CentralServer.Server.NtpMode.FromParent;
+            });
+
+            Assert.Equal(global::CentralServer.Server.NtpMode.FromParent, Stored("Recorder 3").NtpServerMode);
         }
     }
 }

@@ -54,6 +54,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 						switch (x) {
 							case NtpMode.Disabled:
 								return "Disabled";
+							case NtpMode.FromParent:
 							case NtpMode.FromServer:
 								return "Use settings from central server";
 							case NtpMode.Custom:

@@ -22,10 +22,10 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             this.IntervalUnits = new List<IntervalUnit> { IntervalUnit.Days, IntervalUnit.Hours, IntervalUnit.Minutes };
             this._resource = new CentralServer.Server();
             this.NtpModes = new BindingList<CentralServer.Server.NtpMode>();
-            // Interval is only checked when synchronisation is enabled. Total seconds must lie
+            // Interval is only checked in Custom mode, the only one that shows it. Total seconds must lie
             // within 30 to 31622400 (366 days), so 2 Hours (7200) passes and 20 Minutes at 1 would
             // not.
-            base.AddValidationRule<NtpServerViewModel, int>(() => this.Interval, () => this, x => ((this.NtpMode == CentralServer.Server.NtpMode.Disabled) || ((IntervalUnitHelpers.GetIntervalSeconds(this._interval, this._intervalUnit) >= 30) && (IntervalUnitHelpers.GetIntervalSeconds(this._interval, this._intervalUnit) <= 31622400))), x => string.Format(Garvanex.Shell.Properties.Resources.GenericValidation_FieldOutOfRange_ErrorFormat, new object[0]));
+            base.AddValidationRule<NtpServerViewModel, int>(() => this.Interval, () => this, x => ((this.NtpMode != CentralServer.Server.NtpMode.Custom) || ((IntervalUnitHelpers.GetIntervalSeconds(this._interval, this._intervalUnit) >= 30) && (IntervalUnitHelpers.GetIntervalSeconds(this._interval, this._intervalUnit) <= 31622400))), x => string.Format(Garvanex.Shell.Properties.Resources.GenericValidation_FieldOutOfRange_ErrorFormat, new object[0]));
             // Host name is only checked in Custom mode. A null server name is checked as an empty
             // string.
             base.AddValidationRule<NtpServerViewModel, string>(() => this.NtpServer, () => this, x => ((x.NtpMode != CentralServer.Server.NtpMode.Custom) || Garvanex.Infrastructure.Validation.ValidationHelpers.IsValidHostName(x.NtpServer ?? "")), x => string.Format(Garvanex.Shell.Properties.Resources.GenericValidation_Field_NotValidHostOrIpAddress_ErrorFormat, new object[0]));
