@@ -128,6 +128,7 @@ namespace Garvanex.Data
 
                 var newIds = new Dictionary<int, int>();
                 var auditRecords = new List<AuditRecord>();
+                var devices = new Dictionary<Device, bool>();
                 foreach (UpdateRequestObject item in request.UpdateRequestObjects.Where(x => x.Operation == RequestOperationType.Add))
                 {
                     if (item.CSObject.Id < 0)
@@ -207,6 +208,15 @@ namespace Garvanex.Data
                     }
 
                     database.SetItem(csObject);
+                    if (csObject is Device device)
+                    {
+                        devices.Add(device, item.Operation == RequestOperationType.Add);
+                    }
+                }
+
+                foreach (var device in devices)
+                {
+                    AddOrMoveChannels(database, device.Key, device.Value, ref nextId);
                 }
 
                 _databases[request.DatabaseType] = database;
@@ -217,6 +227,36 @@ namespace Garvanex.Data
                     auditRecords.ForEach(AddAuditRecord);
                 }
                 return new UpdateResult(newIds);
+            }
+        }
+
+        /// <summary>
+        /// As the central server does for its drivers: an added device (unless the request brought
+        /// its channels) gets the channels its model gives, on the device's server; a device moved
+        /// to another server takes its channels along.
+        /// </summary>
+        private static void AddOrMoveChannels(EntitySet database, Device device, bool isAdded, ref int nextId)
+        {
+            var channels = database.GetEntityMap<DeviceChannel>().Values.Where(x => x.ParentId == device.Id).ToList();
+            foreach (var channel in channels)
+            {
+                channel.ServerId = device.ParentId;
+            }
+
+            var count = isAdded && channels.Count == 0 ? database.GetItemOrDefault<DeviceModelWrapper>(device.ModelId)?.ChannelCount ?? 0 : 0;
+            for (int i = 0; i < count; i++)
+            {
+                database.SetItem(new DeviceChannel
+                {
+                    Id = nextId++,
+                    Title = count == 1 ? device.Title : device.Title + " " + (i + 1),
+                    FolderId = device.FolderId,
+                    ParentId = device.Id,
+                    ServerId = device.ParentId,
+                    DeviceModelId = device.ModelId,
+                    // Seconds without video before the channel counts as lost (its page takes 5 to 300).
+                    VideoLostTime = 10,
+                });
             }
         }
 

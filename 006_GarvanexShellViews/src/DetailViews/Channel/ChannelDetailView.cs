@@ -6,13 +6,14 @@ using Garvanex.Controls.Helpers;
 using Garvanex.Controls.Layouts;
 using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings.Commands;
+using Garvanex.Infrastructure.Utililities;
 using Garvanex.Shell.Helpers;
 using static Garvanex.Controls.UiGlobals;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel
 {
     /// <summary>
-    /// The details page of a channel: its title and icon, the recording configurations and
+    /// The details page of a channel: its title, its device and server (read-only), its icon, the recording configurations and
     /// storages of its streams, the video-loss time, passive mode and its source id.
     /// </summary>
     public class ChannelDetailView : DetailPageView
@@ -20,6 +21,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
         private IContainer components;
         private GarvanexTableLayoutPanel _innerTableLayoutPanel;
         private GarvanexTextBox _title;
+        private GarvanexTextBox _device;
+        private GarvanexTextBox _server;
         private GarvanexIconEditBox _icon;
         private GarvanexIconEditBox _recordingConfig;
         private GarvanexIconEditBox _mainstreamStorage;
@@ -50,6 +53,9 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 
             ControlBindings.AddBinding(_title.TextEdit, x => x.EditValue, vm, x => x.Title);
             ControlBindings.AddOneWayBinding(_title.TextEdit, x => x.ReadOnly, vm, x => x.IsTitleEditable, x => !x);
+            ControlBindings.AddOneWayBinding(_device.TextEdit, x => x.EditValue, vm.ChannelViewModel, x => x.Device, x => x?.Title);
+            ControlBindings.AddOneWayBinding(_server.TextEdit, x => x.EditValue, vm.ChannelViewModel, x => x.CsObject,
+                x => x.ServerId == 0 ? Properties.Resources.Default_None_Server : x.ServerId.FormatWith(Globals.Formatters.ResourceDisplayNameFormatter));
 
             // An icon id the bitmap cache lacks shows no image.
             ControlBindings.AddOneWayBinding(_icon.GarvanexIconTextEditButton.IconTextEdit, x => x.Image, vm, x => x.IconId,
@@ -111,6 +117,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             var resources = new ComponentResourceManager(typeof(ChannelDetailView));
             _innerTableLayoutPanel = new GarvanexTableLayoutPanel();
             _title = new GarvanexTextBox();
+            _device = new GarvanexTextBox();
+            _server = new GarvanexTextBox();
             _icon = NewPicker();
             _recordingConfig = NewPicker();
             _mainstreamStorage = NewPicker();
@@ -133,7 +141,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             var row = 0;
             foreach (var control in new Control[]
                      {
-                         _title, _icon, _recordingConfig, _mainstreamStorage, _substreamRecordingConfig, _substreamStorage,
+                         _title, _device, _server, _icon, _recordingConfig, _mainstreamStorage, _substreamRecordingConfig, _substreamStorage,
                          _edgeStreamRecordingConfig, _edgeStreamStorage, _videoLostTime, _passiveMode, _keepServiceConnection, _sourceGuid
                      })
             {
@@ -143,6 +151,16 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             resources.ApplyResources(_title, "_title");
             _title.EditMaximumSize = new System.Drawing.Size(380, 0);
             _title.Name = "_title";
+            foreach (var box in new[] { _device, _server })
+            {
+                box.EditMaximumSize = new System.Drawing.Size(380, 0);
+                box.TextEditProperties.ReadOnly = true;
+            }
+
+            resources.ApplyResources(_device, "_device");
+            _device.Name = "_device";
+            resources.ApplyResources(_server, "_server");
+            _server.Name = "_server";
             resources.ApplyResources(_icon, "_icon");
             _icon.Name = "_icon";
             resources.ApplyResources(_recordingConfig, "_recordingConfig");

@@ -138,6 +138,12 @@ namespace Garvanex.Shell.Views.DetailViews.Device
             var device = (CentralServer.Device)resource;
             device.Title = Title;
             device.ModelId = ModelId;
+            // A device keeps its model's capabilities from when it is added (its channels' pages read them).
+            if (device.IsNew())
+            {
+                device.ConfigFlags = DeviceModel?.Capabilities ?? default(DeviceModelCapabilities);
+            }
+
             device.ParentId = ParentId;
             device.HardwareId = HardwareId;
             device.ExternalSourceCode = ExternalSourceCode;

@@ -33,6 +33,17 @@ namespace Garvanex.Shell.Views.DetailViews.Device
         public DeviceDetailViewModel DeviceDetailViewModel => GetViewModel<DeviceDetailViewModel>(PageViewType.Details);
 
         /// <summary>
+        /// A new device runs on the server the session is on until another is picked (without the
+        /// servers feature no server can be picked).
+        /// </summary>
+        protected override CentralServer.Device GetNewItem()
+        {
+            var device = base.GetNewItem();
+            device.ParentId = Globals.CurrentSession.Server?.Id ?? 0;
+            return device;
+        }
+
+        /// <summary>
         /// Keeps the elements of the features no page edits, and replaces those of the saved pages.
         /// </summary>
         protected override void BeginSave(CentralServer.Device resource, UpdateRequest request)
