@@ -8,6 +8,18 @@ namespace Garvanex.Infrastructure.Bindings
     public static class DeviceModelFeature
     {
         public const string ChannelVnc = nameof(ChannelVnc);
+        /// <summary>
+        /// A channel that shows a web page.
+        /// </summary>
+        public const string ChannelWebPage = nameof(ChannelWebPage);
+        /// <summary>
+        /// A channel that plays video files.
+        /// </summary>
+        public const string ChannelVideoFile = nameof(ChannelVideoFile);
+        /// <summary>
+        /// A channel whose stream is asked for over RTSP.
+        /// </summary>
+        public const string ChannelRtsp = nameof(ChannelRtsp);
 
         public const string DeviceOnvif = nameof(DeviceOnvif);
 

@@ -75,5 +75,23 @@ namespace Garvanex.Tests.Shell
                 Assert.True(configuration.OpenDeviceInBrowserCommand.CanExecute(null));
             });
         }
+
+        [Fact]
+        public void AChannelShowsThePagesOfItsDevicesModelsKind()
+        {
+            var mirror = Add(new global::CentralServer.Device { Title = "Mirror", ModelId = BuiltInDeviceModels.Replication, ParentId = Session.Server.Id });
+            var channel = Session.DataManager.GetObjects(new ObjectRequestEx { ObjectTypes = { CSObjectTypes.DeviceChannel } })
+                .GetCsObjects<DeviceChannel>().Single(x => x.ParentId == mirror.Id);
+
+            var view = new ChannelView();
+            view.CreatePages();
+            ((ChannelViewModel)view.ViewModel).Open(channel.Id);
+            Accept(view, form =>
+            {
+                var pages = Find<ListBox>(view, "_pageList").Items.Cast<ViewInfo>().Select(x => x.Text).ToList();
+                Assert.Contains(Garvanex.Shell.Properties.Resources.GarvanexObjectView_GetDefaultViewInfo_Replication_configuraton, pages);
+                Assert.DoesNotContain(Garvanex.Shell.Properties.Resources.GarvanexObjectView_GetDefaultViewInfo_Events_configuraton, pages);
+            });
+        }
     }
 }

@@ -6,6 +6,7 @@ using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Reporting;
 using Garvanex.Shell.Helpers;
+using Garvanex.Shell.Views.TableViews;
 
 namespace Garvanex.Shell.Views.DetailViews.Channel
 {
@@ -27,6 +28,25 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.ChannelInputs));
             PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.ChannelOutputs));
             PageViewModelInfos.Register(new PageViewModelInfo(PageViewType.VideoOverlays));
+            // The pages of a kind of channel, shown where the device's model is of that kind.
+            RegisterKindPage(PageViewType.ChannelReplicationConfiguration, x => x.Id == BuiltInDeviceModels.Replication);
+            RegisterKindPage(PageViewType.FileBasedReplicationConfiguration, x => x.Id == BuiltInDeviceModels.FileBasedReplication);
+            RegisterKindPage(PageViewType.ChannelWebPageConfiguration, x => x.DataDictionary.ContainsKey(DeviceModelFeature.ChannelWebPage));
+            RegisterKindPage(PageViewType.ChannelVncPageConfiguration, x => x.DataDictionary.ContainsKey(DeviceModelFeature.ChannelVnc));
+            RegisterKindPage(PageViewType.ChannelVideFileConfiguration, x => x.DataDictionary.ContainsKey(DeviceModelFeature.ChannelVideoFile));
+            RegisterKindPage(PageViewType.ChannelRtspConfiguration, x => x.DataDictionary.ContainsKey(DeviceModelFeature.ChannelRtsp));
+            RegisterKindPage(PageViewType.ChannelEdgeConfiguration, x => x.Capabilities.HasFlag(DeviceModelCapabilities.EdgeRecordingSupported));
+            // The ONVIF driver's message handlers.
+            RegisterKindPage(PageViewType.ChannelEventsConfiguration, x => x.IsNewOnvif());
+            // The server's drivers analyse the picture; without the licence the page says so.
+            RegisterKindPage(PageViewType.ChannelVcaConfiguration, x => x.IsManagedDevice()).IsFeatureDisabled = !new FeatureRestriction(Feature.CanConfigureChannelAnalytics).CheckAccess();
+        }
+
+        private PageViewModelInfo RegisterKindPage(PageViewType type, Func<DeviceModelWrapper, bool> isOfKind)
+        {
+            var info = new PageViewModelInfo(type) { IsVisibleDelegate = () => DeviceModel != null && isOfKind(DeviceModel) };
+            PageViewModelInfos.Register(info);
+            return info;
         }
 
         private CancellationTokenSource _configurationRead;
