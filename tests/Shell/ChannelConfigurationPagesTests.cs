@@ -82,6 +82,26 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
+        public void ASensitivityOutOfRangeShowsThePagesRangeMessageAndIsNotSaved()
+        {
+            var id = AddChannel(new DeviceChannel { Title = "Gate", MotionDetectorMode = MotionDetectorModes.SoftwareHA, MotionDetectorSensitivity = 300 });
+
+            var editor = EditInFrame(id, PageViewType.MotionDetector,
+                () => new ViewWrapper { View = new MotionDetectorDetailView { ViewModel = new MotionDetectorDetailViewModel() } },
+                view =>
+                {
+                    var sensitivity = (GarvanexTextEdit)view.Controls.Find("_sensitivity", true).Single();
+                    sensitivity.Focus();
+                    sensitivity.EditValue = "2000";
+                    view.Controls.Find("_modelBox", true).Single().Focus();
+                });
+
+            Assert.False(editor.Result.IsApplied);
+            Assert.Contains("1000", ErrorOf(editor.GetViewModel<MotionDetectorDetailViewModel>(PageViewType.MotionDetector), "Sensitivity"));
+            Assert.Equal(300, Session.DataManager.LoadObjectEx<DeviceChannel>(id).MotionDetectorSensitivity);
+        }
+
+        [Fact]
         public void TheDewarpPageShowsThePanomorphSettingsOnlyForAPanomorphLensAndSavesTheChosenType()
         {
             var id = AddChannel(new DeviceChannel { Title = "Lobby", DewarpType = DewarpTypes.Panamorph, DewarpLensType = 3, DewarpMountType = MountTypes.Wall });

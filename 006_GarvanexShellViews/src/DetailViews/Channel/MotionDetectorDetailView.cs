@@ -121,19 +121,10 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 										   else
 										   {
 											   // int.Parse throws on non-numeric or overflowing
-											   // text such as "12a", so bad input fails the binding
-											   // just like an out-of-range value.
+											   // text such as "12a", which fails the binding. A
+											   // number out of the slider's range reaches the view
+											   // model, whose range rule shows its message.
 											   var value = int.Parse(o.ToString());
-											   // The range comes from the track bar, so the text
-											   // box accepts the same values as the slider. The
-											   // message prints 0 and 1000 as literals, matching
-											   // Maximum = 1000 set in InitializeComponent, so
-											   // change both together.
-											   if (!ValidationHelpers.IsInRange(value,
-															_sensitivityTrackBar.Properties.Minimum,
-															_sensitivityTrackBar.Properties.Maximum))
-												   throw new Exception(string.Format(Properties.Resources.GenericValidation_FieldMustBeInRange_ErrorFormat, 0, 1000)
-															   .Replace("{FieldName}", _sensitivityWrapper.Caption));
 											   return value;
 										   }
 									   });
