@@ -85,6 +85,46 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
+        public void AStorageCreatedInTheDirectorysStoragePickerIsSavedOnTheServerAndPicked()
+        {
+            var editor = OpenServer();
+            var page = StoragePage(editor);
+            page.DirectoriesPage.AddLocalDirectoryCommand.Execute(null);
+            var directory = page.DirectoriesPage.EditorViewModel;
+            directory.Path.Value = _directory;
+            directory.QuotaGB = 20;
+            // The picker's last entry opens the storage's editor, whose OK creates it.
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var wrapper in Application.OpenForms.OfType<Garvanex.Infrastructure.Bindings.ViewDialog>().Select(x => x.Control).OfType<ViewWrapper>().ToList())
+                    {
+                        if (wrapper.View is ListBox list)
+                        {
+                            list.SelectedIndex = list.Items.Count - 1;
+                            ((Form)wrapper.FindForm()).DialogResult = DialogResult.OK;
+                        }
+                        else if (wrapper.View is Garvanex.Shell.Views.DetailViews.ServerStorage.ServerStorageView view)
+                        {
+                            ((Garvanex.Shell.Views.DetailViews.ServerStorage.ServerStorageViewModel)view.ViewModel).GetViewModel<Garvanex.Shell.Views.DetailViews.ServerStorage.ServerStorageDetailViewModel>(PageViewType.Details).Title = "Archive B";
+                            ((Button)wrapper.AcceptButton).PerformClick();
+                        }
+                    }
+                };
+                timer.Start();
+                directory.ChangeServerStorageCommand.Execute(null);
+            }
+
+            directory.ApplyCommand.Execute(null);
+            Assert.True(editor.Save());
+            var storage = Session.DataManager.GetObjects(new ObjectRequestEx { ObjectTypes = { CSObjectTypes.ServerStorage } }).GetCsObjects<ServerStorage>().Single();
+            Assert.Equal("Archive B", storage.Title);
+            Assert.Equal(SystemId.BuiltInCentralServerId, storage.ServerId);
+            Assert.Equal(storage.Id, Session.DataManager.Do(x => x.GetObjects(new[] { CSObjectTypes.StorageDirectory }, DatabaseType.Configuration)).GetCsObjects<StorageDirectory>().Single().StorageId);
+        }
+
+        [Fact]
         public void TheArchiveDeletionIntervalIsSavedWithTheInstallationsPoliciesAndReadBack()
         {
             var page = StoragePage(OpenServer());

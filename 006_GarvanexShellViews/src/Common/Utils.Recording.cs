@@ -25,15 +25,15 @@ namespace Garvanex.Shell.Views.Common
         }
 
         /// <summary>
-        /// Lets the user pick one of the storages of the context's server, or none (id 0).
-        /// Returns true and the picked id when the user accepts a choice.
+        /// Lets the user pick one of the storages of the context's server, or none (id 0), or
+        /// create one on that server. Returns true and the picked id when the user accepts a choice.
         /// </summary>
         public static bool SelectServerStorageId(ref int storageId, ResourceContext context)
         {
             var serverId = context?.Server?.Id ?? 0;
             var storages = Globals.CurrentSession.DataReader.Cache.GetReadOnlyEntityMap<ServerStorage>().Values
                 .Where(x => x.ServerId == serverId);
-            return SelectResource(ref storageId, storages, true);
+            return SelectResource<ServerStorage>(ref storageId, storages, true, context, true, Properties.Resources.Utils_SelectServerStorage_New);
         }
     }
 }

@@ -34,7 +34,15 @@ namespace Garvanex.Shell.Views.Common
         /// </summary>
         private static bool SelectResource<T>(ref int id, bool allowNone, ResourceContext context, bool allowCreate, string newText) where T : class, IResource
         {
-            var items = GetResourceItems(Globals.CurrentSession.DataReader.GetCache<T>(DatabaseType.Configuration).Values, allowNone);
+            return SelectResource<T>(ref id, Globals.CurrentSession.DataReader.GetCache<T>(DatabaseType.Configuration).Values, allowNone, context, allowCreate, newText);
+        }
+
+        /// <summary>
+        /// Lets the user pick one of the resources of type T given, as <see cref="SelectResource{T}(ref int, bool, ResourceContext, bool, string)"/> does.
+        /// </summary>
+        private static bool SelectResource<T>(ref int id, System.Collections.Generic.IEnumerable<IResource> resources, bool allowNone, ResourceContext context, bool allowCreate, string newText) where T : class, IResource
+        {
+            var items = GetResourceItems(resources, allowNone);
             var create = new ResourceItem(-1, newText);
             if (allowCreate && HasEditor(CSObject.GetObjectType(typeof(T))))
             {
