@@ -82,6 +82,36 @@ namespace Garvanex.Tests.Shell
         }
 
         /// <summary>
+        /// Runs the action, answering the resource picker it opens with the picker's last entry
+        /// (the one that creates an object) and the editor that opens then with the title and OK.
+        /// </summary>
+        protected static void CreateThroughPicker(System.Action pick, string title)
+        {
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var dialogs = System.Linq.Enumerable.OfType<Garvanex.Infrastructure.Bindings.ViewDialog>(System.Windows.Forms.Application.OpenForms);
+                    foreach (var wrapper in System.Linq.Enumerable.ToList(System.Linq.Enumerable.OfType<Garvanex.Views.ViewWrapper>(System.Linq.Enumerable.Select(dialogs, x => x.Control))))
+                    {
+                        if (wrapper.View is System.Windows.Forms.ListBox list)
+                        {
+                            list.SelectedIndex = list.Items.Count - 1;
+                            wrapper.FindForm().DialogResult = System.Windows.Forms.DialogResult.OK;
+                        }
+                        else if (wrapper.View is BaseObjectView editor)
+                        {
+                            ((ITitleProvider)((BaseObjectViewModel)editor.ViewModel).GetViewModel<GarvanexPageViewModel>(PageViewType.Details)).Title = title;
+                            ((System.Windows.Forms.Button)wrapper.AcceptButton).PerformClick();
+                        }
+                    }
+                };
+                timer.Start();
+                pick();
+            }
+        }
+
+        /// <summary>
         /// Stores a new object on the server and gives it back as stored.
         /// </summary>
         protected T Add<T>(T csObject) where T : CSObject, new()

@@ -94,27 +94,7 @@ namespace Garvanex.Tests.Shell
             directory.Path.Value = _directory;
             directory.QuotaGB = 20;
             // The picker's last entry opens the storage's editor, whose OK creates it.
-            using (var timer = new Timer { Interval = 200 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (var wrapper in Application.OpenForms.OfType<Garvanex.Infrastructure.Bindings.ViewDialog>().Select(x => x.Control).OfType<ViewWrapper>().ToList())
-                    {
-                        if (wrapper.View is ListBox list)
-                        {
-                            list.SelectedIndex = list.Items.Count - 1;
-                            ((Form)wrapper.FindForm()).DialogResult = DialogResult.OK;
-                        }
-                        else if (wrapper.View is Garvanex.Shell.Views.DetailViews.ServerStorage.ServerStorageView view)
-                        {
-                            ((Garvanex.Shell.Views.DetailViews.ServerStorage.ServerStorageViewModel)view.ViewModel).GetViewModel<Garvanex.Shell.Views.DetailViews.ServerStorage.ServerStorageDetailViewModel>(PageViewType.Details).Title = "Archive B";
-                            ((Button)wrapper.AcceptButton).PerformClick();
-                        }
-                    }
-                };
-                timer.Start();
-                directory.ChangeServerStorageCommand.Execute(null);
-            }
+            CreateThroughPicker(() => directory.ChangeServerStorageCommand.Execute(null), "Archive B");
 
             directory.ApplyCommand.Execute(null);
             Assert.True(editor.Save());

@@ -44,6 +44,7 @@ namespace Garvanex.Shell.Views.Common
             { CSObjectTypes.Variable, () => new DetailViews.Variable.VariableView() },
             { CSObjectTypes.Network, () => new DetailViews.Network.NetworkView() },
             { CSObjectTypes.ServerStorage, () => new DetailViews.ServerStorage.ServerStorageView() },
+            { CSObjectTypes.OAuth2AuthProvider, () => new DetailViews.Server.OAuth.OAuth2AuthProviderView() },
             { CSObjectTypes.ReadableRecordingConfiguration, () => new DetailViews.RecordingConfig.RecordingConfigView() },
             { CSObjectTypes.RecordingProfile, () => new DetailViews.RecordingProfile.RecordingProfileView() },
             { CSObjectTypes.RecordingSchedule, () => new DetailViews.RecordingSchedule.RecordingScheduleView() },

@@ -506,6 +506,7 @@ namespace Garvanex.Shell.Properties
         public static string Utils_SelectExternalDatabase_New => ResourceManager.GetString(nameof(Utils_SelectExternalDatabase_New), Culture);
         public static string Utils_SelectAuthProvider_New => ResourceManager.GetString(nameof(Utils_SelectAuthProvider_New), Culture);
         public static string Utils_SelectServerStorage_New => ResourceManager.GetString(nameof(Utils_SelectServerStorage_New), Culture);
+        public static string AuthProvidersView_ProvidersCount_Format => ResourceManager.GetString(nameof(AuthProvidersView_ProvidersCount_Format), Culture);
         public static string ServerConnectionView_ServerIp_Caption => ResourceManager.GetString(nameof(ServerConnectionView_ServerIp_Caption), Culture);
         public static string ServerConnectionView_ServerVmsPort_Caption => ResourceManager.GetString(nameof(ServerConnectionView_ServerVmsPort_Caption), Culture);
         public static string ServerConnectionView_ServerHttpPort_Caption => ResourceManager.GetString(nameof(ServerConnectionView_ServerHttpPort_Caption), Culture);

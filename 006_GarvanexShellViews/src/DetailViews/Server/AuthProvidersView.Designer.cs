@@ -16,6 +16,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
         private GarvanexTableLayoutPanel _table;
         private GarvanexFlowLayoutPanel garvanexFlowLayoutPanel1;
         private GarvanexSimpleButton _configureProviders;
+        private GarvanexLabel _providersCount;
         private ErrorHolder _notificationProvidersErrorHolder;
         private System.Windows.Forms.Panel Panel;
 
@@ -44,6 +45,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             this._table = new GarvanexTableLayoutPanel();
             this.garvanexFlowLayoutPanel1 = new GarvanexFlowLayoutPanel();
             this._configureProviders = new GarvanexSimpleButton();
+            this._providersCount = new GarvanexLabel();
             this._notificationProvidersErrorHolder = new ErrorHolder();
             this.Panel = new System.Windows.Forms.Panel();
             this._table.SuspendLayout();
@@ -62,6 +64,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // 
             resources.ApplyResources(this.garvanexFlowLayoutPanel1, "garvanexFlowLayoutPanel1");
             this.garvanexFlowLayoutPanel1.Controls.Add(this._configureProviders);
+            this.garvanexFlowLayoutPanel1.Controls.Add(this._providersCount);
             this.garvanexFlowLayoutPanel1.Controls.Add(this._notificationProvidersErrorHolder);
             this.garvanexFlowLayoutPanel1.Name = "garvanexFlowLayoutPanel1";
             // 
@@ -71,6 +74,11 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             this._configureProviders.GarvanexControlProperties.ControlStyle = Garvanex.Controls.Helpers.ControlStyleKind.Button;
             this._configureProviders.GarvanexControlProperties.UiStyleConrtollerStyle = Garvanex.Controls.Helpers.StyleControllers.Style.SimpleButton_Style2;
             this._configureProviders.Name = "_configureProviders";
+            // 
+            // _providersCount
+            // 
+            resources.ApplyResources(this._providersCount, "_providersCount");
+            this._providersCount.Name = "_providersCount";
             // 
             // _notificationProvidersErrorHolder
             // 

@@ -36,6 +36,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // One-way only: Providers has a private setter, so the holder just shows the count and
             // never writes it back.
             this.ControlBindings.AddOneWayBinding(this._notificationProvidersErrorHolder, x => x.EditValue, vm, x => x.Providers);
+            this.ControlBindings.AddOneWayBinding(this._providersCount, x => x.Text, vm, x => x.Providers, x => string.Format(Properties.Resources.AuthProvidersView_ProvidersCount_Format, x));
 
             this.ControlBindings.Register(new DxPropertyErrorManager(this) { DataSource = this.ViewModel });
         }
