@@ -83,22 +83,6 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
-        public void TheProvidersPageCountsTheProvidersItsConfigureCreates()
-        {
-            var view = OpenServer(PageViewType.OAuth2, () => new AuthProvidersView { ViewModel = new AuthProvidersViewModel() });
-            Accept(view, form =>
-            {
-                var count = view.Controls.Find("_providersCount", true).Single();
-                Assert.Equal("Identity providers: 0", count.Text);
-                var page = ((ServerEditor)view.ViewModel).GetViewModel<AuthProvidersViewModel>(PageViewType.OAuth2);
-                CreateThroughPicker(() => page.ConfigureProvidersCommand.Execute(null), "Corporate sign-in");
-                Assert.Equal("Identity providers: 1", count.Text);
-            });
-
-            Assert.Equal("Corporate sign-in", Session.DataManager.GetObjects(new ObjectRequestEx { ObjectTypes = { CSObjectTypes.OAuth2AuthProvider } }).GetCsObjects<OAuth2AuthProvider>().Single().Title);
-        }
-
-        [Fact]
         public void TheConnectionsPageSavesTheAddressesTypedIn()
         {
             var view = OpenServer(PageViewType.ServerConnection, () => new ServerConnectionView { ViewModel = new ServerConnectionViewModel() });

@@ -62,38 +62,6 @@ namespace Garvanex.Tests.Shell
             }
         }
 
-        /// <summary>
-        /// Runs the action while each window it opens modally is answered: the object picker picks
-        /// the title (none: cancels) and gives back the titles it listed, a message box is closed.
-        /// </summary>
-        private static string[] Answering(string pick, System.Action action)
-        {
-            string[] listed = null;
-            using (var timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (var form in Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToList())
-                    {
-                        if (form is ViewDialog { Control: ViewWrapper { View: ListBox list } } dialog)
-                        {
-                            listed = list.Items.Cast<object>().Select(list.GetItemText).ToArray();
-                            list.SelectedIndex = System.Array.IndexOf(listed, pick);
-                            dialog.DialogResult = pick == null ? DialogResult.Cancel : DialogResult.OK;
-                        }
-                        else
-                        {
-                            form.Close();
-                        }
-                    }
-                };
-                timer.Start();
-                action();
-            }
-
-            return listed;
-        }
-
         [Fact]
         public void APageWhoseFeatureTheLicenceLacksOpensOnItsBannerAndIsNotLoaded()
         {
@@ -116,10 +84,17 @@ namespace Garvanex.Tests.Shell
             Add(new OAuth2AuthProvider { Title = "Okta" });
             var view = OpenServer(SystemId.BuiltInCentralServerId, PageViewType.OAuth2, () => new ViewWrapper { View = new AuthProvidersView { ViewModel = new AuthProvidersViewModel() } });
             string[] listed = null;
-            Accept(view, form => listed = Answering(null, () => Find<Button>(view, "_configureProviders").PerformClick()));
+            Accept(view, form =>
+            {
+                Assert.Equal("Identity providers: 1", Find<Control>(view, "_providersCount").Text);
+                // The picker's last entry creates one, in the provider's editor.
+                listed = Answering(Resources.Utils_SelectAuthProvider_New, () => Find<Button>(view, "_configureProviders").PerformClick(), "Corporate sign-in");
+                Assert.Equal("Identity providers: 2", Find<Control>(view, "_providersCount").Text);
+            });
 
-            Assert.Equal(new[] { "Okta" }, listed);
-            Assert.Equal(1, ((AuthProvidersViewModel)((ServerViewModel)view.ViewModel).PageViewModelInfos[PageViewType.OAuth2].ViewModel).Providers);
+            Assert.Equal(new[] { "Okta", Resources.Utils_SelectAuthProvider_New }, listed);
+            Assert.Equal(2, ((AuthProvidersViewModel)((ServerViewModel)view.ViewModel).PageViewModelInfos[PageViewType.OAuth2].ViewModel).Providers);
+            Assert.Contains(Session.DataManager.GetObjects(new ObjectRequestEx { ObjectTypes = { CSObjectTypes.OAuth2AuthProvider } }).GetCsObjects<OAuth2AuthProvider>(), x => x.Title == "Corporate sign-in");
         }
 
         [Fact]

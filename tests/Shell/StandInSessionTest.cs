@@ -82,33 +82,41 @@ namespace Garvanex.Tests.Shell
         }
 
         /// <summary>
-        /// Runs the action, answering the resource picker it opens with the picker's last entry
-        /// (the one that creates an object) and the editor that opens then with the title and OK.
+        /// Runs the action while each window it opens modally is answered: the object picker picks
+        /// the title (none: cancels) and gives back the titles it listed, an editor it opens gets
+        /// the given title and is accepted, a message box is closed.
         /// </summary>
-        protected static void CreateThroughPicker(System.Action pick, string title)
+        protected static string[] Answering(string pick, System.Action action, string title = null)
         {
-            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            string[] listed = null;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
                 {
-                    var dialogs = System.Linq.Enumerable.OfType<Garvanex.Infrastructure.Bindings.ViewDialog>(System.Windows.Forms.Application.OpenForms);
-                    foreach (var wrapper in System.Linq.Enumerable.ToList(System.Linq.Enumerable.OfType<Garvanex.Views.ViewWrapper>(System.Linq.Enumerable.Select(dialogs, x => x.Control))))
+                    foreach (var form in System.Linq.Enumerable.ToList(System.Linq.Enumerable.Where(System.Linq.Enumerable.Cast<System.Windows.Forms.Form>(System.Windows.Forms.Application.OpenForms), x => x.Modal)))
                     {
-                        if (wrapper.View is System.Windows.Forms.ListBox list)
+                        if (form is Garvanex.Infrastructure.Bindings.ViewDialog { Control: Garvanex.Views.ViewWrapper { View: System.Windows.Forms.ListBox list } } dialog)
                         {
-                            list.SelectedIndex = list.Items.Count - 1;
-                            wrapper.FindForm().DialogResult = System.Windows.Forms.DialogResult.OK;
+                            listed = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<object>(list.Items), list.GetItemText));
+                            list.SelectedIndex = System.Array.IndexOf(listed, pick);
+                            dialog.DialogResult = pick == null ? System.Windows.Forms.DialogResult.Cancel : System.Windows.Forms.DialogResult.OK;
                         }
-                        else if (wrapper.View is BaseObjectView editor)
+                        else if (title != null && form is Garvanex.Infrastructure.Bindings.ViewDialog { Control: Garvanex.Views.ViewWrapper { View: BaseObjectView editor } wrapper })
                         {
                             ((ITitleProvider)((BaseObjectViewModel)editor.ViewModel).GetViewModel<GarvanexPageViewModel>(PageViewType.Details)).Title = title;
                             ((System.Windows.Forms.Button)wrapper.AcceptButton).PerformClick();
                         }
+                        else
+                        {
+                            form.Close();
+                        }
                     }
                 };
                 timer.Start();
-                pick();
+                action();
             }
+
+            return listed;
         }
 
         /// <summary>

@@ -94,7 +94,7 @@ namespace Garvanex.Tests.Shell
             directory.Path.Value = _directory;
             directory.QuotaGB = 20;
             // The picker's last entry opens the storage's editor, whose OK creates it.
-            CreateThroughPicker(() => directory.ChangeServerStorageCommand.Execute(null), "Archive B");
+            Answering(Garvanex.Shell.Properties.Resources.Utils_SelectServerStorage_New, () => directory.ChangeServerStorageCommand.Execute(null), "Archive B");
 
             directory.ApplyCommand.Execute(null);
             Assert.True(editor.Save());
