@@ -63,9 +63,10 @@ namespace Garvanex.Tests.Shell
         }
 
         /// <summary>
-        /// Shows the editor in a form, makes the edits in it and presses its OK.
+        /// Shows the editor in a form, makes the edits in it and presses its OK (then looks at the
+        /// form as OK left it, when asked).
         /// </summary>
-        protected static void Accept(BaseObjectView view, System.Action<System.Windows.Forms.Form> edit)
+        protected static void Accept(BaseObjectView view, System.Action<System.Windows.Forms.Form> edit, System.Action<System.Windows.Forms.Form> accepted = null)
         {
             var wrapper = new Garvanex.Views.ViewWrapper { View = view, ViewHeaderControlMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons };
             using (var form = new System.Windows.Forms.Form())
@@ -76,7 +77,46 @@ namespace Garvanex.Tests.Shell
                 edit(form);
                 form.ValidateChildren();
                 ((System.Windows.Forms.Button)wrapper.AcceptButton).PerformClick();
+                accepted?.Invoke(form);
             }
+        }
+
+        /// <summary>
+        /// Runs the action while each window it opens modally is answered: the object picker picks
+        /// the title (none: cancels) and gives back the titles it listed, an editor it opens gets
+        /// the given title and is accepted, a message box is closed.
+        /// </summary>
+        protected static string[] Answering(string pick, System.Action action, string title = null)
+        {
+            string[] listed = null;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var form in System.Linq.Enumerable.ToList(System.Linq.Enumerable.Where(System.Linq.Enumerable.Cast<System.Windows.Forms.Form>(System.Windows.Forms.Application.OpenForms), x => x.Modal)))
+                    {
+                        if (form is Garvanex.Infrastructure.Bindings.ViewDialog { Control: Garvanex.Views.ViewWrapper { View: System.Windows.Forms.ListBox list } } dialog)
+                        {
+                            listed = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<object>(list.Items), list.GetItemText));
+                            list.SelectedIndex = System.Array.IndexOf(listed, pick);
+                            dialog.DialogResult = pick == null ? System.Windows.Forms.DialogResult.Cancel : System.Windows.Forms.DialogResult.OK;
+                        }
+                        else if (title != null && form is Garvanex.Infrastructure.Bindings.ViewDialog { Control: Garvanex.Views.ViewWrapper { View: BaseObjectView editor } wrapper })
+                        {
+                            ((ITitleProvider)((BaseObjectViewModel)editor.ViewModel).GetViewModel<GarvanexPageViewModel>(PageViewType.Details)).Title = title;
+                            ((System.Windows.Forms.Button)wrapper.AcceptButton).PerformClick();
+                        }
+                        else
+                        {
+                            form.Close();
+                        }
+                    }
+                };
+                timer.Start();
+                action();
+            }
+
+            return listed;
         }
 
         /// <summary>

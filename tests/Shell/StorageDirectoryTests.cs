@@ -85,6 +85,26 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
+        public void AStorageCreatedInTheDirectorysStoragePickerIsSavedOnTheServerAndPicked()
+        {
+            var editor = OpenServer();
+            var page = StoragePage(editor);
+            page.DirectoriesPage.AddLocalDirectoryCommand.Execute(null);
+            var directory = page.DirectoriesPage.EditorViewModel;
+            directory.Path.Value = _directory;
+            directory.QuotaGB = 20;
+            // The picker's last entry opens the storage's editor, whose OK creates it.
+            Answering(Garvanex.Shell.Properties.Resources.Utils_SelectServerStorage_New, () => directory.ChangeServerStorageCommand.Execute(null), "Archive B");
+
+            directory.ApplyCommand.Execute(null);
+            Assert.True(editor.Save());
+            var storage = Session.DataManager.GetObjects(new ObjectRequestEx { ObjectTypes = { CSObjectTypes.ServerStorage } }).GetCsObjects<ServerStorage>().Single();
+            Assert.Equal("Archive B", storage.Title);
+            Assert.Equal(SystemId.BuiltInCentralServerId, storage.ServerId);
+            Assert.Equal(storage.Id, Session.DataManager.Do(x => x.GetObjects(new[] { CSObjectTypes.StorageDirectory }, DatabaseType.Configuration)).GetCsObjects<StorageDirectory>().Single().StorageId);
+        }
+
+        [Fact]
         public void TheArchiveDeletionIntervalIsSavedWithTheInstallationsPoliciesAndReadBack()
         {
             var page = StoragePage(OpenServer());
