@@ -91,5 +91,18 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         protected virtual void OnBindViewModel()
         {
         }
+
+        /// <summary>
+        /// Docks the fields at the top of the page's panel under the action type, in the order given.
+        /// </summary>
+        protected void AddFields(params System.Windows.Forms.Control[] fields)
+        {
+            foreach (var field in fields)
+            {
+                field.Dock = System.Windows.Forms.DockStyle.Top;
+                Panel.Controls.Add(field);
+                Panel.Controls.SetChildIndex(field, 0);
+            }
+        }
     }
 }

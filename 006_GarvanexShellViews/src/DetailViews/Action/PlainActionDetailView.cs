@@ -60,16 +60,6 @@ namespace Garvanex.Shell.Views.DetailViews.Action
     {
     }
 
-    /// <summary>Page of the send-mail-with-snapshot action.</summary>
-    public class SendMailAndSnapshotActionDetailView : PlainActionDetailView
-    {
-    }
-
-    /// <summary>Page of the activate-PTZ-tour action.</summary>
-    public class ActivatePtzTourActionDetailView : PlainActionDetailView
-    {
-    }
-
     /// <summary>Page of the channel action.</summary>
     public class ChannelActionDetailView : PlainActionDetailView
     {
