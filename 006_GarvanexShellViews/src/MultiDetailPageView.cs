@@ -9,10 +9,10 @@ using Garvanex.Views;
 namespace Garvanex.Shell.Views
 {
     /// <summary>
-    /// The view of a multi-page dialog: a panel for commands on the left, a tab for each page of
+    /// The view of a multi-page dialog: a tab for each page of
     /// the content (the view its [View] attribute names, captioned with the text of the page's
     /// navigation item or else the view's; a page whose item is hidden has none) and OK and
-    /// Cancel at the bottom. OK saves the content and closes the dialog accepted; Cancel
+    /// Cancel at the bottom, a panel for commands left of them. OK saves the content and closes the dialog accepted; Cancel
     /// closes it without saving.
     /// </summary>
     public class MultiDetailPageView : GarvanexXtraView, IDialogView
@@ -27,13 +27,17 @@ namespace Garvanex.Shell.Views
             LeftCommandPanel = new Panel { Name = "LeftCommandPanel", Dock = DockStyle.Left, Width = 180 };
             _okButton = new Button { Name = "_okButton", Text = "OK", Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
             _cancelButton = new Button { Name = "_cancelButton", Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
-            var buttons = new FlowLayoutPanel { Name = "_buttons", Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true };
+            var buttons = new FlowLayoutPanel { Name = "_buttons", Dock = DockStyle.Fill, FlowDirection = FlowDirection.RightToLeft };
             buttons.Controls.Add(_cancelButton);
             buttons.Controls.Add(_okButton);
             _pages = new TabControl { Name = "_pages", Dock = DockStyle.Fill };
+            // The commands on the left share the footer's line with OK and Cancel, so a wide
+            // command panel does not squeeze the pages.
+            var footer = new Panel { Name = "_footer", Dock = DockStyle.Bottom, Height = 36 };
+            footer.Controls.Add(buttons);
+            footer.Controls.Add(LeftCommandPanel);
             Controls.Add(_pages);
-            Controls.Add(LeftCommandPanel);
-            Controls.Add(buttons);
+            Controls.Add(footer);
             Size = new System.Drawing.Size(640, 420);
             ResumeLayout(false);
             _okButton.Click += OkButton_Click;
