@@ -16,7 +16,7 @@ namespace Garvanex.Shell.Views.DetailViews.Indicator
         {
             Name = "IndicatorStatesPageView";
             Dock = DockStyle.Top;
-            Height = 360;
+            Height = 440;
             _table = new IndicatorStatesTableView { Name = "_table", Dock = DockStyle.Fill };
             _editor = new IndicatorStateEditorView { Name = "_editor", Dock = DockStyle.Bottom };
             Controls.Add(_table);
