@@ -36,6 +36,8 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.ResourceFolders {
 
 		public ResourceFolderRelationEditorView() {
 			InitializeComponent();
+			// Capped as on the other pages, so the picker's button stays on the page.
+			_resourceId.EditMaximumSize = _folderId.EditMaximumSize = new System.Drawing.Size(380, 0);
 			Validating += EditorView_Validating;
 			ViewModelBinding += ResourceFolderRelationEditorView_ViewModelBinding;
 			ViewModelUnbinding += ResourceFolderRelationEditorView_ViewModelUnbinding;
