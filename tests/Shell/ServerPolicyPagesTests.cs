@@ -219,5 +219,25 @@ namespace Garvanex.Tests.Shell
             Assert.Equal(30, policy.MaxDaysToHold);
             Assert.Equal(500, policy.MaxRecordsToHold);
         }
+
+        [Fact]
+        public void TheAccessControlConfigurationPageSavesAnAppliedSeverityColourIntoThePolicies()
+        {
+            System.Func<IView> page = () => new ViewWrapper { View = new Garvanex.Controls.UiEditor.AccessControlConfigurationView { ViewModel = new Garvanex.Controls.UiEditor.AccessControlConfigurationViewModel() } };
+            var view = OpenServer(SystemId.BuiltInCentralServerId, PageViewType.AccessControlConfiguration, page);
+            Accept(view, form =>
+            {
+                ((Garvanex.Controls.Controls.GarvanexSolidColorEdit)view.Controls.Find("_color", true).Single()).EditValue = System.Drawing.Color.Red;
+                ((Garvanex.Controls.Controls.GarvanexSimpleButton)view.Controls.Find("_apply", true).Single()).PerformClick();
+            });
+
+            Assert.True(((ServerViewModel)view.ViewModel).Result.IsApplied);
+            var colours = Session.DataManager.LoadObjectEx<Policies>(SystemId.PoliciesId).GetBookmarkPolicy().SeverityColors;
+            Assert.Equal(System.Drawing.Color.Red.ToArgb(), colours[Severity.Low].ToArgb());
+
+            var reopened = OpenServer(SystemId.BuiltInCentralServerId, PageViewType.AccessControlConfiguration, page);
+            Accept(reopened, form => Assert.Equal(System.Drawing.Color.Red.ToArgb(),
+                ((System.Drawing.Color)((Garvanex.Controls.Controls.GarvanexSolidColorEdit)reopened.Controls.Find("_color", true).Single()).EditValue).ToArgb()));
+        }
     }
 }
