@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using CentralServer;
 using Garvanex.Controls.UserControls;
@@ -69,6 +70,17 @@ namespace Garvanex.Tests.Shell
                 Application.DoEvents();
                 Assert.Equal("Perimeter", Find<GarvanexIconEditBox>(form, "_ptzTour").GarvanexIconTextEditButton.IconTextEdit.Text);
             }
+        }
+
+        [Fact]
+        public void NoFieldOfTheSendMailPageShowsTheWrappersDesignTimeDescription()
+        {
+            var view = new SendMailActionDetailView();
+            var descriptions = ControlTree.AllControls(view).OfType<Garvanex.Controls.BaseUserControls.EditorWrapper>()
+                .Where(x => x.IsDescriptionVisible).Select(x => x.Description).ToList();
+
+            Assert.NotEmpty(descriptions);
+            Assert.All(descriptions, x => Assert.Equal(string.Empty, x));
         }
     }
 }

@@ -20,11 +20,11 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 
         public PlainActionDetailView()
         {
-            _actionType = new GarvanexIconEditBox { Dock = DockStyle.Top, Caption = Properties.Resources.EventView_Caption, IsButtonVisible = true };
+            _actionType = new GarvanexIconEditBox { IsDescriptionVisible = false, Dock = DockStyle.Top, Caption = Properties.Resources.EventView_Caption, IsButtonVisible = true };
             _actionType.IconTextEditProperties.ReadOnly = true;
             _actionType.GarvanexIconTextEditButton.IconTextEdit.Properties.NullValuePrompt = Properties.Resources.EventDetailView_BindViewModel_NullValuePrompt;
-            _title = new GarvanexTextBox { Dock = DockStyle.Top, Name = "_title" };
-            _target = new GarvanexIconEditBox { Dock = DockStyle.Top, IsButtonVisible = true };
+            _title = new GarvanexTextBox { IsDescriptionVisible = false, Dock = DockStyle.Top, Name = "_title", Caption = "Title" };
+            _target = new GarvanexIconEditBox { IsDescriptionVisible = false, Dock = DockStyle.Top, IsButtonVisible = true, Caption = "Target" };
             _target.IconTextEditProperties.ReadOnly = true;
             // Docked to the top in reverse order, so the type comes first.
             Controls.Add(_target);

@@ -15,11 +15,11 @@ namespace Garvanex.Shell.Views.DetailViews.DataSource
     /// </summary>
     public class ComPortConfigView : GarvanexXtraView
     {
-        private readonly GarvanexTextBox _portName = new GarvanexTextBox { Name = "_portName", Caption = "Port", Dock = DockStyle.Top };
-        private readonly GarvanexTextBox _baudRate = new GarvanexTextBox { Name = "_baudRate", Caption = "Baud rate", Dock = DockStyle.Top };
-        private readonly GarvanexTextBox _dataBits = new GarvanexTextBox { Name = "_dataBits", Caption = "Data bits", Dock = DockStyle.Top };
-        private readonly GarvanexLookupEditBox _parity = new GarvanexLookupEditBox { Name = "_parity", Caption = "Parity", Dock = DockStyle.Top };
-        private readonly GarvanexLookupEditBox _stopBits = new GarvanexLookupEditBox { Name = "_stopBits", Caption = "Stop bits", Dock = DockStyle.Top };
+        private readonly GarvanexTextBox _portName = new GarvanexTextBox { IsDescriptionVisible = false, Name = "_portName", Caption = "Port", Dock = DockStyle.Top };
+        private readonly GarvanexTextBox _baudRate = new GarvanexTextBox { IsDescriptionVisible = false, Name = "_baudRate", Caption = "Baud rate", Dock = DockStyle.Top };
+        private readonly GarvanexTextBox _dataBits = new GarvanexTextBox { IsDescriptionVisible = false, Name = "_dataBits", Caption = "Data bits", Dock = DockStyle.Top };
+        private readonly GarvanexLookupEditBox _parity = new GarvanexLookupEditBox { IsDescriptionVisible = false, Name = "_parity", Caption = "Parity", Dock = DockStyle.Top };
+        private readonly GarvanexLookupEditBox _stopBits = new GarvanexLookupEditBox { IsDescriptionVisible = false, Name = "_stopBits", Caption = "Stop bits", Dock = DockStyle.Top };
 
         public ComPortConfigView()
         {

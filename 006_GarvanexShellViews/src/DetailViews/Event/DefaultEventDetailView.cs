@@ -20,9 +20,9 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
         public DefaultEventDetailView()
         {
-            _eventType = new GarvanexIconEditBox { Name = "_eventType", Caption = Resources.ScheduledEventDetailView_EventType_Caption };
-            _title = new GarvanexTextBox { Name = "_title", Caption = Resources.ScheduledEventDetailView_Title_Caption };
-            _source = new GarvanexIconEditBox { Name = "_source", Caption = Resources.ScheduledEventDetailView_Source_Caption };
+            _eventType = new GarvanexIconEditBox { IsDescriptionVisible = false, Name = "_eventType", Caption = Resources.ScheduledEventDetailView_EventType_Caption };
+            _title = new GarvanexTextBox { IsDescriptionVisible = false, Name = "_title", Caption = Resources.ScheduledEventDetailView_Title_Caption };
+            _source = new GarvanexIconEditBox { IsDescriptionVisible = false, Name = "_source", Caption = Resources.ScheduledEventDetailView_Source_Caption };
             _eventType.GarvanexIconTextEditButton.IconTextEdit.Properties.NullValuePrompt = Resources.EventDetailView_BindViewModel_NullValuePrompt;
 
             var layout = new FlowLayoutPanel { Name = "_layout", Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, AutoScroll = true, Padding = new Padding(10) };

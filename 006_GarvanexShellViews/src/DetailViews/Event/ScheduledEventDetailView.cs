@@ -29,9 +29,9 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
         public ScheduledEventDetailView()
         {
-            _eventType = new GarvanexIconEditBox { Name = "_eventType", Caption = Resources.ScheduledEventDetailView_EventType_Caption };
-            _title = new GarvanexTextBox { Name = "_title", Caption = Resources.ScheduledEventDetailView_Title_Caption };
-            _source = new GarvanexIconEditBox { Name = "_source", Caption = Resources.ScheduledEventDetailView_Source_Caption };
+            _eventType = new GarvanexIconEditBox { IsDescriptionVisible = false, Name = "_eventType", Caption = Resources.ScheduledEventDetailView_EventType_Caption };
+            _title = new GarvanexTextBox { IsDescriptionVisible = false, Name = "_title", Caption = Resources.ScheduledEventDetailView_Title_Caption };
+            _source = new GarvanexIconEditBox { IsDescriptionVisible = false, Name = "_source", Caption = Resources.ScheduledEventDetailView_Source_Caption };
             _type = new ComboBox { Name = "_type", DropDownStyle = ComboBoxStyle.DropDownList, Width = 200 };
             _type.Items.AddRange(Enum.GetValues(typeof(ScheduledEventDetailViewModel.ScheduledEventType)).Cast<object>().ToArray());
             _interval = new NumericUpDown { Name = "_interval", Minimum = 0, Maximum = int.MaxValue, Width = 120 };
@@ -39,7 +39,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             _add = new Button { Name = "_add", Text = Resources.ScheduledEventDetailView_Add_Text, AutoSize = true };
             _edit = new Button { Name = "_edit", Text = Resources.ScheduledEventDetailView_Edit_Text, AutoSize = true };
             _remove = new Button { Name = "_remove", Text = Resources.ScheduledEventDetailView_Remove_Text, AutoSize = true };
-            _userCalendar = new GarvanexIconEditBox { Name = "_userCalendar", Caption = Resources.ScheduledEventDetailView_UserCalendar_Caption };
+            _userCalendar = new GarvanexIconEditBox { IsDescriptionVisible = false, Name = "_userCalendar", Caption = Resources.ScheduledEventDetailView_UserCalendar_Caption };
 
             var buttons = new FlowLayoutPanel { AutoSize = true, WrapContents = false };
             buttons.Controls.AddRange(new Control[] { _add, _edit, _remove });

@@ -21,7 +21,7 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
 
         public RecordingScheduleDetailView()
         {
-            _title = new GarvanexTextBox { Name = "_title", Caption = Resources.RecordingScheduleDetailView_Title_Caption };
+            _title = new GarvanexTextBox { IsDescriptionVisible = false, Name = "_title", Caption = Resources.RecordingScheduleDetailView_Title_Caption };
             _items = new Garvanex.Controls.Controls.GarvanexListBox { Name = "_items", Width = 380, Height = 200, IntegralHeight = false };
             _add = new Button { Name = "_add", Text = Resources.RecordingScheduleDetailView_Add_Text, AutoSize = true };
             _edit = new Button { Name = "_edit", Text = Resources.RecordingScheduleDetailView_Edit_Text, AutoSize = true };

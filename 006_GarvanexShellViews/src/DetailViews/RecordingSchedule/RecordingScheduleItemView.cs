@@ -26,7 +26,7 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
             _day = new ComboBox { Name = "_day", DropDownStyle = ComboBoxStyle.DropDownList, Width = 200 };
             _day.Items.AddRange(Enumerable.Range(0, ScheduleItem.EveryDay + 1).Select(x => (object)ScheduleItem.GetDayText(x)).ToArray());
             _time = new DateTimePicker { Name = "_time", Format = DateTimePickerFormat.Time, ShowUpDown = true, Width = 120 };
-            _profile = new GarvanexIconEditBox { Name = "_profile", Caption = Resources.RecordingScheduleItemView_Profile_Caption, Width = 380 };
+            _profile = new GarvanexIconEditBox { IsDescriptionVisible = false, Name = "_profile", Caption = Resources.RecordingScheduleItemView_Profile_Caption, Width = 380 };
             _ok = new Button { Name = "_ok", Text = Resources.RecordingScheduleItemView_Ok_Text, AutoSize = true };
             _cancel = new Button { Name = "_cancel", Text = Resources.RecordingScheduleItemView_Cancel_Text, AutoSize = true };
             var buttons = new FlowLayoutPanel { AutoSize = true, WrapContents = false };

@@ -18,6 +18,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             _enabled = new GarvanexCheckBox
             {
                 Name = "_enabled",
+                IsDescriptionVisible = false,
                 Caption = Properties.Resources.AuthenticationPolicyView_Enabled_Caption,
                 Dock = DockStyle.Top
             };

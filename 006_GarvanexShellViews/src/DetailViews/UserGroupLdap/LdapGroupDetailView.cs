@@ -18,7 +18,7 @@ namespace Garvanex.Shell.Views.DetailViews.UserGroupLdap
 
         public LdapGroupDetailView()
         {
-            _title = new GarvanexTextBox { Name = "_title", Caption = Resources.LdapGroupDetailView_Title_Caption, Width = 380 };
+            _title = new GarvanexTextBox { IsDescriptionVisible = false, Name = "_title", Caption = Resources.LdapGroupDetailView_Title_Caption, Width = 380 };
             _select = new GarvanexSimpleButton { Name = "_select", Text = Resources.LdapGroupDetailView_Select_Text, AutoSize = true };
             var layout = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, Padding = new Padding(10) };
             layout.Controls.AddRange(new Control[] { _title, _select });

@@ -50,7 +50,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server.OAuth
 
         private GarvanexTextBox AddBox(string name, string caption)
         {
-            var box = new GarvanexTextBox { Name = name, Caption = caption, Dock = DockStyle.Top };
+            var box = new GarvanexTextBox { IsDescriptionVisible = false, Name = name, Caption = caption, Dock = DockStyle.Top };
             _table.Controls.Add(box, 0, _table.Controls.Count);
             return box;
         }

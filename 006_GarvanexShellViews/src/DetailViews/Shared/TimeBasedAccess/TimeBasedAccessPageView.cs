@@ -18,6 +18,7 @@ namespace Garvanex.Shell.Views.DetailViews.Shared.TimeBasedAccess
             _schedule = new GarvanexIconEditBox
             {
                 Name = "_schedule",
+                IsDescriptionVisible = false,
                 Caption = Properties.Resources.TimeBasedAccessPageView_Schedule_Caption,
                 Dock = DockStyle.Top,
                 EditMaximumSize = new System.Drawing.Size(380, 0),
