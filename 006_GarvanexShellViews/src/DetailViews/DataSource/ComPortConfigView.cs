@@ -30,6 +30,9 @@ namespace Garvanex.Shell.Views.DetailViews.DataSource
             Controls.Add(_dataBits);
             Controls.Add(_baudRate);
             Controls.Add(_portName);
+            // Capped as on the other pages, so the lookups' buttons stay on the page.
+            _portName.EditMaximumSize = _baudRate.EditMaximumSize = _dataBits.EditMaximumSize = new System.Drawing.Size(380, 0);
+            _parity.EditMaximumSize = _stopBits.EditMaximumSize = new System.Drawing.Size(380, 0);
             _parity.LookUpEdit.Properties.FormatForLookupEntry();
             _parity.LookUpEdit.Properties.DataSource = Enum.GetValues(typeof(Parity)).Cast<Parity>().ToLookupEntryList(Globals.Formatters.EnumDisplayNameFormatter);
             _stopBits.LookUpEdit.Properties.FormatForLookupEntry();

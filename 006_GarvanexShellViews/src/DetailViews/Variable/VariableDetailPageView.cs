@@ -21,6 +21,7 @@ namespace Garvanex.Shell.Views.DetailViews.Variable
             Name = "VariableDetailPageView";
             _title = new GarvanexTextBox { IsDescriptionVisible = false, Name = "_title", Caption = Resources.VariableDetailPageView_Title_Caption, Dock = DockStyle.Top };
             _server = new GarvanexIconEditBox { IsDescriptionVisible = false, Name = "_server", Caption = Resources.VariableDetailPageView_Server_Caption, Dock = DockStyle.Top };
+            _title.EditMaximumSize = _server.EditMaximumSize = new System.Drawing.Size(380, 0);
             // Docked to the top in reverse order, so the title comes first.
             Panel.Controls.Add(_server);
             Panel.Controls.Add(_title);
