@@ -19,6 +19,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         {
             _target.IconTextEditProperties.ReadOnly = true;
             _ptzTour.IconTextEditProperties.ReadOnly = true;
+            _title.EditMaximumSize = _target.EditMaximumSize = _ptzTour.EditMaximumSize = new System.Drawing.Size(380, 0);
             AddFields(_title, _target, _ptzTour, _reload);
         }
 

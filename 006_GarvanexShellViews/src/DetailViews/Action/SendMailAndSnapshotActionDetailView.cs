@@ -37,6 +37,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         public SendMailAndSnapshotActionDetailView()
         {
             _target.IconTextEditProperties.ReadOnly = true;
+            _target.EditMaximumSize = _attachmentMode.EditMaximumSize = _subtitlesPosition.EditMaximumSize = new Size(380, 0);
             _body.MemoEditProperties.PreferredHeightLinesCount = 6;
             AddFields(_title, _target, _to, _subject, _body, _attachmentMode, _attachmentFilename, _vcaObjects, _externalData,
                 _subtitles, _subtitlesText, _subtitlesPosition, Wrap(_foreground, "Subtitles colour"), Wrap(_background, "Subtitles background"),
