@@ -15,11 +15,11 @@ namespace Garvanex.Shell.Views.DetailViews.DataSource
     /// </summary>
     public class ComPortConfigView : GarvanexXtraView
     {
-        private readonly GarvanexTextBox _portName = new GarvanexTextBox { Name = "_portName", Caption = "Port", Dock = DockStyle.Top };
-        private readonly GarvanexTextBox _baudRate = new GarvanexTextBox { Name = "_baudRate", Caption = "Baud rate", Dock = DockStyle.Top };
-        private readonly GarvanexTextBox _dataBits = new GarvanexTextBox { Name = "_dataBits", Caption = "Data bits", Dock = DockStyle.Top };
-        private readonly GarvanexLookupEditBox _parity = new GarvanexLookupEditBox { Name = "_parity", Caption = "Parity", Dock = DockStyle.Top };
-        private readonly GarvanexLookupEditBox _stopBits = new GarvanexLookupEditBox { Name = "_stopBits", Caption = "Stop bits", Dock = DockStyle.Top };
+        private readonly GarvanexTextBox _portName = new GarvanexTextBox { IsDescriptionVisible = false, Name = "_portName", Caption = "Port", Dock = DockStyle.Top };
+        private readonly GarvanexTextBox _baudRate = new GarvanexTextBox { IsDescriptionVisible = false, Name = "_baudRate", Caption = "Baud rate", Dock = DockStyle.Top };
+        private readonly GarvanexTextBox _dataBits = new GarvanexTextBox { IsDescriptionVisible = false, Name = "_dataBits", Caption = "Data bits", Dock = DockStyle.Top };
+        private readonly GarvanexLookupEditBox _parity = new GarvanexLookupEditBox { IsDescriptionVisible = false, Name = "_parity", Caption = "Parity", Dock = DockStyle.Top };
+        private readonly GarvanexLookupEditBox _stopBits = new GarvanexLookupEditBox { IsDescriptionVisible = false, Name = "_stopBits", Caption = "Stop bits", Dock = DockStyle.Top };
 
         public ComPortConfigView()
         {
@@ -30,6 +30,9 @@ namespace Garvanex.Shell.Views.DetailViews.DataSource
             Controls.Add(_dataBits);
             Controls.Add(_baudRate);
             Controls.Add(_portName);
+            // Capped as on the other pages, so the lookups' buttons stay on the page.
+            _portName.EditMaximumSize = _baudRate.EditMaximumSize = _dataBits.EditMaximumSize = new System.Drawing.Size(380, 0);
+            _parity.EditMaximumSize = _stopBits.EditMaximumSize = new System.Drawing.Size(380, 0);
             _parity.LookUpEdit.Properties.FormatForLookupEntry();
             _parity.LookUpEdit.Properties.DataSource = Enum.GetValues(typeof(Parity)).Cast<Parity>().ToLookupEntryList(Globals.Formatters.EnumDisplayNameFormatter);
             _stopBits.LookUpEdit.Properties.FormatForLookupEntry();
