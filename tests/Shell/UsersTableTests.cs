@@ -109,6 +109,21 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
+        public void OneClickOnARowMakesItTheCurrentRowThatEditOpens()
+        {
+            ShowTable();
+            var grid = AllControls(_view).OfType<DataGridView>().Single();
+            int index = Rows.FindIndex(x => x != _viewModel.Current);
+
+            // What the grid raises on a left click on a cell of that row.
+            var click = new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0);
+            typeof(DataGridView).GetMethod("OnCellMouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(0, index, 2, 2, click) });
+
+            Assert.Same(GridView.GetRow(index), _viewModel.Current);
+        }
+
+        [Fact]
         public void DeleteRemovesTheSelectedUserButIsNotOfferedForASystemUser()
         {
             var request = new UpdateRequest();

@@ -845,6 +845,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 return;
             }
+            // Mono's grid takes no focus on a click; the arrow keys move the row once it has it.
+            _grid.Focus();
             int handle = _rows[e.RowIndex];
             if (handle < 0)
             {
@@ -853,6 +855,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             else
             {
+                SetFocusedRowHandle(handle);
                 GridControl?.OnRowClicked(GetRow(handle));
             }
         }
