@@ -397,6 +397,20 @@ namespace Garvanex.Tests.Shell
             Assert.Equal("mailpw", Session.DataManager.LoadObjectEx<global::CentralServer.MailServer>(stored.Id).Password);
         }
         [Fact]
+        public void TheMailServerSecurityPickedInItsLookupOfEntriesIsTheEntrysKey()
+        {
+            var view = new MailServerView();
+            Edit(view, 0, null, x =>
+            {
+                var combo = ((GarvanexLookupEditBox)view.Controls.Find("_securityMode", true).Single()).LookUpEdit.Controls.OfType<ComboBox>().Single();
+                Assert.Equal(Enum.GetNames(typeof(MailServerSecurityMode)).Length, combo.Items.Count);
+
+                combo.SelectedIndex = Array.IndexOf(Enum.GetValues(typeof(MailServerSecurityMode)), MailServerSecurityMode.Ssl);
+                Assert.Equal(MailServerSecurityMode.Ssl, x.GetViewModel<MailServerDetailViewModel>(PageViewType.Details).SecurityMode);
+            });
+        }
+
+        [Fact]
         public void AGsmModemIsSavedWithItsSerialPortAndReopensWithIt()
         {
             Assert.True(Utils.HasEditor(CSObjectTypes.GsmModem));

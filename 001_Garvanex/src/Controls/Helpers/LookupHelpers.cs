@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
 using Garvanex.Controls.Controls;
+using Garvanex.Infrastructure.Utililities;
 
 namespace Garvanex.Controls.Helpers
 {
@@ -150,6 +151,11 @@ namespace Garvanex.Controls.Helpers
                 if (_boundList != null)
                 {
                     _boundList.ListChanged += BoundList_ListChanged;
+                }
+                if (_properties.ValueMember.Length == 0 && typeof(ILookupEntry).IsAssignableFrom(ListBindingHelper.GetListItemType(source)))
+                {
+                    // A list of lookup entries shows their Text and stores their Key.
+                    _properties.FormatForLookupEntry();
                 }
                 _properties.DataSource = null;
                 _properties.DataSource = source;
