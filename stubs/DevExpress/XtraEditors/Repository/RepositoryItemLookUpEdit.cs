@@ -60,8 +60,13 @@ namespace DevExpress.XtraEditors.Repository
 
         public override string GetDisplayText(object editValue)
         {
+            // A value missing from the list shows no text (null shows NullText).
             int index = FindIndexByValue(editValue);
-            return index < 0 ? base.GetDisplayText(editValue) : GetDisplayText(GetRecords()[index], true);
+            if (index < 0)
+            {
+                return editValue == null || editValue == DBNull.Value ? base.GetDisplayText(editValue) : string.Empty;
+            }
+            return GetDisplayText(GetRecords()[index], true);
         }
 
         internal IList GetRecords()
