@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using CentralServer;
 using CentralServer.Audit;
 using Garvanex.Controls;
@@ -89,6 +90,37 @@ namespace Garvanex.Tests.Shell
             dialog.Accept();
             Refresh();
             Assert.Empty(_users.Items);
+        }
+
+        [Fact]
+        public void ADateTypedIntoThePeriodsStartIsTaken()
+        {
+            var period = OpenFilter().FilterViewModel.FilterPeriodPageViewModel;
+            using (var form = new Form())
+            {
+                var view = new FilterPeriodPageView { ViewModel = period, Dock = DockStyle.Fill };
+                form.Controls.Add(view);
+                form.Show();
+                var picker = view.Controls.Find("_fromDate", true).Single().Controls.OfType<DateTimePicker>().Single();
+                picker.Focus();
+
+                // The right arrow moves into the date's next part, whose number is then typed.
+                foreach (string part in new[] { "11", "11", "2025" })
+                {
+                    Invoke(picker, "OnKeyDown", new KeyEventArgs(Keys.Right));
+                    foreach (char c in part)
+                    {
+                        Invoke(picker, "OnKeyPress", new KeyPressEventArgs(c));
+                    }
+                }
+            }
+
+            Assert.Equal(new DateTime(2025, 11, 11), period.From.Value.Date);
+        }
+
+        private static void Invoke(Control control, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(control, new object[] { e });
         }
 
         [Fact]

@@ -67,7 +67,9 @@ namespace DevExpress.XtraEditors
     /// </summary>
     public class DateEdit : BaseEdit
     {
-        private readonly DateTimePicker _picker = new DateTimePicker { ShowCheckBox = true, Checked = false };
+        // The short date, as the real edit shows it, keeps every part in view to type into; Mono
+        // draws no day numbers in the drop-down in its default font (DejaVu Sans), but does in Arial's.
+        private readonly DateTimePicker _picker = new DateTimePicker { ShowCheckBox = true, Checked = false, Format = DateTimePickerFormat.Short, CalendarFont = new Font("Arial", 8.25f) };
 
         public DateEdit()
         {
