@@ -59,13 +59,13 @@ namespace DevExpress.XtraNavBar.ViewInfo
 
     /// <summary>
     /// Lays the pane out from top to bottom: the active group's caption, its visible links (each
-    /// sized by the link painter) and, with OptionsNavPane.ShowOverflowPanel, a footer with a
-    /// button per visible group whose NavigationPaneVisible is set.
+    /// sized by the link painter, scrolled by the nav bar's scroll bar when they overflow) and, with
+    /// OptionsNavPane.ShowOverflowPanel, a footer with a full-width button per visible group whose
+    /// NavigationPaneVisible is set.
     /// </summary>
     public class SkinNavigationPaneViewInfo
     {
         internal const int HeaderHeight = 28;
-        internal const int FooterHeight = 32;
         private Point _hotPoint = new Point(-1, -1);
         private Font _headerFont;
 
@@ -85,6 +85,16 @@ namespace DevExpress.XtraNavBar.ViewInfo
 
         public Rectangle FooterBounds { get; private set; }
 
+        /// <summary>
+        /// The area the links are shown in, between the header and the footer.
+        /// </summary>
+        public Rectangle LinksBounds { get; private set; }
+
+        /// <summary>
+        /// The height of all the links, scrolled or not.
+        /// </summary>
+        public int LinksHeight { get; private set; }
+
         public List<NavLinkInfoArgs> Links { get; } = new List<NavLinkInfoArgs>();
 
         public List<NavigationPaneOverflowPanelObjectInfo> GroupButtons { get; } = new List<NavigationPaneOverflowPanelObjectInfo>();
@@ -98,32 +108,46 @@ namespace DevExpress.XtraNavBar.ViewInfo
             GroupButtons.Clear();
             var groups = NavBar.Groups.Where(g => g.Visible && g.NavigationPaneVisible).ToList();
             FooterBounds = NavBar.OptionsNavPane.ShowOverflowPanel && groups.Count > 0
-                ? new Rectangle(client.X, client.Bottom - FooterHeight, client.Width, FooterHeight)
+                ? new Rectangle(client.X, client.Bottom - groups.Count * HeaderHeight, client.Width, groups.Count * HeaderHeight)
                 : Rectangle.Empty;
-            int x = FooterBounds.X;
+            int y = FooterBounds.Y;
             foreach (var footerGroup in FooterBounds.IsEmpty ? new List<NavBarGroup>() : groups)
             {
                 var info = new NavigationPaneOverflowPanelObjectInfo(footerGroup)
                 {
                     Cache = cache,
-                    Bounds = new Rectangle(x, FooterBounds.Y + 1, FooterHeight, FooterHeight - 1),
+                    Bounds = new Rectangle(client.X, y + 1, client.Width, HeaderHeight - 1),
                 };
                 info.State = footerGroup == group ? ObjectState.Selected : info.Bounds.Contains(_hotPoint) ? ObjectState.Hot : ObjectState.Normal;
                 GroupButtons.Add(info);
-                x += FooterHeight;
+                y += HeaderHeight;
             }
 
+            LinksBounds = Rectangle.FromLTRB(client.X, HeaderBounds.Bottom, client.Right, FooterBounds.IsEmpty ? client.Bottom : FooterBounds.Top);
+            LinksHeight = CalcLinks(cache, group, client.Width - 8);
+            if (LinksHeight > LinksBounds.Height)
+            {
+                LinksHeight = CalcLinks(cache, group, client.Width - 8 - SystemInformation.VerticalScrollBarWidth);
+            }
+        }
+
+        /// <summary>
+        /// Lays the active group's links out at the given width from the nav bar's scroll offset
+        /// and returns their height.
+        /// </summary>
+        private int CalcLinks(GraphicsCache cache, NavBarGroup group, int width)
+        {
             Links.Clear();
             if (group == null)
             {
-                return;
+                return 0;
             }
-            int y = HeaderBounds.Bottom + 4;
+            int y = LinksBounds.Y + 4 - NavBar.ScrollOffset;
             foreach (var link in group.ItemLinks.Where(l => l.Visible))
             {
                 var info = CreateLinkInfo(link);
                 info.Cache = cache;
-                info.Bounds = new Rectangle(client.X + 4, y, client.Width - 8, 0);
+                info.Bounds = new Rectangle(LinksBounds.X + 4, y, width, 0);
                 info.State = (link.Enabled ? ObjectState.Normal : ObjectState.Disabled)
                              | (link == group.SelectedLink ? ObjectState.Selected : ObjectState.Normal);
                 var bounds = NavBar.LinkPainter.CalcObjectBounds(info);
@@ -135,6 +159,7 @@ namespace DevExpress.XtraNavBar.ViewInfo
                 Links.Add(info);
                 y = bounds.Bottom + 2;
             }
+            return y + NavBar.ScrollOffset - LinksBounds.Y;
         }
 
         public NavBarHitInfo CalcHitInfo(Point point)
@@ -144,7 +169,7 @@ namespace DevExpress.XtraNavBar.ViewInfo
             {
                 return new NavBarHitInfo(button.Group, null, true);
             }
-            var link = Links.FirstOrDefault(info => info.Bounds.Contains(point));
+            var link = LinksBounds.Contains(point) ? Links.FirstOrDefault(info => info.Bounds.Contains(point)) : null;
             return new NavBarHitInfo(NavBar.ActiveGroup, link?.Link, false);
         }
 
@@ -181,10 +206,13 @@ namespace DevExpress.XtraNavBar.ViewInfo
                 TextRenderer.DrawText(g, group.Caption, font, Rectangle.Inflate(HeaderBounds, -6, 0), color,
                                       TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
             }
+            var clip = g.Clip;
+            g.SetClip(LinksBounds);
             foreach (var link in Links)
             {
                 NavBar.LinkPainter.DrawObject(link);
             }
+            g.Clip = clip;
             if (!FooterBounds.IsEmpty)
             {
                 NavBar.OverflowPanelPainter.DrawObject(new ObjectInfoArgs(cache, FooterBounds, ObjectState.Normal));
