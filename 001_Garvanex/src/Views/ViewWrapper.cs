@@ -26,6 +26,7 @@ namespace Garvanex.Views
         private bool _isFormWrapper = true;
         private bool _showsOk;
         private bool _showsCancel;
+        private readonly DialogViewModel _dialogViewModel = new DialogViewModel { AutoCancel = true };
 
         public ViewWrapper()
         {
@@ -146,9 +147,9 @@ namespace Garvanex.Views
 
         /// <summary>
         /// The view's dialog view model: its own as an IDialogView, else its view model when
-        /// that is one.
+        /// that is one, else the wrapper's, which Escape cancels.
         /// </summary>
-        public IDialogViewModel DialogViewModel => (_view as IDialogView)?.DialogViewModel ?? ViewModel as IDialogViewModel;
+        public IDialogViewModel DialogViewModel => (_view as IDialogView)?.DialogViewModel ?? ViewModel as IDialogViewModel ?? _dialogViewModel;
 
         public IButtonControl AcceptButton => OwnButtons?.AcceptButton ?? (_showsOk ? _okButton : null);
 

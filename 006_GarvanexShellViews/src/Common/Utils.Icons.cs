@@ -1,7 +1,9 @@
 using System.Linq;
 using System.Windows.Forms;
 using Garvanex.Controls;
+using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings;
+using Garvanex.Views;
 
 namespace Garvanex.Shell.Views.Common
 {
@@ -9,8 +11,8 @@ namespace Garvanex.Shell.Views.Common
     {
         /// <summary>
         /// Lets the user pick one of the built-in icons (those of UiGlobals.BitmapCache), each
-        /// shown with its id, starting at the given one. Returns true and the picked id when the
-        /// user accepts a choice.
+        /// shown with its id, starting at the given one, in a dialog with OK and Cancel. Returns
+        /// true and the picked id when the user accepts a choice.
         /// </summary>
         public static bool SelectBuiltInIcon(ref string iconId)
         {
@@ -24,7 +26,7 @@ namespace Garvanex.Shell.Views.Common
                     list.Items.Add(new ListViewItem(id, id) { Name = id, Selected = id == iconId });
                 }
 
-                if (!DialogUtils.ShowDialogView(list) || list.SelectedItems.Count == 0)
+                if (!DialogUtils.ShowDialogView(new ViewWrapper { View = list, ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons }) || list.SelectedItems.Count == 0)
                 {
                     return false;
                 }

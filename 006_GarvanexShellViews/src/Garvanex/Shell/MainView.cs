@@ -16,6 +16,7 @@ using Garvanex.Shell.Views;
 using Garvanex.Shell.Views.Common.Log;
 using Garvanex.Shell.Views.MainView.SystemUpgrade;
 using Garvanex.Shell.Views.TableViews;
+using Garvanex.Views;
 
 namespace Garvanex.Shell
 {
@@ -72,7 +73,7 @@ namespace Garvanex.Shell
         /// The log the Tools menu's log window shows; it lives as long as the main window, so the
         /// lines stay between openings.
         /// </summary>
-        public LogViewModel LogViewModel { get; } = new LogViewModel();
+        public LogViewModel LogViewModel { get; } = new LogViewModel { AutoCancel = true };
 
         /// <summary>
         /// Whether the user's permissions and the licence let the view be listed, and whether it
@@ -155,11 +156,12 @@ namespace Garvanex.Shell
         }
 
         /// <summary>
-        /// Shows the log window over the main window until the user closes it.
+        /// Shows the log window over the main window until the user closes it (its buttons or
+        /// Escape).
         /// </summary>
         public void ShowLog()
         {
-            DialogUtils.ShowDialogView(new LogView { ViewModel = LogViewModel });
+            DialogUtils.ShowDialogView(new ViewWrapper { View = new LogView { ViewModel = LogViewModel }, ViewHeaderControlMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons });
         }
 
         /// <summary>

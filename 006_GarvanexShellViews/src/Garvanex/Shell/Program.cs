@@ -50,6 +50,11 @@ namespace Garvanex.Shell
             ImageHelpers.LoadImages16(UiGlobals.ImageStore16);
             UiGlobals.ImageStore32 = new ImageStore();
             ImageHelpers.LoadImages32(UiGlobals.ImageStore32);
+            // The built-in icons a user button, a visual group or a web page can show, by name.
+            foreach (var icon in UiGlobals.ImageStore32)
+            {
+                UiGlobals.BitmapCache[icon.Key.ToString()] = icon.Value;
+            }
         }
 
         /// <summary>

@@ -1,8 +1,10 @@
 using System.Linq;
 using CentralServer;
+using Garvanex.Controls.UserControls;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Properties;
 using Garvanex.Shell.Views.BulkEdit.MultipleChannel.Pages.MotionDetector;
+using Garvanex.Views;
 
 namespace Garvanex.Shell.Views.TableViews.Configuration.Channels
 {
@@ -23,12 +25,17 @@ namespace Garvanex.Shell.Views.TableViews.Configuration.Channels
 
         /// <summary>
         /// Opens the motion detector editor over copies of the selected channels; what it applies
-        /// is stored, and the rows are read again when it closes.
+        /// (Apply, or OK with changes) is stored, and the rows are read again when it closes.
         /// </summary>
         private async void ExecuteBulkMotionDetectorCommand()
         {
             var channels = SelectedItems.Select(x => ((CentralServer.DeviceChannel)x.Resource).CloneEx()).ToList();
-            DialogUtils.ShowDialogView(new MotionDetectorEditorView { ViewModel = new MotionDetectorEditorViewModel(channels) });
+            var editor = new MotionDetectorEditorViewModel(channels);
+            if (DialogUtils.ShowDialogView(new ViewWrapper { View = new MotionDetectorEditorView { ViewModel = editor }, ViewHeaderControlMode = GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons })
+                && editor.ApplyCommand.CanExecute(null))
+            {
+                editor.ApplyCommand.Execute(null);
+            }
             await RefreshAsync();
         }
     }
