@@ -562,7 +562,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             try
             {
                 var column = _grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Visible);
-                _grid.CurrentCell = index >= 0 && column != null ? _grid[column.Index, index] : null;
+                // A grid already on the focused row keeps its selection (a Shift-click's range).
+                if (index < 0 || _grid.CurrentCell?.RowIndex != index)
+                {
+                    _grid.CurrentCell = index >= 0 && column != null ? _grid[column.Index, index] : null;
+                }
                 if (index >= 0 && !OptionsSelection.MultiSelect)
                 {
                     _grid.Rows[index].Selected = true;
