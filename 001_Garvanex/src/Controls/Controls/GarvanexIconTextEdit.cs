@@ -50,9 +50,8 @@ namespace Garvanex.Controls.Controls
             _picture.Image = properties.Image;
             _picture.Visible = shown;
             _picture.BackColor = MaskBox.BackColor;
-            _picture.Dock = alignment == ImageHorizontalAlignment.Right ? DockStyle.Right
-                : alignment == ImageHorizontalAlignment.Center ? DockStyle.Fill : DockStyle.Left;
-            MaskBox.Visible = !(shown && alignment == ImageHorizontalAlignment.Center);
+            // Centred or left, the image goes before the text, which is always shown.
+            _picture.Dock = alignment == ImageHorizontalAlignment.Right ? DockStyle.Right : DockStyle.Left;
             // The text box fills what the image leaves, so it is laid out last.
             MaskBox.BringToFront();
         }
