@@ -264,9 +264,9 @@ namespace Garvanex.Tests.Shell
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (var dialog in Application.OpenForms.OfType<ViewDialog>().Where(x => x.Control is MotionDetectorEditorView).ToList())
+                    foreach (var dialog in Application.OpenForms.OfType<ViewDialog>().Where(x => x.Control is Garvanex.Views.ViewWrapper { View: MotionDetectorEditorView }).ToList())
                     {
-                        var view = (MotionDetectorEditorView)dialog.Control;
+                        var view = (MotionDetectorEditorView)((Garvanex.Views.ViewWrapper)dialog.Control).View;
                         var editor = (MotionDetectorEditorViewModel)view.ViewModel;
                         sharedInterval = editor.MdMinimalFrameInterval;
                         sharedSensitivity = editor.MdSensitivity;

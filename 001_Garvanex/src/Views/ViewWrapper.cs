@@ -26,7 +26,6 @@ namespace Garvanex.Views
         private bool _isFormWrapper = true;
         private bool _showsOk;
         private bool _showsCancel;
-        private readonly DialogViewModel _dialogViewModel = new DialogViewModel { AutoCancel = true };
 
         public ViewWrapper()
         {
@@ -147,9 +146,9 @@ namespace Garvanex.Views
 
         /// <summary>
         /// The view's dialog view model: its own as an IDialogView, else its view model when
-        /// that is one, else the wrapper's, which Escape cancels.
+        /// that is one.
         /// </summary>
-        public IDialogViewModel DialogViewModel => (_view as IDialogView)?.DialogViewModel ?? ViewModel as IDialogViewModel ?? _dialogViewModel;
+        public IDialogViewModel DialogViewModel => (_view as IDialogView)?.DialogViewModel ?? ViewModel as IDialogViewModel;
 
         public IButtonControl AcceptButton => OwnButtons?.AcceptButton ?? (_showsOk ? _okButton : null);
 
@@ -240,6 +239,20 @@ namespace Garvanex.Views
             MinimumSize = _view.MinimumSize.IsEmpty ? Size.Empty : _view.MinimumSize + chrome;
             MaximumSize = _view.MaximumSize.IsEmpty ? Size.Empty : _view.MaximumSize + chrome;
             Size = _viewSize + chrome;
+        }
+
+        /// <summary>
+        /// Escape presses the wrapper's Cancel button while it shows one, before the dialog, which
+        /// cancels only a view model that asks for it, sees the key.
+        /// </summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if (keyData == Keys.Escape && _showsCancel)
+            {
+                _cancelButton.PerformClick();
+                return true;
+            }
+            return base.ProcessDialogKey(keyData);
         }
 
         /// <summary>

@@ -73,7 +73,7 @@ namespace Garvanex.Shell
         /// The log the Tools menu's log window shows; it lives as long as the main window, so the
         /// lines stay between openings.
         /// </summary>
-        public LogViewModel LogViewModel { get; } = new LogViewModel { AutoCancel = true };
+        public LogViewModel LogViewModel { get; } = new LogViewModel();
 
         /// <summary>
         /// Whether the user's permissions and the licence let the view be listed, and whether it
