@@ -244,6 +244,20 @@ namespace Garvanex.Views
         }
 
         /// <summary>
+        /// Escape presses the wrapper's Cancel button while it shows one, before the dialog, which
+        /// cancels only a view model that asks for it, sees the key.
+        /// </summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if (keyData == Keys.Escape && _showsCancel)
+            {
+                _cancelButton.PerformClick();
+                return true;
+            }
+            return base.ProcessDialogKey(keyData);
+        }
+
+        /// <summary>
         /// OK validates the view and its dialog view model (reporting its errors when it fails), then closes the dialog as accepted:
         /// through the dialog view model when there is one, else through the form's result.
         /// </summary>

@@ -16,6 +16,7 @@ using Garvanex.Shell.Views;
 using Garvanex.Shell.Views.Common.Log;
 using Garvanex.Shell.Views.MainView.SystemUpgrade;
 using Garvanex.Shell.Views.TableViews;
+using Garvanex.Views;
 
 namespace Garvanex.Shell
 {
@@ -177,11 +178,12 @@ namespace Garvanex.Shell
         }
 
         /// <summary>
-        /// Shows the log window over the main window until the user closes it.
+        /// Shows the log window over the main window until the user closes it (its buttons or
+        /// Escape).
         /// </summary>
         public void ShowLog()
         {
-            DialogUtils.ShowDialogView(new LogView { ViewModel = LogViewModel });
+            DialogUtils.ShowDialogView(new ViewWrapper { View = new LogView { ViewModel = LogViewModel }, ViewHeaderControlMode = Garvanex.Controls.UserControls.GarvanexViewHeaderControl.ViewHeaderControlMode.DialogStandardButtons });
         }
 
         /// <summary>
