@@ -15,7 +15,8 @@ namespace DevExpress.XtraEditors
         private object _editValue;
         private int _updatingDisplay;
         private bool _fromInput;
-        private ErrorProvider _errorProvider;
+        private PictureBox _errorIcon;
+        private ToolTip _errorTip;
         private string _errorText = string.Empty;
 
         protected BaseEdit()
@@ -65,7 +66,8 @@ namespace DevExpress.XtraEditors
         public object OldEditValue { get; private set; }
 
         /// <summary>
-        /// An error shown by an icon beside the edit, with the text as its tool tip; empty hides it.
+        /// An error shown by an icon inside the edit at its right, with the text as its tool tip;
+        /// empty hides it. Inside the edit, the icon moves no other field as it comes and goes.
         /// </summary>
         public string ErrorText
         {
@@ -73,12 +75,20 @@ namespace DevExpress.XtraEditors
             set
             {
                 _errorText = value ?? string.Empty;
-                if (_errorProvider == null && _errorText.Length == 0)
+                if (_errorIcon == null && _errorText.Length == 0)
                 {
                     return;
                 }
-                _errorProvider = _errorProvider ?? new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
-                _errorProvider.SetError(this, _errorText);
+                if (_errorIcon == null)
+                {
+                    _errorIcon = new PictureBox { Dock = DockStyle.Right, Width = 18, SizeMode = PictureBoxSizeMode.CenterImage,
+                        Image = new Icon(SystemIcons.Error, 16, 16).ToBitmap() };
+                    _errorTip = new ToolTip { ShowAlways = true };
+                    Controls.Add(_errorIcon);
+                    _errorIcon.SendToBack();
+                }
+                _errorTip.SetToolTip(_errorIcon, _errorText);
+                _errorIcon.Visible = _errorText.Length > 0;
             }
         }
 
@@ -211,7 +221,7 @@ namespace DevExpress.XtraEditors
         {
             if (disposing)
             {
-                _errorProvider?.Dispose();
+                _errorTip?.Dispose();
             }
             base.Dispose(disposing);
         }
