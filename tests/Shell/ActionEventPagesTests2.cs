@@ -240,6 +240,30 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
+        public void ABookmarkActionsSeverityShowsItsTextAndIsPickedFromItsDropDown()
+        {
+            var channel = Add(new DeviceChannel { Title = "Gate" });
+            Func<IView> page = () => new ViewWrapper { View = new CreateBookmarkActionDetailView { ViewModel = new CreateBookmarkActionDetailViewModel() } };
+            var view = OpenActionView(0, new ResourceContext { ApplyTo = channel }, ActionTypes.CreateBookmarkAction, PageViewType.CreateBookmarkAction, page);
+            Accept<CreateBookmarkActionDetailViewModel>(view, PageViewType.CreateBookmarkAction, vm =>
+            {
+                vm.BookmarkTitle = "Gate opened";
+                var severity = AllControls(view).OfType<Garvanex.Controls.Controls.GarvanexGridLookUpEdit>().Single();
+                Assert.Equal("Low", severity.Text);
+
+                // A left click on the third row of the drop-down's list.
+                severity.ShowPopup();
+                var list = AllControls(severity.PopupWindow).OfType<DataGridView>().Single();
+                typeof(DataGridView).GetMethod("OnCellMouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(list, new object[] { new DataGridViewCellMouseEventArgs(0, 2, 2, 2, new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0)) });
+                Assert.Equal("High", severity.Text);
+            });
+
+            var stored = Session.DataManager.LoadObjectEx<Action>(((ActionViewModel)view.ViewModel).Result.Id);
+            Assert.Equal(Severity.High, stored.DecodeAsCreateBookmarkData().Severity);
+        }
+
+        [Fact]
         public void APopupObjectActionStoresTheVideoWallScreenAndViewportAndKeepsNoneWithoutAWall()
         {
             var channel = Add(new DeviceChannel { Title = "Gate" });

@@ -168,11 +168,12 @@ namespace DevExpress.XtraEditors
         }
 
         /// <summary>
-        /// Shows the display text of the record whose value is EditValue.
+        /// Shows the display text of the record whose value is EditValue (plain, where it is HTML).
         /// </summary>
         protected override void UpdateDisplayCore()
         {
-            MaskBox.Text = Properties.GetDisplayText(EditValue);
+            var text = Properties.GetDisplayText(EditValue);
+            MaskBox.Text = Properties.AllowHtmlDraw == DefaultBoolean.True ? HtmlText.ToPlain(text) : text;
         }
 
         protected override void OnButtonClick(EditorButton button)

@@ -296,7 +296,6 @@ namespace DevExpress.XtraEditors
                 {
                     Dock = editorButton.IsLeft ? DockStyle.Left : DockStyle.Right,
                     Width = editorButton.Width > 0 ? editorButton.Width : 20,
-                    Text = editorButton.DisplayText,
                     Image = editorButton.Image,
                     Enabled = editorButton.Enabled && !Properties.ReadOnly,
                     FlatStyle = FlatStyle.Flat,
@@ -304,6 +303,10 @@ namespace DevExpress.XtraEditors
                     Tag = editorButton,
                 };
                 button.FlatAppearance.BorderSize = 0;
+                // Drawn by hand: Mono leaves out a button's text whose line doesn't fit inside its
+                // margins, as on a 20-pixel edit.
+                button.Paint += (sender, e) => TextRenderer.DrawText(e.Graphics, editorButton.DisplayText, Font, ((Control)sender).ClientRectangle,
+                    ((Control)sender).Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
                 button.Click += (sender, e) => OnButtonClick((EditorButton)((Button)sender).Tag);
                 if (!string.IsNullOrEmpty(editorButton.ToolTip))
                 {

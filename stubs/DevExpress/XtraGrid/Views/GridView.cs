@@ -293,6 +293,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 _grid.CurrentCellChanged += Grid_CurrentCellChanged;
                 _grid.SelectionChanged += Grid_SelectionChanged;
             }
+            // The columns the view already has (a lookup's, before its popup's grid) are shown too.
+            SyncColumns();
             OnDataSourceChanged();
         }
 
