@@ -483,10 +483,12 @@ namespace Garvanex.Tests.Shell
         /// </summary>
         private static ActionViewModel ShowNewAction(System.Windows.Forms.Form form, ActionView view, ActionTypes type, PageViewType page)
         {
-            form.Controls.Add(view);
-            form.Show();
+            // Opened before it is shown, as the tables open an editor.
+            view.CreatePages();
             var editor = (ActionViewModel)view.ViewModel;
             editor.Open(0, new ResourceContext());
+            form.Controls.Add(view);
+            form.Show();
             editor.ActionType = type;
             editor.ActiveViewType = page;
             System.Windows.Forms.Application.DoEvents();

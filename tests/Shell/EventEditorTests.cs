@@ -59,6 +59,24 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
+        public void TheEditorListsItsEventPageFirstAndOpensOnIt()
+        {
+            var view = new EventView();
+            using (var form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                ((EventViewModel)view.ViewModel).Open(0);
+                Application.DoEvents();
+                var pages = view.Controls.Find("_pageList", true).OfType<ListBox>().Single();
+
+                Assert.Equal(2, pages.Items.Count);
+                Assert.Same(view.ViewInfos[PageViewType.DefaultEvent], pages.Items[0]);
+                Assert.Same(pages.Items[0], pages.SelectedItem);
+            }
+        }
+
+        [Fact]
         public void TheTypePickersSearchBoxLeavesTheTypesWhoseNameHasTheText()
         {
             var editor = OpenScheduledEvent(0);

@@ -67,8 +67,10 @@ namespace Garvanex.Shell.Views.DetailViews
 
             _isPagesCreated = true;
             var viewModel = (BaseObjectViewModel)ViewModel;
-            // The details page leads; the shared pages a resource registers first follow it.
-            foreach (var info in viewModel.PageViewModelInfos.Values.OrderBy(x => x.Type != PageViewType.Details).ToList())
+            // The details page leads (in an editor without one, as an event's or an action's, its own
+            // pages: those of its types); the shared pages a resource registers first follow them.
+            var hasDetails = viewModel.PageViewModelInfos.ContainsKey(PageViewType.Details);
+            foreach (var info in viewModel.PageViewModelInfos.Values.OrderBy(x => hasDetails ? x.Type != PageViewType.Details : !ViewInfos.ContainsKey(x.Type)).ToList())
             {
                 ViewInfo viewInfo;
                 if (!ViewInfos.TryGetValue(info.Type, out viewInfo))
