@@ -47,6 +47,20 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
+        public void ANewChannelWithATitleSavesWithAVideoLossTimeItsPageAccepts()
+        {
+            var view = new ChannelView();
+            view.CreatePages();
+            var editor = (ChannelViewModel)view.ViewModel;
+            editor.Open(0, null);
+
+            Accept(view, form => Find<GarvanexTextBox>(form, "_title").Edit.EditValue = "Cam A");
+
+            Assert.True(editor.Result.IsApplied);
+            Assert.Equal(10, Session.DataManager.LoadObjectEx<DeviceChannel>(editor.Result.Id).VideoLostTime);
+        }
+
+        [Fact]
         public void AVideoLossTimeOutsideFiveToThreeHundredSecondsIsNotSaved()
         {
             var stored = Add(new DeviceChannel { Title = "Gate", VideoLostTime = 10 });

@@ -96,6 +96,17 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
         }
 
         /// <summary>
+        /// A new channel starts with a video loss time that its details page accepts (5 to 300
+        /// seconds), as the server's channels of a new device do; 0 kept OK from saving it.
+        /// </summary>
+        protected override DeviceChannel GetNewItem()
+        {
+            var channel = base.GetNewItem();
+            channel.VideoLostTime = 10;
+            return channel;
+        }
+
+        /// <summary>
         /// The channel's overlays are read with it.
         /// </summary>
         protected override void FillObjectRequestEx(ObjectRequestEx request)
