@@ -61,6 +61,29 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
+        public void OkOnAVideoLossTimeBelowTheFoldScrollsItsFieldIntoSight()
+        {
+            var stored = Add(new DeviceChannel { Title = "Gate", VideoLostTime = 0 });
+            var view = new ChannelView { Size = new System.Drawing.Size(900, 400) };
+            view.CreatePages();
+            ((ChannelViewModel)view.ViewModel).Open(stored.Id, null);
+
+            Accept(view, form => { }, form =>
+            {
+                var box = Find<GarvanexTextBox>(form, "_videoLostTime");
+                Control area = box;
+                while (!(area is ScrollableControl { AutoScroll: true }))
+                {
+                    area = area.Parent;
+                }
+
+                Assert.Equal("The video loss time is out of range.", box.Edit.ErrorText);
+                var inSight = area.RectangleToClient(box.RectangleToScreen(box.ClientRectangle));
+                Assert.InRange(inSight.Top, 0, area.ClientSize.Height - inSight.Height);
+            });
+        }
+
+        [Fact]
         public void AVideoLossTimeOutsideFiveToThreeHundredSecondsIsNotSaved()
         {
             var stored = Add(new DeviceChannel { Title = "Gate", VideoLostTime = 10 });

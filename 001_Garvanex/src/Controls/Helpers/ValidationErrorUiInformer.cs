@@ -50,6 +50,22 @@ namespace Garvanex.Controls.Helpers
             }
             var error = BoundPropertyErrors.Collect(_container, _dataSource).FirstOrDefault(x => x.Text.Length > 0);
             error?.Edit.Focus();
+            // The scrolling area around the edit scrolls its box (caption, edit and icon) to the top
+            // when it is not all in sight: focus alone does not scroll a nested area under Mono,
+            // so a field below the fold kept its message hidden.
+            var scrolling = error?.Edit.Parent;
+            while (scrolling != null && !(scrolling is ScrollableControl { AutoScroll: true }))
+            {
+                scrolling = scrolling.Parent;
+            }
+            if (scrolling is ScrollableControl area)
+            {
+                var box = area.RectangleToClient(error.Edit.Parent.RectangleToScreen(error.Edit.Parent.ClientRectangle));
+                if (box.Top < 0 || box.Bottom > area.ClientSize.Height)
+                {
+                    area.AutoScrollPosition = new System.Drawing.Point(-area.AutoScrollPosition.X, box.Top - area.AutoScrollPosition.Y);
+                }
+            }
         }
     }
 }
