@@ -1,6 +1,7 @@
 // Stand-in for the DevExpress navigation-pane painters (DevExpress can't be had here): the link
 // painter and the footer (overflow panel) painters, with the info they draw from.
 using System;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Skins;
@@ -117,9 +118,14 @@ namespace DevExpress.XtraNavBar.ViewInfo
             return GetLink(e)?.Item.SmallImage?.Size ?? Size.Empty;
         }
 
+        /// <summary>
+        /// A link without an image in a group whose other links have one takes the room of their
+        /// image, so all captions line up; 6 pixels in a group without images.
+        /// </summary>
         protected int CalcLinkIndentWithoutImage(int x, NavLinkInfoArgs e)
         {
-            return 6;
+            var image = e?.Link?.Group?.ItemLinks.Select(link => link.Item.SmallImage).FirstOrDefault(x => x != null);
+            return image == null ? 6 : 2 + image.Width + ImageIndent * 2 + 4;
         }
 
         protected int GetImageIndent(ObjectInfoArgs e)
