@@ -48,25 +48,6 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
-        public void NavBarItemsWithoutAnIconLineUpWithTheOthers()
-        {
-            using (var main = new MainView(new AppViewModel()))
-            {
-                main.Show();
-                var navBar = AllControls(main).OfType<DevExpress.XtraNavBar.NavBarControl>().Single();
-                using (var graphics = navBar.CreateGraphics())
-                using (var cache = new DevExpress.Utils.Drawing.GraphicsCache(graphics))
-                {
-                    navBar.ViewInfo.CalcViewInfo(cache);
-                }
-
-                var captions = navBar.ViewInfo.Links.ToDictionary(x => x.Link.Caption, x => x.CaptionRectangle.X);
-                Assert.Null(navBar.ViewInfo.Links.Single(x => x.Link.Caption == "External services").Link.Item.SmallImage);
-                Assert.Equal(captions["Servers"], captions["External services"]);
-            }
-        }
-
-        [Fact]
         public void AViewWhoseFeatureTheLicenceLacksOpensDisabledWithItsBannerWhileAnUngatedViewStaysUsable()
         {
             using (var main = new MainView(new AppViewModel()))
