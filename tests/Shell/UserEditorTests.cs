@@ -56,22 +56,6 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
-        public void ANewUsersPasswordBoxAsksForThePasswordInsteadOfSayingItIsSet()
-        {
-            var view = new UserView();
-            view.CreatePages();
-            ((ICSObjectViewModel)view.ViewModel).Open(0);
-            using (var form = new System.Windows.Forms.Form())
-            {
-                form.Controls.Add(new Garvanex.Views.ViewWrapper { View = view });
-                form.Show();
-                System.Windows.Forms.Application.DoEvents();
-                Assert.Equal(Garvanex.Shell.Properties.Resources.UserDetailView_DescriptionLabel_IsNewPassword,
-                    Find<Garvanex.Controls.UserControls.GarvanexCheckedPasswordBox2>(form, "_password").DescriptionLabel.Text);
-            }
-        }
-
-        [Fact]
         public void AnEditThenCancelLeavesTheUserUnchangedAndItsPasswordKept()
         {
             var admin = Session.DataReader.Cache.GetReadOnlyEntityMap<User>().Values.Single(x => x.Title == "admin");

@@ -108,13 +108,13 @@ namespace Garvanex.Shell.Views.DetailViews.User
             ControlBindings.AddBinding(_email.Edit, x => x.EditValue, view_model, x => x.Email);
             ControlBindings.AddBinding(_phoneNumber.Edit, x => x.EditValue, view_model, x => x.PhoneNumber);
             ControlBindings.AddBinding(_password.CheckEdit, x => x.Checked, view_model, x => x.IsSetPassword);
-            // Description has three states: a new account, which needs a password; a new password
-            // is being set; or an existing password left unchanged.
+            // Description has three states: a new password is being set; a new account, which
+            // needs a password; or an existing password left unchanged.
             ControlBindings.AddActionBinding(_password, view_model, x => x.IsSetPassword,
-                (box, model) => box.DescriptionLabel.Text = model.IsNew
-                                                                ? Resources.UserDetailView_DescriptionLabel_IsNewPassword
-                                                                : model.IsSetPassword
-                                                                    ? Resources.UserDetailView_DescriptionLabel_IsSetPassword
+                (box, model) => box.DescriptionLabel.Text = model.IsSetPassword
+                                                                ? Resources.UserDetailView_DescriptionLabel_IsSetPassword
+                                                                : model.IsNew
+                                                                    ? Resources.UserDetailView_DescriptionLabel_IsNewPassword
                                                                     : Resources.UserDetailView_DescriptionLabel_PasswordNotChanged);
             // For a new account the "set password" checkbox is read-only, so the password fields
             // cannot be switched off.
