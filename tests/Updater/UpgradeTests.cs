@@ -52,6 +52,17 @@ namespace Garvanex.Tests.Updater
         {
             _service.Dispose();
             base.Dispose();
+            // The installation's progress host (Mono's WCF named-pipe listener) leaves a call waiting
+            // for a connection on its pipe after it closes; a connection ends that call, which
+            // otherwise aborted Mono when the runner unloaded the tests' domain.
+            try
+            {
+                using var pipe = new System.IO.Pipes.NamedPipeClientStream(".", @"Install.Updater\ProgressNotificationService");
+                pipe.Connect(100);
+            }
+            catch (Exception e) when (e is TimeoutException || e is IOException)
+            {
+            }
         }
 
         private UpgradeSystem CreateUpgrade(int phase = 2)
