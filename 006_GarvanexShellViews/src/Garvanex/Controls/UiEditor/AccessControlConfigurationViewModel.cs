@@ -1,20 +1,19 @@
-using System.Linq;
 using CentralServer;
 using Garvanex.Data;
 using Garvanex.Infrastructure.Bindings;
 using Garvanex.Shell.Views.DetailViews;
+using Garvanex.Shell.Views.DetailViews.Server;
 using Garvanex.Shell.Views.DetailViews.Server.BookmarkPolicy;
 
 namespace Garvanex.Controls.UiEditor
 {
     /// <summary>
     /// The access control configuration page of the central server: the severities and their
-    /// colours, read from the installation's policies and, when edited, saved back to them.
+    /// colours, read from the installation's policies, which the server's editor holds, and, when
+    /// edited, saved back to them.
     /// </summary>
     public class AccessControlConfigurationViewModel : GarvanexPageViewModel, ICSObjectPageViewModel
     {
-        private Policies _policies;
-
         public AccessControlConfigurationViewModel()
         {
             SeverityPageViewModel = new SeverityPageViewModel();
@@ -26,10 +25,10 @@ namespace Garvanex.Controls.UiEditor
 
         public void Load(ICSObject resource, ObjectResult response)
         {
-            _policies = (Policies)ParentViewModel.Objects.SingleOrDefault(x => x.ObjectType == CSObjectTypes.Policies);
-            if (_policies != null)
+            var policies = (ParentViewModel as ServerViewModel)?.Policies;
+            if (policies != null)
             {
-                SeverityPageViewModel.Severities = _policies.GetBookmarkPolicy().SeverityColors;
+                SeverityPageViewModel.Severities = policies.GetBookmarkPolicy().SeverityColors;
                 SeverityPageViewModel.Load();
             }
 
@@ -40,19 +39,17 @@ namespace Garvanex.Controls.UiEditor
         public void Save(ICSObject resource, UpdateRequest request)
         {
             // Unedited severities are left to the other pages of the policies.
-            if (_policies == null || !SeverityPageViewModel.IsChanged)
+            var server = ParentViewModel as ServerViewModel;
+            if (server?.Policies == null || !SeverityPageViewModel.IsChanged)
             {
                 return;
             }
 
             SeverityPageViewModel.Save();
-            var policy = _policies.GetBookmarkPolicy();
+            var policy = server.Policies.GetBookmarkPolicy();
             policy.SeverityColors = SeverityPageViewModel.Severities;
-            _policies.SetBookmarkPolicy(policy);
-            if (request.UpdateRequestObjects.All(x => !ReferenceEquals(x.CSObject, _policies)))
-            {
-                request.UpdateRequestObjects.Add(_policies.ToUpdateRequestObject());
-            }
+            server.Policies.SetBookmarkPolicy(policy);
+            server.AddPolicies(request);
         }
     }
 }
