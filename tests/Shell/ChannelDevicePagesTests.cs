@@ -16,6 +16,7 @@ using Garvanex.Controls.Controls;
 using Garvanex.Shell.Views.Wizards.CopyDevices;
 using Garvanex.Shell.Views.Wizards.MultipleDevices.Grids;
 using Xunit;
+using static Garvanex.Tests.ControlTree;
 using Device = CentralServer.Device;
 
 namespace Garvanex.Tests.Shell
@@ -44,6 +45,20 @@ namespace Garvanex.Tests.Shell
             Task.Run(() => table.RefreshAsync()).Wait();
             table.SetSelectedItems(table.Items.Where(x => devices.Any(d => d.Id == x.Id)).ToList());
             return table;
+        }
+
+        /// <summary>
+        /// The copy dialog shown in the form, after its grid's add button copied the current
+        /// (first) device.
+        /// </summary>
+        private static CopyMultipleDeviceView ShowCopyDialog(Form form, CopyMultipleDeviceViewModel wizard)
+        {
+            var view = new CopyMultipleDeviceView { ViewModel = wizard, Dock = DockStyle.Fill };
+            form.Controls.Add(view);
+            form.Show();
+            Application.DoEvents();
+            ((GarvanexSimpleButton)view.Controls.Find("_add", true).Single()).PerformClick();
+            return view;
         }
 
         [Fact]
@@ -194,16 +209,10 @@ namespace Garvanex.Tests.Shell
             var wizard = new CopyMultipleDeviceViewModel(device.Id);
             using (var form = new Form { Size = new System.Drawing.Size(900, 600) })
             {
-                var view = new CopyMultipleDeviceView { ViewModel = wizard, Dock = DockStyle.Fill };
-                form.Controls.Add(view);
-                form.Show();
-                Application.DoEvents();
-
-                // The grid's add button copies the current device; the parameters page then
-                // offers the copy's values, and Apply writes the changed address to it.
+                // The parameters page offers the copy's values, and Apply writes the changed
+                // address to it.
+                var view = ShowCopyDialog(form, wizard);
                 var grid = wizard.DevicesGridViewModel;
-                grid.Current = grid.Items.Single();
-                ((GarvanexSimpleButton)view.Controls.Find("_add", true).Single()).PerformClick();
                 var copy = grid.Items[1];
                 wizard.ActiveViewType = MultipleDeviceViewType.DeviceParameters;
                 Application.DoEvents();
@@ -224,6 +233,36 @@ namespace Garvanex.Tests.Shell
             var stored = Session.DataReader.GetData<Device>().Values.Single(x => x.Id != device.Id);
             Assert.Equal(("Copy of Gate", "10.0.0.2", 80), (stored.Title, stored.Host, stored.Port));
             Assert.Single(Session.DataReader.GetData<DeviceChannel>().Values, x => x.ParentId == stored.Id);
+        }
+
+        [Fact]
+        public void AClickOnTheCopysRowSelectsItAloneAndTheParametersPageShowsTheCopy()
+        {
+            var device = AddDevice("Gate", "10.0.0.1");
+            var wizard = new CopyMultipleDeviceViewModel(device.Id);
+            using (var form = new Form { Size = new System.Drawing.Size(900, 600) })
+            {
+                var view = ShowCopyDialog(form, wizard);
+                var grid = wizard.DevicesGridViewModel;
+
+                // A left click on the copy's row, then a press on the parameters page's link: the
+                // page's first showing makes the grid, now without the focus, move its current cell
+                // by itself.
+                var rows = AllControls(AllControls(view).OfType<DevicesGridView>().Single()).OfType<DataGridView>().Single();
+                var at = rows.GetRowDisplayRectangle(1, false);
+                foreach (var method in new[] { "OnMouseDown", "OnMouseClick", "OnMouseUp" })
+                {
+                    typeof(DataGridView).GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(rows, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X + 60, at.Y + at.Height / 2, 0) });
+                }
+                Application.DoEvents();
+                view._navigation.Focus();
+                wizard.ActiveViewType = MultipleDeviceViewType.DeviceParameters;
+                Application.DoEvents();
+
+                Assert.Equal(new[] { grid.Items[1] }, grid.GetSelectedItems());
+                Assert.Equal("Copy of Gate", ((GarvanexTextBox)view.Controls.Find("_deviceName", true).Single()).TextEdit.EditValue);
+            }
         }
 
         [Fact]

@@ -890,8 +890,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (!_grid.ContainsFocus && _grid.IsHandleCreated)
             {
                 // The DataGridView moves its current cell by itself, to the first row when it is
-                // first shown; only the user's moves change the focused row.
-                _grid.BeginInvoke((Action)SyncFocusToGrid);
+                // first shown or given a binding context; only the user's moves change the focused
+                // row. Put back, the focused row is the selection again, and the view says so.
+                _grid.BeginInvoke((Action)(() => { SyncFocusToGrid(); SelectionChanged?.Invoke(this, EventArgs.Empty); }));
                 return;
             }
             int handle = _rows[_grid.CurrentCell.RowIndex];
