@@ -9,18 +9,13 @@ using DevExpress.XtraEditors;
 namespace Garvanex.Controls.Controls
 {
     /// <summary>
-    /// A flat button that shows an icon: it sizes itself to the icon with Inflate pixels around
-    /// it (plus its padding), and can have rounded corners.
+    /// A button that shows an icon, with a border as the program's other buttons: it sizes itself
+    /// to the icon with Inflate pixels around it (plus its padding), and can have rounded corners.
     /// </summary>
     public class GarvanexIconButton : GarvanexSimpleButton
     {
         private int _inflate;
         private bool _isRounded;
-
-        public GarvanexIconButton()
-        {
-            BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
-        }
 
         public ImageAlignToText ImageAlignToText
         {
