@@ -28,6 +28,32 @@ namespace Garvanex.Tests.Shell
         }
 
         [Fact]
+        public void AUserButtonsAndAChannelsSavedIconComesBackOnReopeningAndIsNotStoredTwice()
+        {
+            AssertIconKept<UserButtonViewModel, UserButtonDetailViewModel>(Add(new UserButton { Title = "Gate" }).Id, x => x.IconId, (x, icon) => x.IconId = icon);
+            AssertIconKept<Garvanex.Shell.Views.DetailViews.Channel.ChannelViewModel, Garvanex.Shell.Views.DetailViews.Channel.ChannelDetailViewModel>(
+                Add(new DeviceChannel { Title = "Gate", VideoLostTime = 10 }).Id, x => x.IconId, (x, icon) => x.IconId = icon);
+        }
+
+        private void AssertIconKept<TEditor, TPage>(int id, System.Func<TPage, string> icon, System.Action<TPage, string> setIcon)
+            where TEditor : BaseObjectViewModel, ICSObjectViewModel, new()
+            where TPage : GarvanexPageViewModel, new()
+        {
+            var editor = OpenEditor<TEditor, TPage>(id);
+            setIcon(editor.GetViewModel<TPage>(PageViewType.Details), "star");
+            editor.Close(true);
+            editor = OpenEditor<TEditor, TPage>(id);
+            var page = editor.GetViewModel<TPage>(PageViewType.Details);
+            Assert.Equal("star", icon(page));
+            setIcon(page, "globe");
+            editor.Close(true);
+
+            var request = new ObjectRequestEx { DatabaseType = DatabaseType.Configuration, Resources = { new UserButton { Id = id } } };
+            request.RequestObjectType(CSObjectTypes.ResourceIcon);
+            Assert.Equal("globe", Assert.Single(Session.DataManager.GetObjects(request).GetCsObjects<ResourceIcon>()).IconData);
+        }
+
+        [Fact]
         public void ACountersNewTitleIsStoredWithItsOtherValuesKept()
         {
             // Counters live in their own database.

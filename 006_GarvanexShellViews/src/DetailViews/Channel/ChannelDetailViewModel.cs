@@ -421,6 +421,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
         public override void FillObjectRequest(ObjectRequestEx request)
         {
             request.RequestObjectType(CSObjectTypes.ChannelDetail);
+            request.RequestObjectType(CSObjectTypes.ResourceIcon);
         }
 
         private bool CanExecuteSelectEdgeStreamRecordingConfigCommand()

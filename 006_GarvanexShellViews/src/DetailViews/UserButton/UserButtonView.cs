@@ -100,6 +100,7 @@ namespace Garvanex.Shell.Views.DetailViews.UserButton
 		public override void FillObjectRequest(ObjectRequestEx request)
 		{
 			request.RequestObjectType(CSObjectTypes.UserButton);
+			request.RequestObjectType(CSObjectTypes.ResourceIcon);
 		}
 
 		private bool CanExecuteSelectIconCommand()
