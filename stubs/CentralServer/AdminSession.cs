@@ -528,17 +528,12 @@ namespace Garvanex.Data
         }
 
         /// <summary>
-        /// The disks of a server where its recordings can be written: the stand-in's own are this
-        /// machine's; no other server is connected to it.
+        /// The disks of a server where its recordings can be written: the stand-in stands for
+        /// every server of the installation, all on this machine, so each has this machine's.
         /// </summary>
         public List<RecordingDiskInformation> GetRecordingDisks(int serverId)
         {
             CheckOpen();
-            if (serverId != SystemId.BuiltInCentralServerId)
-            {
-                throw new CSException(Error.NotAvailable);
-            }
-
             return LocalDisks.GetRecordingDisks();
         }
 
