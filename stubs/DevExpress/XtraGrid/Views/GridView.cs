@@ -703,6 +703,15 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 cell.ErrorText = errorText;
             }
+            // The cell's text is drawn in the colour of its markup (a color tag), else in the row's.
+            var color = column.ColumnEdit?.AllowHtmlDraw == DefaultBoolean.True ? HtmlText.GetColor(column.ColumnEdit.GetDisplayText(value)) : Color.Empty;
+            if (cell.Style.ForeColor != color)
+            {
+                cell.Style.ForeColor = color;
+                cell.Style.SelectionForeColor = color;
+                // Mono's grid took the cell's style before asking its value: the cell is drawn again.
+                _grid.InvalidateCell(cell);
+            }
         }
 
         /// <summary>
