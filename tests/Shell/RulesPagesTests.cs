@@ -494,5 +494,49 @@ namespace Garvanex.Tests.Shell
                 Garvanex.Shell.Properties.Resources.IndicatorTitle_State4, Garvanex.Shell.Properties.Resources.IndicatorTitle_State5 }, stored.States.Select(x => x.Title).ToArray());
             Assert.Equal(System.Drawing.Color.Black.ToArgb(), stored.States[0].ArgbColor);
         }
+
+        /// <summary>
+        /// The states page of an indicator with one state ("Empty"), shown in a window; the test
+        /// works its table's and state editor's view models.
+        /// </summary>
+        private static void EditStates(Action<IndicatorStatesTableViewModel, IndicatorStateEditorViewModel> edit)
+        {
+            var page = new IndicatorStatesPageViewModel();
+            page.States.Add(new Indicator.State { Title = "Empty", ArgbColor = System.Drawing.Color.Black.ToArgb() });
+            page.Load();
+            using (var form = new Form())
+            {
+                var view = new IndicatorStatesPageView();
+                form.Controls.Add(view);
+                form.Show();
+                view.ViewModel = page;
+                edit((IndicatorStatesTableViewModel)FindAll<IndicatorStatesTableView>(view).Single().ViewModel,
+                    (IndicatorStateEditorViewModel)FindAll<IndicatorStateEditorView>(view).Single().ViewModel);
+            }
+        }
+
+        [Fact]
+        public void AnAppliedStateIsDrawnAgainInTheStatesTable()
+        {
+            EditStates((table, editor) =>
+            {
+                var updates = 0;
+                table.ListItemUpdated += (s, e) => updates++;
+                editor.Title.Value = "Full";
+                editor.ApplyCommand.Execute(null);
+                Assert.Equal(1, updates);
+            });
+        }
+
+        [Fact]
+        public void CancelThrowsAwayTheStateEditorsUnappliedTitle()
+        {
+            EditStates((table, editor) =>
+            {
+                editor.Title.Value = "Full";
+                editor.CancelCommand.Execute(null);
+                Assert.Equal("Empty", editor.Title.ValueT);
+            });
+        }
 }
 }

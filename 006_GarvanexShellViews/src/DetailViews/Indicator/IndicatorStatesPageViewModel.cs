@@ -19,8 +19,11 @@ namespace Garvanex.Shell.Views.DetailViews.Indicator
             EditorViewModel.Saved += (s, e) =>
             {
                 Save();
+                TableViewModel.RefreshProperties();
                 Update();
             };
+            // Re-reading the current row throws away the unapplied title and colour.
+            EditorViewModel.Cancelled += (s, e) => EditorViewModel.TableItem = TableViewModel.Current;
         }
 
         /// <summary>
