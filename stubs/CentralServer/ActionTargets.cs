@@ -41,7 +41,7 @@ namespace Garvanex.Data
                 { ActionTypes.ManageAccessControlPartitionAction, new[] { ResourceType.AccessControlPartition } },
                 { ActionTypes.ManageAccessControlZoneAction, new[] { ResourceType.AccessControlZone } },
                 { ActionTypes.ManageAccessControlOutputAction, new[] { ResourceType.AccessControlOutput } },
-                { ActionTypes.AccessControlAction, new[] { ResourceType.AccessControl } },
+                { ActionTypes.AccessControlAction, new[] { ResourceType.AccessControlSystem } },
                 { ActionTypes.OpcClientAction, new[] { ResourceType.OpcClientConfig } },
                 { ActionTypes.ChannelAction, Channel },
                 { ActionTypes.MqttClientAction, new[] { ResourceType.MqttClient } },
