@@ -92,6 +92,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             // _garvanexTableLayoutPanel1
             //
             resources.ApplyResources(_garvanexTableLayoutPanel1, "_garvanexTableLayoutPanel1");
+            _garvanexTableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             _garvanexTableLayoutPanel1.Controls.Add(_title, 0, 0);
             _garvanexTableLayoutPanel1.Controls.Add(_logMessage, 0, 2);
             _garvanexTableLayoutPanel1.Name = "_garvanexTableLayoutPanel1";
