@@ -91,6 +91,7 @@ namespace Garvanex.Shell.Views.DetailViews.Indicator
             // _innerTableLayout
             // 
             resources.ApplyResources(this._innerTableLayout, "_innerTableLayout");
+            this._innerTableLayout.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this._innerTableLayout.Controls.Add(this._title, 0, 0);
             this._innerTableLayout.Controls.Add(this._colorWrapper, 0, 1);
             this._innerTableLayout.Name = "_innerTableLayout";
