@@ -95,7 +95,8 @@ namespace Garvanex.Shell.Views.TableViews
             base.BindViewModel();
             var model = TableViewModel;
             _grid.Enabled = model.IsEnabled;
-            _buttonPanel = new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false };
+            // Docked, so that the header sizes it to the width it has: buttons that don't fit wrap onto another row.
+            _buttonPanel = new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Dock = DockStyle.Fill };
             foreach (var action in model.IsEnabled ? model.AllowedActions : Enumerable.Empty<UserAction>())
             {
                 var button = new GarvanexSimpleButton { Text = action.Text, Image = action.Image, AutoSize = true };
