@@ -103,6 +103,9 @@ namespace Garvanex.Shell.Views.TableViews
                 _buttonPanel.Controls.Add(button);
                 ControlBindings.AddCommandBinding(button, action);
             }
+            // Mono's flow layout, measured at the width its row needs, also wraps the row's last button; an empty
+            // pixel after the buttons takes that wrap, onto a row of no height.
+            _buttonPanel.Controls.Add(new Control { Size = new Size(1, 0), Margin = Padding.Empty });
             _header.ControlPanel.Controls.Add(_buttonPanel);
             model.CurrentChanged += ViewModel_StateChanged;
             model.SelectedItemsChanged += ViewModel_StateChanged;
