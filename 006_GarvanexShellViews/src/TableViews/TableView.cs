@@ -95,13 +95,17 @@ namespace Garvanex.Shell.Views.TableViews
             base.BindViewModel();
             var model = TableViewModel;
             _grid.Enabled = model.IsEnabled;
-            _buttonPanel = new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false };
+            // Docked, so that the header sizes it to the width it has: buttons that don't fit wrap onto another row.
+            _buttonPanel = new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Dock = DockStyle.Fill };
             foreach (var action in model.IsEnabled ? model.AllowedActions : Enumerable.Empty<UserAction>())
             {
                 var button = new GarvanexSimpleButton { Text = action.Text, Image = action.Image, AutoSize = true };
                 _buttonPanel.Controls.Add(button);
                 ControlBindings.AddCommandBinding(button, action);
             }
+            // Mono's flow layout, measured at the width its row needs, also wraps the row's last button; an empty
+            // pixel after the buttons takes that wrap, onto a row of no height.
+            _buttonPanel.Controls.Add(new Control { Size = new Size(1, 0), Margin = Padding.Empty });
             _header.ControlPanel.Controls.Add(_buttonPanel);
             model.CurrentChanged += ViewModel_StateChanged;
             model.SelectedItemsChanged += ViewModel_StateChanged;
