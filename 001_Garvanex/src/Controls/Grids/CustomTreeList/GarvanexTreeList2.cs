@@ -444,6 +444,7 @@ namespace Garvanex.Controls.Grids.CustomTreeList {
             }
 
             if (_shouldRaiseNodesReloaded) {
+                _shouldRaiseNodesReloaded = false;
                 RaiseNodesReloaded();
             }
             TreeListNode node = GetFocusedNode();
