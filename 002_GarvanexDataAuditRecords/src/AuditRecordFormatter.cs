@@ -2211,7 +2211,7 @@ namespace Garvanex.Data.AuditRecords
             /// </summary>
             public static readonly FieldFormat Permissions =
                 new FieldFormat(Properties.Resources.AuditFieldFormats_Permissions,
-                    Garvanex.Data.AuditRecords.FormatType.EnumFlags, typeof(UserPermissions));
+                    Garvanex.Data.AuditRecords.FormatType.EnumFlag, typeof(UserPermissions));
 
             /// <summary>
             /// ProblemFileErrorCode
@@ -2554,26 +2554,26 @@ namespace Garvanex.Data.AuditRecords
             /// </summary>
             public static readonly FieldFormat UserProfileAdministrationPermissionsNew =
                 new FieldFormat(Properties.Resources.AuditFieldFormats_NewPermissions,
-                    Garvanex.Data.AuditRecords.FormatType.EnumFlags, typeof(AdminPermissions));
+                    Garvanex.Data.AuditRecords.FormatType.EnumFlag, typeof(AdminPermissions));
             /// <summary>
             /// UserProfileAdministrationPermissionsOld
             /// </summary>
             public static readonly FieldFormat UserProfileAdministrationPermissionsOld =
                 new FieldFormat(Properties.Resources.AuditFieldFormats_OldPermissions,
-                    Garvanex.Data.AuditRecords.FormatType.EnumFlags, typeof(AdminPermissions));
+                    Garvanex.Data.AuditRecords.FormatType.EnumFlag, typeof(AdminPermissions));
 
             /// <summary>
             /// UserProfileClientPermissionsNew
             /// </summary>
             public static readonly FieldFormat UserProfileClientPermissionsNew =
                 new FieldFormat(Properties.Resources.AuditFieldFormats_NewPermissions,
-                    Garvanex.Data.AuditRecords.FormatType.EnumFlags, typeof(GlobalUserPermissions));
+                    Garvanex.Data.AuditRecords.FormatType.EnumFlag, typeof(GlobalUserPermissions));
             /// <summary>
             /// UserProfileClientPermissionsOld
             /// </summary>
             public static readonly FieldFormat UserProfileClientPermissionsOld =
                 new FieldFormat(Properties.Resources.AuditFieldFormats_OldPermissions,
-                    Garvanex.Data.AuditRecords.FormatType.EnumFlags, typeof(GlobalUserPermissions));
+                    Garvanex.Data.AuditRecords.FormatType.EnumFlag, typeof(GlobalUserPermissions));
 
             /// <summary>
             /// Version

@@ -80,7 +80,7 @@ namespace Garvanex.Tests.Audit
             FieldFormat permissions = AuditEventHelpers.GetEventInfo(EventType.AddRule).Fields[AuditRecordFieldType.None];
 
             Assert.Equal("Permissions", Formatter.FormatNames(record)[AuditRecordFieldType.None]);
-            Assert.Equal(FormatType.EnumFlags, permissions.FormatType);
+            Assert.Equal(FormatType.EnumFlag, permissions.FormatType);
             Assert.Equal(typeof(UserPermissions), permissions.ValueType);
             Assert.Equal(string.Empty, Values(record)[AuditRecordFieldType.None]);
         }

@@ -15,7 +15,7 @@ namespace Garvanex.Data.AuditRecords
         Enum,
 
         /// <summary>A combination of the flags of the field's enum type.</summary>
-        EnumFlags,
+        EnumFlag,
 
         /// <summary>A time as an OLE Automation date, in the server's time.</summary>
         Date,

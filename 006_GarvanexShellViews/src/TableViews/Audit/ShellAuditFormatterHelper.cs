@@ -27,7 +27,7 @@ namespace Garvanex.Shell.Views.TableViews.Audit
                 case FormatType.ObjectId:
                     return value.FormatWith(formatters.ResourceDisplayNameFormatter);
                 case FormatType.Enum:
-                case FormatType.EnumFlags:
+                case FormatType.EnumFlag:
                     // A number the enum names no value for shows as the number.
                     return Enum.ToObject(valueType, value).FormatWith(formatters.EnumDisplayNameFormatter);
                 case FormatType.Date:
