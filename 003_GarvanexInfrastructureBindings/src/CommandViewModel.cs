@@ -194,6 +194,7 @@ namespace Garvanex.Infrastructure.Bindings
             {
                 // Runs even if a pass throws, so later updates are not blocked by a stale counter.
                 _updateRequestCount = 0;
+                _updateCount = 0;
             }
         }
 
