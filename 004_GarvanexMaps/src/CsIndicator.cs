@@ -71,10 +71,8 @@ namespace Garvanex.Maps
             this.MapItem = mapItem;
 
             IResource resource = resources.GetValueOrDefault(mapItem.LinkedResourceId);
-            // The title comes from the first linked resource, but the stored link is the second
-            // one.
-            IResource resource2 = resources.GetValueOrDefault(mapItem.LinkedResourceId2);
-            this.LinkedResource = resource2;
+            // The title and the stored link both come from the first linked resource.
+            this.LinkedResource = resource;
             // The number counts indicators already in the map; with 1 present, this becomes
             // indicator 2.
             this.Title = resource != null ? resource.Title : String.Format(Properties.Resources.Indicator_DefaultTitle_Format, data.GetAllItems().OfType<Indicator>().Count() + 1);
