@@ -788,9 +788,8 @@ namespace Garvanex
             imageStore.Add(ImageType.Question, Images.icon_32_question);
             imageStore.Add(ImageType.Watchdog, Images.icon_32_watchdog);
             imageStore.Add(ImageType.Storage, Images.icon_32_storage);
-            // YellowAlert shares the events image at this size. The recoloured alerts below start
-            // from icon_32_yellow_alert instead.
-            imageStore.Add(ImageType.YellowAlert, Images.icon_32_events);
+            // The recoloured alerts below also start from icon_32_yellow_alert.
+            imageStore.Add(ImageType.YellowAlert, Images.icon_32_yellow_alert);
             imageStore.Add(ImageType.Directory, Images.icon_32_directory);
             imageStore.Add(ImageType.Retention, Images.icon_32_retention);
             imageStore.Add(ImageType.Statistics, Images.icon_32_statistics);
