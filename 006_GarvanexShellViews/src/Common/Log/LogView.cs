@@ -206,9 +206,13 @@ namespace Garvanex.Shell.Views.Common.Log
 			{
 				// Copies the full LogLine.Text of each distinct root row, so selecting any folded
 				// part copies the whole entry once.
-				Clipboard.SetText(string.Join(Environment.NewLine, _treeList.Selection.Count == 0
+				var text = string.Join(Environment.NewLine, _treeList.Selection.Count == 0
 					? _treeList.Nodes.Select(x => x.RootNode).Distinct().Select(x => ((LogTreeItem)_treeList.GetDataRecordByNode(x)).LogLine.Text)
-					: _treeList.Selection.OfType<TreeListNode>().Select(x => x.RootNode).Distinct().Select(x => ((LogTreeItem)_treeList.GetDataRecordByNode(x)).LogLine.Text)));
+					: _treeList.Selection.OfType<TreeListNode>().Select(x => x.RootNode).Distinct().Select(x => ((LogTreeItem)_treeList.GetDataRecordByNode(x)).LogLine.Text));
+				if (!string.IsNullOrEmpty(text))
+				{
+					Clipboard.SetText(text);
+				}
 			}
 		}
 		private void Events_ListChanged(object sender, ListChangedEventArgs e)
@@ -250,6 +254,10 @@ namespace Garvanex.Shell.Views.Common.Log
 						foreach (var treeItem in _logTreeItems.Where(x => x.SourceId == e.NewIndex).ToArray())
 						{
 							_logTreeItems.Remove(treeItem);
+						}
+						foreach (var treeItem in _logTreeItems.Where(x => x.SourceId > e.NewIndex).ToArray())
+						{
+							treeItem.SourceId--;
 						}
 						break;
 					// ItemChanged, ItemMoved and any other change types are not handled and throw.
