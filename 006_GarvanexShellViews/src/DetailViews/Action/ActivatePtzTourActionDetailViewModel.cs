@@ -44,6 +44,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         }
 
         private bool _busy;
+        private int _reloadVersion;
         private bool _isLoading;
 
         [NotifyPropertyChanged(false)]
@@ -103,6 +104,9 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             PtzTour = null;
             _ptzTours = null;
             _select = !_isLoading;
+            // A reload still running for the previous target sees the new version and reads
+            // this target's tours when it ends.
+            _reloadVersion++;
             ReloadCommand.Execute(null);
         }
 
@@ -127,6 +131,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         /// </summary>
         private async void ExecuteReloadCommand()
         {
+            var version = ++_reloadVersion;
             _busy = true;
             Update();
 
@@ -142,6 +147,10 @@ namespace Garvanex.Shell.Views.DetailViews.Action
                 if (channel != null && channel.IsEnabled && channel.ServerId != default(int))
                 {
                     var ptzTours = await GetPtzTours(channel.Id, CancellationToken.None);
+                    if (version != _reloadVersion)
+                    {
+                        return;
+                    }
                     // Tours without an Id are dropped because selection and validation match on
                     // Id.
                     _ptzTours = ptzTours?.Where(x => !string.IsNullOrEmpty(x.Id)).ToList();
@@ -173,6 +182,10 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             {
                 _busy = false;
                 Update();
+                if (version != _reloadVersion)
+                {
+                    ReloadCommand.Execute(null);
+                }
             }
         }
 
