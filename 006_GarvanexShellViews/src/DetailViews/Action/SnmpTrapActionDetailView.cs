@@ -143,7 +143,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             resources.ApplyResources(this._trapOid, "_trapOid");
             this._trapOid.EditMaximumSize = new System.Drawing.Size(380, 0);
             this._trapOid.Name = "_trapOid";
-            this._trapOid.TextEditProperties.ReadOnly = true;
+            this._trapOid.TextEditProperties.ReadOnly = false;
             // 
             // _port
             // 
