@@ -50,8 +50,8 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         public override void Load(ICSObject resource, ObjectResult response)
         {
             var action = (CentralServer.Action) resource;
-            // Returns without loading when an existing action is of another type. A new action is
-            // always decoded, whatever its type.
+            // Returns without loading when an existing action is of another type. A new action of
+            // another type starts with empty parameters.
             if (!resource.IsNew() && action.ActionType != MyActionType)
             {
                 return;
@@ -59,7 +59,9 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 
             base.Load(resource, response);
 
-            AuditLogAction parameters = ParameterHelper.DecodeAsAuditLogAction(action);
+            AuditLogAction parameters = action.ActionType == MyActionType
+                ? ParameterHelper.DecodeAsAuditLogAction(action)
+                : new AuditLogAction();
             LogMessage = parameters.TextTemplate;
             IsCritical = parameters.IsCritical;
 
