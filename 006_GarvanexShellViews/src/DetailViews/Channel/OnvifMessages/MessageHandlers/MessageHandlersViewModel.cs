@@ -104,11 +104,14 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
 
     private void AddTopicCondition(MessageHandler messageHandler, XPathHelper messageHelper)
     {
-      // LookupPrefix returns the bare prefix with no colon. That prefix is put straight in front
-      // of the element names, so the built path holds the prefix and the name with nothing between
-      // them unless the resolver's prefix includes a separator. A null resolver makes the prefix
+      // LookupPrefix returns the bare prefix with no colon, so a colon is appended to a non-empty
+      // prefix before it is put in front of the element names. A null resolver makes the prefix
       // null, and the path then uses the unprefixed names.
       string namespacePrefix = messageHelper.XmlNamespaceResolver?.LookupPrefix("http://docs.oasis-open.org/wsn/b-2");
+      if (!string.IsNullOrEmpty(namespacePrefix))
+      {
+        namespacePrefix += ":";
+      }
       XElement topicNode = messageHelper.XDocument.XPathSelectElement("//" + namespacePrefix + "NotificationMessage/" + namespacePrefix + "Topic", messageHelper.XmlNamespaceResolver);
       // A message without a Topic element gets no condition, and no namespace is added for it
       // either.

@@ -155,7 +155,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlerE
 
         private static string Prefix(XPathHelper helper, XName name)
         {
-            return string.IsNullOrEmpty(name.NamespaceName) ? string.Empty : helper.XmlNamespaceResolver?.LookupPrefix(name.NamespaceName) ?? string.Empty;
+            var prefix = string.IsNullOrEmpty(name.NamespaceName) ? null : helper.XmlNamespaceResolver?.LookupPrefix(name.NamespaceName);
+            return string.IsNullOrEmpty(prefix) ? string.Empty : prefix + ":";
         }
     }
 }
