@@ -122,7 +122,7 @@ namespace Garvanex.Tests.Shell
         public void AnExternalServiceEventOffersTheEventsOfTheSourcesServicesInTheGroupAndIsSavedWithOne()
         {
             var group = Add(new ExternalServiceGroup { Title = "Cloud" });
-            var service = Add(new ExternalService { Title = "Analytics", ParentId = group.Id, TargetEvents = new System.Collections.Generic.List<TitleIdPair> { new TitleIdPair { Id = "loiter", Title = "Loitering" } } });
+            var service = Add(new ExternalService { Title = "Analytics", ParentId = group.Id, TargetEvents = new System.Collections.Generic.List<TitleIdPair> { new TitleIdPair { Id = "loiter", Title = "Loitering" }, new TitleIdPair { Id = "crowd", Title = "Crowd" } } });
             var channel = Add(new DeviceChannel { Title = "Gate camera" });
             Add(new Relation { ParentId = service.Id, ChildId = channel.Id });
             var editor = new EventViewModel();
@@ -142,7 +142,7 @@ namespace Garvanex.Tests.Shell
             Assert.False(editor.Result.IsApplied);
 
             // An event stored with the group (as the group picker leaves it) reopens offering the
-            // group's events and keeps its event through a save.
+            // group's events with its event chosen; another event chosen is saved with its title.
             var stored = new Event { Title = "Loitering", EventType = EventTypes.ExternalServiceEvent, SourceId = channel.Id, ResourceParameterId = group.Id };
             new ExternalServiceEventData { Id = "loiter", Title = "Loitering" }.Encode(stored);
             stored = Add(stored);
@@ -153,8 +153,9 @@ namespace Garvanex.Tests.Shell
             {
                 var page = editor.GetViewModel<ExternalServciceEventDetailViewModel>(PageViewType.ExternalServiceEvent);
                 Assert.Equal("Cloud", page.GroupTitle);
-                Assert.Equal(new[] { "loiter" }, page.Events.Select(x => x.Key));
+                Assert.Equal(new[] { "loiter", "crowd" }, page.Events.Select(x => x.Key));
                 Assert.Equal("loiter", page.EventId);
+                page.EventId = "crowd";
                 page.Title = "Loitering at the gate";
             });
 
@@ -162,7 +163,8 @@ namespace Garvanex.Tests.Shell
             var saved = Session.DataManager.LoadObjectEx<Event>(stored.Id);
             Assert.Equal("Loitering at the gate", saved.Title);
             Assert.Equal(group.Id, saved.ResourceParameterId);
-            Assert.Equal("loiter", saved.DecodeAsExternalServiceEventData().Id);
+            var data = saved.DecodeAsExternalServiceEventData();
+            Assert.Equal(new[] { "crowd", "Crowd" }, new[] { data.Id, data.Title });
         }
 
         [Fact]

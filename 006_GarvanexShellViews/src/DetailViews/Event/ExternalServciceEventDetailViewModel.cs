@@ -74,7 +74,11 @@ namespace Garvanex.Shell.Views.DetailViews.Event
         public string EventId
         {
             get { return _eventId; }
-            set { SetProperty2(ref _eventId, value, nameof(EventId)); }
+            set
+            {
+                SetProperty2(ref _eventId, value, nameof(EventId));
+                _eventTitle = _events.FirstOrDefault(x => x.Key == value)?.Text;
+            }
         }
 
         /// <summary>
@@ -200,9 +204,10 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             _group = e.ResourceParameterId != 0 ? Globals.CurrentSession.DataReader.GetCachedItem<ExternalServiceGroup>(e.ResourceParameterId) : null;
             UpdateEvents();
 
-            var data = e.DecodeAsExternalServiceEventData();
-            // The chosen id and title come from the encoded event data; when none is stored both
-            // stay null, which fails the event validation rule.
+            var data = e.EventType == MyEventType ? e.DecodeAsExternalServiceEventData() : null;
+            // The chosen id and title come from the encoded event data; when none is stored, or
+            // the new event is still of another type, both stay null, which fails the event
+            // validation rule.
             EventId = data != null ? data.Id : null;
             _eventTitle = data != null ? data.Title : null;
 
