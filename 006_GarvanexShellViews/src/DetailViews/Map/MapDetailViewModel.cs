@@ -104,8 +104,12 @@ namespace Garvanex.Shell.Views.DetailViews.Map
             }
 
             // The whole file is read into memory before handing it to the parent; the stream
-            // opened here is not disposed in this method.
-            var data = Misc.CopyToArray(new FileStream(filename, FileMode.Open, FileAccess.Read));
+            // opened here is disposed once it has been read.
+            byte[] data;
+            using (var stream = new FileStream(filename, FileMode.Open, FileAccess.Read))
+            {
+                data = Misc.CopyToArray(stream);
+            }
 
             try
             {
