@@ -46,10 +46,10 @@ namespace Garvanex.Shell.Views.DetailViews.Server
 
         public void Save(ICSObject resource, UpdateRequest request)
         {
-            // When handed its own working copy there is nothing to copy, so writing back is
-            // skipped.
+            // When handed its own working copy the edited value is written to it directly.
             if(Object.ReferenceEquals(resource, _resource))
             {
+                _resource.VAHistoryDatabaseId = VAHistoryDatabaseId;
                 return;
             }
 
