@@ -196,6 +196,8 @@ namespace Garvanex.Tests.Shell
                 schema.Current = null;
                 var editor = schema.EditorViewModel;
                 Assert.True(editor.IsNew);
+                Application.DoEvents();
+                Assert.True(Find<DbFieldEditorView>(form).Controls.Find("_table", true).OfType<Garvanex.Controls.UserControls.GarvanexLookupEditBox2>().Single().Edit.Enabled);
                 editor.DisplayName = "Time again";
                 editor.ColumnAlias = "TIME";
                 editor.ApplyCommand.Execute(null);

@@ -78,7 +78,7 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Editors
       ControlBindings.AddBinding(_table.Edit, x => x.EditValue, viewModel, x => x.TableName, null, null,
                                  DataSourceUpdateMode.OnPropertyChanged);
       ControlBindings.BindIsChanged(_table.Edit, viewModel, x => x.TableName);
-      ControlBindings.AddBinding(_table.Edit, x => x.Enabled, viewModel, x => x.IsEditable, x => false, null, DataSourceUpdateMode.OnPropertyChanged);
+      ControlBindings.AddBinding(_table.Edit, x => x.Enabled, viewModel, x => x.IsEditable, null, null, DataSourceUpdateMode.OnPropertyChanged);
 
       ControlBindings.AddBinding(_displayName.Edit, x => x.EditValue, viewModel, x => x.DisplayName, null, null,
                                  DataSourceUpdateMode.OnPropertyChanged);
