@@ -19,7 +19,7 @@ namespace Garvanex.Shell.Views.DetailViews.WebPage
 		{
 			this.InitializeComponent();
 
-			this.ViewModelType = typeof(GarvanexPageViewModel);
+			this.ViewModelType = typeof(WebPageDetailViewModel);
 
 			this.ViewModelBinding += this.OnViewModelBinding;
 			this.ViewModelUnbinding += this.ReportDetailPageView_ViewModelUnbinding;
