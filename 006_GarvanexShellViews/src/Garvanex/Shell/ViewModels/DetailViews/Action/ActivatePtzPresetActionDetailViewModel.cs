@@ -111,8 +111,14 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         {
             _channel = Globals.CurrentSession.DataManager.LoadObjectEx<DeviceChannel>(TargetId);
             _ptzPresets.Clear();
-            // Does nothing when the channel has no server or a load is already running, which
-            // CanExecute checks.
+            if (_task != null)
+            {
+                // A load for the previous channel is still running; a load for this channel
+                // follows it and replaces its results.
+                ExecuteLoadServerDataCommand();
+                return;
+            }
+            // Does nothing when the channel has no server, which CanExecute checks.
             LoadServerDataCommand.Execute(null);
         }
 
@@ -125,7 +131,8 @@ namespace Garvanex.Shell.Views.DetailViews.Action
         {
             // Server access runs off the UI thread; the continuation comes back to the UI context
             // captured here.
-            _task = TaskHelpers.HandleAndShowException(Task.Factory.StartNew(GetObjectData));
+            var previous = _task;
+            _task = TaskHelpers.HandleAndShowException(previous == null ? Task.Factory.StartNew(GetObjectData) : previous.ContinueWith(_ => GetObjectData()));
             _task.ContinueWith(NotifyUiTask, TaskScheduler.FromCurrentSynchronizationContext());
             UpdateState();
         }
@@ -135,9 +142,10 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             // Reset first so a failed or skipped call leaves null, which the UI step treats as an
             // empty list.
             _ptzPresetDefs = null;
-            if (_channel.ServerId != 0)
+            var channel = _channel;
+            if (channel != null && channel.ServerId != 0)
             {
-                ServerHelpers.TryExecute(_channel.ServerId, x => x.GetPTZPresets(_channel), out _ptzPresetDefs, out _);
+                ServerHelpers.TryExecute(channel.ServerId, x => x.GetPTZPresets(channel), out _ptzPresetDefs, out _);
             }
         }
         private void NotifyUiTask(Task parent)
