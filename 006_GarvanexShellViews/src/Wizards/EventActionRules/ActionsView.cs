@@ -182,7 +182,10 @@ namespace Garvanex.Shell.Views.Wizards.EventActionRules
                     if (foundRowHandle == -1)
                         foundRowHandle = rowHandle;
                     if (row.ResourceId == currentResourceId)
+                    {
+                        foundRowHandle = rowHandle;
                         break;
+                    }
                 }
             }
             // If the action has no row, focus is left unchanged.
