@@ -40,6 +40,7 @@ namespace Install.Updater
         private ProgressMessage? _latestMessage;
         private string? _path = Assembly.GetEntryAssembly()!.Location;
         private int _phase;
+        private bool _packageReady;
         private Thread? _progressThread;
         private int _result;
         private Uri? _serviceUri;
@@ -394,6 +395,10 @@ namespace Install.Updater
             if (_phase == 2)
             {
                 DownloadInstallationPackage();
+                if (!_packageReady)
+                {
+                    return;
+                }
             }
 
             if (_updaterData?.Install == true)
@@ -480,6 +485,7 @@ namespace Install.Updater
             }
 
             SendProgressMessage(UpdaterMessageType.DownloadComplete, 0, 100);
+            _packageReady = true;
         }
 
         private void EnsureUpdaterDataLoaded()
@@ -694,6 +700,7 @@ namespace Install.Updater
                     catch (Exception exception)
                     {
                         Helpers.Log($"Service host failed to open {exception}");
+                        host.Abort();
                     }
 
                     Helpers.Log($"Service host state = {host.State}");

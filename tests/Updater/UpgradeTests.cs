@@ -136,7 +136,7 @@ namespace Garvanex.Tests.Updater
             _service.CorruptFile(PackagePath);
             using var upgrade = CreateUpgrade();
 
-            Assert.Throws<TargetInvocationException>(() => RunPhase(upgrade));
+            RunPhase(upgrade);
 
             var refusal = _service.Messages.Single(x => x.MessageType == UpdaterMessageType.Downloading && x.Result != 0);
             Assert.Equal(unchecked((int)0x81360063), refusal.Result);
