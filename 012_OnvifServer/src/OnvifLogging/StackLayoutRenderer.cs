@@ -37,7 +37,7 @@ public class StackLayoutRenderer : LayoutRenderer
 
     private static StackFrame GetLowerStackFrame(StackTrace stackTrace, int start)
     {
-        var frames = stackTrace.GetFrames();
+        var frames = stackTrace?.GetFrames();
         if (frames == null)
             return null;
 
