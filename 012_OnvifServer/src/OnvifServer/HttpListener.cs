@@ -100,8 +100,9 @@ internal class HttpListener
 
         _listeningPrefix = prefix;
         _cancellationTokenSource = new CancellationTokenSource();
+        var token = _cancellationTokenSource.Token;
         _thread = new Thread(() =>
-            Worker(_clientRequestHandler, updateStatusFunc, prefix, logScope, _cancellationTokenSource.Token));
+            Worker(_clientRequestHandler, updateStatusFunc, prefix, logScope, token));
         _thread.Start();
     }
 
