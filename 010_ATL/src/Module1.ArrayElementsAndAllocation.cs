@@ -448,8 +448,8 @@ internal partial class Module1
             break;
         }
 
-        case 22:
-        case 34:
+        case EINVAL:
+        case ERANGE:
         {
             bsa(-2147024809);
             bsa(-2147467259);
@@ -484,8 +484,8 @@ internal partial class Module1
             break;
         }
 
-        case 22:
-        case 34:
+        case EINVAL:
+        case ERANGE:
         {
             bsa(-2147024809);
             bsa(-2147467259);
@@ -520,8 +520,8 @@ internal partial class Module1
             break;
         }
 
-        case 22:
-        case 34:
+        case EINVAL:
+        case ERANGE:
         {
             bsa(-2147024809);
             bsa(-2147467259);
@@ -559,8 +559,8 @@ internal partial class Module1
             break;
         }
 
-        case 22:
-        case 34:
+        case EINVAL:
+        case ERANGE:
         {
             bsa(-2147024809);
             bsa(-2147467259);
@@ -598,8 +598,8 @@ internal partial class Module1
             break;
         }
 
-        case 22:
-        case 34:
+        case EINVAL:
+        case ERANGE:
         {
             bsa(-2147024809);
             bsa(-2147467259);
@@ -634,8 +634,8 @@ internal partial class Module1
             break;
         }
 
-        case 22:
-        case 34:
+        case EINVAL:
+        case ERANGE:
         {
             bsa(-2147024809);
             bsa(-2147467259);
@@ -670,8 +670,8 @@ internal partial class Module1
             break;
         }
 
-        case 22:
-        case 34:
+        case EINVAL:
+        case ERANGE:
         {
             bsa(-2147024809);
             bsa(-2147467259);

@@ -581,8 +581,8 @@ internal partial class Module1
             bsa(-2147024882);
             bsa(-2147024809);
             break;
-          case 22:
-          case 34:
+          case EINVAL:
+          case ERANGE:
             bsa(-2147024809);
             break;
         }
@@ -608,8 +608,8 @@ internal partial class Module1
             bsa(-2147024809);
             dbv(b);
             break;
-          case 22:
-          case 34:
+          case EINVAL:
+          case ERANGE:
             bsa(-2147024809);
             dbv(b);
             break;

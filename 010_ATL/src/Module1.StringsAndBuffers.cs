@@ -734,7 +734,7 @@ internal partial class Module1
         {
             bsa(-2147024882);
         }
-        if (result == 12 || result == 22 || result == 34)
+        if (result == 12 || result == EINVAL || result == ERANGE)
         {
             bsa(-2147024809);
         }
@@ -829,7 +829,7 @@ internal partial class Module1
         {
             bsa(-2147024882);
         }
-        if (result == 12 || result == 22 || result == 34)
+        if (result == 12 || result == EINVAL || result == ERANGE)
         {
             bsa(-2147024809);
         }

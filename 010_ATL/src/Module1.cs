@@ -12,23 +12,23 @@ internal partial class Module1
         }
         if (_Destination == null)
         {
-            *_errno() = 22;
+            *_errno() = EINVAL;
             _invalid_parameter_noinfo();
-            return 22;
+            return EINVAL;
         }
         if (_Source == null)
         {
-            *_errno() = 22;
+            *_errno() = EINVAL;
             _invalid_parameter_noinfo();
-            return 22;
+            return EINVAL;
         }
         // Sets ERANGE (34) and copies nothing when the destination is too small. The null-pointer
         // cases above use EINVAL (22).
         if (_DestinationSize < _SourceSize)
         {
-            *_errno() = 34;
+            *_errno() = ERANGE;
             _invalid_parameter_noinfo();
-            return 34;
+            return ERANGE;
         }
         memmove(_Destination, _Source, _SourceSize);
         return 0;
@@ -284,8 +284,8 @@ internal partial class Module1
                 case 12:
                     bsa(-2147024882);
                     break;
-                case 22:
-                case 34:
+                case EINVAL:
+                case ERANGE:
                     bsa(-2147024809);
                     break;
                 default:
@@ -445,8 +445,8 @@ internal partial class Module1
             case 12:
                 bsa(-2147024882);
                 break;
-            case 22:
-            case 34:
+            case EINVAL:
+            case ERANGE:
                 bsa(-2147024809);
                 break;
             default:

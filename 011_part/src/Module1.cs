@@ -15,21 +15,21 @@ internal partial class Module1
         }
         if (_Destination == null)
         {
-            *_errno() = 22;
+            *_errno() = EINVAL;
             _invalid_parameter_noinfo();
-            return 22;
+            return EINVAL;
         }
         if (_Source == null)
         {
-            *_errno() = 22;
+            *_errno() = EINVAL;
             _invalid_parameter_noinfo();
-            return 22;
+            return EINVAL;
         }
         if (_DestinationSize < _SourceSize)
         {
-            *_errno() = 34;
+            *_errno() = ERANGE;
             _invalid_parameter_noinfo();
-            return 34;
+            return ERANGE;
         }
         // memmove is used, so source and destination may overlap.
         memmove(_Destination, _Source, _SourceSize);
@@ -157,8 +157,8 @@ internal partial class Module1
                 case 12:
                     xp(-2147024882);
                     break;
-                case 22:
-                case 34:
+                case EINVAL:
+                case ERANGE:
                     xp(-2147024809);
                     break;
                 default:
@@ -253,8 +253,8 @@ internal partial class Module1
             case 12:
                 xp(-2147024882);
                 break;
-            case 22:
-            case 34:
+            case EINVAL:
+            case ERANGE:
                 xp(-2147024809);
                 break;
             default:
