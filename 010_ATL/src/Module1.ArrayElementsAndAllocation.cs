@@ -7,7 +7,7 @@ internal partial class Module1
     /// is then left as it was.
     /// </summary>
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool drh(ATL.lr* b, uint nNewSize, int nGrowBy)
+    internal static unsafe bool SetCount(ATL.lr* b, uint nNewSize, int nGrowBy)
     {
         // A grow size of -1 keeps the current one.
         if (nGrowBy != -1)
@@ -26,7 +26,7 @@ internal partial class Module1
             if (nElements != 0)
             {
                 // Destroy elements
-                dri((CProblemReport.CArchiveData.CDirectoryData*)nElements, (uint)*(int*)((nint)b + 4)/*nCount*/);
+                DestroyElements((CProblemReport.CArchiveData.CDirectoryData*)nElements, (uint)*(int*)((nint)b + 4)/*nCount*/);
 
                 // Free memory
                 free((void*)*(int*)b/*pData*/);
@@ -51,7 +51,7 @@ internal partial class Module1
             else if (nNewElementCount > nNewSize)
             {
                 // Destroy the old elements
-                dri((CProblemReport.CArchiveData.CDirectoryData*)((int)(12 * nNewSize) + *(int*)b/*pData*/), nNewElementCount - nNewSize);
+                DestroyElements((CProblemReport.CArchiveData.CDirectoryData*)((int)(12 * nNewSize) + *(int*)b/*pData*/), nNewElementCount - nNewSize);
             }
 
             // Just set the new count
@@ -81,7 +81,7 @@ internal partial class Module1
     /// <summary>
     /// Destroys nElements consecutive elements in order. A count of zero does nothing.
     /// </summary>
-    internal static unsafe void dri(CProblemReport.CArchiveData.CDirectoryData* pElements, uint nElements)
+    internal static unsafe void DestroyElements(CProblemReport.CArchiveData.CDirectoryData* pElements, uint nElements)
     {
         if (0 < nElements)
         {
@@ -101,7 +101,7 @@ internal partial class Module1
     /// The three load factors are stored first, and thresholds are recomputed from them, before the
     /// count is compared. Reordering these steps would test against stale thresholds.
     /// </summary>
-    internal static unsafe void drl(ATL.ls* b, float fOptimalLoad, float fLoThreshold, float fHiThreshold, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bRehashNow)
+    internal static unsafe void SetOptimalLoad(ATL.ls* b, float fOptimalLoad, float fLoThreshold, float fHiThreshold, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bRehashNow)
     {
         *(float*)((nint)b + 12) = fOptimalLoad;
         *(float*)((nint)b + 16) = fLoThreshold;
@@ -121,9 +121,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same sequence as drl, applied to this map type.
+    /// Same sequence as SetOptimalLoad, applied to this map type.
     /// </summary>
-    internal static unsafe void dro(ATL.lt* b, float fOptimalLoad, float fLoThreshold, float fHiThreshold, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bRehashNow)
+    internal static unsafe void SetOptimalLoad(ATL.lt* b, float fOptimalLoad, float fLoThreshold, float fHiThreshold, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bRehashNow)
     {
         *(float*)((nint)b + 12) = fOptimalLoad;
         *(float*)((nint)b + 16) = fLoThreshold;
@@ -144,7 +144,7 @@ internal partial class Module1
     /// Frees the whole block chain and resets the per-block usage count. An empty chain only resets
     /// that count.
     /// </summary>
-    internal static unsafe void drr(ATL.lt* b)
+    internal static unsafe void FreePlexes(ATL.lt* b)
     {
         *(int*)((nint)b + 44)/*m_nElementsUsedInBlock*/ = 0;
 
@@ -168,9 +168,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same sequence as drl, applied to this map type.
+    /// Same sequence as SetOptimalLoad, applied to this map type.
     /// </summary>
-    internal static unsafe void drv(ATL.lu* b, float fOptimalLoad, float fLoThreshold, float fHiThreshold, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bRehashNow)
+    internal static unsafe void SetOptimalLoad(ATL.lu* b, float fOptimalLoad, float fLoThreshold, float fHiThreshold, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bRehashNow)
     {
         *(float*)((nint)b + 12) = fOptimalLoad;
         *(float*)((nint)b + 16) = fLoThreshold;
@@ -188,9 +188,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same as drr, applied to this map type.
+    /// Same as FreePlexes, applied to this map type.
     /// </summary>
-    internal static unsafe void dry(ATL.lu* b)
+    internal static unsafe void FreePlexes(ATL.lu* b)
     {
         *(int*)((nint)b + 44)/*m_nElementsUsedInBlock*/ = 0;
 
@@ -273,7 +273,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool dsj(ATL.ha.ThreadFlags* value, ATL.ha.ThreadFlags* flags)
+    internal static unsafe bool HasAnyFlag(ATL.ha.ThreadFlags* value, ATL.ha.ThreadFlags* flags)
     {
         uint tmp;
         // True when any bit of flags is set in value, not only when all of them are. For example,
@@ -291,7 +291,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool dsk(ATL.he.ThreadFlags* value, ATL.he.ThreadFlags* flags)
+    internal static unsafe bool HasAnyFlag(ATL.he.ThreadFlags* value, ATL.he.ThreadFlags* flags)
     {
         uint tmp;
         if ((*(uint*)value & *(uint*)flags) == 0)
@@ -307,7 +307,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool dsl(ATL.gr.ThreadFlags* value, ATL.gr.ThreadFlags* flags)
+    internal static unsafe bool HasAnyFlag(ATL.gr.ThreadFlags* value, ATL.gr.ThreadFlags* flags)
     {
         uint tmp;
         if ((*(uint*)value & *(uint*)flags) == 0)
@@ -327,7 +327,7 @@ internal partial class Module1
     /// also deletes the object itself (4 bytes). If that bit was set, the returned pointer must not
     /// be dereferenced.
     /// </summary>
-    internal static unsafe void* dsm(ATL.ds* b, uint A_0)
+    internal static unsafe void* DeletingDestructor(ATL.ds* b, uint A_0)
     {
         buu((void*)(*(int*)b - 16));
 
@@ -341,9 +341,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same pattern as dsm, with an 8-byte object.
+    /// Same pattern as DeletingDestructor, with an 8-byte object.
     /// </summary>
-    internal static unsafe void* dsq(std.hn* b, uint A_0)
+    internal static unsafe void* DeletingDestructor(std.hn* b, uint A_0)
     {
         buu((void*)(*(int*)b - 16));
 
@@ -357,9 +357,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same pattern as dsm, with a 32-byte object.
+    /// Same pattern as DeletingDestructor, with a 32-byte object.
     /// </summary>
-    internal static unsafe void* dst(CProblemReport.CStageInfo* b, uint A_0)
+    internal static unsafe void* DeletingDestructor(CProblemReport.CStageInfo* b, uint A_0)
     {
         buu((void*)(*(int*)b - 16));
 
@@ -375,7 +375,7 @@ internal partial class Module1
     /// <summary>
     /// dtp does nothing, so this only frees the storage when bit 0 is set.
     /// </summary>
-    internal static unsafe void* dsu(ju* b, uint A_0)
+    internal static unsafe void* DeletingDestructor(ju* b, uint A_0)
     {
         dtp(b);
 
@@ -388,7 +388,7 @@ internal partial class Module1
         return b;
     }
 
-    internal static unsafe void* dsv(CProblemReport.CArchiveData.CDirectoryData* b, uint A_0)
+    internal static unsafe void* DeletingDestructor(CProblemReport.CArchiveData.CDirectoryData* b, uint A_0)
     {
         cmx(b);
 
@@ -428,7 +428,7 @@ internal partial class Module1
     /// the source size. The result codes 0 and 80 count as success. Each later bsa call in a case
     /// is reached only if the one before it returns.
     /// </summary>
-    internal static unsafe void dth(ju* pDest, ju* pSrc, uint nElements)
+    internal static unsafe void RelocateElements(ju* pDest, ju* pSrc, uint nElements)
     {
         uint nBytes = nElements * 4;
 
@@ -464,7 +464,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void dti(CProblemReport.CDescriptionField* pDest, CProblemReport.CDescriptionField* pSrc, uint nElements)
+    internal static unsafe void RelocateElements(CProblemReport.CDescriptionField* pDest, CProblemReport.CDescriptionField* pSrc, uint nElements)
     {
         uint nBytes = nElements * 8;
 
@@ -500,7 +500,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void dtj(std.hn* pDest, std.hn* pSrc, uint nElements)
+    internal static unsafe void RelocateElements(std.hn* pDest, std.hn* pSrc, uint nElements)
     {
         uint nBytes = nElements * 8;
 
@@ -539,7 +539,7 @@ internal partial class Module1
     /// <summary>
     /// Each element is 604 bytes, so 3 elements copy 1812 bytes.
     /// </summary>
-    internal static unsafe void dtk(CProblemReport.CInstalledFilesData.CFileData* pDest, CProblemReport.CInstalledFilesData.CFileData* pSrc, uint nElements)
+    internal static unsafe void RelocateElements(CProblemReport.CInstalledFilesData.CFileData* pDest, CProblemReport.CInstalledFilesData.CFileData* pSrc, uint nElements)
     {
         uint nBytes = nElements * 604;
 
@@ -578,7 +578,7 @@ internal partial class Module1
     /// <summary>
     /// Each element is 24 bytes, so 2 elements copy 48 bytes.
     /// </summary>
-    internal static unsafe void dtm(CRunningProcesses.CStackEntry* pDest, CRunningProcesses.CStackEntry* pSrc, uint nElements)
+    internal static unsafe void RelocateElements(CRunningProcesses.CStackEntry* pDest, CRunningProcesses.CStackEntry* pSrc, uint nElements)
     {
         uint nBytes = nElements * 24;
 
@@ -614,7 +614,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void dtn(_SystemHelper.CDevice** pDest, _SystemHelper.CDevice** pSrc, uint nElements)
+    internal static unsafe void RelocateElements(_SystemHelper.CDevice** pDest, _SystemHelper.CDevice** pSrc, uint nElements)
     {
         uint nBytes = nElements * 4;
 
@@ -650,7 +650,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void dto(_SystemHelper.CDeviceClass* pDest, _SystemHelper.CDeviceClass* pSrc, uint nElements)
+    internal static unsafe void RelocateElements(_SystemHelper.CDeviceClass* pDest, _SystemHelper.CDeviceClass* pSrc, uint nElements)
     {
         uint nBytes = nElements * 8;
 

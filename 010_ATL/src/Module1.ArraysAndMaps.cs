@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 internal partial class Module1
 {
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dom(ATL.gq* b, uint nNewSize, int nGrowBy)
+    internal static unsafe bool SetCount(ATL.gq* b, uint nNewSize, int nGrowBy)
     {
         // -1 keeps the grow-by stored at offset 12. Any other value, 0 included, replaces it
         // before sizing.
@@ -39,13 +39,13 @@ internal partial class Module1
         }
         else
         {
-            // don fails only when calloc fails. The array is then left as it was and false is
+            // GrowBuffer fails only when calloc fails. The array is then left as it was and false is
             // returned.
-            if (!don(b, nNewSize))
+            if (!GrowBuffer(b, nNewSize))
             {
                 return false;
             }
-            // The count and the data pointer are both read again after don, because don may have
+            // The count and the data pointer are both read again after GrowBuffer, because GrowBuffer may have
             // moved the elements to a new buffer.
             count = (uint)(*(int*)((nint)b + 4));
             dut((_SystemHelper.CDevice**)(*(int*)b + (int)(count * 4u)), nNewSize - count);
@@ -55,7 +55,7 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool don(ATL.gq* b, uint nNewSize)
+    internal static unsafe bool GrowBuffer(ATL.gq* b, uint nNewSize)
     {
         // Layout: data pointer at 0, count at 4, capacity at 8, grow-by at 12, each a 4-byte
         // field. Nothing changes when nNewSize fits the current capacity.
@@ -89,7 +89,7 @@ internal partial class Module1
                 // nNewSize wins when one step is too small: capacity 4, grow-by 2 and nNewSize 20
                 // give max(20, 6) = 20.
                 uint newCapacity = Math.Max(nNewSize, growBy + capacity);
-                // The old buffer is freed only after the new one exists and dtn has copied the
+                // The old buffer is freed only after the new one exists and RelocateElements has copied the
                 // count live elements into it. A failed calloc returns false and leaves the old
                 // buffer, count and capacity intact.
                 _SystemHelper.CDevice** newData = (_SystemHelper.CDevice**)Module1.calloc(newCapacity, 4u);
@@ -97,7 +97,7 @@ internal partial class Module1
                 {
                     return false;
                 }
-                dtn(newData, (_SystemHelper.CDevice**)(*(int*)b), (uint)(*(int*)((nint)b + 4)));
+                RelocateElements(newData, (_SystemHelper.CDevice**)(*(int*)b), (uint)(*(int*)((nint)b + 4)));
                 Module1.free((void*)(*(int*)b));
                 *(int*)b = (int)newData;
                 *(int*)((nint)b + 8) = (int)newCapacity;
@@ -107,10 +107,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Grows a buffer of 24-byte elements with the same rules as don. Elements are moved with dtm.
+    /// Grows a buffer of 24-byte elements with the same rules as GrowBuffer. Elements are moved with RelocateElements.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool doq(ATL.kz* b, uint nNewSize)
+    internal static unsafe bool GrowBuffer(ATL.kz* b, uint nNewSize)
     {
         uint capacity = (uint)(*(int*)((nint)b + 8));
         if (nNewSize > capacity)
@@ -139,7 +139,7 @@ internal partial class Module1
                 {
                     return false;
                 }
-                dtm(newData, (CRunningProcesses.CStackEntry*)(*(int*)b), (uint)(*(int*)((nint)b + 4)));
+                RelocateElements(newData, (CRunningProcesses.CStackEntry*)(*(int*)b), (uint)(*(int*)((nint)b + 4)));
                 Module1.free((void*)(*(int*)b));
                 *(int*)b = (int)newData;
                 *(int*)((nint)b + 8) = (int)newCapacity;
@@ -148,7 +148,7 @@ internal partial class Module1
         return true;
     }
 
-    internal static unsafe void dot(ATL.la* b, ATL.la.CNode* pNode)
+    internal static unsafe void FreeNode(ATL.la* b, ATL.la.CNode* pNode)
     {
         if (pNode == null)
         {
@@ -168,18 +168,18 @@ internal partial class Module1
         {
             duw(b, dos(b, count));
         }
-        // When the count reaches zero, dou empties the free list and frees the block chain. This
+        // When the count reaches zero, FreePlexes empties the free list and frees the block chain. This
         // includes the node pushed just above, so that node does not stay listed.
         if (*(int*)((nint)b + 4) == 0)
         {
-            dou(b);
+            FreePlexes(b);
         }
     }
 
     /// <summary>
     /// The free-list head is cleared together with the block chain, so both are empty afterwards.
     /// </summary>
-    internal static unsafe void dou(ATL.la* b)
+    internal static unsafe void FreePlexes(ATL.la* b)
     {
         *(int*)((nint)b + 44) = 0;
         uint blocks = (uint)(*(int*)((nint)b + 40));
@@ -207,7 +207,7 @@ internal partial class Module1
     /// count strictly above the bound at 24 or strictly below the one at 28. A count equal to
     /// either bound keeps the table.
     /// </summary>
-    internal static unsafe void doz(ATL.lb* b, float fOptimalLoad, float fLoThreshold, float fHiThreshold, [MarshalAs(UnmanagedType.U1)] bool bRehashNow)
+    internal static unsafe void SetOptimalLoad(ATL.lb* b, float fOptimalLoad, float fLoThreshold, float fHiThreshold, [MarshalAs(UnmanagedType.U1)] bool bRehashNow)
     {
         *(float*)((nint)b + 12) = fOptimalLoad;
         *(float*)((nint)b + 16) = fLoThreshold;
@@ -228,7 +228,7 @@ internal partial class Module1
     /// offset 8. ckp handles the attachment at node offset 8 before the node joins the free list.
     /// There is no null check and no rehash, and dpe runs once the count hits zero.
     /// </summary>
-    internal static unsafe void dpg(ATL.ld* b, ATL.ld.CNode* pNode)
+    internal static unsafe void FreeNode(ATL.ld* b, ATL.ld.CNode* pNode)
     {
         ckp((CProblemReport.CAttachmentFile*)((nint)pNode + 8));
         *(int*)pNode = *(int*)((nint)b + 16);
@@ -241,9 +241,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same free-list step as dpg, with dtl cleaning the node and dio running at zero count.
+    /// Same free-list step as FreeNode, with dtl cleaning the node and dio running at zero count.
     /// </summary>
-    internal static unsafe void dpi(ATL.le* b, ATL.le.CNode* pNode)
+    internal static unsafe void FreeNode(ATL.le* b, ATL.le.CNode* pNode)
     {
         dtl(pNode);
         *(int*)pNode = *(int*)((nint)b + 16);
@@ -256,9 +256,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same free-list step as dpg, with dir running at zero count.
+    /// Same free-list step as FreeNode, with dir running at zero count.
     /// </summary>
-    internal static unsafe void dpk(ATL.lf* b, ATL.lf.CNode* pNode)
+    internal static unsafe void FreeNode(ATL.lf* b, ATL.lf.CNode* pNode)
     {
         CProblemReport.CSystemData.CDriveData* driveData = (CProblemReport.CSystemData.CDriveData*)((nint)pNode + 8);
         // buu gets the address 16 bytes below the pointer held in the first word of the drive
@@ -274,9 +274,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same as doz, with dvp run before the bounds check and the result of dpo going to dvn.
+    /// Same as SetOptimalLoad, with dvp run before the bounds check and the result of dpo going to dvn.
     /// </summary>
-    internal static unsafe void dpn(ATL.lg* b, float fOptimalLoad, float fLoThreshold, float fHiThreshold, [MarshalAs(UnmanagedType.U1)] bool bRehashNow)
+    internal static unsafe void SetOptimalLoad(ATL.lg* b, float fOptimalLoad, float fLoThreshold, float fHiThreshold, [MarshalAs(UnmanagedType.U1)] bool bRehashNow)
     {
         *(float*)((nint)b + 12) = fOptimalLoad;
         *(float*)((nint)b + 16) = fLoThreshold;
@@ -293,10 +293,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same release as dou: the free-list head is cleared and the block chain at offset 40 is
+    /// Same release as FreePlexes: the free-list head is cleared and the block chain at offset 40 is
     /// freed.
     /// </summary>
-    internal static unsafe void dpq(ATL.lg* b)
+    internal static unsafe void FreePlexes(ATL.lg* b)
     {
         *(int*)((nint)b + 44) = 0;
         uint blocks = (uint)(*(int*)((nint)b + 40));
@@ -316,10 +316,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same growth rules as don, for 8-byte elements moved with dtj.
+    /// Same growth rules as GrowBuffer, for 8-byte elements moved with RelocateElements.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dpt(ATL.lh* b, uint nNewSize)
+    internal static unsafe bool GrowBuffer(ATL.lh* b, uint nNewSize)
     {
         uint capacity = (uint)(*(int*)((nint)b + 8));
         if (nNewSize > capacity)
@@ -348,7 +348,7 @@ internal partial class Module1
                 {
                     return false;
                 }
-                dtj(newData, (std.hn*)(*(int*)b), (uint)(*(int*)((nint)b + 4)));
+                RelocateElements(newData, (std.hn*)(*(int*)b), (uint)(*(int*)((nint)b + 4)));
                 Module1.free((void*)(*(int*)b));
                 *(int*)b = (int)newData;
                 *(int*)((nint)b + 8) = (int)newCapacity;
@@ -361,7 +361,7 @@ internal partial class Module1
     /// Calls buu, for each 8-byte element, on the address 16 bytes below its first word. Zero
     /// elements touches nothing.
     /// </summary>
-    internal static unsafe void dpu(std.hn* pElements, uint nElements)
+    internal static unsafe void DestroyElements(std.hn* pElements, uint nElements)
     {
         if (nElements > 0u)
         {
@@ -378,10 +378,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same free-list step as dpg, with csd on the archive folder at node offset 8 and djc running
+    /// Same free-list step as FreeNode, with csd on the archive folder at node offset 8 and djc running
     /// at zero count.
     /// </summary>
-    internal static unsafe void dpw(ATL.li* b, ATL.li.CNode* pNode)
+    internal static unsafe void FreeNode(ATL.li* b, ATL.li.CNode* pNode)
     {
         csd((CProblemReport.CArchiveData.CArchiveDirectory*)((nint)pNode + 8));
         *(int*)pNode = *(int*)((nint)b + 16);
@@ -394,9 +394,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same as doz, with dvv run before the bounds check and the result of dqa going to dvs.
+    /// Same as SetOptimalLoad, with dvv run before the bounds check and the result of dqa going to dvs.
     /// </summary>
-    internal static unsafe void dpz(ATL.gz* b, float fOptimalLoad, float fLoThreshold, float fHiThreshold, [MarshalAs(UnmanagedType.U1)] bool bRehashNow)
+    internal static unsafe void SetOptimalLoad(ATL.gz* b, float fOptimalLoad, float fLoThreshold, float fHiThreshold, [MarshalAs(UnmanagedType.U1)] bool bRehashNow)
     {
         *(float*)((nint)b + 12) = fOptimalLoad;
         *(float*)((nint)b + 16) = fLoThreshold;
@@ -412,7 +412,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void dqb(ATL.gz* b, ATL.gz.CNode* pNode)
+    internal static unsafe void FreeNode(ATL.gz* b, ATL.gz.CNode* pNode)
     {
         if (pNode == null)
         {
@@ -428,14 +428,14 @@ internal partial class Module1
         }
         if (*(int*)((nint)b + 4) == 0)
         {
-            dqc(b);
+            FreePlexes(b);
         }
     }
 
     /// <summary>
-    /// Same release as dou for the gz map.
+    /// Same release as FreePlexes for the gz map.
     /// </summary>
-    internal static unsafe void dqc(ATL.gz* b)
+    internal static unsafe void FreePlexes(ATL.gz* b)
     {
         *(int*)((nint)b + 44) = 0;
         uint blocks = (uint)(*(int*)((nint)b + 40));
@@ -455,11 +455,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same as dom, for 8-byte elements. New slots are set up with dvw, and shrinking or freeing
+    /// Same as SetCount, for 8-byte elements. New slots are set up with dvw, and shrinking or freeing
     /// does no per-element cleanup.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dqf(ATL.gx* b, uint nNewSize, int nGrowBy)
+    internal static unsafe bool SetCount(ATL.gx* b, uint nNewSize, int nGrowBy)
     {
         if (nGrowBy != -1)
         {
@@ -488,7 +488,7 @@ internal partial class Module1
         }
         else
         {
-            if (!dqg(b, nNewSize))
+            if (!GrowBuffer(b, nNewSize))
             {
                 return false;
             }
@@ -500,10 +500,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same growth rules as don, for 8-byte elements moved with dtr.
+    /// Same growth rules as GrowBuffer, for 8-byte elements moved with dtr.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dqg(ATL.gx* b, uint nNewSize)
+    internal static unsafe bool GrowBuffer(ATL.gx* b, uint nNewSize)
     {
         uint capacity = (uint)(*(int*)((nint)b + 8));
         if (nNewSize > capacity)
@@ -542,9 +542,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same as doz, with dvz run before the bounds check and the result of dqk going to dvx.
+    /// Same as SetOptimalLoad, with dvz run before the bounds check and the result of dqk going to dvx.
     /// </summary>
-    internal static unsafe void dqj(ATL.lj* b, float fOptimalLoad, float fLoThreshold, float fHiThreshold, [MarshalAs(UnmanagedType.U1)] bool bRehashNow)
+    internal static unsafe void SetOptimalLoad(ATL.lj* b, float fOptimalLoad, float fLoThreshold, float fHiThreshold, [MarshalAs(UnmanagedType.U1)] bool bRehashNow)
     {
         *(float*)((nint)b + 12) = fOptimalLoad;
         *(float*)((nint)b + 16) = fLoThreshold;
@@ -560,7 +560,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void dql(ATL.lj* b, ATL.lj.CNode* pNode)
+    internal static unsafe void FreeNode(ATL.lj* b, ATL.lj.CNode* pNode)
     {
         if (pNode == null)
         {
@@ -580,14 +580,14 @@ internal partial class Module1
         }
         if (*(int*)((nint)b + 4) == 0)
         {
-            dqm(b);
+            FreePlexes(b);
         }
     }
 
     /// <summary>
-    /// Same release as dou for the lj map.
+    /// Same release as FreePlexes for the lj map.
     /// </summary>
-    internal static unsafe void dqm(ATL.lj* b)
+    internal static unsafe void FreePlexes(ATL.lj* b)
     {
         *(int*)((nint)b + 44) = 0;
         uint blocks = (uint)(*(int*)((nint)b + 40));
@@ -607,9 +607,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same as doz, with dwd run before the bounds check and the result of dqs going to dwa.
+    /// Same as SetOptimalLoad, with dwd run before the bounds check and the result of dqs going to dwa.
     /// </summary>
-    internal static unsafe void dqr(ATL.lk* b, float fOptimalLoad, float fLoThreshold, float fHiThreshold, [MarshalAs(UnmanagedType.U1)] bool bRehashNow)
+    internal static unsafe void SetOptimalLoad(ATL.lk* b, float fOptimalLoad, float fLoThreshold, float fHiThreshold, [MarshalAs(UnmanagedType.U1)] bool bRehashNow)
     {
         *(float*)((nint)b + 12) = fOptimalLoad;
         *(float*)((nint)b + 16) = fLoThreshold;
@@ -626,9 +626,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same release as dou for the lk map.
+    /// Same release as FreePlexes for the lk map.
     /// </summary>
-    internal static unsafe void dqu(ATL.lk* b)
+    internal static unsafe void FreePlexes(ATL.lk* b)
     {
         *(int*)((nint)b + 44) = 0;
         uint blocks = (uint)(*(int*)((nint)b + 40));
@@ -648,10 +648,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Like dom, but for 56-byte elements that need dsr on every path that drops them.
+    /// Like SetCount, but for 56-byte elements that need dsr on every path that drops them.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dqx(ATL.ll* b, uint nNewSize, int nGrowBy)
+    internal static unsafe bool SetCount(ATL.ll* b, uint nNewSize, int nGrowBy)
     {
         if (nGrowBy != -1)
         {
@@ -725,10 +725,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same growth rules as don, for 8-byte elements moved with dti.
+    /// Same growth rules as GrowBuffer, for 8-byte elements moved with RelocateElements.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dqy(ATL.lm* b, uint nNewSize)
+    internal static unsafe bool GrowBuffer(ATL.lm* b, uint nNewSize)
     {
         uint capacity = (uint)(*(int*)((nint)b + 8));
         if (nNewSize > capacity)
@@ -757,7 +757,7 @@ internal partial class Module1
                 {
                     return false;
                 }
-                dti(newData, (CProblemReport.CDescriptionField*)(*(int*)b), (uint)(*(int*)((nint)b + 4)));
+                RelocateElements(newData, (CProblemReport.CDescriptionField*)(*(int*)b), (uint)(*(int*)((nint)b + 4)));
                 Module1.free((void*)(*(int*)b));
                 *(int*)b = (int)newData;
                 *(int*)((nint)b + 8) = (int)newCapacity;
@@ -767,10 +767,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Like dqx, but for 32-byte elements cleaned up with drb and set up with dwg.
+    /// Like SetCount, but for 32-byte elements cleaned up with DestroyElements and set up with dwg.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dqz(ATL.ln* b, uint nNewSize, int nGrowBy)
+    internal static unsafe bool SetCount(ATL.ln* b, uint nNewSize, int nGrowBy)
     {
         if (nGrowBy != -1)
         {
@@ -783,7 +783,7 @@ internal partial class Module1
             if (data != 0u)
             {
                 // All count elements are cleaned up before the buffer is freed.
-                drb((CProblemReport.CStageInfo*)data, (uint)(*(int*)((nint)b + 4)));
+                DestroyElements((CProblemReport.CStageInfo*)data, (uint)(*(int*)((nint)b + 4)));
                 Module1.free((void*)(*(int*)b));
                 *(int*)b = 0;
             }
@@ -799,15 +799,15 @@ internal partial class Module1
             }
             else if (count > nNewSize)
             {
-                // Shrinking in place hands drb the elements from nNewSize to count - 1, starting
+                // Shrinking in place hands DestroyElements the elements from nNewSize to count - 1, starting
                 // nNewSize * 32 bytes in.
-                drb((CProblemReport.CStageInfo*)(*(int*)b + (int)(nNewSize * 32u)), count - nNewSize);
+                DestroyElements((CProblemReport.CStageInfo*)(*(int*)b + (int)(nNewSize * 32u)), count - nNewSize);
             }
             *(int*)((nint)b + 4) = (int)nNewSize;
         }
         else
         {
-            if (!dra(b, nNewSize))
+            if (!GrowBuffer(b, nNewSize))
             {
                 return false;
             }
@@ -819,10 +819,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same growth rules as don, for 32-byte elements moved with dlw.
+    /// Same growth rules as GrowBuffer, for 32-byte elements moved with dlw.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dra(ATL.ln* b, uint nNewSize)
+    internal static unsafe bool GrowBuffer(ATL.ln* b, uint nNewSize)
     {
         uint capacity = (uint)(*(int*)((nint)b + 8));
         if (nNewSize > capacity)
@@ -864,7 +864,7 @@ internal partial class Module1
     /// Calls buu on the address 16 bytes below each 32-byte element's first word. Zero elements
     /// touches nothing, so pElements is then never read.
     /// </summary>
-    internal static unsafe void drb(CProblemReport.CStageInfo* pElements, uint nElements)
+    internal static unsafe void DestroyElements(CProblemReport.CStageInfo* pElements, uint nElements)
     {
         if (nElements > 0u)
         {
@@ -881,10 +881,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same growth rules as don, for 604-byte elements moved with dtk.
+    /// Same growth rules as GrowBuffer, for 604-byte elements moved with RelocateElements.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool drc(ATL.lo* b, uint nNewSize)
+    internal static unsafe bool GrowBuffer(ATL.lo* b, uint nNewSize)
     {
         uint capacity = (uint)(*(int*)((nint)b + 8));
         if (nNewSize > capacity)
@@ -913,7 +913,7 @@ internal partial class Module1
                 {
                     return false;
                 }
-                dtk(newData, (CProblemReport.CInstalledFilesData.CFileData*)(*(int*)b), (uint)(*(int*)((nint)b + 4)));
+                RelocateElements(newData, (CProblemReport.CInstalledFilesData.CFileData*)(*(int*)b), (uint)(*(int*)((nint)b + 4)));
                 Module1.free((void*)(*(int*)b));
                 *(int*)b = (int)newData;
                 *(int*)((nint)b + 8) = (int)newCapacity;
@@ -925,7 +925,7 @@ internal partial class Module1
     /// <summary>
     /// Calls dsx on each 604-byte element. Nothing is touched for zero.
     /// </summary>
-    internal static unsafe void drd(CProblemReport.CInstalledFilesData.CFileData* pElements, uint nElements)
+    internal static unsafe void DestroyElements(CProblemReport.CInstalledFilesData.CFileData* pElements, uint nElements)
     {
         if (nElements > 0u)
         {
@@ -942,10 +942,10 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same growth rules as don, for 4-byte elements moved with dth.
+    /// Same growth rules as GrowBuffer, for 4-byte elements moved with RelocateElements.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool dre(ATL.lq* b, uint nNewSize)
+    internal static unsafe bool GrowBuffer(ATL.lq* b, uint nNewSize)
     {
         uint capacity = (uint)(*(int*)((nint)b + 8));
         if (nNewSize > capacity)
@@ -974,7 +974,7 @@ internal partial class Module1
                 {
                     return false;
                 }
-                dth(newData, (ju*)(*(int*)b), (uint)(*(int*)((nint)b + 4)));
+                RelocateElements(newData, (ju*)(*(int*)b), (uint)(*(int*)((nint)b + 4)));
                 Module1.free((void*)(*(int*)b));
                 *(int*)b = (int)newData;
                 *(int*)((nint)b + 8) = (int)newCapacity;
@@ -986,7 +986,7 @@ internal partial class Module1
     /// <summary>
     /// Calls dtp on each 4-byte element. Nothing is touched for zero.
     /// </summary>
-    internal static unsafe void drg(ju* pElements, uint nElements)
+    internal static unsafe void DestroyElements(ju* pElements, uint nElements)
     {
         if (nElements > 0u)
         {

@@ -200,7 +200,7 @@ internal partial class Module1
   {
     // The output is cleared first, so it holds only this object's keys. The return value is their
     // count.
-    dqf(OutKeys, 0U, -1);
+    SetCount(OutKeys, 0U, -1);
     ATL.gz* a0 = (ATL.gz*) ((nint) b + 4);
     __POSITION* positionPtr1 = djk(a0);
     if (positionPtr1 != null)
@@ -311,7 +311,7 @@ internal partial class Module1
       return;
     // The elements are released with the count at offset 4 before their buffer is freed. A null
     // buffer means there is nothing to release.
-    dri((CProblemReport.CArchiveData.CDirectoryData*) num, (uint) *(int*) ((nint) b + 4));
+    DestroyElements((CProblemReport.CArchiveData.CDirectoryData*) num, (uint) *(int*) ((nint) b + 4));
     free((uint) *(int*) b);
   }
 
@@ -339,7 +339,7 @@ internal partial class Module1
     uint num = (uint) *(int*) b;
     if (num == 0U)
       return;
-    drb((CProblemReport.CStageInfo*) num, (uint) *(int*) ((nint) b + 4));
+    DestroyElements((CProblemReport.CStageInfo*) num, (uint) *(int*) ((nint) b + 4));
     free((uint) *(int*) b);
   }
 
@@ -761,7 +761,7 @@ internal partial class Module1
       }
     }
     else
-      dqz((ATL.ln*) b, 0U, -1);
+      SetCount((ATL.ln*) b, 0U, -1);
   }
 
   internal static unsafe void dau(_EVENT_RECORD* pEventRecord)
