@@ -211,7 +211,7 @@ internal partial class Module1
         }
     }
 
-    internal static uint dsb(uint tLeft, uint tRight)
+    internal static uint AddChecked(uint tLeft, uint tRight)
     {
         uint tResult = 0;
         // Tests for room before adding, so the sum never wraps. For example, 0xFFFFFFF0 + 0x20
@@ -238,7 +238,7 @@ internal partial class Module1
     /// Returns a block aligned to 32 bytes. The extra 35 bytes are 31 for alignment slack plus 4
     /// for a slot just below the returned address.
     /// </summary>
-    internal static unsafe void* dsi(uint _Bytes)
+    internal static unsafe void* AllocateAligned(uint _Bytes)
     {
         // If _Bytes + 35 wraps past uint.MaxValue, the sum comes out no larger than _Bytes. The
         // request is then forced to uint.MaxValue so the allocation fails instead of returning a
@@ -405,7 +405,7 @@ internal partial class Module1
     /// The thread data starts 4 bytes into the pair, and its module array starts 12 bytes into the
     /// thread data. Its elements are destroyed before the buffer is freed.
     /// </summary>
-    internal static unsafe void dta(ATL.la.CPair* b)
+    internal static unsafe void DestroyPair(ATL.la.CPair* b)
     {
         CRunningProcesses.CThreadData* pThread = (CRunningProcesses.CThreadData*)((nint)b + 4);
         ATL.kz* p = (ATL.kz*)((nint)pThread + 12)/*m_modules*/;
@@ -418,7 +418,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void dtc(ATL.lj.CPair* b)
+    internal static unsafe void DestroyPair(ATL.lj.CPair* b)
     {
         djl((ATL.gz*)((nint)b + 12));
     }

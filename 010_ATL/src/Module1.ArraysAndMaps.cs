@@ -154,10 +154,10 @@ internal partial class Module1
         {
             bsa(-2147467259);
         }
-        // dta runs on the pair before the node is reused. The node's link at offset 32 then takes
+        // DestroyPair runs on the pair before the node is reused. The node's link at offset 32 then takes
         // the old free-list head from offset 44, the node becomes the new head, and the count at
         // offset 4 drops by one.
-        dta((ATL.la.CPair*)pNode);
+        DestroyPair((ATL.la.CPair*)pNode);
         *(int*)((nint)pNode + 32) = *(int*)((nint)b + 44);
         *(int*)((nint)b + 44) = (int)pNode;
         *(int*)((nint)b + 4) = *(int*)((nint)b + 4) + -1;

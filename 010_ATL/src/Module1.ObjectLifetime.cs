@@ -29,7 +29,7 @@ internal partial class Module1
     }
   }
 
-  internal static unsafe HardwareInventory.CInfoItem* cil(
+  internal static unsafe HardwareInventory.CInfoItem* ConstructInfoItem(
     HardwareInventory.CInfoItem* b,
     HardwareInventory.TableType.Enum TableType,
     HardwareInventory.FieldType.Enum FieldType,
@@ -40,20 +40,20 @@ internal partial class Module1
     *(int*) ((nint) b + 4) = (int) TableType;
     *(int*) ((nint) b + 8) = (int) FieldType;
     // The string field at offset 12 stores the character pointer, whose data header sits 16 bytes
-    // before it. cin passes that same header to buu, so the two must stay paired.
+    // before it. DestroyInfoItem passes that same header to buu, so the two must stay paired.
     HardwareInventory.CInfoItem* objPtr = (HardwareInventory.CInfoItem*) ((nint) b + 12);
     ATL.CStringData* cstringDataPtr = ccc(*(int*) sData - 16);
     *(int*) objPtr = (int) ((nint) cstringDataPtr + 16);
     return b;
   }
 
-  internal static unsafe void cin(HardwareInventory.CInfoItem* b)
+  internal static unsafe void DestroyInfoItem(HardwareInventory.CInfoItem* b)
   {
     ATL.bz* objPtr = (ATL.bz*) ((nint) b + 12);
     buu(*(int*) objPtr - 16);
   }
 
-  internal static unsafe void cio(HardwareInventory.CInfoItemList* b)
+  internal static unsafe void DestroyInfoItemList(HardwareInventory.CInfoItemList* b)
   {
     dhd((ATL.kv*) b);
   }
@@ -77,7 +77,7 @@ internal partial class Module1
 
   internal static unsafe void cix(gn* b) => dge((ATL.kn*) b);
 
-  internal static unsafe CTimeAccumulator* ciz(CTimeAccumulator* b, [MarshalAs(UnmanagedType.U1)] bool bStart)
+  internal static unsafe CTimeAccumulator* ConstructTimeAccumulator(CTimeAccumulator* b, [MarshalAs(UnmanagedType.U1)] bool bStart)
   {
     *(sbyte*) b = (sbyte) 1;
     *(long*) ((nint) b + 8) = 0L;
@@ -89,7 +89,7 @@ internal partial class Module1
     return b;
   }
 
-  internal static unsafe void cki(CProblemReport.CFileStream* b, void* hFile)
+  internal static unsafe void AttachFileHandle(CProblemReport.CFileStream* b, void* hFile)
   {
     // The old handle is detached before it is closed, so the field never holds a closed handle.
     void* voidPtr1 = (void*) (nint)(*(int*) ((nint) b + 80 /*0x50*/));
@@ -99,7 +99,7 @@ internal partial class Module1
     *(int*) ((nint) b + 80 /*0x50*/) = (int) (nint) hFile;
   }
 
-  internal static unsafe CProblemReport.CWaitObjects* ckk(
+  internal static unsafe CProblemReport.CWaitObjects* AddWaitObject(
     CProblemReport.CWaitObjects* b,
     void* hEvent)
   {
@@ -134,7 +134,7 @@ internal partial class Module1
   /// Returns the first node whose type matches exactly and whose path matches ignoring case, or
   /// null when none does.
   /// </summary>
-  internal static unsafe __POSITION* ckx(
+  internal static unsafe __POSITION* FindAttachmentFile(
     CProblemReport.CAttachmentFiles* b,
     CProblemReport.CAttachmentFile._TYPE Type,
     ATL.cr* sPath)
@@ -152,7 +152,7 @@ internal partial class Module1
     return null;
   }
 
-  internal static unsafe int clb(CProblemReport.CSystemData.CDriveData* b)
+  internal static unsafe int QueryVolumeInformation(CProblemReport.CSystemData.CDriveData* b)
   {
     // Volume name and file system name buffers are each 64 characters. The flag at offset 276 is
     // set only on success; on failure cla handles the record.
@@ -165,7 +165,7 @@ internal partial class Module1
     return 0;
   }
 
-  internal static unsafe int clc(CProblemReport.CSystemData.CDriveData* b)
+  internal static unsafe int QueryDiskFreeSpace(CProblemReport.CSystemData.CDriveData* b)
   {
     int num1 = *(int*) b;
     CProblemReport.CSystemData.CDriveData* a4 = (CProblemReport.CSystemData.CDriveData*) ((nint) b + 280);
@@ -186,15 +186,15 @@ internal partial class Module1
     return 0;
   }
 
-  internal static unsafe CProblemReport.CInstalledFilesData.CFileDatas* cls(
+  internal static unsafe CProblemReport.CInstalledFilesData.CFileDatas* ConstructFileDatas(
     CProblemReport.CInstalledFilesData.CFileDatas* b)
   {
-    // cto uses the same sizing arguments for the process map.
+    // ConstructProcessDatas uses the same sizing arguments for the process map.
     dit((ATL.lg*) b, 17U, 0.75f, 0.25f, 2.25f, 10U);
     return b;
   }
 
-  internal static unsafe uint cnk(
+  internal static unsafe uint GetKeys(
     CProblemReport.CPerformanceStatusData.CProcessTcpIpData* b,
     ATL.gx* OutKeys)
   {
@@ -217,7 +217,7 @@ internal partial class Module1
     return (uint) *(int*) ((nint) OutKeys + 4);
   }
 
-  internal static unsafe void cnl(
+  internal static unsafe void CopyMap(
     CProblemReport.CPerformanceStatusData.CProcessTcpIpData* b,
     ATL.gz* Source,
     ATL.gz* Destination)
@@ -238,7 +238,7 @@ internal partial class Module1
     }
   }
 
-  internal static unsafe uint col(
+  internal static unsafe uint GetCounterNames(
     CProblemReport.CPerformanceStatusData.CPerformanceCounters* b,
     ATL.fh* OutCounterNames)
   {
@@ -358,7 +358,7 @@ internal partial class Module1
     dlj((ATL.lu*) ((nint) b + 4));
   }
 
-  internal static unsafe CRunningProcesses.CProcessDatas* cto(
+  internal static unsafe CRunningProcesses.CProcessDatas* ConstructProcessDatas(
     CRunningProcesses.CProcessDatas* b)
   {
     dhz((ATL.lb*) b, 17U, 0.75f, 0.25f, 2.25f, 10U);
@@ -366,9 +366,9 @@ internal partial class Module1
   }
 
   [SecuritySafeCritical]
-  internal static unsafe Support.IProblemReportHandler ctw(il* b)
+  internal static unsafe Support.IProblemReportHandler GetTarget(il* b)
   {
-    // The field holds a GCHandle created by ctz with a null target. ctx sets the handler and cty
+    // The field holds a GCHandle created by AllocHandle with a null target. SetTarget sets the handler and FreeHandle
     // frees the handle and zeroes the field.
     GCHandle gcHandle = (GCHandle) new IntPtr(*(int*) b);
     return (Support.IProblemReportHandler) gcHandle.Target;
@@ -376,7 +376,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [DebuggerStepThrough]
-  internal static unsafe il* ctx(il* b, Support.IProblemReportHandler t)
+  internal static unsafe il* SetTarget(il* b, Support.IProblemReportHandler t)
   {
     GCHandle gcHandle = (GCHandle) new IntPtr(*(int*) b);
     gcHandle.Target = (object) t;
@@ -385,7 +385,7 @@ internal partial class Module1
 
   [SecurityCritical]
   [DebuggerStepThrough]
-  internal static unsafe void cty(il* b)
+  internal static unsafe void FreeHandle(il* b)
   {
     GCHandle gcHandle = (GCHandle) new IntPtr(*(int*) b);
     gcHandle.Free();
@@ -394,13 +394,13 @@ internal partial class Module1
 
   [SecuritySafeCritical]
   [DebuggerStepThrough]
-  internal static unsafe il* ctz(il* b)
+  internal static unsafe il* AllocHandle(il* b)
   {
     *(int*) b = (int) ((IntPtr) GCHandle.Alloc((object) null)).ToPointer();
     return b;
   }
 
-  internal static unsafe int cud(ATL.ii* b, uint* pctinfo)
+  internal static unsafe int GetTypeInfoCount(ATL.ii* b, uint* pctinfo)
   {
     // A null out-pointer returns E_POINTER; otherwise the count is always 1.
     if ((IntPtr) pctinfo == (IntPtr) null)
@@ -415,7 +415,7 @@ internal partial class Module1
       dad(b);
   }
 
-  internal static unsafe void cvb(ATL.iw* b)
+  internal static unsafe void FreeAutoPtr(ATL.iw* b)
   {
     CProblemReport.ej* ejPtr1 = *(CProblemReport.ej**) b;
     if (ejPtr1 != null)
@@ -428,7 +428,7 @@ internal partial class Module1
     *(int*) b = 0;
   }
 
-  internal static unsafe ATL.iw* cvc(ATL.iw* b, ATL.iw* p)
+  internal static unsafe ATL.iw* AssignAutoPtr(ATL.iw* b, ATL.iw* p)
   {
     // When both hold the same object, nothing is deleted. Only the source is cleared, so the
     // object keeps a single owner; self-assignment changes nothing.
@@ -440,19 +440,19 @@ internal partial class Module1
       return b;
     }
     // The current object is released before ownership is taken from p, and p is left null.
-    cvb(b);
+    FreeAutoPtr(b);
     CProblemReport.ej* ejPtr1 = *(CProblemReport.ej**) p;
     *(int*) p = 0;
     *(int*) b = (int) ejPtr1;
     return b;
   }
 
-  internal static unsafe void cvd(ATL.iw* b)
+  internal static unsafe void DestroyAutoPtr(ATL.iw* b)
   {
-    cvb(b);
+    FreeAutoPtr(b);
   }
 
-  internal static unsafe void cvo(EventTrace.iz* b)
+  internal static unsafe void CloseTraceHandle(EventTrace.iz* b)
   {
     ulong num = das(b);
     // Both the 32-bit and the 64-bit all-ones values are treated as invalid trace handles.
@@ -460,7 +460,7 @@ internal partial class Module1
       CloseTrace(dat(b, uint.MaxValue));
   }
 
-  internal static unsafe void cvs(EventTrace.iz* b)
+  internal static unsafe void StopTrace(EventTrace.iz* b)
   {
     _EVENT_TRACE_PROPERTIES* p1 = *(_EVENT_TRACE_PROPERTIES**) ((nint) b + 48 /*0x30*/);
     *(int*) ((nint) p1 + 108) = 0;
@@ -494,7 +494,7 @@ internal partial class Module1
     return (CProblemReport.CArchiveData.CArchiveDirectory*) ((nint) positionPtr + 8);
   }
 
-  internal static unsafe void cwb(ATL.jd* b)
+  internal static unsafe void FreeAlignedBuffer(ATL.jd* b)
   {
     uint num = (uint) *(int*) b;
     if (num == 0U)
