@@ -614,12 +614,12 @@ internal partial class Module1
         return information;
     }
 
-    internal static unsafe void DestroyMapB(cb* map)
+    internal static unsafe void DestroyMap(cb* map)
     {
         apo((ATL.fy*)map);
     }
 
-    internal static unsafe void DestroyMapC(cc* map)
+    internal static unsafe void DestroyMap(cc* map)
     {
         apq((ATL.ga*)map);
     }
@@ -830,12 +830,12 @@ internal partial class Module1
         zo(*(int*)text - 16);
     }
 
-    internal static unsafe void DestroyListM(cm* list)
+    internal static unsafe void DestroyList(cm* list)
     {
         apg((ATL.fr*)list);
     }
 
-    internal static unsafe void DestroyArrayN(cn* array)
+    internal static unsafe void DestroyArray(cn* array)
     {
         uint data = (uint)(*(int*)array);
         if (data != 0u)
@@ -845,22 +845,22 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void DestroyListO(co* list)
+    internal static unsafe void DestroyList(co* list)
     {
         api((ATL.fs*)list);
     }
 
-    internal static unsafe void DestroyListP(cp* list)
+    internal static unsafe void DestroyList(cp* list)
     {
         apd((ATL.fn*)list);
     }
 
-    internal static unsafe void DestroyListQ(cq* list)
+    internal static unsafe void DestroyList(cq* list)
     {
         apk((ATL.ft*)list);
     }
 
-    internal static unsafe void DestroyListR(cr* list)
+    internal static unsafe void DestroyList(cr* list)
     {
         ape((ATL.fp*)list);
     }
