@@ -664,8 +664,8 @@ namespace VMSManagedDevices.Onvif
                     if (!newValue) continue;
 
                     // The VCA event name combines the rule's config name with the data item name.
-                    var processed = VaRule.GetRuleId(rule.Config.Name, name);
-                    var e = new VcaEvent(processed) { VideoSourceToken = videoSourceToken };
+                    var ruleId = VaRule.GetRuleId(rule.Config.Name, name);
+                    var e = new VcaEvent(ruleId) { VideoSourceToken = videoSourceToken };
                     yield return e;
                 }
             }
