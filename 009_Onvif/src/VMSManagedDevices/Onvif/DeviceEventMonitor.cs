@@ -1183,9 +1183,8 @@ namespace VMSManagedDevices.Onvif
                     }
                     else
                     {
-                        // -1 for both values is Timeout.Infinite, which stops the timer without
-                        // disposing it.
-                        _timer.Change(-1, -1);
+                        // Timeout.Infinite for both values stops the timer without disposing it.
+                        _timer.Change(Timeout.Infinite, Timeout.Infinite);
                         _isWorking = false;
                     }
                 }
