@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Security;
 using System.Reflection;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
@@ -820,7 +819,7 @@ namespace Install.Updater
 
             var download = new Download
             {
-                ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)Protocol.OnReqServerCertificateValidationCallback
+                ServerCertificateValidationCallback = Protocol.OnReqServerCertificateValidationCallback
             };
             // Each attempt resumes at BytesWritten. The progress math below adds this offset back
             // because the ranged response's ContentLength covers only the rest.
