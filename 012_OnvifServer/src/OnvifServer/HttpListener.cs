@@ -17,11 +17,11 @@ internal class HttpListener
     }
 
     private static void Worker(IHttpRequestHandler clientRequestHandler, Func<DeviceStatus, object> updateStatusFunc,
-        string prefix, int logScope, CancellationToken token)
+        string prefix, int resourceId, CancellationToken token)
     {
         // The ResourceId scope routes every log from this thread, and from tasks started under it,
         // to that resource's memory log.
-        using (Logger.PushScopeProperties(new Dictionary<string, object> {{OnvifLogging.ResourceTarget.IdPropertyName, logScope}}))
+        using (Logger.PushScopeProperties(new Dictionary<string, object> {{OnvifLogging.ResourceTarget.IdPropertyName, resourceId}}))
         {
             Logger.Trace("");
             try
@@ -87,7 +87,7 @@ internal class HttpListener
         }
     }
 
-    public void Listen(string prefix, int logScope, Func<DeviceStatus, object> updateStatusFunc)
+    public void Listen(string prefix, int resourceId, Func<DeviceStatus, object> updateStatusFunc)
     {
         // Restarting on the same prefix would drop live connections, so a running listener is left
         // alone.
@@ -102,7 +102,7 @@ internal class HttpListener
         _cancellationTokenSource = new CancellationTokenSource();
         var token = _cancellationTokenSource.Token;
         _thread = new Thread(() =>
-            Worker(_clientRequestHandler, updateStatusFunc, prefix, logScope, token));
+            Worker(_clientRequestHandler, updateStatusFunc, prefix, resourceId, token));
         _thread.Start();
     }
 
