@@ -29,13 +29,9 @@ internal static class Logger
     /// </summary>
     public static void LoadSettingsFromRegistry()
     {
-        LogLevel logLevel = LogLevel.Error,
-            memoryLogLevel = LogLevel.Info;
-        double sizeMb = 1;
-
-        LogLevel = logLevel;
-        MemoryLogLevel = memoryLogLevel;
-        MemoryLogSizeMBPerDatabase = sizeMb;
+        LogLevel = LogLevel.Error;
+        MemoryLogLevel = LogLevel.Info;
+        MemoryLogSizeMBPerDatabase = 1;
     }
 
     public static void RefreshConfiguration()

@@ -294,8 +294,7 @@ namespace OnvifServer
 
         private Dictionary<string, object> GetLogScope()
         {
-            Dictionary<string, object> properties = new Dictionary<string, object>();
-            return properties;
+            return new Dictionary<string, object>();
         }
     }
 }

@@ -433,8 +433,7 @@ namespace VMSManagedDevices.Onvif
 
             // The source token is carried on the event so ProcessDeviceEvent can map it to a
             // channel. A missing token maps to channel -1.
-            var vcaEvent = new VcaEvent(vaMessage.Id) { VideoSourceToken = videoSourceToken };
-            yield return vcaEvent;
+            yield return new VcaEvent(vaMessage.Id) { VideoSourceToken = videoSourceToken };
         }
 
         /// <summary>
@@ -665,8 +664,7 @@ namespace VMSManagedDevices.Onvif
 
                     // The VCA event name combines the rule's config name with the data item name.
                     var ruleId = VaRule.GetRuleId(rule.Config.Name, name);
-                    var e = new VcaEvent(ruleId) { VideoSourceToken = videoSourceToken };
-                    yield return e;
+                    yield return new VcaEvent(ruleId) { VideoSourceToken = videoSourceToken };
                 }
             }
         }
