@@ -37,15 +37,15 @@ internal class AccessControl
             return true;
         }
 
-        var client = httpListenerContext.Request;
-        var remoteEndpoint = client.RemoteEndPoint.Address.ToString();
+        var request = httpListenerContext.Request;
+        var remoteEndpoint = request.RemoteEndPoint.Address.ToString();
 
-        var digestAuthHeader = _digestAuthManager.FindDigestHeaderValue(client.Headers as WebHeaderCollection);
+        var digestAuthHeader = _digestAuthManager.FindDigestHeaderValue(request.Headers as WebHeaderCollection);
 
         // while waiting for challqnge response client sends request again
         if (digestAuthHeader != null)
             // check if correct authorization data has been submitted
-            if (!_digestAuthManager.AuthenticateRequest(client.HttpMethod, digestAuthHeader, out var isStale))
+            if (!_digestAuthManager.AuthenticateRequest(request.HttpMethod, digestAuthHeader, out var isStale))
             {
                 var nextChallange = _digestAuthManager.NewDigestChallange(remoteEndpoint);
                 if (isStale)
