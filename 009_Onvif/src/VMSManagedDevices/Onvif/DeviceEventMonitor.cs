@@ -433,8 +433,7 @@ namespace VMSManagedDevices.Onvif
 
             // The source token is carried on the event so ProcessDeviceEvent can map it to a
             // channel. A missing token maps to channel -1.
-            var vcaEvent = new VcaEvent(vaMessage.Id) { VideoSourceToken = videoSourceToken };
-            yield return vcaEvent;
+            yield return new VcaEvent(vaMessage.Id) { VideoSourceToken = videoSourceToken };
         }
 
         /// <summary>
@@ -664,9 +663,8 @@ namespace VMSManagedDevices.Onvif
                     if (!newValue) continue;
 
                     // The VCA event name combines the rule's config name with the data item name.
-                    var processed = VaRule.GetRuleId(rule.Config.Name, name);
-                    var e = new VcaEvent(processed) { VideoSourceToken = videoSourceToken };
-                    yield return e;
+                    var ruleId = VaRule.GetRuleId(rule.Config.Name, name);
+                    yield return new VcaEvent(ruleId) { VideoSourceToken = videoSourceToken };
                 }
             }
         }
@@ -1183,9 +1181,8 @@ namespace VMSManagedDevices.Onvif
                     }
                     else
                     {
-                        // -1 for both values is Timeout.Infinite, which stops the timer without
-                        // disposing it.
-                        _timer.Change(-1, -1);
+                        // Timeout.Infinite for both values stops the timer without disposing it.
+                        _timer.Change(Timeout.Infinite, Timeout.Infinite);
                         _isWorking = false;
                     }
                 }
