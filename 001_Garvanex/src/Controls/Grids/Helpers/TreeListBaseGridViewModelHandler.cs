@@ -77,14 +77,14 @@ namespace Garvanex.Controls.Grids.Helpers
                 var current = ViewModel.Current;
                 if (current != null)
                 {
-                    var num = ViewModel.ItemsSource.IndexOf(current);
+                    var index = ViewModel.ItemsSource.IndexOf(current);
                     // Items the model hides are never focused, even if they are current.
-                    if (num >= 0 && ViewModel.GetIsItemVisible(num))
+                    if (index >= 0 && ViewModel.GetIsItemVisible(index))
                     {
-                        var gridRow = TreeList.FindNodeByID(num);
-                        if (gridRow != null)
+                        var node = TreeList.FindNodeByID(index);
+                        if (node != null)
                         {
-                            TreeList.FocusedNode = gridRow;
+                            TreeList.FocusedNode = node;
                         }
                     }
                 }
@@ -197,8 +197,8 @@ namespace Garvanex.Controls.Grids.Helpers
             TreeList.BeginUpdate();
             foreach (var obj in e.Items)
             {
-                var num = dataSource.IndexOf(obj);
-                var treeListNode = TreeList.FindNodeByID(num);
+                var index = dataSource.IndexOf(obj);
+                var treeListNode = TreeList.FindNodeByID(index);
                 if (treeListNode != null)
                 {
                     // Focus falls to the previous visible node, or to the next one when there is
@@ -395,8 +395,8 @@ namespace Garvanex.Controls.Grids.Helpers
 
                 // A current item that is not in ItemsSource gives -1. The node found for that
                 // index becomes the focus.
-                var num = thatModel.ItemsSource.IndexOf(thatModel.Current);
-                TreeList.FocusedNode = TreeList.FindNodeByID(num);
+                var index = thatModel.ItemsSource.IndexOf(thatModel.Current);
+                TreeList.FocusedNode = TreeList.FindNodeByID(index);
                 return;
             }
             catch
@@ -423,8 +423,8 @@ namespace Garvanex.Controls.Grids.Helpers
             {
                 // Items missing from the data source give -1 and no node, so they are dropped from
                 // the selection.
-                var num = dataSource.IndexOf(obj);
-                var treeListNode = TreeList.FindNodeByID(num);
+                var index = dataSource.IndexOf(obj);
+                var treeListNode = TreeList.FindNodeByID(index);
                 if (treeListNode != null)
                 {
                     list.Add(treeListNode);
