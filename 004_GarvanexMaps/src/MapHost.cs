@@ -983,8 +983,8 @@ namespace Garvanex.Maps
                         if (!(item is ICsMapItem))
                             continue;
 
-                        var flag = !selectedMapItems.Contains(item);
-                        item.SetStatusFlag(ItemStatuses.Hide, flag);
+                        var hidden = !selectedMapItems.Contains(item);
+                        item.SetStatusFlag(ItemStatuses.Hide, hidden);
                     }
                 }
 
@@ -1008,8 +1008,8 @@ namespace Garvanex.Maps
                     if (!(item is ICsMapItem mapItem))
                         continue;
 
-                    var flag = _visibleIds == null || _visibleIds.Contains(mapItem.MapItem.LinkedResourceId);
-                    item.SetStatusFlag(ItemStatuses.Hide, !flag);
+                    var visible = _visibleIds == null || _visibleIds.Contains(mapItem.MapItem.LinkedResourceId);
+                    item.SetStatusFlag(ItemStatuses.Hide, !visible);
                 }
 
                 Controller.RequestUpdate();
@@ -1184,10 +1184,10 @@ namespace Garvanex.Maps
                     renderTarget.AddReference();
                     var updated = false;
 
-                    var tranform = renderTarget.Transform;
-                    if (_renderTransform != tranform)
+                    var transform = renderTarget.Transform;
+                    if (_renderTransform != transform)
                     {
-                        _renderTransform = tranform;
+                        _renderTransform = transform;
                         updated = true;
                     }
 
