@@ -178,8 +178,8 @@ namespace Garvanex.Infrastructure.Bindings
                 var buttonPanel = new FlowLayoutPanel { AutoSize = true, Anchor = AnchorStyles.Right, FlowDirection = FlowDirection.LeftToRight };
                 foreach (var result in results)
                 {
-                    string text2;
-                    var button = new Button { DialogResult = result, AutoSize = true, Text = r != null && r.TryGetValue(result, out text2) ? text2 : result.ToString() };
+                    string buttonCaption;
+                    var button = new Button { DialogResult = result, AutoSize = true, Text = r != null && r.TryGetValue(result, out buttonCaption) ? buttonCaption : result.ToString() };
                     buttonPanel.Controls.Add(button);
                 }
 
