@@ -29,7 +29,7 @@ namespace Garvanex.Controls.NavBar
 		/// </summary>
 		public override void DrawObject(ObjectInfoArgs e)
 		{
-			NavLinkInfoArgs e2 = e as NavLinkInfoArgs;
+			NavLinkInfoArgs linkArgs = e as NavLinkInfoArgs;
 			CustomDrawNavBarElementEventArgs customDrawNavBarElementEventArgs = CreateDrawArgs(e);
 			RaiseDrawLink(customDrawNavBarElementEventArgs);
 			if (customDrawNavBarElementEventArgs.Handled)
@@ -38,10 +38,10 @@ namespace Garvanex.Controls.NavBar
 			}
 			// Order matters: the badges are painted over the caption, and the selection is drawn
 			// last so it stays on top.
-			DrawLinkBackground(e2);
-			DrawLinkCore(e2, customDrawNavBarElementEventArgs);
-			DrawNotification(e2, customDrawNavBarElementEventArgs);
-			DrawLinkSelection(e2);
+			DrawLinkBackground(linkArgs);
+			DrawLinkCore(linkArgs, customDrawNavBarElementEventArgs);
+			DrawNotification(linkArgs, customDrawNavBarElementEventArgs);
+			DrawLinkSelection(linkArgs);
 		}
 
 		/// <summary>
@@ -56,12 +56,12 @@ namespace Garvanex.Controls.NavBar
 			GarvanexNavLinkInfoArgs garvanexNavLinkInfoArgs = e as GarvanexNavLinkInfoArgs;
 			// An item may ask for its own image size. Without an item, the painter's default image
 			// size is used.
-			Size imageAngles = IsItemExists(garvanexNavLinkInfoArgs) ? garvanexNavLinkInfoArgs.Link.Item.GetPrefferedImageSize(CalcImageSize(e)) : CalcImageSize(e);
-			if (!imageAngles.IsEmpty)
+			Size imageSize = IsItemExists(garvanexNavLinkInfoArgs) ? garvanexNavLinkInfoArgs.Link.Item.GetPrefferedImageSize(CalcImageSize(e)) : CalcImageSize(e);
+			if (!imageSize.IsEmpty)
 			{
 				rectangle.X += 2;
-				rectangle.Height = imageAngles.Height + GetImageIndent(e) * 2;
-				rectangle.Width = imageAngles.Width + GetImageIndent(e) * 2;
+				rectangle.Height = imageSize.Height + GetImageIndent(e) * 2;
+				rectangle.Width = imageSize.Width + GetImageIndent(e) * 2;
 				bounds.X = rectangle.Right + 4;
 				bounds.Width = r.Right - 4 - bounds.X;
 			}
@@ -168,7 +168,7 @@ namespace Garvanex.Controls.NavBar
 			garvanexNavLinkInfoArgs.RealCaptionRectangle = garvanexNavLinkInfoArgs.CaptionRectangle;
 			// With no image, the caption alone is the hit area. Otherwise the hit area runs from
 			// the image's left edge to the caption's right edge.
-			garvanexNavLinkInfoArgs.HitRectangle = imageAngles.IsEmpty ? garvanexNavLinkInfoArgs.CaptionRectangle : new Rectangle(rectangle.Location, new Size(bounds.Right - rectangle.Location.X, rectangle.Bottom - bounds.Y));
+			garvanexNavLinkInfoArgs.HitRectangle = imageSize.IsEmpty ? garvanexNavLinkInfoArgs.CaptionRectangle : new Rectangle(rectangle.Location, new Size(bounds.Right - rectangle.Location.X, rectangle.Bottom - bounds.Y));
 			r.Height = bounds.Height;
 			garvanexNavLinkInfoArgs.Bounds = r;
 			garvanexNavLinkInfoArgs.CriticalNotificationRectangle = criticalNotification;

@@ -65,14 +65,14 @@ namespace Garvanex.Controls.NavBar
 				return;
 			}
 			// Dot diameter in pixels. The dots are centred on the top-right corner of the glyph.
-			int r = 8;
+			int diameter = 8;
 			string itemName = e.IsChevron ? NavPaneSkins.SkinOverflowPanelExpandItem : NavPaneSkins.SkinOverflowPanelItem;
 			SkinElementInfo elementInfo = CreateInfo(itemName, e.Bounds);
 			Size glyph = image.Size;
 			Rectangle imgBounds = ObjectPainter.GetObjectClientRectangle(e.Graphics, SkinElementPainter.Default, elementInfo);
-			Rectangle r1 = new Rectangle(imgBounds.X + (imgBounds.Width - glyph.Width) / 2, imgBounds.Y + (imgBounds.Height - glyph.Height) / 2, glyph.Width, glyph.Height);
-			int y = r1.Y - r / 2;
-			int x = r1.Right - r / 2;
+			Rectangle glyphBounds = new Rectangle(imgBounds.X + (imgBounds.Width - glyph.Width) / 2, imgBounds.Y + (imgBounds.Height - glyph.Height) / 2, glyph.Width, glyph.Height);
+			int y = glyphBounds.Y - diameter / 2;
+			int x = glyphBounds.Right - diameter / 2;
 			GraphicsState state = e.Graphics.Save();
 			try
 			{
@@ -81,8 +81,8 @@ namespace Garvanex.Controls.NavBar
 				{
 					// The warning dot shifts half a dot left so it peeks out from under the
 					// critical dot drawn after it.
-					int left = hasCritical ? x - r / 2 : x;
-					var rectangle = new Rectangle(left, y, r, r);
+					int left = hasCritical ? x - diameter / 2 : x;
+					var rectangle = new Rectangle(left, y, diameter, diameter);
 					Brush brush = e.Cache.GetSolidBrush(UiGlobals.WarningNotificationColor);
 					e.Graphics.FillEllipse(brush, rectangle);
 					// A 2 px white ring separates the dot from the glyph beneath.
@@ -91,7 +91,7 @@ namespace Garvanex.Controls.NavBar
 				}
 				if (hasCritical)
 				{
-					var rectangle = new Rectangle(x, y, r, r);
+					var rectangle = new Rectangle(x, y, diameter, diameter);
 					Brush brush = e.Cache.GetSolidBrush(UiGlobals.CriticalNotificationColor);
 					e.Graphics.FillEllipse(brush, rectangle);
 					Pen pen = e.Cache.GetPen(Color.White, 2);
