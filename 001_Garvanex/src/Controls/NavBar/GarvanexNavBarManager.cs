@@ -222,17 +222,17 @@ namespace Garvanex.Controls.NavBar
 				}
 				foreach (INavBarItem source in _items)
 				{
-					var list = new GarvanexNavBarItem
+					var navBarItem = new GarvanexNavBarItem
 					{
 						Tag = source
 					};
-					_navBar.Items.Add(list);
+					_navBar.Items.Add(navBarItem);
 					// Every item's Group must be in NavigationGroups, or this indexer throws.
-					mapper[source.Group].ItemLinks.Add(list);
-					UpdateItem(list, source);
+					mapper[source.Group].ItemLinks.Add(navBarItem);
+					UpdateItem(navBarItem, source);
 					PropertyChangedEventHandler handler = delegate (object sender, PropertyChangedEventArgs args)
 					{
-						UpdateItem(list, (INavBarItem)sender);
+						UpdateItem(navBarItem, (INavBarItem)sender);
 					};
 					source.PropertyChanged += handler;
 					_handlers.Add(new ObjectEvent(source, handler));
@@ -336,13 +336,13 @@ namespace Garvanex.Controls.NavBar
 			_handlers.Clear();
 		}
 
-		private void UpdateGroup(NavBarGroup group, INavBarGroup g)
+		private void UpdateGroup(NavBarGroup group, INavBarGroup source)
 		{
-			group.Caption = g.Text;
-			group.SmallImage = g.Image;
-			group.Visible = g.IsVisible;
-			group.Appearance.ForeColor = g.ForeColor ?? Color.Empty;
-			group.Appearance.Options.UseForeColor = g.ForeColor != null;
+			group.Caption = source.Text;
+			group.SmallImage = source.Image;
+			group.Visible = source.IsVisible;
+			group.Appearance.ForeColor = source.ForeColor ?? Color.Empty;
+			group.Appearance.Options.UseForeColor = source.ForeColor != null;
 		}
 
 		private void UpdateItem(GarvanexNavBarItem item, INavBarItem source)
