@@ -23,14 +23,12 @@ namespace Garvanex.Shell.Views.DetailViews.UserCalendar
             Result = new CsObjectViewDialogResult();
             IconBitmap = Images.icon_16_recording_schedule;
 
-            var hardCommand = new HardCommand(ExecuteOkCommand, CanExecuteOkCommand);
-            var ok = hardCommand;
-            OkCommand = hardCommand;
+            var ok = new HardCommand(ExecuteOkCommand, CanExecuteOkCommand);
+            OkCommand = ok;
             RegisterCommand(ok);
 
-            var canExecuteCommand = new HardCommand(ExecuteCancelCommand, CanExecuteCancelCommand);
-            var cancel = canExecuteCommand;
-            CancelCommand = canExecuteCommand;
+            var cancel = new HardCommand(ExecuteCancelCommand, CanExecuteCancelCommand);
+            CancelCommand = cancel;
             RegisterCommand(cancel);
 
             // Date is unique when no entry in Items has it, or when the first match is the entry
