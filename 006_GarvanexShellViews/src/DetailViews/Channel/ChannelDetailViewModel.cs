@@ -44,39 +44,32 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
                 x => Properties.Resources.ChannelDetailViewModel_VideoLostTimeRange);
 
             var selectIconCommand = new HardCommand(ExecuteSelectIconCommand, CanExecuteSelectIconCommand);
-            ICommand baseCommand = selectIconCommand;
             SelectIconCommand = selectIconCommand;
-            RegisterCommand(baseCommand);
+            RegisterCommand(selectIconCommand);
 
             var selectRecordingConfigCommand = new HardCommand(ExecuteSelectRecordingConfigCommand, CanExecuteSelectRecordingConfigCommand);
-            baseCommand = selectRecordingConfigCommand;
             SelectRecordingConfigCommand = selectRecordingConfigCommand;
-            RegisterCommand(baseCommand);
+            RegisterCommand(selectRecordingConfigCommand);
 
             var selectSubstreamRecordingConfigCommand = new HardCommand(ExecuteSelectSubstreamRecordingConfigCommand, CanExecuteSelectSubstreamRecordingConfigCommand);
-            baseCommand = selectSubstreamRecordingConfigCommand;
             SelectSubstreamRecordingConfigCommand = selectSubstreamRecordingConfigCommand;
-            RegisterCommand(baseCommand);
+            RegisterCommand(selectSubstreamRecordingConfigCommand);
 
             var selectStorageCommand = new HardCommand(ExecuteSelectStorageCommand, CanExecuteSelectStorageCommand);
-            baseCommand = selectStorageCommand;
             SelectStorageCommand = selectStorageCommand;
-            RegisterCommand(baseCommand);
+            RegisterCommand(selectStorageCommand);
 
             var selectSubstreamStorageCommand = new HardCommand(ExecuteSelectSubstreamStorageCommand, CanExecuteSelectSubstreamStorageCommand);
-            baseCommand = selectSubstreamStorageCommand;
             SelectSubstreamStorageCommand = selectSubstreamStorageCommand;
-            RegisterCommand(baseCommand);
+            RegisterCommand(selectSubstreamStorageCommand);
 
             var selectEdgeStreamStorageCommand = new HardCommand(ExecuteSelectEdgeStreamStorageCommand, CanExecuteSelectEdgeStreamStorageCommand);
-            baseCommand = selectEdgeStreamStorageCommand;
             SelectEdgeStreamStorageCommand = selectEdgeStreamStorageCommand;
-            RegisterCommand(baseCommand);
+            RegisterCommand(selectEdgeStreamStorageCommand);
 
             var selectEdgeStreamRecordingConfigCommand = new HardCommand(ExecuteSelectEdgeStreamRecordingConfigCommand, CanExecuteSelectEdgeStreamRecordingConfigCommand);
-            baseCommand = selectEdgeStreamRecordingConfigCommand;
             SelectEdgeStreamRecordingConfigCommand = selectEdgeStreamRecordingConfigCommand;
-            RegisterCommand(baseCommand);
+            RegisterCommand(selectEdgeStreamRecordingConfigCommand);
         }
 
         /// <summary>

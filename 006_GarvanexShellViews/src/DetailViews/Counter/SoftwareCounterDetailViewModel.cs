@@ -34,11 +34,9 @@ namespace Garvanex.Shell.Views.DetailViews.Counter
         {
             var selectServerIdCommand = new HardCommand(ExecuteSelectServerIdCommand, CanExecuteSelectServerIdCommand);
 
-            ICommand command = selectServerIdCommand;
-
             SelectServerIdCommand = selectServerIdCommand;
 
-            RegisterCommand(command);
+            RegisterCommand(selectServerIdCommand);
 
             // Title must not be null, empty or only whitespace.
             AddValidationRule(() => Title, () => this, x => !string.IsNullOrWhiteSpace(x.Title), x => String.Format(Shell.Properties.Resources.GenericValidation_FieldCannotBeEmptyOrSpaces_ErrorFormat));

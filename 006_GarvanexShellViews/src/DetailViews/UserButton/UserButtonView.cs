@@ -33,9 +33,8 @@ namespace Garvanex.Shell.Views.DetailViews.UserButton
 		{
 			this.AddValidationRule(() => Title, () => this, x => !string.IsNullOrWhiteSpace(x.Title), x => Garvanex.Shell.Properties.Resources.UserButtonDetailViewModel_TitleField_Error, Garvanex.Infrastructure.Validation.ValidationSeverity.Error);
 			var selectIconCommand = new HardCommand(ExecuteSelectIconCommand, CanExecuteSelectIconCommand);
-			ICommand comSelectIcon = selectIconCommand;
 			SelectIconCommand = selectIconCommand;
-			base.RegisterCommand(comSelectIcon);
+			base.RegisterCommand(selectIconCommand);
 		}
 
 		[TrackChanges]

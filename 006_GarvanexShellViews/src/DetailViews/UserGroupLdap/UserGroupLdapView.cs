@@ -55,9 +55,8 @@ namespace Garvanex.Shell.Views.DetailViews.UserGroupLdap
 			this.AddValidationRule(() => Title, () => this, x => !string.IsNullOrWhiteSpace(x.Title), x => Resources.DefaultDetailPageViewModel_TitleField_Error, ValidationSeverity.Error);
 
 			var selectLdapGroupCommand = new HardCommand(ExecuteSelectLdapGroupCommand, CanExecuteSelectLdapGroupCommand);
-			ICommand comSelectLdapGroupCommand = selectLdapGroupCommand;
 			SelectLdapGroupCommand = selectLdapGroupCommand;
-			RegisterCommand(comSelectLdapGroupCommand);
+			RegisterCommand(selectLdapGroupCommand);
 		}
 
 

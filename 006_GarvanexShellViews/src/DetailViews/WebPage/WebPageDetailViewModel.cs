@@ -100,9 +100,8 @@ namespace Garvanex.Shell.Views.DetailViews.WebPage
         public WebPageDetailViewModel()
         {
             var selectIconCommand = new HardCommand(ExecuteSelectIconCommand, CanExecuteSelectIconCommand);
-            ICommand commandBase = selectIconCommand;
             SelectIconCommand = selectIconCommand;
-            RegisterCommand(commandBase);
+            RegisterCommand(selectIconCommand);
 
             // Title and Address must contain at least one non-whitespace character before the page
             // can be saved.
