@@ -104,7 +104,6 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items
 		void ItemsSource_ListChanged(object sender, ListChangedEventArgs e)
 		{
 			var viewModel = (IBaseGridViewModel)ViewModel;
-			var c = _tree;
 
 			// Only moves are handled here. Other change types are left to the tree's own data
 			// binding.
@@ -121,7 +120,7 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase.Items
 				}
 				else
 				{
-					c.Invalidate();
+					_tree.Invalidate();
 				}
 			}
 		}
