@@ -134,7 +134,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
                         // Range is 15 to 86400 seconds, i.e. 15 s up to one day, reported as a
                         // warning.
-                        return ValidationHelpers.IsInRange(Interval, 15, 86400);
+                        return ValidationHelpers.IsInRange(Interval, 15, ScheduledEventItem.SecondsPerDay);
                     }, x => Resources.GenericValidation_FieldOutOfRange_ErrorFormat, ValidationSeverity.Warning);
         }
 

@@ -156,11 +156,11 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
 			// 608400.
 			if (Day <= 6)
 			{
-				_recordingScheduleItem.Time = ConversionHelpers.FromUiToServerSeconds1(seconds, 604800);
+				_recordingScheduleItem.Time = ConversionHelpers.FromUiToServerSeconds1(seconds, ScheduleItem.SecondsPerWeek);
 			}
 			else
 			{
-				var s = (ConversionHelpers.FromUiToServerSeconds1(seconds, 86400) + Day * 86400);
+				var s = (ConversionHelpers.FromUiToServerSeconds1(seconds, ScheduleItem.SecondsPerDay) + Day * ScheduleItem.SecondsPerDay);
 				_recordingScheduleItem.Time = s;
 			}
 
