@@ -129,7 +129,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                     {
                         // Interval is only checked for periodical events; scheduled ones ignore
                         // it.
-                        if ((ScheduledEventType) Type == ScheduledEventType.Scheduled)
+                        if (Type == ScheduledEventType.Scheduled)
                             return true;
 
                         // Range is 15 to 86400 seconds, i.e. 15 s up to one day, reported as a
