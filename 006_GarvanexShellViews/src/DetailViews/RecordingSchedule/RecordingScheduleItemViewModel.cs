@@ -143,10 +143,9 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
 				return;
 			}
 
-			var recordingScheduleItem = _recordingScheduleItem;
 			// Writes 0 when no profile is chosen, the same value the constructor reads as "no
 			// profile".
-			recordingScheduleItem.RecordingProfileResourceId = _recordingProfile?.Id ?? 0;
+			_recordingScheduleItem.RecordingProfileResourceId = _recordingProfile?.Id ?? 0;
 
 			int seconds;
 			seconds = ConversionHelpers.ConvertWeekDayTimeToSeconds(Day, Time);
@@ -160,8 +159,7 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
 			}
 			else
 			{
-				var s = (ConversionHelpers.FromUiToServerSeconds1(seconds, ScheduleItem.SecondsPerDay) + Day * ScheduleItem.SecondsPerDay);
-				_recordingScheduleItem.Time = s;
+				_recordingScheduleItem.Time = ConversionHelpers.FromUiToServerSeconds1(seconds, ScheduleItem.SecondsPerDay) + Day * ScheduleItem.SecondsPerDay;
 			}
 
 			Close(true);
