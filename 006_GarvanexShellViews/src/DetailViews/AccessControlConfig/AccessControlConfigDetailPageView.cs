@@ -26,7 +26,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig
             // throws.
             ViewModelType = typeof(GarvanexPageViewModel);
             ViewModelBinding += OnViewModelBinding;
-            ViewModelUnbinding += ReportDetailPageView_ViewModelUnbinding;
+            ViewModelUnbinding += AccessControlConfigDetailPageView_ViewModelUnbinding;
 
             _type.LookUpEdit.Properties.DefaultUi();
             _type.LookUpEdit.Properties.FormatForLookupEntry();
@@ -67,7 +67,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig
             ControlBindings.Register(new DxPropertyErrorManager(this) { DataSource = parentViewModel });
         }
 
-        private void ReportDetailPageView_ViewModelUnbinding(object sender, EventArgs e)
+        private void AccessControlConfigDetailPageView_ViewModelUnbinding(object sender, EventArgs e)
         {
             // Clearing the data source and the bindings stops the controls from keeping the
             // previous view model. The next binding then starts from an empty state.

@@ -26,7 +26,7 @@ namespace Garvanex.Shell.Views.DetailViews.BolidOrionConfig
             // real view model is reached through ParentViewModel.
             ViewModelType = typeof (GarvanexPageViewModel);
             ViewModelBinding += OnViewModelBinding;
-            ViewModelUnbinding += ReportDetailPageView_ViewModelUnbinding;
+            ViewModelUnbinding += BolidOrionConfigDetailPageView_ViewModelUnbinding;
         }
 
         private void OnViewModelBinding(object sender, EventArgs e)
@@ -48,7 +48,7 @@ namespace Garvanex.Shell.Views.DetailViews.BolidOrionConfig
             ControlBindings.Register(new DxPropertyErrorManager(this) { DataSource = viewModel });
         }
 
-        private void ReportDetailPageView_ViewModelUnbinding(object sender, EventArgs e)
+        private void BolidOrionConfigDetailPageView_ViewModelUnbinding(object sender, EventArgs e)
         {
             // Drops the bindings made in OnViewModelBinding, so a later binding pass starts from
             // none.

@@ -40,7 +40,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
         {
             InitializeComponent();
             ViewModelType = typeof(DewarpConfigurationViewModel);
-            ViewModelBinding += DataSourceConfigurationView_ViewModelBinding;
+            ViewModelBinding += DewarpConfigurationView_ViewModelBinding;
             ViewModelUnbinding += DewarpConfigurationView_ViewModelUnbinding;
             // Only these four dewarp types can be picked.
             _dewarpTypeList = new BindingList<ILookupEntry>
@@ -70,7 +70,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             _mountType.LookUpEdit.Properties.DataSource = dataSource;
         }
 
-        private void DataSourceConfigurationView_ViewModelBinding(object sender, System.EventArgs e)
+        private void DewarpConfigurationView_ViewModelBinding(object sender, System.EventArgs e)
         {
             DewarpConfigurationViewModel viewModel = (DewarpConfigurationViewModel)base.ViewModel;
             base.ControlBindings.AddOneWayBinding(Header, (Garvanex.Controls.UserControls.GarvanexViewHeaderControl x) => x.Text, viewModel, (DewarpConfigurationViewModel x) => x.Title, (Func<string, object>)null);

@@ -15,7 +15,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 
             ViewModelType = typeof(OutputsConfigurationViewModel);
             ViewModelBinding += AudioConfigurationView_ViewModelBinding;
-            ViewModelUnbinding += AudioConfigurationView2_ViewModelUnbinding;
+            ViewModelUnbinding += OutputsConfigurationView_ViewModelUnbinding;
             _editorView.VisibleChanged += _editorView_VisibleChanged;
         }
 
@@ -35,7 +35,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 
             ControlBindings.Register(new Garvanex.Controls.Helpers.DxPropertyErrorManager(this) { DataSource = ViewModel });
         }
-        private void AudioConfigurationView2_ViewModelUnbinding(object sender, EventArgs e)
+        private void OutputsConfigurationView_ViewModelUnbinding(object sender, EventArgs e)
         {
             _outputsTable.ViewModel = null;
             _editorView.ViewModel = null;

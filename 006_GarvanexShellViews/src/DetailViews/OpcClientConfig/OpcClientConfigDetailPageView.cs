@@ -25,7 +25,7 @@ namespace Garvanex.Shell.Views.DetailViews.OpcClientConfig
 
       ViewModelType = typeof(GarvanexPageViewModel);
       ViewModelBinding += OnViewModelBinding;
-      ViewModelUnbinding += ReportDetailPageView_ViewModelUnbinding;
+      ViewModelUnbinding += OpcClientConfigDetailPageView_ViewModelUnbinding;
     }
 
     private void OnViewModelBinding(object sender, EventArgs e)
@@ -63,7 +63,7 @@ namespace Garvanex.Shell.Views.DetailViews.OpcClientConfig
       });
     }
 
-    private void ReportDetailPageView_ViewModelUnbinding(object sender, EventArgs e)
+    private void OpcClientConfigDetailPageView_ViewModelUnbinding(object sender, EventArgs e)
     {
       // This drops every binding made above, including the error manager, so the next binding
       // starts empty.

@@ -22,7 +22,7 @@ namespace Garvanex.Shell.Views.DetailViews.WebPage
 			this.ViewModelType = typeof(WebPageDetailViewModel);
 
 			this.ViewModelBinding += this.OnViewModelBinding;
-			this.ViewModelUnbinding += this.ReportDetailPageView_ViewModelUnbinding;
+			this.ViewModelUnbinding += this.WebPageDetailView_ViewModelUnbinding;
 
 			FieldMenu.CreateAndAttach(_address.Edit, GetFieldMap());
 
@@ -83,7 +83,7 @@ namespace Garvanex.Shell.Views.DetailViews.WebPage
 			this.ControlBindings.Register(new DxPropertyErrorManager(this) {DataSource = vm});
 		}
 
-		private void ReportDetailPageView_ViewModelUnbinding(object sender, EventArgs e)
+		private void WebPageDetailView_ViewModelUnbinding(object sender, EventArgs e)
 		{
 			// Removes every binding made in OnViewModelBinding, so binding a new view model does
 			// not stack duplicate bindings.

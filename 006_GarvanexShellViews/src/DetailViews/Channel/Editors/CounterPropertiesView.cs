@@ -20,8 +20,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 			InitializeComponent();
 
 			ViewModelType = typeof (GarvanexCounterUiProperties);
-			ViewModelBinding += DeviceDetailView_ViewModelBinding;
-			ViewModelUnbinding += TcpConfigView_ViewModelUnbinding;
+			ViewModelBinding += CounterPropertiesView_ViewModelBinding;
+			ViewModelUnbinding += CounterPropertiesView_ViewModelUnbinding;
 
 			Validating += CounterPropertiesView_Validating;
 
@@ -44,7 +44,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 			}
 		}
 
-		private void DeviceDetailView_ViewModelBinding(object sender, EventArgs e)
+		private void CounterPropertiesView_ViewModelBinding(object sender, EventArgs e)
 		{
 			var vm = (GarvanexCounterUiProperties)ViewModel;
 			ControlBindings.AddOneWayBinding(_type, x => x.Text, vm, x => x.Type);
@@ -87,7 +87,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 			ControlBindings.AddCommandBinding(_delete, vm, x => x.DeleteCommand);
 		}
 		
-		private void TcpConfigView_ViewModelUnbinding(object sender, EventArgs e)
+		private void CounterPropertiesView_ViewModelUnbinding(object sender, EventArgs e)
 		{
 			// Drops every binding added on bind, so rebinding starts empty.
 			ControlBindings.Clear();

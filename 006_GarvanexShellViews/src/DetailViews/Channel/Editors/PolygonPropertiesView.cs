@@ -45,8 +45,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors {
             InitializeComponent();
 
             ViewModelType = typeof(GarvanexPolygonUiProperties);
-            ViewModelBinding += DeviceDetailView_ViewModelBinding;
-            ViewModelUnbinding += TcpConfigView_ViewModelUnbinding;
+            ViewModelBinding += PolygonPropertiesView_ViewModelBinding;
+            ViewModelUnbinding += PolygonPropertiesView_ViewModelUnbinding;
             Validating += PolygonPropertiesView_Validating;
             // These table line settings must come after InitializeComponent, which sets LineWidth
             // to 0 and LineColor to empty; placed earlier, they would be overwritten and the grid
@@ -67,7 +67,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors {
             var viewModel = (GarvanexPolygonUiProperties)ViewModel;
         }
 
-        private void DeviceDetailView_ViewModelBinding(object sender, EventArgs e) {
+        private void PolygonPropertiesView_ViewModelBinding(object sender, EventArgs e) {
             var viewModel = (GarvanexPolygonUiProperties)ViewModel;
 
             ControlBindings.AddOneWayBinding(_type, x => x.Text, viewModel, x => x.Type);
@@ -89,7 +89,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors {
             ControlBindings.AddCommandBinding(_delete, viewModel.DeleteCommand, BindingOptions.AttachOnly);
         }
 
-        private void TcpConfigView_ViewModelUnbinding(object sender, EventArgs e) {
+        private void PolygonPropertiesView_ViewModelUnbinding(object sender, EventArgs e) {
             // This clears every binding, the delete command included, so binding to another view
             // model starts with no old bindings left.
             ControlBindings.Clear();

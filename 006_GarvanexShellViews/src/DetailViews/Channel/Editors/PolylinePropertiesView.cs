@@ -25,8 +25,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
         {
             InitializeComponent();
             ViewModelType = typeof(GarvanexPolylineUiProperties);
-            ViewModelBinding += DeviceDetailView_ViewModelBinding;
-            ViewModelUnbinding += TcpConfigView_ViewModelUnbinding;
+            ViewModelBinding += PolylinePropertiesView_ViewModelBinding;
+            ViewModelUnbinding += PolylinePropertiesView_ViewModelUnbinding;
             Validating += PolylinePropertiesView_Validating;
             _header.HtmlImages = Garvanex.Controls.UiGlobals.ImageStore16.ImageCollection;
             _type.HtmlImages = Garvanex.Controls.UiGlobals.ImageStore16.ImageCollection;
@@ -43,7 +43,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             var vm = ((GarvanexPolylineUiProperties)ViewModel);
         }
 
-        private void DeviceDetailView_ViewModelBinding(object sender, EventArgs e)
+        private void PolylinePropertiesView_ViewModelBinding(object sender, EventArgs e)
         {          
             GarvanexPolylineUiProperties viewModel = (GarvanexPolylineUiProperties)ViewModel;
 
@@ -59,7 +59,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             ControlBindings.AddCommandBinding(_delete, viewModel.DeleteCommand, BindingOptions.ExecuteOnClick);
         }
 
-        private void TcpConfigView_ViewModelUnbinding(object sender, EventArgs e)
+        private void PolylinePropertiesView_ViewModelUnbinding(object sender, EventArgs e)
         {
 
             // Drops every binding added in the binding handler, so binding to another line leaves

@@ -28,8 +28,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             InitializeComponent();
 
             ViewModelType = typeof(GarvanexPosOutputUiProperties);
-            ViewModelBinding += DeviceDetailView_ViewModelBinding;
-            ViewModelUnbinding += TcpConfigView_ViewModelUnbinding;
+            ViewModelBinding += PosOutputPropertiesView_ViewModelBinding;
+            ViewModelUnbinding += PosOutputPropertiesView_ViewModelUnbinding;
 
             _header.HtmlImages = UiGlobals.ImageStore16.ImageCollection;
 
@@ -44,7 +44,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
 
         #region Events / Event handlers
 
-        private void DeviceDetailView_ViewModelBinding(object sender, EventArgs e)
+        private void PosOutputPropertiesView_ViewModelBinding(object sender, EventArgs e)
         {
             // ViewModelType above names this class, so the cast matches what the base view binds.
             GarvanexPosOutputUiProperties vm = (GarvanexPosOutputUiProperties)ViewModel;
@@ -65,7 +65,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             ControlBindings.AddBinding(_dataId.TextEdit, x => x.EditValue, vm, x => x.DataId);
         }
 
-        private void TcpConfigView_ViewModelUnbinding(object sender, EventArgs e)
+        private void PosOutputPropertiesView_ViewModelUnbinding(object sender, EventArgs e)
         {
             // Dropping every binding stops the controls from writing into a view model that is
             // being unbound.

@@ -24,8 +24,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             InitializeComponent();
 
             ViewModelType = typeof(GarvanexRule);
-            ViewModelBinding += DeviceDetailView_ViewModelBinding;
-            ViewModelUnbinding += TcpConfigView_ViewModelUnbinding;
+            ViewModelBinding += RulePropertiesView_ViewModelBinding;
+            ViewModelUnbinding += RulePropertiesView_ViewModelUnbinding;
 
             _eventId.LookUpEdit.Properties.ValidateOnEnterKey = true;
             LookupHelpers.DefaultUi(_eventId.LookUpEdit.Properties);
@@ -68,7 +68,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             }
         }
 
-        private void DeviceDetailView_ViewModelBinding(object sender, EventArgs e)
+        private void RulePropertiesView_ViewModelBinding(object sender, EventArgs e)
         {
             var brVm = (GarvanexRule) ViewModel;
 
@@ -121,7 +121,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.Editors
             });
         }
         
-        private void TcpConfigView_ViewModelUnbinding(object sender, EventArgs e)
+        private void RulePropertiesView_ViewModelUnbinding(object sender, EventArgs e)
         {
             // Removes every binding added while binding, including the error manager, so the next
             // rule starts with none.

@@ -32,11 +32,11 @@ public class SeverityPageViewModel : PageViewModel
 		EditorViewModel = new AccessControlConfiguration.SeverityEditorViewModel(this);
 
 		TableViewModel = new SeverityTableViewModel();
-		TableViewModel.CurrentChanged += IndicatorStatesTableViewModelCurrentChanged;
+		TableViewModel.CurrentChanged += SeverityTableViewModelCurrentChanged;
 		TableViewModel.Items.ListChanged += Items_ListChanged;
 
-		EditorViewModel.Saved += IndicatorStateEditorViewModel_Saved;
-		EditorViewModel.Cancelled += IndicatorStateEditorViewModel_Cancelled;
+		EditorViewModel.Saved += SeverityEditorViewModel_Saved;
+		EditorViewModel.Cancelled += SeverityEditorViewModel_Cancelled;
 
 		RegisterGetIsChangedDelegate(GetIsListChanged, null);
 	}
@@ -71,13 +71,13 @@ public class SeverityPageViewModel : PageViewModel
 		return !_list.SequenceEqual(TableViewModel.Items, _comparer.GetComparer<SeverityTableItem>());
 	}
 
-	private void IndicatorStateEditorViewModel_Cancelled(object sender, AccessControlConfiguration.SeverityEditorViewModel.EditItemEventArgs e)
+	private void SeverityEditorViewModel_Cancelled(object sender, AccessControlConfiguration.SeverityEditorViewModel.EditItemEventArgs e)
 	{
 		// Re-reading the current row throws away the unapplied colour.
 		EditorViewModel.TableItem = TableViewModel.Current;
 	}
 
-	private void IndicatorStateEditorViewModel_Saved(object sender, AccessControlConfiguration.SeverityEditorViewModel.EditItemEventArgs e)
+	private void SeverityEditorViewModel_Saved(object sender, AccessControlConfiguration.SeverityEditorViewModel.EditItemEventArgs e)
 	{
 		if (e.Item.IsNew)
 		{
@@ -94,7 +94,7 @@ public class SeverityPageViewModel : PageViewModel
 		TableViewModel.Items.ResetBindings();
 	}
 
-	private void IndicatorStatesTableViewModelCurrentChanged(object sender, System.EventArgs e)
+	private void SeverityTableViewModelCurrentChanged(object sender, System.EventArgs e)
 	{
 		EditorViewModel.TableItem = TableViewModel.Current;
 	}

@@ -45,7 +45,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
       RegisterCommand(command);
       command = ExportConfigurationCommand = new HardCommand(ExecuteExportConfigurationCommand, CanExecuteExportConfigurationCommand);
       RegisterCommand(command);
-      MessageHandlerListItemsTable.CurrentChanged += ConfigurationItemsTable_CurrentChanged;
+      MessageHandlerListItemsTable.CurrentChanged += MessageHandlerListItemsTable_CurrentChanged;
       // Commands are refreshed whenever the message context changes, because creating from the
       // current message depends on whether a message exists.
       messagesContext.StateChanged += (s, e) => Update();
@@ -194,7 +194,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel.OnvifMessages.MessageHandlers
       return true;
     }
 
-    private void ConfigurationItemsTable_CurrentChanged(object sender, EventArgs e)
+    private void MessageHandlerListItemsTable_CurrentChanged(object sender, EventArgs e)
     {
       Update();
     }
