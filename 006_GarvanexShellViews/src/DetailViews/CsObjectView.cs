@@ -59,7 +59,7 @@ namespace Garvanex.Shell.Views.DetailViews
         {
             this.InitializeComponent();
             
-            this.ViewModelBinding += this.GarvanexObjectView_ViewModelBinding;
+            this.ViewModelBinding += this.CsObjectView_ViewModelBinding;
             this.ViewModelUnbinding += this.CsObjectView_ViewModelUnbinding;
         }
         
@@ -849,7 +849,7 @@ namespace Garvanex.Shell.Views.DetailViews
         /// Runs when a view model is bound. The related-items drop-down is visible only while
         /// ShowRelatedItems is true.
         /// </summary>
-        void GarvanexObjectView_ViewModelBinding(object sender, EventArgs e)
+        void CsObjectView_ViewModelBinding(object sender, EventArgs e)
         {
             // Same cast rule as in GetDefaultViewInfo: a view model that is not an
             // ICSObjectViewModel throws InvalidCastException.

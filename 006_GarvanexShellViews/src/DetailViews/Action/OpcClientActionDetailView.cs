@@ -44,11 +44,11 @@ namespace Garvanex.Shell.Views.DetailViews.Action
 
             // Bindings are attached per model through these events, not in the constructor, so the
             // same view can be rebound.
-            ViewModelBinding += OpcClientEventDetailView_ViewModelBinding;
-            ViewModelUnbinding += OpcClientEventDetailView_ViewModelUnbinding;
+            ViewModelBinding += OpcClientActionDetailView_ViewModelBinding;
+            ViewModelUnbinding += OpcClientActionDetailView_ViewModelUnbinding;
         }
 
-        private void OpcClientEventDetailView_ViewModelBinding(object sender, EventArgs e)
+        private void OpcClientActionDetailView_ViewModelBinding(object sender, EventArgs e)
         {
             var viewModel = (OpcClientActionDetailViewModel)ViewModel;
 
@@ -89,7 +89,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             ControlBindings.Register(new DxPropertyErrorManager(this) { DataSource = ViewModel });
         }
 
-        private void OpcClientEventDetailView_ViewModelUnbinding(object sender, EventArgs e)
+        private void OpcClientActionDetailView_ViewModelUnbinding(object sender, EventArgs e)
         {
             // Clearing all bindings here detaches this view from the old model before another one
             // is bound, so edits never reach a stale model.

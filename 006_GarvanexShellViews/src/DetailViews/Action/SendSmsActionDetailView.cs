@@ -44,11 +44,11 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             FieldPopupManager.Create(Panel, FieldMenu.GetFieldMap(FieldMenuPopupType.Generic))
                 .Register(_smsText.MemoEdit);
 
-            ViewModelBinding += SendMailActionDetailView_ViewModelBinding;
-            ViewModelUnbinding += SendMailActionDetailView_ViewModelUnbinding;
+            ViewModelBinding += SendSmsActionDetailView_ViewModelBinding;
+            ViewModelUnbinding += SendSmsActionDetailView_ViewModelUnbinding;
         }
 
-        private void SendMailActionDetailView_ViewModelBinding(object sender, EventArgs e)
+        private void SendSmsActionDetailView_ViewModelBinding(object sender, EventArgs e)
         {
             // The view model is cast without a check, so this view must only be bound to a
             // SendSmsActionDetailViewModel.
@@ -73,7 +73,7 @@ namespace Garvanex.Shell.Views.DetailViews.Action
             ControlBindings.Register(new DxPropertyErrorManager(this) { DataSource = viewModel });
         }
 
-        private void SendMailActionDetailView_ViewModelUnbinding(object sender, EventArgs e)
+        private void SendSmsActionDetailView_ViewModelUnbinding(object sender, EventArgs e)
         {
             // Clears every binding and the error manager together so a rebind to another view
             // model starts empty.

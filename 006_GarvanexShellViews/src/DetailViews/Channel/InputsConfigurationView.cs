@@ -14,7 +14,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             InitializeComponent();
 
             ViewModelType = typeof(InputsConfigurationViewModel);
-            ViewModelBinding += AudioConfigurationView_ViewModelBinding;
+            ViewModelBinding += InputsConfigurationView_ViewModelBinding;
             ViewModelUnbinding += InputsConfigurationView_ViewModelUnbinding;
             _editorView.VisibleChanged += _editorView_VisibleChanged;
         }
@@ -23,7 +23,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
         {
             _splitter.Visible = _editorView.Visible;
         }
-        private void AudioConfigurationView_ViewModelBinding(object sender, EventArgs e)
+        private void InputsConfigurationView_ViewModelBinding(object sender, EventArgs e)
         {
             InputsConfigurationViewModel vm = (InputsConfigurationViewModel)ViewModel;
             ControlBindings.AddOneWayBinding(Header, x => x.Text, vm, x => x.Title);

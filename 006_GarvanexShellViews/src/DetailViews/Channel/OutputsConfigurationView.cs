@@ -14,7 +14,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             InitializeComponent();
 
             ViewModelType = typeof(OutputsConfigurationViewModel);
-            ViewModelBinding += AudioConfigurationView_ViewModelBinding;
+            ViewModelBinding += OutputsConfigurationView_ViewModelBinding;
             ViewModelUnbinding += OutputsConfigurationView_ViewModelUnbinding;
             _editorView.VisibleChanged += _editorView_VisibleChanged;
         }
@@ -23,7 +23,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
         {
             _splitter.Visible = _editorView.Visible;
         }
-        private void AudioConfigurationView_ViewModelBinding(object sender, EventArgs e)
+        private void OutputsConfigurationView_ViewModelBinding(object sender, EventArgs e)
         {
             OutputsConfigurationViewModel vm = (OutputsConfigurationViewModel)ViewModel;
             ControlBindings.AddOneWayBinding(Header, x => x.Text, vm, x => x.Title);

@@ -29,11 +29,11 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             this._code.LookUpEdit.HandleEmptyText = true;
             this._code.LookUpEdit.HandleNotInList = true;
 
-            this.ViewModelBinding += this.BolidOrionEventDetailView_ViewModelBinding;
-            this.ViewModelUnbinding += this.BolidOrionEventDetailView_ViewModelUnbinding;
+            this.ViewModelBinding += this.BolidOrionCameraEventDetailView_ViewModelBinding;
+            this.ViewModelUnbinding += this.BolidOrionCameraEventDetailView_ViewModelUnbinding;
         }
 
-        private void BolidOrionEventDetailView_ViewModelBinding(object sender, EventArgs e)
+        private void BolidOrionCameraEventDetailView_ViewModelBinding(object sender, EventArgs e)
         {
             var viewModel = (BolidOrionCameraEventDetailViewModel)this.ViewModel;
             // Event type belongs to the parent event view model, so it and its select command are
@@ -68,7 +68,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             this.ControlBindings.Register(new DxPropertyErrorManager(this) { DataSource = this.ViewModel });
         }
 
-        private void BolidOrionEventDetailView_ViewModelUnbinding(object sender, EventArgs e)
+        private void BolidOrionCameraEventDetailView_ViewModelUnbinding(object sender, EventArgs e)
         {
             // Each binding pass adds its bindings again, so all of them are dropped here before
             // another view model is bound.

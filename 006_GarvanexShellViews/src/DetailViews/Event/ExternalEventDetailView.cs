@@ -19,11 +19,11 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 			this._eventType.GarvanexIconTextEditButton.IconTextEdit.Properties.NullValuePrompt = Resources.EventDetailView_BindViewModel_NullValuePrompt;
 			// Bindings exist only while a view model is attached. The unbinding handler removes
 			// them all, so each rebinding starts from an empty set.
-			this.ViewModelBinding += this.OpcClientEventDetailView_ViewModelBinding;
-			this.ViewModelUnbinding += this.OpcClientEventDetailView_ViewModelUnbinding;
+			this.ViewModelBinding += this.ExternalEventDetailView_ViewModelBinding;
+			this.ViewModelUnbinding += this.ExternalEventDetailView_ViewModelUnbinding;
 		}
 
-		private void OpcClientEventDetailView_ViewModelBinding(object sender, EventArgs e)
+		private void ExternalEventDetailView_ViewModelBinding(object sender, EventArgs e)
 		{
 			// Throws if the attached view model is of another type.
 			var viewModel = (ExternalEventDetailViewModel)this.ViewModel;
@@ -65,7 +65,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 			this.ControlBindings.Register(new DxPropertyErrorManager(this) { DataSource = this.ViewModel });
 		}
 
-		private void OpcClientEventDetailView_ViewModelUnbinding(object sender, EventArgs e)
+		private void ExternalEventDetailView_ViewModelUnbinding(object sender, EventArgs e)
 		{
 			this.ControlBindings.Clear();
 		}

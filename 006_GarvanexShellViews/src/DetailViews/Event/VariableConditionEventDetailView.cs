@@ -37,15 +37,15 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             this._valueType.HandleEmptyText = true;
             this._valueType.HandleNotInList = true;
 
-            ViewModelBinding += ConditionEventDetailView_ViewModelBinding;
-            ViewModelUnbinding += ConditionEventDetailView_ViewModelUnbinding;
+            ViewModelBinding += VariableConditionEventDetailView_ViewModelBinding;
+            ViewModelUnbinding += VariableConditionEventDetailView_ViewModelUnbinding;
         }
 
         /// <summary>
         /// Wires all controls to the view model; runs on every bind, after the lookup setup done in
         /// the constructor.
         /// </summary>
-        void ConditionEventDetailView_ViewModelBinding(object sender, EventArgs e)
+        void VariableConditionEventDetailView_ViewModelBinding(object sender, EventArgs e)
         {
             // Throws InvalidCastException if a view model of another type is bound.
             var vm = (VariableConditionEventDetailViewModel)ViewModel;
@@ -96,7 +96,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             ControlBindings.Register(new DxPropertyErrorManager(this) { DataSource = ViewModel });
         }
 
-        void ConditionEventDetailView_ViewModelUnbinding(object sender, EventArgs e)
+        void VariableConditionEventDetailView_ViewModelUnbinding(object sender, EventArgs e)
         {
             // Removes every binding added on binding, so binding to another view model does not
             // stack old bindings on the controls.

@@ -68,8 +68,8 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
             // Subscribed once, but the handlers run on every bind and unbind. Binding must build
             // everything anew, and unbinding must undo all of it.
-            ViewModelBinding += OpcClientEventDetailView_ViewModelBinding;
-            ViewModelUnbinding += OpcClientEventDetailView_ViewModelUnbinding;
+            ViewModelBinding += VideoWallEventDetailView_ViewModelBinding;
+            ViewModelUnbinding += VideoWallEventDetailView_ViewModelUnbinding;
         }
 
         #endregion
@@ -79,7 +79,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
         /// <summary>
         /// Handles the <see cref="XtraView.ViewModelBinding"/> event.
         /// </summary>
-        private void OpcClientEventDetailView_ViewModelBinding(object sender, EventArgs e)
+        private void VideoWallEventDetailView_ViewModelBinding(object sender, EventArgs e)
         {
             // A direct cast, so binding a view model of any other type throws InvalidCastException
             // here.
@@ -186,7 +186,7 @@ namespace Garvanex.Shell.Views.DetailViews.Event
         /// <summary>
         /// Handles the <see cref="XtraView.ViewModelUnbinding"/> event.
         /// </summary>
-        private void OpcClientEventDetailView_ViewModelUnbinding(object sender, EventArgs e)
+        private void VideoWallEventDetailView_ViewModelUnbinding(object sender, EventArgs e)
         {
             //-- Dispose all bindings.
             ControlBindings.Clear();

@@ -22,13 +22,13 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase
 
             // Binding and unbinding come in pairs. Every binding added on bind must be undone in
             // the unbinding handler.
-            this.ViewModelBinding += MappingsView_ViewModelBinding;
-            this.ViewModelUnbinding += MappingsView_ViewModelUnbinding;
+            this.ViewModelBinding += DbSchemaView_ViewModelBinding;
+            this.ViewModelUnbinding += DbSchemaView_ViewModelUnbinding;
 
             this._editorHolder.UseDefaultBindings = true;
         }
 
-        private void MappingsView_ViewModelBinding(object sender, EventArgs e)
+        private void DbSchemaView_ViewModelBinding(object sender, EventArgs e)
         {
             DbSchemaViewModel viewModel = (DbSchemaViewModel)this.ViewModel;
 
@@ -43,7 +43,7 @@ namespace Garvanex.Shell.Views.DetailViews.TimeSeriesDatabase
             this._table.ViewModel = viewModel;
         }
 
-        private void MappingsView_ViewModelUnbinding(object sender, EventArgs e)
+        private void DbSchemaView_ViewModelUnbinding(object sender, EventArgs e)
         {
             // Clear removes every binding on this view, including the editor holder's. The table
             // is detached so it drops the old view model.

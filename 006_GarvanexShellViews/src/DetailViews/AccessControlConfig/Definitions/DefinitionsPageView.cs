@@ -10,12 +10,12 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions
         public DefinitionsPageView()
         {
             this.InitializeComponent();
-            _editorHolder.VisibleChanged += _editorView_VisibleChanged;
+            _editorHolder.VisibleChanged += _editorHolder_VisibleChanged;
             ViewModelBinding += OnViewModelBinding;
             ViewModelUnbinding += OnViewModelUnbinding;
         }
 
-        private void _editorView_VisibleChanged(object sender, EventArgs e)
+        private void _editorHolder_VisibleChanged(object sender, EventArgs e)
         {
             // The splitter follows the editor holder's visibility, so it is hidden whenever no
             // editor is shown.

@@ -22,16 +22,16 @@ public partial class SeverityEditorView : GarvanexXtraView
 	{
 		InitializeComponent();
 
-		Validating += IndicatorStateEditorView_Validating;
-		ViewModelBinding += IndicatorStateEditorView_ViewModelBinding;
-		ViewModelUnbinding += IndicatorStateEditorView_ViewModelUnbinding;
+		Validating += SeverityEditorView_Validating;
+		ViewModelBinding += SeverityEditorView_ViewModelBinding;
+		ViewModelUnbinding += SeverityEditorView_ViewModelUnbinding;
 	}
 
 	/// <summary>
 	/// Runs when focus tries to leave the editor. An unbound view never blocks it. DetectChanges
 	/// must run first so the latest colour edit counts in IsChanged.
 	/// </summary>
-	private void IndicatorStateEditorView_Validating(object sender, CancelEventArgs e)
+	private void SeverityEditorView_Validating(object sender, CancelEventArgs e)
 	{
 		if (!IsBound)
 		{
@@ -49,7 +49,7 @@ public partial class SeverityEditorView : GarvanexXtraView
 		}
 	}
 
-	private void IndicatorStateEditorView_ViewModelBinding(object sender, EventArgs e)
+	private void SeverityEditorView_ViewModelBinding(object sender, EventArgs e)
 	{
 		ControlBindings.Register(new DxPropertyErrorManager(this) { DataSource = ViewModel });
 
@@ -80,7 +80,7 @@ public partial class SeverityEditorView : GarvanexXtraView
 		ControlBindings.AddOneWayBinding(this, x => x.Visible, vm, x => x.HasItem, null);
 	}
 
-	private void IndicatorStateEditorView_ViewModelUnbinding(object sender, EventArgs e)
+	private void SeverityEditorView_ViewModelUnbinding(object sender, EventArgs e)
 	{
 		// Drops every binding so a later rebind does not add them a second time.
 		ControlBindings.Clear();

@@ -16,9 +16,9 @@ namespace Garvanex.Shell.Views.DetailViews.Server.BookmarkPolicy
         {
             InitializeComponent();
 
-            Validating += IndicatorStateEditorView_Validating;
-            ViewModelBinding += IndicatorStateEditorView_ViewModelBinding;
-            ViewModelUnbinding += IndicatorStateEditorView_ViewModelUnbinding;
+            Validating += SeverityEditorView_Validating;
+            ViewModelBinding += SeverityEditorView_ViewModelBinding;
+            ViewModelUnbinding += SeverityEditorView_ViewModelUnbinding;
         }
 
         #endregion
@@ -29,7 +29,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server.BookmarkPolicy
         /// Stops focus from leaving while the colour has unapplied edits. DetectChanges runs first
         /// so the latest edit counts.
         /// </summary>
-        private void IndicatorStateEditorView_Validating(object sender, CancelEventArgs e)
+        private void SeverityEditorView_Validating(object sender, CancelEventArgs e)
         {
             // An unbound view has no view model to check.
             if (!this.IsBound)
@@ -51,7 +51,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server.BookmarkPolicy
             e.Cancel = true;
         }
 
-        private void IndicatorStateEditorView_ViewModelBinding(object sender, System.EventArgs e)
+        private void SeverityEditorView_ViewModelBinding(object sender, System.EventArgs e)
         {
             ControlBindings.Register(
                 new DxPropertyErrorManager(this)
@@ -89,7 +89,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server.BookmarkPolicy
             ControlBindings.AddOneWayBinding(this, x => x.Visible, viewModel, x => x.HasItem);
         }
 
-        private void IndicatorStateEditorView_ViewModelUnbinding(object sender, System.EventArgs e)
+        private void SeverityEditorView_ViewModelUnbinding(object sender, System.EventArgs e)
         {
             // Removing every binding lets the next ViewModelBinding start from an empty set.
             ControlBindings.Clear();

@@ -11,8 +11,8 @@ public partial class SeverityPageView : GarvanexXtraView
 		InitializeComponent();
 
 		_editorView.VisibleChanged += _editorView_VisibleChanged;
-		ViewModelBinding += IndicatorStatesPageView_ViewModelBinding;
-		ViewModelUnbinding += IndicatorStatesPageView_ViewModelUnbinding;
+		ViewModelBinding += SeverityPageView_ViewModelBinding;
+		ViewModelUnbinding += SeverityPageView_ViewModelUnbinding;
 	}
 
 
@@ -24,7 +24,7 @@ public partial class SeverityPageView : GarvanexXtraView
 		_splitter.Visible = _editorView.Visible;
 	}
 
-	private void IndicatorStatesPageView_ViewModelBinding(object sender, EventArgs e)
+	private void SeverityPageView_ViewModelBinding(object sender, EventArgs e)
 	{
 		var vm = (SeverityPageViewModel)ViewModel;
 
@@ -35,7 +35,7 @@ public partial class SeverityPageView : GarvanexXtraView
 	/// <summary>
 	/// Detaches the child views before the page's own bindings are cleared.
 	/// </summary>
-	private void IndicatorStatesPageView_ViewModelUnbinding(object sender, EventArgs e)
+	private void SeverityPageView_ViewModelUnbinding(object sender, EventArgs e)
 	{
 		_tableView.ViewModel = null;
 		_editorView.ViewModel = null;
