@@ -61,8 +61,8 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
                 // The current mode is kept if the new input offers it. Otherwise the first mode is
                 // used, or empty if there are none.
-                var newM = _modes.FirstOrDefault(x => x.Id == ModeId) ?? _modes.FirstOrDefault();
-                ModeId = newM is not null ? newM.Id : string.Empty;
+                var newMode = _modes.FirstOrDefault(x => x.Id == ModeId) ?? _modes.FirstOrDefault();
+                ModeId = newMode is not null ? newMode.Id : string.Empty;
             }
         }
 

@@ -37,9 +37,9 @@ namespace Garvanex.Shell.Views.DetailViews.Event
             RegisterProperty<ExternalServciceEventDetailViewModel, string>(x => x.GroupTitle);
             RegisterProperty<ExternalServciceEventDetailViewModel, string>(x => x.EventTitle);
 
-            var applyCommand = new HardCommand(ExecuteChangeGroupCommand, CanExecuteChangeGroupCommand);
-            ChangeGroupCommand = applyCommand;
-            RegisterCommand(applyCommand);
+            var changeGroupCommand = new HardCommand(ExecuteChangeGroupCommand, CanExecuteChangeGroupCommand);
+            ChangeGroupCommand = changeGroupCommand;
+            RegisterCommand(changeGroupCommand);
 
             AddValidationRule(() => GroupTitle, () => this, x => x._group != null, x => Resources.ExternalServciceEventDetailViewModel_GroupTitle_Validation_NotSelected);
             AddValidationRule(() => EventId, () => this, x => !string.IsNullOrEmpty(x.EventId), x => Resources.ExternalServciceEventDetailViewModel_Event_Validation_NotSelected);

@@ -87,16 +87,16 @@ namespace Garvanex.Shell.Views.DetailViews.Event
 
             // The event type and its selection command bind to the parent EventViewModel, not to
             // this view model. The direct cast throws if the parent is another type.
-            var that = ((EventViewModel)viewModel.ParentViewModel);
+            var eventViewModel = ((EventViewModel)viewModel.ParentViewModel);
 
             // Event Type
             ControlBindings.AddBinding(
                 _eventType.GarvanexIconTextEditButton.IconTextEdit,  // The object on the view that is being bound to the view model.
                 control => control.EditValue,   // The property that will have the data stored in it.
-                that,  // The view model whose properties will be adjusted by the view.
+                eventViewModel,  // The view model whose properties will be adjusted by the view.
                 x => x.EventType, // Expression to select the event type.
                 x => ((EventTypes)x).FormatWith(Globals.Formatters.EnumDisplayNameFormatter)); // Format the value to show the user.
-            ControlBindings.AddCommandBinding(_eventType.GarvanexIconTextEditButton.SimpleButton, that.SelectEventTypeCommand);
+            ControlBindings.AddCommandBinding(_eventType.GarvanexIconTextEditButton.SimpleButton, eventViewModel.SelectEventTypeCommand);
 
             // Title
             ControlBindings.AddBinding(

@@ -57,8 +57,8 @@ namespace Garvanex.Shell.Views.DetailViews.MailServer {
 
             // The password checkbox is read-only for a new server: a new record always has the
             // password set, so the user cannot opt out of it.
-            ControlBindings.AddActionBinding(_password.CheckEdit, _viewModel, x => x.IsNew, (chchecEdit, viewModel) => {
-                chchecEdit.Properties.ReadOnly = viewModel.IsNew;
+            ControlBindings.AddActionBinding(_password.CheckEdit, _viewModel, x => x.IsNew, (checkEdit, viewModel) => {
+                checkEdit.Properties.ReadOnly = viewModel.IsNew;
             });
 
             // Re-evaluated whenever IsSetPassword changes; when unchecked, the text distinguishes
