@@ -15,7 +15,7 @@ using Garvanex.Shell.Properties;
 namespace Garvanex.Shell.Views.DetailViews.Channel
 {
     /// <summary>
-    /// Edits go to _resource1 and _items. _resource and _originalItems stay as loaded, so change
+    /// Edits go to _editedResource and _items. _resource and _originalItems stay as loaded, so change
     /// checks and Save compare the two.
     /// </summary>
     public class VideoOverlaysViewModel : GarvanexPageViewModel, ICSObjectPageViewModel, VideoAnalyticsViewModel.IVideoOverlaysSource
@@ -32,7 +32,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 
         private DeviceChannel _resource;
 
-        private DeviceChannel _resource1;
+        private DeviceChannel _editedResource;
 
         [TrackChanges]
         private string _title;
@@ -64,7 +64,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
         public void Load(ICSObject resource, ObjectResult response)
         {
             _resource = (DeviceChannel)resource;
-            _resource1 = _resource.CloneEx();
+            _editedResource = _resource.CloneEx();
             _originalItems = new List<ChannelItem>();
             _items = new List<ChannelItem>();
             // With no response both lists stay empty, so the page loads with no items and reports
@@ -82,11 +82,11 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
         public void Save(ICSObject resource, UpdateRequest request)
         {
             DeviceChannel deviceChannel = (DeviceChannel)resource;
-            // Only the data source, data id and POS overlay config are carried from _resource1
+            // Only the data source, data id and POS overlay config are carried from _editedResource
             // onto the outgoing channel.
-            deviceChannel.DataSourceId = _resource1.DataSourceId;
-            deviceChannel.DataId = _resource1.DataId;
-            deviceChannel.SetPosOverlayConfig(_resource1.GetPosOverlayConfig());
+            deviceChannel.DataSourceId = _editedResource.DataSourceId;
+            deviceChannel.DataId = _editedResource.DataId;
+            deviceChannel.SetPosOverlayConfig(_editedResource.GetPosOverlayConfig());
             foreach (ChannelItem item in _items)
             {
                 // Items added in the dialog still have Id 0. They get an id here, before the
@@ -137,13 +137,13 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 
         private bool CompareResources()
         {
-            if (!_resourceComparer.Compare(_resource, _resource1))
+            if (!_resourceComparer.Compare(_resource, _editedResource))
             {
                 return false;
             }
             // The POS overlay config is compared separately from the channel, so a change to
             // either one counts.
-            if (!_resourceComparer.Compare(_resource.GetPosOverlayConfig(), _resource1.GetPosOverlayConfig()))
+            if (!_resourceComparer.Compare(_resource.GetPosOverlayConfig(), _editedResource.GetPosOverlayConfig()))
             {
                 return false;
             }
@@ -160,7 +160,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             using (VideoSource videoSource = new VideoSource())
             {
                 ConnectionArgs connectionArgs = Globals.CurrentSession.Connection.GetConnectionArgs();
-                int num = videoSource.Connect(_resource1.Id, SubstreamMode.Best, connectionArgs);
+                int num = videoSource.Connect(_editedResource.Id, SubstreamMode.Best, connectionArgs);
                 // A failed connection only warns, and the dialog still opens with this source.
                 if (num != 0)
                 {
@@ -172,7 +172,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
                 };
                 // The parent must be a ChannelViewModel, or this cast throws.
                 VideoAnalyticsDetailViewModel videoAnalyticsDetailViewModel = ((ChannelViewModel)ParentViewModel).VideoAnalyticsDetailViewModel;
-                VideoAnalyticsViewModel videoAnalyticsViewModel = new VideoAnalyticsViewModel(_resource1, videoAnalyticsView.Controller, new VideoOverlayItemType[2]
+                VideoAnalyticsViewModel videoAnalyticsViewModel = new VideoAnalyticsViewModel(_editedResource, videoAnalyticsView.Controller, new VideoOverlayItemType[2]
                 {
                     VideoOverlayItemType.RecordingPreview,
                     VideoOverlayItemType.FootPrint
@@ -197,11 +197,11 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 
         void VideoAnalyticsViewModel.IVideoOverlaysSource.Save(VideoAnalyticsViewModel model)
         {
-            // POS settings move only when the Pos feature is present. Otherwise _resource1's POS
+            // POS settings move only when the Pos feature is present. Otherwise _editedResource's POS
             // config is left as it is.
             if (Globals.Features.Contains(Feature.Pos))
             {
-                model.UpdatePosConfig(_resource1);
+                model.UpdatePosConfig(_editedResource);
             }
             model.UpdateChannelItems(_items);
             Update();
@@ -211,7 +211,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
         {
             if (Globals.Features.Contains(Feature.Pos))
             {
-                model.LoadPosConfig(_resource1);
+                model.LoadPosConfig(_editedResource);
             }
             model.NewItemTypes.Add(VideoOverlayItemType.MotionDetection);
             model.NewItemTypes.Add(VideoOverlayItemType.RecordingPreview);

@@ -255,7 +255,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
         {
             // The placeholder cluster has id zero, so FailoverClusterImage returns null for it,
             // while its title still comes from the display helper.
-            _faioverCluster = new Garvanex.Data.DefaultResource(CentralServer.CSObjectTypes.Cluster,
+            _failoverClusterResource = new Garvanex.Data.DefaultResource(CentralServer.CSObjectTypes.Cluster,
                 CentralServer.ResourceType.ClusterStation, Properties.Resources.Utils_AssignServer_Title_None, 0);
             _resource = new CentralServer.Server();
 
@@ -321,8 +321,8 @@ namespace Garvanex.Shell.Views.DetailViews.Server
         {
             get
             {
-                return _faioverCluster != null && _faioverCluster.Id != 0 ?
-                    Garvanex.Shell.Helpers.ImageHelper.GetImage16(_faioverCluster, ImageType.Normal) : null;
+                return _failoverClusterResource != null && _failoverClusterResource.Id != 0 ?
+                    Garvanex.Shell.Helpers.ImageHelper.GetImage16(_failoverClusterResource, ImageType.Normal) : null;
             }
         }
 
@@ -332,8 +332,8 @@ namespace Garvanex.Shell.Views.DetailViews.Server
         {
             get
             {
-                return _faioverCluster != null 
-                    ? Garvanex.Shell.Helpers.CsObjectHelpers.GetDisplayTitle(_faioverCluster) 
+                return _failoverClusterResource != null 
+                    ? Garvanex.Shell.Helpers.CsObjectHelpers.GetDisplayTitle(_failoverClusterResource) 
                     : Properties.Resources.FailoverViewModel_FailoverClusterTitle_Empty;
             }
         }
@@ -384,7 +384,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // constructor is then left in place.
             if (_resource.FailoverClusterId != 0)
             {
-                _faioverCluster =
+                _failoverClusterResource =
                     Globals.CurrentSession.DataReader.GetCachedItem<CentralServer.Resource>(
                         _resource.FailoverClusterId, CentralServer.DatabaseType.Configuration);
             }
@@ -429,7 +429,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
             // On a failover node the recovery timeout field is hidden and its validation rule is
             // skipped, so zero is written instead of whatever value the field still holds.
             server.FailoverRecoveryTimeout = ((ServerViewModel)this.ParentViewModel).ServerDetailViewModel.IsFailoverNode ? 0 : _failoverRecoveryTimeout * 1000;
-            server.FailoverClusterId = _faioverCluster?.Id ?? 0;
+            server.FailoverClusterId = _failoverClusterResource?.Id ?? 0;
             // Auto recovery is forced off on a failover node, whatever the hidden check box holds.
             server.FailoverAutoRecovery = !((ServerViewModel)this.ParentViewModel).ServerDetailViewModel.IsFailoverNode 
                 && FailoverAutoRecovery;
@@ -448,10 +448,10 @@ namespace Garvanex.Shell.Views.DetailViews.Server
         /// </summary>
         void ExecuteChangeFailoverClusterCommand()
         {
-            // The selection dialog may replace _faioverCluster through the ref argument; the state
+            // The selection dialog may replace _failoverClusterResource through the ref argument; the state
             // is refreshed only when it reports a change, so the cluster title and image are read
             // again.
-            if (Garvanex.Shell.Views.Common.Utils.SelectFailoverCluster(ref _faioverCluster))
+            if (Garvanex.Shell.Views.Common.Utils.SelectFailoverCluster(ref _failoverClusterResource))
                 UpdateState();
         }
         #endregion
@@ -474,7 +474,7 @@ namespace Garvanex.Shell.Views.DetailViews.Server
         /// reselecting the same cluster is not counted as a change.
         /// </summary>
         [TrackChanges(typeof(Garvanex.Data.ResourceEqualityComparer))]
-        private CentralServer.IResource _faioverCluster;
+        private CentralServer.IResource _failoverClusterResource;
         private CentralServer.Server _resource;
     }
 }
