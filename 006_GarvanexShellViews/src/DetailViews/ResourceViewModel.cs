@@ -83,7 +83,7 @@ namespace Garvanex.Shell.Views.DetailViews
         protected override T GetNewItem()
         {
             var item = base.GetNewItem();
-            ((IResource)item).FolderId = Context?.FolderId ?? Globals.CurrentSession.DefaultFolderId;
+            item.FolderId = Context?.FolderId ?? Globals.CurrentSession.DefaultFolderId;
             return item;
         }
 

@@ -135,7 +135,7 @@ public class GsmModemDetailViewModel : GarvanexPageViewModel, ICSObjectPageViewM
         CentralServer.IResource resource = new CentralServer.Server { Id = ServerId };
         if (Garvanex.Shell.Views.Common.Utils.SelectServerForDevice(ref resource, false, true))
         {
-            ServerId = ((CentralServer.ICSObject)resource).Id;
+            ServerId = resource.Id;
         }
         Update();
     }
