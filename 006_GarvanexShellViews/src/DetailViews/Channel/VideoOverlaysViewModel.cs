@@ -99,24 +99,24 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             // leftExcept holds originals no longer in _items, which become deletes. intersect and
             // rightExcept become updates.
             CollectionHelpers.Compare(_originalItems, _items, _itemIdComparer.GetComparer<ChannelItem>(), _itemUpdateComparer.GetComparer<ChannelItem>(), out IList<ChannelItem> intersect, out IList<ChannelItem> leftExcept, out IList<ChannelItem> rightExcept, out _);
-            foreach (ChannelItem item2 in leftExcept)
+            foreach (ChannelItem deletedItem in leftExcept)
             {
-                request.UpdateRequestObjects.Add(item2.ToDeleteRequestObject());
+                request.UpdateRequestObjects.Add(deletedItem.ToDeleteRequestObject());
             }
-            foreach (ChannelItem item3 in intersect)
+            foreach (ChannelItem matchedItem in intersect)
             {
                 // Only items with a nonzero LinkedResourceId are written, whether matched or new.
                 // A removed original is deleted whatever its link.
-                if (item3.LinkedResourceId != 0)
+                if (matchedItem.LinkedResourceId != 0)
                 {
-                    request.UpdateRequestObjects.Add(item3.ToUpdateRequestObject());
+                    request.UpdateRequestObjects.Add(matchedItem.ToUpdateRequestObject());
                 }
             }
-            foreach (ChannelItem item4 in rightExcept)
+            foreach (ChannelItem newItem in rightExcept)
             {
-                if (item4.LinkedResourceId != 0)
+                if (newItem.LinkedResourceId != 0)
                 {
-                    request.UpdateRequestObjects.Add(item4.ToUpdateRequestObject());
+                    request.UpdateRequestObjects.Add(newItem.ToUpdateRequestObject());
                 }
             }
         }
@@ -160,11 +160,11 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             using (VideoSource videoSource = new VideoSource())
             {
                 ConnectionArgs connectionArgs = Globals.CurrentSession.Connection.GetConnectionArgs();
-                int num = videoSource.Connect(_editedResource.Id, SubstreamMode.Best, connectionArgs);
+                int errorCode = videoSource.Connect(_editedResource.Id, SubstreamMode.Best, connectionArgs);
                 // A failed connection only warns, and the dialog still opens with this source.
-                if (num != 0)
+                if (errorCode != 0)
                 {
-                    DialogUtils.ShowWarning(CSException.GetErrorMessage(num));
+                    DialogUtils.ShowWarning(CSException.GetErrorMessage(errorCode));
                 }
                 VideoAnalyticsView videoAnalyticsView = new VideoAnalyticsView
                 {
