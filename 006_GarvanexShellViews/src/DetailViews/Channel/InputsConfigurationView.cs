@@ -14,8 +14,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             InitializeComponent();
 
             ViewModelType = typeof(InputsConfigurationViewModel);
-            ViewModelBinding += AudioConfigurationView_ViewModelBinding;
-            ViewModelUnbinding += AudioConfigurationView2_ViewModelUnbinding;
+            ViewModelBinding += InputsConfigurationView_ViewModelBinding;
+            ViewModelUnbinding += InputsConfigurationView_ViewModelUnbinding;
             _editorView.VisibleChanged += _editorView_VisibleChanged;
         }
 
@@ -23,7 +23,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
         {
             _splitter.Visible = _editorView.Visible;
         }
-        private void AudioConfigurationView_ViewModelBinding(object sender, EventArgs e)
+        private void InputsConfigurationView_ViewModelBinding(object sender, EventArgs e)
         {
             InputsConfigurationViewModel vm = (InputsConfigurationViewModel)ViewModel;
             ControlBindings.AddOneWayBinding(Header, x => x.Text, vm, x => x.Title);
@@ -35,7 +35,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 
             ControlBindings.Register(new Garvanex.Controls.Helpers.DxPropertyErrorManager(this) { DataSource = ViewModel });
         }
-        private void AudioConfigurationView2_ViewModelUnbinding(object sender, EventArgs e)
+        private void InputsConfigurationView_ViewModelUnbinding(object sender, EventArgs e)
         {
             _inputsTable.ViewModel = null;
             _editorView.ViewModel = null;

@@ -14,8 +14,8 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
             InitializeComponent();
 
             ViewModelType = typeof(OutputsConfigurationViewModel);
-            ViewModelBinding += AudioConfigurationView_ViewModelBinding;
-            ViewModelUnbinding += AudioConfigurationView2_ViewModelUnbinding;
+            ViewModelBinding += OutputsConfigurationView_ViewModelBinding;
+            ViewModelUnbinding += OutputsConfigurationView_ViewModelUnbinding;
             _editorView.VisibleChanged += _editorView_VisibleChanged;
         }
 
@@ -23,7 +23,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
         {
             _splitter.Visible = _editorView.Visible;
         }
-        private void AudioConfigurationView_ViewModelBinding(object sender, EventArgs e)
+        private void OutputsConfigurationView_ViewModelBinding(object sender, EventArgs e)
         {
             OutputsConfigurationViewModel vm = (OutputsConfigurationViewModel)ViewModel;
             ControlBindings.AddOneWayBinding(Header, x => x.Text, vm, x => x.Title);
@@ -35,7 +35,7 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 
             ControlBindings.Register(new Garvanex.Controls.Helpers.DxPropertyErrorManager(this) { DataSource = ViewModel });
         }
-        private void AudioConfigurationView2_ViewModelUnbinding(object sender, EventArgs e)
+        private void OutputsConfigurationView_ViewModelUnbinding(object sender, EventArgs e)
         {
             _outputsTable.ViewModel = null;
             _editorView.ViewModel = null;

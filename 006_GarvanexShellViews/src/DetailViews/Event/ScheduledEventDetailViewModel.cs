@@ -129,12 +129,12 @@ namespace Garvanex.Shell.Views.DetailViews.Event
                     {
                         // Interval is only checked for periodical events; scheduled ones ignore
                         // it.
-                        if ((ScheduledEventType) Type == ScheduledEventType.Scheduled)
+                        if (Type == ScheduledEventType.Scheduled)
                             return true;
 
                         // Range is 15 to 86400 seconds, i.e. 15 s up to one day, reported as a
                         // warning.
-                        return ValidationHelpers.IsInRange(Interval, 15, 86400);
+                        return ValidationHelpers.IsInRange(Interval, 15, ScheduledEventItem.SecondsPerDay);
                     }, x => Resources.GenericValidation_FieldOutOfRange_ErrorFormat, ValidationSeverity.Warning);
         }
 

@@ -143,10 +143,9 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
 				return;
 			}
 
-			var recordingScheduleItem = _recordingScheduleItem;
 			// Writes 0 when no profile is chosen, the same value the constructor reads as "no
 			// profile".
-			recordingScheduleItem.RecordingProfileResourceId = _recordingProfile?.Id ?? 0;
+			_recordingScheduleItem.RecordingProfileResourceId = _recordingProfile?.Id ?? 0;
 
 			int seconds;
 			seconds = ConversionHelpers.ConvertWeekDayTimeToSeconds(Day, Time);
@@ -156,12 +155,11 @@ namespace Garvanex.Shell.Views.DetailViews.RecordingSchedule
 			// 608400.
 			if (Day <= 6)
 			{
-				_recordingScheduleItem.Time = ConversionHelpers.FromUiToServerSeconds1(seconds, 604800);
+				_recordingScheduleItem.Time = ConversionHelpers.FromUiToServerSeconds1(seconds, ScheduleItem.SecondsPerWeek);
 			}
 			else
 			{
-				var s = (ConversionHelpers.FromUiToServerSeconds1(seconds, 86400) + Day * 86400);
-				_recordingScheduleItem.Time = s;
+				_recordingScheduleItem.Time = ConversionHelpers.FromUiToServerSeconds1(seconds, ScheduleItem.SecondsPerDay) + Day * ScheduleItem.SecondsPerDay;
 			}
 
 			Close(true);
