@@ -12,7 +12,7 @@ namespace Garvanex.Tests.Shell
     /// <summary>
     /// The shell's tools: the item list editor and the audit journal's filter.
     /// </summary>
-    public class ToolsTests2 : StandInSessionTest
+    public class ToolsTests : StandInSessionTest
     {
 
         [Fact]
