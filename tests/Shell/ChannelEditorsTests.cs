@@ -23,12 +23,12 @@ namespace Garvanex.Tests.Shell
     /// The properties panels of the shapes over a channel's video, bound to a shape in the overlay
     /// editor's scene (a 640 x 480 frame) as the panel shows them beside the video.
     /// </summary>
-    public class ChannelEditorsTests2 : StandInSessionTest
+    public class ChannelEditorsTests : StandInSessionTest
     {
         private readonly VideoAnalyticsController _controller = new VideoAnalyticsController();
         private readonly VideoAnalyticsViewModel _editor;
 
-        public ChannelEditorsTests2()
+        public ChannelEditorsTests()
         {
             _controller.Scene.Bounds = new Rect(0, 0, 640, 480);
             _editor = new VideoAnalyticsViewModel(new DeviceChannel { Title = "Gate" }, _controller, new VideoOverlayItemType[0], new string[0]);

@@ -22,7 +22,7 @@ namespace Garvanex.Tests.Shell
     /// input and video wall event pages, each in the editor frame with its view as the action and
     /// event editors join them, saving to and reading from the server stand-in.
     /// </summary>
-    public class ActionEventPagesTests2 : StandInSessionTest
+    public class ActionEventPagesTests : StandInSessionTest
     {
 
         /// <summary>
