@@ -29,7 +29,7 @@ internal partial class Module1
     }
   }
 
-  internal static unsafe HardwareInventory.CInfoItem* ConstructInfoItem(
+  internal static unsafe HardwareInventory.CInfoItem* cil(
     HardwareInventory.CInfoItem* b,
     HardwareInventory.TableType.Enum TableType,
     HardwareInventory.FieldType.Enum FieldType,
@@ -40,20 +40,20 @@ internal partial class Module1
     *(int*) ((nint) b + 4) = (int) TableType;
     *(int*) ((nint) b + 8) = (int) FieldType;
     // The string field at offset 12 stores the character pointer, whose data header sits 16 bytes
-    // before it. DestroyInfoItem passes that same header to buu, so the two must stay paired.
+    // before it. cin passes that same header to buu, so the two must stay paired.
     HardwareInventory.CInfoItem* objPtr = (HardwareInventory.CInfoItem*) ((nint) b + 12);
     ATL.CStringData* cstringDataPtr = ccc(*(int*) sData - 16);
     *(int*) objPtr = (int) ((nint) cstringDataPtr + 16);
     return b;
   }
 
-  internal static unsafe void DestroyInfoItem(HardwareInventory.CInfoItem* b)
+  internal static unsafe void cin(HardwareInventory.CInfoItem* b)
   {
     ATL.bz* objPtr = (ATL.bz*) ((nint) b + 12);
     buu(*(int*) objPtr - 16);
   }
 
-  internal static unsafe void DestroyInfoItemList(HardwareInventory.CInfoItemList* b)
+  internal static unsafe void cio(HardwareInventory.CInfoItemList* b)
   {
     dhd((ATL.kv*) b);
   }
