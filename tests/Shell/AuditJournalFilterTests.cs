@@ -37,6 +37,10 @@ namespace Garvanex.Tests.Shell
             var dialog = new FilterMultiPageDialogViewModel();
             dialog.FilterViewModel.AuditQuery = _users.Query;
             dialog.FilterViewModel.Load();
+            // The dialog looks up the journal's first record in the background. The runner waits
+            // for that lookup after the test; once the test has shown a window, that wait resumes
+            // only through the window's messages, which no longer run. So the lookup ends here.
+            System.Threading.SpinWait.SpinUntil(() => dialog.FilterViewModel.FirstEventDateTimeUtc != null, TimeSpan.FromSeconds(10));
             return dialog;
         }
 

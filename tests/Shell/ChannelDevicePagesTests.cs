@@ -298,6 +298,8 @@ namespace Garvanex.Tests.Shell
             var table = new ChannelsTableViewModel();
             Task.Run(() => table.RefreshAsync()).Wait();
             table.SetSelectedItems(table.Items.ToList());
+            var refreshed = false;
+            table.Refreshed += (s, e) => refreshed = true;
             int? sharedInterval = 0, sharedSensitivity = 0;
             using (var timer = new Timer { Interval = 200 })
             {
@@ -318,8 +320,10 @@ namespace Garvanex.Tests.Shell
                 table.AllowedActions.Single(x => x.Text == Resources.BulkEdit).Execute(null);
             }
 
-            // The table reads its rows again once the editor is closed.
-            for (var i = 0; i < 20; i++)
+            // The table reads its rows again once the editor is closed, and the command ends only
+            // then. The runner waits for the command after the test, through the window messages
+            // that run here only: so the read is waited for, not a fixed time.
+            for (var i = 0; i < 200 && !refreshed; i++)
             {
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(50);
