@@ -33,7 +33,8 @@ namespace Garvanex.Tests.OnvifServer
 
         public OnvifDeviceTests()
         {
-            _device = DeviceFactory.CreateDevice(new NoHandler());
+            var handler = new ServerManagerTests.Handler();
+            _device = DeviceFactory.CreateDevice(handler);
             _device.UpdateConfiguration(new ServerConfiguration
             {
                 ProductVersion = "1.0.0.0",
@@ -54,6 +55,9 @@ namespace Garvanex.Tests.OnvifServer
             {
                 { 3, new ChannelParameters { MainVideoParameters = new VideoParameters { Width = 1920, Height = 1080, Framerate = 25, VideoCodecIANA = "H264" } } }
             });
+            // Requests wait until the device reports that it listens: Mono's listener takes
+            // connections before it is fully made, and one that comes in then ends the process.
+            Assert.True(handler.StatusUpdated.Wait(TimeSpan.FromSeconds(10)), "the device did not start listening");
         }
 
         public void Dispose()
@@ -76,30 +80,21 @@ namespace Garvanex.Tests.OnvifServer
             return $"<s:Envelope xmlns:s=\"{Soap}\" xmlns:tds=\"{Tds}\" xmlns:trt=\"{Trt}\" xmlns:tr2=\"{Tr2}\"><s:Header>{header}</s:Header><s:Body>{body}</s:Body></s:Envelope>";
         }
 
-        /// <summary>POSTs the envelope with the action; the listener may still be starting, so a refused connection is retried.</summary>
+        /// <summary>POSTs the envelope with the action.</summary>
         private HttpResponseMessage Post(string action, string envelope, string authorization = null)
         {
-            for (var attempt = 0; ; attempt++)
+            var request = new HttpRequestMessage(HttpMethod.Post, $"http://127.0.0.1:{_port}/onvif/device_service")
             {
-                var request = new HttpRequestMessage(HttpMethod.Post, $"http://127.0.0.1:{_port}/onvif/device_service")
-                {
-                    Content = new StringContent(envelope, Encoding.UTF8)
-                };
-                request.Content.Headers.Remove("Content-Type");
-                request.Content.Headers.TryAddWithoutValidation("Content-Type", $"application/soap+xml; charset=utf-8; action=\"{action}\"");
-                if (authorization != null)
-                {
-                    request.Headers.TryAddWithoutValidation("Authorization", authorization);
-                }
-                try
-                {
-                    return _client.SendAsync(request).Result;
-                }
-                catch (AggregateException) when (attempt < 50)
-                {
-                    System.Threading.Thread.Sleep(100);
-                }
+                Content = new StringContent(envelope, Encoding.UTF8)
+            };
+            request.Content.Headers.Remove("Content-Type");
+            request.Content.Headers.TryAddWithoutValidation("Content-Type", $"application/soap+xml; charset=utf-8; action=\"{action}\"");
+            if (authorization != null)
+            {
+                request.Headers.TryAddWithoutValidation("Authorization", authorization);
             }
+
+            return _client.SendAsync(request).Result;
         }
 
         internal static string Md5(string text)
@@ -260,13 +255,6 @@ namespace Garvanex.Tests.OnvifServer
             Assert.Equal("Gate", (string)Body(answered).Element(Tds + "HostnameInformation").Element(Tt + "Name"));
             Assert.Equal(HttpStatusCode.BadRequest, refused.StatusCode);
             Assert.EndsWith(":NotAuthorized", Body(refused).Descendants(Soap + "Value").Last().Value);
-        }
-
-        private class NoHandler : IOnvifServerManagerEventHandler
-        {
-            public void OnStatusUpdated()
-            {
-            }
         }
     }
 }

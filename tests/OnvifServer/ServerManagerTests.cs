@@ -48,7 +48,7 @@ namespace Garvanex.Tests.OnvifServer
             Assert.Equal(0, _manager.GetDeviceStatus()[1].ErrorCode);
         }
 
-        private class Handler : IOnvifServerManagerEventHandler
+        internal class Handler : IOnvifServerManagerEventHandler
         {
             public readonly ManualResetEventSlim StatusUpdated = new ManualResetEventSlim();
 

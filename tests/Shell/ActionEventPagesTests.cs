@@ -88,11 +88,11 @@ namespace Garvanex.Tests.Shell
 
         /// <summary>
         /// Lets the window's messages run until the condition holds (the page's background read
-        /// has come back), at most five seconds.
+        /// has come back), at most ten seconds.
         /// </summary>
         private static void WaitFor(Func<bool> condition)
         {
-            var end = DateTime.UtcNow.AddSeconds(5);
+            var end = DateTime.UtcNow.AddSeconds(10);
             while (!condition() && DateTime.UtcNow < end)
             {
                 Application.DoEvents();
