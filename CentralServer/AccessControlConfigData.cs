@@ -44,6 +44,8 @@ namespace CentralServer
     {
         public string PathPrefix { get; set; }
 
+        public string ApiKey { get; set; }
+
         public uint ConnectionTimeoutSeconds { get; set; }
 
         public uint TempUnlockSeconds { get; set; }

@@ -11,7 +11,9 @@ using Garvanex.Shell.Views.DetailViews.Event;
 using Garvanex.Shell.Views.DetailViews.AccessControlConfig;
 using Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions;
 using Garvanex.Shell.Views.DetailViews.AccessControlConfig.Definitions.Editors;
+using Garvanex.Shell.Views.DetailViews.AccessControlConfig.InnerRangeIntegriti;
 using Garvanex.Shell.Views.DetailViews.AccessControlConfig.Legacy;
+using Garvanex.Controls.UserControls;
 using Quanelin.DomainResources.AccessControls;
 using Xunit;
 
@@ -89,6 +91,25 @@ namespace Garvanex.Tests.Shell
                 // The stored password is never read back: the box stays empty.
                 Assert.Equal("", System.Convert.ToString(nedap.PasswordBlock.Password1.Value));
             });
+        }
+
+        [Fact]
+        public void TheApiKeyTypedForAnIntegritiLinkIsSavedAndReadBack()
+        {
+            int id = 0;
+            InEditor(0, (view, viewModel) =>
+            {
+                viewModel.Title = "Depot";
+                viewModel.AccessControlType = AccessControlTypes.InnerRangeIntegriti;
+                ((InnerRangeIntegritiConfigViewModel)viewModel.ConfigModel).Host = "depot.example";
+                var apiKey = (GarvanexTextBox)view.Controls.Find("_apiKey", true).Single();
+                apiKey.Edit.Focus();
+                apiKey.Edit.EditValue = "K3Y-depot";
+                Assert.True(viewModel.Save());
+                id = viewModel.Result.Id;
+            });
+
+            InEditor(id, (view, viewModel) => Assert.Equal("K3Y-depot", ((InnerRangeIntegritiConfigViewModel)viewModel.ConfigModel).ApiKey));
         }
 
         [Fact]

@@ -10,8 +10,8 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.InnerRangeIntegri
 
     /// <summary>
     /// Edits one AccessControlConfig of type InnerRangeIntegriti. Host, port, user and password go
-    /// into the resource's own fields. Path prefix, timeouts and the secure flag are encoded into
-    /// the same resource through ParameterHelper.
+    /// into the resource's own fields. Path prefix, API key, timeouts and the secure flag are encoded
+    /// into the same resource through ParameterHelper.
     /// </summary>
     [View(typeof(InnerRangeIntegritiConfigView))]
     public class InnerRangeIntegritiConfigViewModel : ChangeableViewModel, IAccessControlConfigViewModel
@@ -49,6 +49,7 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.InnerRangeIntegri
 
             AccessControlInnerRangeConfig config = ParameterHelper.DecodeAsAccessControlInnerRangeConfig(resource);
             PathPrefix = config.PathPrefix;
+            ApiKey = config.ApiKey;
             ConnectionTimeout = (int) config.ConnectionTimeoutSeconds;
             TempUnlockTime = (int) config.TempUnlockSeconds;
             Secure = config.Secure;
@@ -81,12 +82,13 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.InnerRangeIntegri
             }
             AccessControlInnerRangeConfig accessConfig = new AccessControlInnerRangeConfig();
             accessConfig.PathPrefix = PathPrefix;
+            accessConfig.ApiKey = ApiKey;
             // These uint casts rely on the validation ranges above, which keep both values
             // non-negative.
             accessConfig.ConnectionTimeoutSeconds = (uint)ConnectionTimeout; 
             accessConfig.TempUnlockSeconds = (uint) TempUnlockTime;
             accessConfig.Secure = Secure;
-            // A new settings object is built on every save, so only the four values set here are
+            // A new settings object is built on every save, so only the five values set here are
             // encoded.
             ParameterHelper.Encode(accessConfig, resource);
         }
@@ -97,6 +99,14 @@ namespace Garvanex.Shell.Views.DetailViews.AccessControlConfig.InnerRangeIntegri
             get => this._pathPrefix;
             [UsedImplicitly] 
             set => base.SetProperty2<string>(ref this._pathPrefix, value, "PathPrefix");
+        }
+
+        [TrackChanges]
+        public string ApiKey
+        {
+            get => this._apiKey;
+            [UsedImplicitly]
+            set => base.SetProperty2<string>(ref this._apiKey, value, "ApiKey");
         }
 
         [TrackChanges]
