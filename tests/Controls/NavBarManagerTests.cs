@@ -75,5 +75,27 @@ namespace Garvanex.Tests.Controls
             _manager.Value = "period";
             Assert.Same(_events, _manager.SelectedItem);
         }
+
+        [Fact]
+        public void AnItemChangeKeepsTheSelectionTheChangingHandlerHolds()
+        {
+            _manager.SelectedItem = _events;
+            _manager.SelectedItemChanging += (sender, e) => e.Cancel = true;
+
+            _events.Text = "All events";
+            Assert.Same(_events, _manager.SelectedItem);
+        }
+
+        [Fact]
+        public void ARebuildTellsListenersThatNothingIsSelected()
+        {
+            _manager.SelectedItem = _events;
+            object value = "unchanged";
+            _manager.PropertyChanged += (sender, e) => value = e.PropertyName == "Value" ? _manager.Value : value;
+
+            _manager.NavigationItems.Add(new NavBarItemViewModel { Text = "Sources", Group = _period.Group, Value = "sources" });
+            Assert.Null(_manager.SelectedItem);
+            Assert.Null(value);
+        }
     }
 }

@@ -249,8 +249,9 @@ namespace Garvanex.Controls.NavBar
 					}
 				}
 				_isSelectingItem = false;
-				// The rebuild always leaves nothing selected. Callers reselect afterwards.
-				_selectedItem = null;
+				// The rebuild always leaves nothing selected, and tells listeners so. Callers
+				// reselect afterwards.
+				SelectedItem = null;
 			}
 		}
 
@@ -368,10 +369,8 @@ namespace Garvanex.Controls.NavBar
 				item.Appearance.ForeColor = UiGlobals.DisabledTextColor;
 				item.Appearance.Options.UseForeColor = true;
 			}
-			// Clearing the field first forces the setter to rerun and reselect the same item after
-			// its state has changed. That same item may now be rejected, for example by a Changing
-			// listener.
-			_selectedItem = null;
+			// Setting the same item again reselects its link after its state has changed. If a
+			// Changing listener rejects it, or its link is not found, the selection stays as it was.
 			SelectedItem = selectedItem;
 		}
 	}
