@@ -196,5 +196,16 @@ namespace Garvanex.Tests.Maps
                 MouseUp?.Invoke(this, new HandledMouseEventArgs(MouseButtons.Left, 1, x, y, 0));
             }
         }
+
+        [Fact]
+        public void AMapLoadedTwiceHasTheSameBackgroundColour()
+        {
+            var map = StoreImageMap();
+            var first = new ClientImageImageMapData();
+            var second = new ClientImageImageMapData();
+            Assert.True(first.Initialize(map));
+            Assert.True(second.Initialize(map));
+            Assert.Equal(first.Background.Color, second.Background.Color);
+        }
     }
 }

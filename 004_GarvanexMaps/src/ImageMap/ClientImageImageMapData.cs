@@ -29,8 +29,6 @@ namespace Garvanex.Maps.ImageMap
 		public ClientImageImageMapData(ClientImageImageMapData other):base(other)
 			{Map=other.Map;}
 
-		static bool _ok;
-
 		public int Id {get {return Map.Id;}}
 
 		public Map Map{get; private set;}
@@ -70,10 +68,7 @@ namespace Garvanex.Maps.ImageMap
 
 		public bool Initialize(Map map)
 			{
-			// The background color alternates between blue and green on each call, using static
-			// state shared across instances.
-			Background.Color=_ok?SD.Color.Blue:SD.Color.Green;
-			_ok=!_ok;
+			Background.Color=SD.Color.Green;
 			Map=map;
 			// Empty UI data keeps the defaults and still counts as success. Only data that fails
 			// to deserialize returns false.
