@@ -67,6 +67,8 @@ namespace Garvanex.Tests.Shell
                     var slider = (GarvanexTrackBarControl)view.Controls.Find("_sensitivityTrackBar", true).Single();
                     Assert.Equal(300, slider.Value);
                     Assert.True(view.Controls.Find("_sensitivityWrapper", true).Single().Visible);
+                    // The scale's marks run the slider's whole range.
+                    Assert.Equal(slider.Properties.Maximum, slider.Properties.Labels.Max(x => x.Value));
 
                     sensitivity.Focus();
                     sensitivity.EditValue = "750";

@@ -279,25 +279,25 @@ namespace Garvanex.Shell.Views.DetailViews.Channel
 			this._sensitivityTrackBar.Properties.LabelAppearance.TextOptions.HAlignment = HorzAlignment.Center;
 			resources.ApplyResources(trackBarLabel1, "trackBarLabel1");
 			resources.ApplyResources(trackBarLabel2, "trackBarLabel2");
-			trackBarLabel2.Value = 10;
+			trackBarLabel2.Value = 100;
 			resources.ApplyResources(trackBarLabel3, "trackBarLabel3");
-			trackBarLabel3.Value = 20;
+			trackBarLabel3.Value = 200;
 			resources.ApplyResources(trackBarLabel4, "trackBarLabel4");
-			trackBarLabel4.Value = 30;
+			trackBarLabel4.Value = 300;
 			resources.ApplyResources(trackBarLabel5, "trackBarLabel5");
-			trackBarLabel5.Value = 40;
+			trackBarLabel5.Value = 400;
 			resources.ApplyResources(trackBarLabel6, "trackBarLabel6");
-			trackBarLabel6.Value = 50;
+			trackBarLabel6.Value = 500;
 			resources.ApplyResources(trackBarLabel7, "trackBarLabel7");
-			trackBarLabel7.Value = 60;
+			trackBarLabel7.Value = 600;
 			resources.ApplyResources(trackBarLabel8, "trackBarLabel8");
-			trackBarLabel8.Value = 70;
+			trackBarLabel8.Value = 700;
 			resources.ApplyResources(trackBarLabel9, "trackBarLabel9");
-			trackBarLabel9.Value = 80;
+			trackBarLabel9.Value = 800;
 			resources.ApplyResources(trackBarLabel10, "trackBarLabel10");
-			trackBarLabel10.Value = 90;
+			trackBarLabel10.Value = 900;
 			resources.ApplyResources(trackBarLabel11, "trackBarLabel11");
-			trackBarLabel11.Value = 100;
+			trackBarLabel11.Value = 1000;
 			this._sensitivityTrackBar.Properties.Labels.AddRange(new TrackBarLabel[] {
 				trackBarLabel1,
 				trackBarLabel2,
