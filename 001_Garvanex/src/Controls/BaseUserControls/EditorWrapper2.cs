@@ -121,6 +121,13 @@ namespace Garvanex.Controls.BaseUserControls
             {
                 if (_orientation == value) return;
                 _orientation = value;
+                // Content already in the table moves to the new orientation's cell, as the Content
+                // setter would place it.
+                if (_content != null)
+                {
+                    _table.SetCellPosition(_content, _orientation == Orientation.Horizontal ? new TableLayoutPanelCellPosition(1, 0) : new TableLayoutPanelCellPosition(0, 1));
+                    _table.SetColumnSpan(_content, _orientation == Orientation.Horizontal ? 1 : 2);
+                }
                 OnOrientationChanged();
                 // The event is raised first, then layout runs. The Layout handler re-docks the
                 // caption to match the new orientation.
